@@ -1,0 +1,6 @@
+/// <summary>
+/// Holds no handlers.
+/// </summary>
+public class AamacrosGCHandler
+{
+}

@@ -1,0 +1,11 @@
+using com.nucleus.gc.protocols;
+
+public class AamacrosGCMessage : GCMessage
+{
+    /// <summary>
+    /// Registers no observers.
+    /// </summary>
+    protected override void CollectObservers()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Boss placement marker; it inherits rotateAngle from ActorMark.
+/// </summary>
+public class BossMark : ActorMark
+{
+
+}

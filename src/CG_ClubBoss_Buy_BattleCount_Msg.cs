@@ -1,0 +1,39 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Request made of the trailing block alone.
+/// </summary>
+public class CG_ClubBoss_Buy_BattleCount_Msg
+{
+    public short optionalSize;
+    public byte[]  optionalData;
+
+    public CG_ClubBoss_Buy_BattleCount_Msg()
+    {
+    }
+
+    public void Read(MsgReader reader)
+    {
+        optionalSize = reader.readShort();
+        if (optionalSize > 0)
+        {
+            optionalData = reader.readBytes(optionalSize);
+        }
+
+    }
+
+    public void Write(MsgWriter writer)
+    {
+        // A zero length is written whenever optionalData cannot supply optionalSize bytes.
+        if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+        {
+            writer.writeShort((short)0); 
+        }
+        else
+        {
+            writer.writeShort(optionalSize);
+            writer.writeBytes(optionalData); 
+        }
+    }
+}

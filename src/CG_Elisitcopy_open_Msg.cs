@@ -1,0 +1,36 @@
+public class CG_Elisitcopy_open_Msg
+{
+    public int boxIndex;
+    public short optionalSize;
+    public byte[] optionalData;
+
+    public CG_Elisitcopy_open_Msg()
+    {
+    }
+
+    public void Read(MsgReader reader)
+    {
+        boxIndex = reader.readInt();
+        optionalSize = reader.readShort();
+        if (optionalSize > 0)
+        {
+            optionalData = reader.readBytes(optionalSize);
+        }
+    }
+
+    public void Write(MsgWriter writer)
+    {
+        // boxIndex goes first as 4 bytes, in the same order as Read. A zero size, a null array or
+        // a length mismatch sends size 0 and no payload.
+        writer.writeInt(boxIndex);
+        if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+        {
+            writer.writeShort(0);
+        }
+        else
+        {
+            writer.writeShort(optionalSize);
+            writer.writeBytes(optionalData);
+        }
+    }
+};

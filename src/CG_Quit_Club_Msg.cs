@@ -1,0 +1,35 @@
+/// <summary>
+/// Wire order is an int clubId, then a short length and the trailing payload bytes.
+/// </summary>
+public class CG_Quit_Club_Msg{
+public int clubId;
+public short optionalSize;
+public byte[] optionalData;
+public CG_Quit_Club_Msg()
+{
+}
+
+public void Read(MsgReader reader)
+{
+  clubId = reader.readInt();
+  optionalSize = reader.readShort();
+  if (optionalSize > 0){
+    optionalData = reader.readBytes(optionalSize);
+  }
+}
+
+public void Write(MsgWriter writer)
+{
+  writer.writeInt(clubId);
+  // If optionalData is null or its length disagrees with optionalSize, only a zero length is
+  // written and the payload is dropped.
+  if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize){
+    writer.writeShort(0);
+  }
+  else {
+    writer.writeShort(optionalSize);
+    writer.writeBytes(optionalData);
+  }
+}
+
+}

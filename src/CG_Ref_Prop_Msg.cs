@@ -1,0 +1,31 @@
+/// <summary>
+/// Carries only the trailing payload: a short length followed by that many bytes.
+/// </summary>
+public class CG_Ref_Prop_Msg{
+public short optionalSize;
+public byte[] optionalData;
+public CG_Ref_Prop_Msg()
+{
+}
+
+public void Read(MsgReader reader)
+{
+  optionalSize = reader.readShort();
+  if (optionalSize > 0){
+    optionalData = reader.readBytes(optionalSize);
+  }
+}
+
+public void Write(MsgWriter writer)
+{
+  // Anything other than a payload that matches optionalSize is sent as a bare zero length.
+  if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize){
+    writer.writeShort(0);
+  }
+  else {
+    writer.writeShort(optionalSize);
+    writer.writeBytes(optionalData);
+  }
+}
+
+}

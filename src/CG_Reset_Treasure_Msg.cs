@@ -1,0 +1,31 @@
+/// <summary>
+/// Carries only the trailing payload: a short length followed by that many bytes.
+/// </summary>
+public class CG_Reset_Treasure_Msg{
+public short optionalSize;
+public byte[] optionalData;
+public CG_Reset_Treasure_Msg()
+{
+}
+
+public void Read(MsgReader reader)
+{
+  optionalSize = reader.readShort();
+  if (optionalSize > 0){
+    optionalData = reader.readBytes(optionalSize);
+  }
+}
+
+public void Write(MsgWriter writer)
+{
+  // The payload goes out only behind a matching nonzero length prefix.
+  if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize){
+    writer.writeShort(0);
+  }
+  else {
+    writer.writeShort(optionalSize);
+    writer.writeBytes(optionalData);
+  }
+}
+
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using java.io;
+/**
+  *从CSGC向前端发送协议 http://localhost/server_framework/protocol.zip CG_SHOW_ARENA_MSG
+  */
+public class CG_Show_Arena_Msg		   
+{
+	
+	///<summary>
+	///描述数据的optionalData的数据长度 </summary>
+	public short  optionalSize;
+	
+	///<summary>
+	///显示数据信息 </summary>
+	public byte[] optionalData;
+	
+	
+	public CG_Show_Arena_Msg ()		   
+	{
+		
+	}
+
+	/// <summary>
+	/// Reads a short length, then that many payload bytes. A length of zero or below reads nothing
+	/// more and leaves optionalData as it was.
+	/// </summary>
+	public void Read (MsgReader reader)
+	{
+		// The bagType int comes first, then the short length, then the bytes. Write must keep this
+		// order, or every later field shifts.
+		optionalSize = reader.readShort ();
+		if (optionalSize > 0) {
+			optionalData = reader.readBytes (optionalSize);
+		}
+	}
+
+	public void Write (MsgWriter writer)				
+	{
+		// Sends only the length 0 unless optionalData is non-null and exactly optionalSize bytes
+		// long.
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize) {
+			writer.writeShort (0);
+		} else {
+			writer.writeShort (optionalSize);
+			writer.writeBytes (optionalData);
+		}
+	}
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DisableOnlyOnStandalone : MonoBehaviour
+{
+    void Awake()
+    {
+    }
+
+    void Start()
+    {
+    }
+}

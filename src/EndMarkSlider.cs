@@ -1,0 +1,6 @@
+/// <summary>
+/// Health-bar behaviour unchanged.
+/// </summary>
+public class EndMarkSlider : HpSlider
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Marks a path end point and holds no data of its own.
+/// </summary>
+public class EndPointMark : InstanceMark
+{
+
+}

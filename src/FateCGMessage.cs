@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 英雄缘分
+/// </summary>
+public class FateCGMessage : CGMessage 
+{
+    public FateCGMessage():base()
+    {
+    }
+}

@@ -1,0 +1,41 @@
+/// <summary>
+/// Reply with a result code and one nested harem record, then optional trailing bytes.
+/// </summary>
+public class GC_Harem_Award_Msg
+{
+	public int feedback;
+	public Harem harems = new Harem();
+	public short optionalSize;
+	public byte[] optionalData;
+	
+	
+	public GC_Harem_Award_Msg()
+	{
+	}
+	
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		harems.Read(reader);
+		this.optionalSize = reader.readShort();
+		if (optionalSize > 0)
+			optionalData = reader.readBytes(optionalSize);
+	}
+	
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		harems.Write(writer);
+		// The tail is written only if its length equals optionalSize; otherwise a 0 length is
+		// sent.
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		} 
+		else 
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,35 @@
+/// <summary>
+/// Pass reward reply. Wire order is feedback, rewardid, optional block.
+/// </summary>
+public class GC_Pass_Reward_Msg
+{
+	public int feedback;
+	public int rewardid;
+	public short optionalSize;
+	public byte[] optionalData;
+	public void Read (MsgReader reader)
+	{
+		feedback = reader.readInt();
+		rewardid = reader.readInt();
+ 
+		// Only a positive size reads bytes after it.
+		optionalSize = reader.readShort ();
+		if (optionalSize > 0) {
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write (MsgWriter writer)
+	{
+		writer.writeInt (feedback);
+		writer.writeInt (rewardid);
+ 
+		// A missing or mismatched payload writes a zero size.
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize) {
+			writer.writeShort (0);
+		} else {
+			writer.writeShort (optionalSize);
+			writer.writeBytes (optionalData);
+		}
+	}
+}

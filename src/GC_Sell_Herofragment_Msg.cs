@@ -1,0 +1,34 @@
+/// <summary>
+/// Hero fragment sale result: feedback plus the optional block.
+/// </summary>
+public class GC_Sell_Herofragment_Msg
+{
+	public int feedback;
+	public short optionalSize;
+	public byte[] optionalData;
+	public GC_Sell_Herofragment_Msg()
+	{
+	}
+	public void Read(MsgReader reader)
+	{
+		this.feedback = reader.readInt();
+		this.optionalSize = reader.readShort();
+		if (this.optionalSize > 0)
+		{
+			this.optionalData = reader.readBytes((int)this.optionalSize);
+		}
+	}
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(this.feedback);
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(this.optionalSize);
+			writer.writeBytes(this.optionalData);
+		}
+	}
+}

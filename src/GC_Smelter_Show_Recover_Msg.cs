@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using com.game.Public.Message;
+
+/// <summary>
+/// Reply listing RewardData entries for a recover, with the same layout as the decompose list
+/// reply.
+/// </summary>
+public class GC_Smelter_Show_Recover_Msg{
+
+	public int feedback { get; set; }
+
+	public List<RewardData> rewardList { get; set; }
+
+	public short optionalSize { get; set; }
+
+	public byte[] optionalData { get; set; }
+
+	public GC_Smelter_Show_Recover_Msg() {
+		rewardList = new List<RewardData>();
+	}
+
+	/// <summary>
+	/// Entries are appended to rewardList; a count of zero or less adds none.
+	/// </summary>
+	public void Read(MsgReader reader) { 
+		feedback = reader.readInt();
+		int rewardListLen = reader.readInt();
+		for (int i = 0; i < rewardListLen; i++) {
+			RewardData rewardListVal = new RewardData();
+			rewardListVal.Read(reader); 
+			rewardList.Add(rewardListVal);
+		}
+		optionalSize = reader.readShort();
+		if(optionalSize > 0) {
+			optionalData = reader.readBytes(optionalSize);
+		}
+		 
+	}
+
+	public void Write(MsgWriter writer) {
+		writer.writeInt(feedback); 
+		int rewardListLen = rewardList.Count;
+		writer.writeInt(rewardListLen);
+		if(rewardListLen > 0) {
+			for(int rewardListIndex = 0;rewardListIndex < rewardListLen;rewardListIndex++) {
+				rewardList[rewardListIndex].Write(writer);
+			}
+		}
+		// A mismatched or missing optionalData writes size zero.
+		if(optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize) {
+			writer.writeShort(0);
+		}else {
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

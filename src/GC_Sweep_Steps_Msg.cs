@@ -1,0 +1,36 @@
+public class GC_Sweep_Steps_Msg {
+	public int feedback;
+	/// <summary>
+	/// OptionalData 可选类型的数据包大小 无此项时为0
+	/// </summary>
+	public short optionalSize;
+	/// <summary>
+	/// OptionalData 可选类型的数据包
+	/// </summary>
+	public byte[] optionalData;
+	/// <summary>
+	/// 解析数据包
+	/// </summary>
+	public void Read (MsgReader reader) {
+		feedback = reader.readInt();
+		// A size of 0 or less means no payload follows, and optionalData is left untouched.
+		optionalSize = reader.readShort();
+		if (optionalSize > 0) {
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+	/// <summary>
+	/// 封装数据包
+	/// </summary>
+	public void Write (MsgWriter writer) {
+		writer.writeInt(feedback);
+		// The payload goes out only when its length equals optionalSize. Otherwise 0 is written
+		// and the bytes are dropped.
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize) {
+			writer.writeShort(0);
+		} else {
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,37 @@
+public class GC_Unsnatch_Equip_Msg {
+	public int feedback;
+	/// <summary>
+	/// OptionalData 可选类型的数据包大小 无此项时为0
+	/// </summary>
+	public short optionalSize;
+	/// <summary>
+	/// OptionalData 可选类型的数据包
+	/// </summary>
+	public byte[] optionalData;
+	/// <summary>
+	/// 解析数据包
+	/// </summary>
+	public void Read (MsgReader reader) {
+		feedback = reader.readInt();
+		// Only a positive size is followed by payload bytes. A zero or negative size consumes
+		// nothing further.
+		optionalSize = reader.readShort();
+		if (optionalSize > 0) {
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+	/// <summary>
+	/// 封装数据包
+	/// </summary>
+	public void Write (MsgWriter writer) {
+		writer.writeInt(feedback);
+		// The payload is written only when its length equals optionalSize. Otherwise 0 is written
+		// and the bytes are skipped.
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize) {
+			writer.writeShort(0);
+		} else {
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using StormRuntime.WGM;
+/// <summary>
+/// 装备碎片信息类，存储数据
+/// </summary>
+public class OrnamentChipsDataInfo
+{
+    public OrnamentsChipInfo OrnamentChipsInfo;
+    public OrnamentsTemplateVO ornamentsTempVO;
+
+}

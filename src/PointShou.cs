@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a hand bind point.
+/// </summary>
+public class PointShou : MonoBehaviour
+{
+
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PvpBuffDetailsCtrl : MonoBehaviour
+{
+    public UIImageCtrl buffIcon;
+    public UILabel buffDetails;
+
+    public bool SetBuffInfo(int buffId)
+    {
+        bool flag = false;
+        SkillBuffTemplateVO skillbuffTemplateVO = SkillBuffTemplateVODataCenter.GetTemplateVO(buffId);
+        if (skillbuffTemplateVO != null && skillbuffTemplateVO.iconId > 0)
+        {
+            flag = true;
+            buffIcon.SetImage(skillbuffTemplateVO.iconId);
+            buffDetails.text = StormLocalization.Get(skillbuffTemplateVO.nameId);
+        }
+        return flag;
+    }
+}

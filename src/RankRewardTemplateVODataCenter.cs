@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// Loads rank reward records and indexes them by ladderRewardID in a static dictionary shared by
+/// every instance.
+/// </summary>
+public class RankRewardTemplateVODataCenter : StaticDataCenterBase
+{
+    public RankRewardTemplateVO[] array = null;
+    public static RankRewardTemplateVODataCenter instance = null;
+    private static Dictionary<int, RankRewardTemplateVO> dict = null;
+    /// <summary>
+    /// The loader fills the returned array before Init runs.
+    /// </summary>
+    public override object[] CreateArray(int arrayNum)
+    {
+        array = new RankRewardTemplateVO[arrayNum];
+        return array;
+    }
+    public override void Clear()
+    {
+        // Setting the dictionary to null makes the next GetTemplateVO rebuild it from the array.
+        if (dict != null)
+        {
+            dict.Clear();
+            dict = null;
+        }
+    }
+    public override void Init()
+    {
+        instance = this;
+        if (dict == null)
+        {
+            dict = new Dictionary<int, RankRewardTemplateVO>();
+        }
+        else
+        {
+            dict.Clear();
+        }
+        for (int i = 0; i < array.Length; i++)
+        {
+            // When a ladderRewardID is duplicated, the first record is kept and later ones are
+            // only logged.
+            if (dict.ContainsKey(array[i].ladderRewardID))
+            {
+                Debug.LogError("RankRewardTemplateVO 出现重复的ID " + array[i].ladderRewardID);
+            }
+            else
+            {
+                dict.Add(array[i].ladderRewardID, array[i]);
+            }
+        }
+    }
+    public static RankRewardTemplateVO GetTemplateVO(int id, bool must = true)
+    {
+        // Compared as a UnityEngine.Object, so a destroyed instance also counts as null.
+        if (instance == (Object)null)
+        {
+            return null;
+        }
+        if (dict == null)
+        {
+            instance.Init();
+        }
+        if (dict.ContainsKey(id))
+        {
+            return dict[id];
+        }
+        else
+        {
+            // Pass must=false when a missing ID is expected, so nothing is logged.
+            if (must)
+            {
+                Debug.LogError("Id=" + id + " isn't found in RankRewardTemplateVO");
+            }
+            return null;
+        }
+    }
+    public static bool CheckHasID(int id)
+    {
+        if (instance == (Object)null)
+        {
+            return false;
+        }
+        // This does not build the dictionary, so it reports false until Init has run.
+        if (dict == null)
+        {
+            return false;
+        }
+        if (dict.ContainsKey(id))
+        {
+            return true;
+        }
+        return false;
+    }
+    public static void AddTemplateVO(int id, RankRewardTemplateVO dataVO)
+    {
+        // An existing ID keeps its record, and the new one is dropped. Init must have run first.
+        if (CheckHasID(id) == false)
+        {
+            dict.Add(id, dataVO);
+        }
+    }
+}

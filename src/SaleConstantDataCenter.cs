@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Loads sale constants and indexes them by clubConstID in a static dictionary shared by every
+/// instance.
+/// </summary>
+public class SaleConstantDataCenter : StaticDataCenterBase {
+    public SaleConstant[] array = null;
+    public static SaleConstantDataCenter instance = null;
+    static private Dictionary<int, SaleConstant> dict = null;
+
+    /// <summary>
+    /// The loader fills the returned array before Init runs.
+    /// </summary>
+    public override object[] CreateArray(int arrayNum) {
+        array = new SaleConstant[arrayNum];
+        return array;
+    }
+
+    public override void Clear() {
+        // Setting the dictionary to null makes the next GetTemplateVO rebuild it from the array.
+        if (dict != null) {
+            dict.Clear();
+            dict = null;
+        }
+    }
+
+    public override void Init() {
+        instance = this;
+        if (dict == null) {
+            dict = new Dictionary<int, SaleConstant>();
+        } else {
+            dict.Clear();
+        }
+        for (var i = 0; i < array.Length; i++) {
+            // When a clubConstID is duplicated, the first record is kept and later ones are only
+            // logged.
+            if (dict.ContainsKey(array[i].clubConstID) == true) {
+                Debug.LogError("SaleConstant 出现重复的ID " + array[i].clubConstID);
+            } else {
+                dict.Add(array[i].clubConstID, array[i]);
+            }
+        }
+    }
+
+    public static SaleConstant GetTemplateVO(int id, bool must = true) {
+        if (instance == null) {
+            return null;
+        }
+
+        // The dictionary is rebuilt on demand after Clear, using the last instance that ran Init.
+        if (dict == null) {
+            instance.Init();
+        }
+
+        if (dict.ContainsKey(id) == true) {
+            return dict[id];
+        } else {
+            // Pass must=false when a missing ID is expected, so nothing is logged.
+            if (must == true) {
+                Debug.LogError("Id=" + id + " isn't found in SaleConstant");
+            }
+            return null;
+        }
+    }
+
+    public static bool CheckHasID(int id) {
+        if (instance == null) {
+            return false;
+        }
+
+        // This does not build the dictionary, so it reports false until Init has run.
+        if (dict == null) {
+            return false;
+        }
+
+        if (dict.ContainsKey(id) == true) {
+            return true;
+        }
+        return false;
+    }
+
+    public static void AddTemplateVO(int id, SaleConstant dataVO) {
+        // An existing ID keeps its record, and the new one is dropped. Init must have run first.
+        if (CheckHasID(id) == false) {
+            dict.Add(id, dataVO);
+        }
+    }
+}

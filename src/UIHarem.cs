@@ -1,0 +1,16 @@
+using UnityEngine;
+/// <summary>
+/// Empty behaviour with no logic.
+/// </summary>
+public class UIHarem : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+using XLua;
+
+public class UIShopTab : MonoBehaviour
+{
+    public UIShopTab()
+    {
+    }
+
+    /// <summary>
+    /// Overrides must call base, or the tab's GameObject stays inactive.
+    /// </summary>
+    public virtual void OnOpen(params object[] obj)
+    {
+        gameObject.SetActive(true);
+    }
+
+    public virtual void OnClose()
+    {
+        gameObject.SetActive(false);
+    }
+}

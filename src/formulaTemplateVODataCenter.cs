@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// One table's rows, kept in the array and indexed by ID in a static dictionary shared by every
+/// instance.
+/// </summary>
+public class formulaTemplateVODataCenter : StaticDataCenterBase {
+	public formulaTemplateVO[] array;
+	public static formulaTemplateVODataCenter instance;
+	private static Dictionary<int, formulaTemplateVO> dict;
+	
+	public override object[] CreateArray(int arrayNum){
+		array = new formulaTemplateVO[arrayNum];
+		return array;
+	}
+	
+	public override void Clear ()
+	{
+		if (dict != null) {
+			dict.Clear ();
+			dict = null;
+		}
+	}
+	
+	/// <summary>
+	/// Rebuilds the index from the array. With a repeated ID the first row is kept and later ones
+	/// are only logged.
+	/// </summary>
+	public override void Init(){
+		instance = this;
+		if(dict == null){
+			dict = new Dictionary<int, formulaTemplateVO>();
+		} else {
+			dict.Clear();
+		}
+		foreach (formulaTemplateVO vo in array){
+			if(dict.ContainsKey(vo.ID)){
+				Debug.LogError("formulaTemplateVO 出现重复的ID " + vo.ID);
+			} else {
+				dict.Add(vo.ID, vo);
+			}
+		}
+	}
+	
+	
+	public static formulaTemplateVO GetTemplateVO(int id, bool must = true)
+	{
+		if(instance == null){
+			return null;
+		}
+		// After Clear the index is null, so the lookup rebuilds it from the last instance's array.
+		if(dict == null){
+			instance.Init();
+		}
+		if(dict.ContainsKey(id)){
+			return dict[id];
+		}
+		if (must) {
+			Debug.LogError("Id=" + id + " isn't found in formulaTemplateVO");
+		}
+		return null;
+	}
+	
+	public static bool CheckHasID(int id)
+	{
+		if(instance == null){
+			return false;
+		}
+		// This check reports false after Clear instead of rebuilding.
+		if(dict == null){
+			return false;
+		}
+		if(dict.ContainsKey(id))
+		{
+			return true;
+		}
+		return false;
+	}
+	
+	/// <summary>
+	/// Ids already present are skipped, so loaded rows are never replaced.
+	/// </summary>
+	public static void AddTemplateVO(int id,formulaTemplateVO dataVO)
+	{
+		if(!CheckHasID(id))
+		{
+			dict.Add(id,dataVO);
+		}
+	}
+}
