@@ -1,4 +1,3 @@
-using com.nucleus.gc.protocols;
 
 /// <summary>
 /// Empty subclass of CGMessage.

@@ -1,4 +1,3 @@
-using com.nucleus.gc.protocols;
 
 public class AamacrosGCMessage : GCMessage
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FengBao_StaticData;
 
 //Actor单位的控制类，集成了战斗流程中Actor的较为通用的功能数据
 //除了敌人和英雄以外的特殊单位应集成这个类（如图腾和召唤兽）

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GFrame;
 
 [System.Serializable]
 public class ActorInfo

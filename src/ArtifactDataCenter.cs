@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Logic.Server.Proto;
-using Logic.DataRatioTemplate;
-using StaticData.Dungeon;
 
 
 

@@ -3,9 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using FengBao_Protocol;
-using FengBao.StaticData;
-using TDLib.Json;
 
 public class AssetBundleLoader : AssetBundlePath
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataContract;
 
 /// <summary>
 /// Loads NGUI atlases from Resources or asset bundles and runs sprite callbacks once loaded.

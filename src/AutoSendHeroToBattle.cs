@@ -1,11 +1,4 @@
 using System.Collections.Generic;
-using Battle;
-using cfg.heroJenny;
-using Framework;
-using FRAMEWORK;
-using FRAMEWORK.popup;
-using Game.Service;
-using Sfs2X.Entities.Data;
 using UnityEngine;
 
 /// <summary>

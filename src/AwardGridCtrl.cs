@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Msg.ClientMessage;
 
 /// <summary>
 /// Lays out pooled AwardCtrl children in a grid, row by row. Children are reused by index, created

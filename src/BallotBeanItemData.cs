@@ -1,7 +1,5 @@
 using UnityEngine;
-using Data;
 using System;
-using UI.Utility;
 
 /// <summary>
 /// Sort key for ballot entries: a larger data.time comes first.

@@ -1,4 +1,3 @@
-using Assets.Scripts.Common.StateMachines;
 using System;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using StaticData;
 /// <summary>
 /// 主要播放一段异熊激活动画
 /// </summary>

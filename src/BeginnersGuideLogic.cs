@@ -1,4 +1,3 @@
-using PelsaVia_StaticData;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

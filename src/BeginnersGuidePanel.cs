@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// Tutorial overlay. It shows a pointer, a mask and optional dialogue for the current guide

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StormSDK.Milestone;
 
 /// <summary>
 /// Shared state for two wagering events that use one panel; functionID records which event last

@@ -1,9 +1,4 @@
 using System;
-using FastBuf;
-using FunctionOpenDataBase;
-using ProtoBuf;
-using StaticDataBase;
-using UI;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Msg.ClientMessage;
 
 /// <summary>
 /// Boss HP bar split into bossHpNum stacked bars that cycle through spriteColor. A translucent

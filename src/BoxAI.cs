@@ -1,5 +1,4 @@
 using UnityEngine;
-using GFrame;
 
 public class BoxAI : ActorAIBase
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using StaticDatas.Activity;
 
 /// <summary>
 /// Of these two requests, only the system list (10402) has a reply registered here, as 10403. None

@@ -1,5 +1,4 @@
 using UnityEngine;
-using java.io;
 /**
   *从CSGC向前端发送协议 http://localhost/server_framework/protocol.zip CG_SHOW_GETCHIPDATA_MSG
   */

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GFrame;
 /// <summary>
 /// 行人AI,小黄人安仔.
 /// </summary>

@@ -1,4 +1,3 @@
-using com.net.msg;
 using System.Collections.Generic;
 using System;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Invasion.Data;
 
 /// <summary>
 /// Popup for one warehouse item won from the club boss; the open argument must be a single

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Invasion.Data;
 
 /// <summary>
 /// Boss damage ranking list, with the local player's own rank and damage shown above it.

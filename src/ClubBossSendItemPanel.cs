@@ -1,5 +1,4 @@
 using UnityEngine;
-using Invasion.Data;
 
 /// <summary>
 /// Quantity picker for handing out several copies of one boss item; the count stays between 1 and

@@ -1,5 +1,3 @@
-using Cross;
-using FengBao_StaticData;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.net.msg;
-using com.game.module.core;
 
 /// <summary>
 /// Static cache of guild data: paged guild lists, members, applicants, notices, logs and donation

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Scripts.UI;
-using StormCore.Network;
-using PelsaVia_StaticData;
 
 
 public class ClubJoinSettingCtrl : MonoBehaviour {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FengBao_StaticData;
 using UnityEngine;
 
 public class ClubContributionData

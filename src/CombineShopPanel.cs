@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Storm.ExternalLib.Json;
 
 public class CombineShopPanel : UIPanelCtrlBase {
     public UIAnimTabCtrl rightTabCtrl;

@@ -1,4 +1,3 @@
-using FengBao_StaticData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Assets.Script.Common;
-using Att;
 
 /// <summary>
 /// Choice of coin or diamond bet on one player, with costs and limits from constants template 1.

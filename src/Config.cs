@@ -1,8 +1,4 @@
 using UnityEngine; 
-using PelsaVia.StaticData;
-using PelsaVia.Msg;
-using FluorineFx.IO;
-using Wing;
 /// <summary>
 /// 游戏配置相关
 /// </summary>

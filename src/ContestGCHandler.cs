@@ -1,4 +1,3 @@
-using Stormm;
 /// <summary>
 /// 赛事
 /// </summary>

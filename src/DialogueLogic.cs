@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StormSDK.Milestone;
 
 /// <summary>
 /// Range of entries in the ID-sorted dialogue list that belong to one dialogueID; the first and

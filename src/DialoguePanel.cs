@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// Story dialogue box. It shows the current entry of DialogueLogic.curDialogue through one of

@@ -1,4 +1,3 @@
-using Stormm;
 /// <summary>
 /// 天降之财处理
 /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using PelsaVia_StaticData;
 
 public class DisplayModelDisplayInfo : MonoBehaviour 
 {

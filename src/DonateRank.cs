@@ -1,4 +1,3 @@
-using myJson;
 
 /**
 * 联盟献祭排行

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Config;
+using static Config;
 
 public delegate void RequestBytesCallBack(byte[] bytesResponse);
 

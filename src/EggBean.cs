@@ -1,4 +1,3 @@
-using myJson;
 
 /**
  * 扭蛋物品id

@@ -1,7 +1,3 @@
-using DataCenter;
-using PelsaVia_StaticData;
-using Foundation.ObjectPool;
-using GameCore.Model;
 using System;
 using System.Collections;
 using System.Collections.Generic;

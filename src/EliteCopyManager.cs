@@ -1,5 +1,3 @@
-using DataCenter;
-using PelsaVia_StaticData;
 using System.Collections.Generic;
 using UnityEngine;
 

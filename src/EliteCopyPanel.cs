@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using FengBao_StaticData;
 using UnityEngine;
 //精英副本
 public class EliteCopyPanel : UIPanelCtrlBase

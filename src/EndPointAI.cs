@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GFrame;
-using GCSServer.NetBean;
 
 public class EndPointAI : ActorAIBase
 {

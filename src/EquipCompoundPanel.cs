@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using FengBao_StaticData;
 using UnityEngine;
 
 public class EquipCompoundPanel : UIPanelCtrlBase

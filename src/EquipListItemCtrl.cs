@@ -1,5 +1,4 @@
 using UnityEngine;
-using Msg.ClientMessage;
 
 /// <summary>
 /// 装备选择界面item list显示控制

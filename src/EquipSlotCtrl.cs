@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq;
 using System.Collections.Generic;
-using AssemblyCSharp;
 /// <summary>
 /// Shows one hero slot. Positions below 5 are equipment, 5 and 6 are ornaments, and 7 and above are
 /// artifacts; both setters branch on these ranges.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Memory;
 
 /// <summary>
 /// Detail card for one equipment item: icon, stats, star sprite, optional set-bonus block and up to

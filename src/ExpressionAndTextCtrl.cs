@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using FengBao.GlobeData;
 
 /// <summary>
 /// Splits text into plain-text labels and "{n}" emoticon sprites; SetText rebuilds everything,

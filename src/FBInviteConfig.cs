@@ -1,4 +1,3 @@
-using DrabetorGame.GameUI;
 
 public class FBInviteConfig
 {

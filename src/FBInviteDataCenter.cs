@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DrabetorGame.GameUI;
 using LitJson;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Zenlevel.Core.Mvc.Event;
-using Zenlevel.Core.Framework;
 
 public class FbJieSuanLoseStongerCtrl : UISuperGridItemCtrl
 {

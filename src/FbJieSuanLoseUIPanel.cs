@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Zenlevel.Core.Mvc.View;
-using Zenlevel.Core.Framework;
 
 public class FbJieSuanLoseUIPanel : MonoBehaviour
 {

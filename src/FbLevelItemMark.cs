@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Cfg;
 
 //挂载在关卡节点上的关卡信息
 [ExecuteInEditMode]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// Picks how many quick-clears to run, from 1 up to the wave's replay limit minus the attempts

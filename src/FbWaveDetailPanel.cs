@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable;
-using FengBao_StaticData;
 using System.Linq;
 
 public class FbWaveDetailPanel : UIPanelCtrlBase

@@ -1,4 +1,3 @@
-using myJson;
 
 /**
  * 战斗信息

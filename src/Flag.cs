@@ -1,4 +1,3 @@
-using myJson;
 
 /**
  * 联盟旗帜

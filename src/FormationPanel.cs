@@ -1,5 +1,3 @@
-using ProtobufMsg;
-using StaticMsg;
 using UnityEngine;
 
 /// <summary>

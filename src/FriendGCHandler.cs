@@ -1,4 +1,3 @@
-using Stormm;
 
 /// <summary>
 /// Both replies are passed to the same update method, so the claim reply also refreshes the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using StormDataManager;
 
 public class FunctionBtnCtrl : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using StormDataManager;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using myJson;
 
 ///<summary>
 ///通知：GC_Abdicate_Club_Msg

@@ -1,4 +1,3 @@
-using myJson;
 
 ///<summary>
 ///通知：GC_Accept_Apply_Msg

@@ -1,4 +1,3 @@
-using myJson;
 
 /**
  * GC_Active_LevelUpFund_Msg

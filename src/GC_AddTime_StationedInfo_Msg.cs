@@ -1,4 +1,3 @@
-using myJson;
 
 /**
  * 增加驻防时间

@@ -1,4 +1,3 @@
-using myJson;
 
 /// <summary>
 /// 神器进阶 返回

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply carrying recruit counts and a list of RecruitInfo; Read and Write must keep the same field

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Gift ranking reply; rankType comes before the int-counted list of ClubGiftRankBean.

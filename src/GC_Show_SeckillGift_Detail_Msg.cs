@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Detail reply with three longs, an int group, a single byte islogin, then the list.

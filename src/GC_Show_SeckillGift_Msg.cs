@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply carrying only feedback and the trailing block.

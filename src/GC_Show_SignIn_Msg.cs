@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Sign-in reply holding an int-counted list of SignInInfo.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Skin reply: a long key, then an int-counted list of HeroSkin.

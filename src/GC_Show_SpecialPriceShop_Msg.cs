@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Shop reply; on the wire reFreshcdTime comes before the list, unlike the declaration order.

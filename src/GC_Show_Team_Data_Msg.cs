@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Team reply; all the scalar fields, including userId, serverId, modelId and status, precede

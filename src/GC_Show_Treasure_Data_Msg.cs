@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply of seven ints followed by two longs, with no lists.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Prize wheel reply; on the wire all the scalars come first, then three int-counted lists.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Weekly contribution ranking; rankType and contribute precede the int-counted ClubWarRankInfo

@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply of two ints after feedback.

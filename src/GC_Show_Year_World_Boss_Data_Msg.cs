@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.Public.Message;
 
 /// <summary>
 /// Boss reply; all the scalars, ending with the longs myHurt and nowTime, precede bossRankList on

@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Sign-in reply wrapping one SignInInfo.

@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply carrying a single smelter int after feedback.

@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Recover reply with the same layout as the decompose reply: feedback, smelter, block.

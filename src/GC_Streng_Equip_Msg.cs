@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply with two ints, isCrit and lvUp, after feedback.

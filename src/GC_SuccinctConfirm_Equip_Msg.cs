@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply wrapping one EquipFinishSuccinct, sharing its layout with the promotion reply.

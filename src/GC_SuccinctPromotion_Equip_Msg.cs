@@ -1,4 +1,3 @@
-using com.game.Public.Message;
 
 /// <summary>
 /// Reply wrapping one EquipFinishSuccinct, laid out the same way as the confirm reply.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FengBao_StaticData;
 
 /// <summary>
 /// Hero actor: loads stats, skin and skills for one hero, then runs the

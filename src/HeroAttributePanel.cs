@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StaticData.Type;
-using StaticData;
 /// <summary>
 /// 查看他人属性面板
 /// </summary>

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Effect.Utility;
-using GameData;
 using UnityEngine;
 
 /// <summary>

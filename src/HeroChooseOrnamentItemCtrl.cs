@@ -1,5 +1,3 @@
-using StormRuntime;
-using StormUI;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Matchthree;
-using strange.extensions.dispatcher.eventdispatcher.api;
 
 /// <summary>
 /// Static store of the player's heroes, hero fragments, support heroes and skin view state. It is

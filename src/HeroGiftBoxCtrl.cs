@@ -1,7 +1,4 @@
 using System.Collections;
-using FengBao.GameRecord;
-using FengBao.PlayRecord;
-using FengBao_StaticData;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Group_Hero_Gift;
 using System.Collections.Generic;
 
 //我的英雄 数据处理。

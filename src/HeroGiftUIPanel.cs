@@ -1,14 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using FengBao.CG_Message;
-using FengBao.Config;
-using FengBao.GameRecord;
-using FengBao.GameRole;
-using FengBao.GlobalPanel;
-using FengBao.PlayRecord;
-using FengBao.TemplateVO_Collect;
 using FengBao.View;
-using FengBao_StaticData;
 using UnityEngine;
 
 /// <summary>

@@ -1,13 +1,4 @@
 using System.Collections.Generic;
-using FengBao.CG_Message;
-using FengBao.Config;
-using FengBao.DynamicData_Structs;
-using FengBao.DynamicDataNotify;
-using FengBao.GameRecord;
-using FengBao.GameRole;
-using FengBao.GlobalPanel;
-using FengBao.PlayRecord;
-using FengBao.TemplateVO_Collect;
 using FengBao.View;
 using UnityEngine;
 

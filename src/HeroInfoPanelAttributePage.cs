@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using StormConfig.Config;
 
 /// <summary>
 /// 英雄具体属性信息面板

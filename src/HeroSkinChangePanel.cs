@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Snake.Unity.Commons;
 
 /// <summary>
 /// Panel for browsing a hero's skins; opened with the HeroData as obj[0], and publishes itself

@@ -1,4 +1,3 @@
-using FengBao.TemplateVO_Collect;
 
 /// <summary>
 /// Stat snapshot for one hero at a given level and step, used by the catalogue detail view.

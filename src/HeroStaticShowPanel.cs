@@ -1,9 +1,3 @@
-using FengBao.Config;
-using FengBao.DynamicData_Structs;
-using FengBao.GameRecord;
-using FengBao.GameRole;
-using FengBao.PlayRecord;
-using FengBao.TemplateVO_Collect;
 using FengBao.View;
 using System.Collections.Generic;
 using UnityEngine;

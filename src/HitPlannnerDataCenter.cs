@@ -22,9 +22,9 @@ public class HitPlannnerDataCenter
 
     private static bool isInitSpeakDic;//给侦听世界boss专用的
 
-    private static Group_Year_World_Boss.GC_Show_Year_World_Boss_Data_Msg curPlannnerInfo;
+    private static GC_Show_Year_World_Boss_Data_Msg curPlannnerInfo;
 
-    public static Group_Year_World_Boss.GC_Show_Year_World_Boss_Data_Msg GetPlannnerInfo
+    public static GC_Show_Year_World_Boss_Data_Msg GetPlannnerInfo
     {
         get
         {
@@ -58,7 +58,7 @@ public class HitPlannnerDataCenter
         return canFightCount;
     }
 
-    public static void ReceivePlannnerBuyInfo(Group_Year_World_Boss.GC_Buy_Fight_Boss_Msg msg)
+    public static void ReceivePlannnerBuyInfo(GC_Buy_Fight_Boss_Msg msg)
     {
         if (curPlannnerInfo != null)
         {
@@ -68,7 +68,7 @@ public class HitPlannnerDataCenter
         DynamicDataCenter.ReceiveData(EmDataType.HITPLANNNER_BUYINFO, msg);
     }
 
-    public static void ReceivePlannnerInfo(Group_Year_World_Boss.GC_Show_Year_World_Boss_Data_Msg info)
+    public static void ReceivePlannnerInfo(GC_Show_Year_World_Boss_Data_Msg info)
     {
         curPlannnerInfo = info;
         DynamicDataCenter.ReceiveData(EmDataType.HITPLANNNER_INFO, info);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cross;
 using System;
 
 public class HeroIconData : System.IComparable

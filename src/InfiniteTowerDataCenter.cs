@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Group_Climb;
-using Group_Sweep;
-using Group_NewBie;
 
 public class InfiniteTowerDataCenter
 {
@@ -343,7 +340,7 @@ public class InfiniteTowerDataCenter
 		}
 		return "Error";
 	}
-	private static void MergeSameAttributes(List<Group_Climb.AddAtt> attList)
+	private static void MergeSameAttributes(List<AddAtt> attList)
 	{
 		// Adds the values of duplicate attribute types into the first entry and marks the later
 		// ones with atttype -1. This changes the message list in place.

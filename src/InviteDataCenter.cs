@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Group_Invite;
-using Group_Receive_Award_InvitationActive;
 
 public class InviteDataCenter
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FengBao.View;
 
 /// <summary>
 /// Tab host for the invite pages; only one page is open at a time, chosen by the tab index

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Memory;
 
 /// <summary>
 /// One refining attribute row: current/max value, the change from the last refine, a fill level and

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Data.RankInfo;
-using Data.EquipInfo;
-using Data.LadderMatchInfo;
 
 /// <summary>
 /// Static store for the ranked ladder: current points and tier, rank lists, worship marks and

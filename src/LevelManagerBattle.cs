@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
-using PelsaVia_StaticData;
 
 public class LevelManagerBattle : LevelManagerBase
 {

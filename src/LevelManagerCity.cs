@@ -1,8 +1,4 @@
 using UnityEngine;
-using com.IxneVel.GameCommon.Pattern.Command;
-using com.IxneVel.Admin.GameCommon.Data;
-using Proto;
-using FengBao_StaticData;
 
 /// <summary>
 /// Scene controller for the main city, also used for the PVP city: picks the music, opens the city

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Proto;
 
 /// <summary>
 /// Scene controller for the guild hall: opens its panels, loads NPC models at the level's marks and

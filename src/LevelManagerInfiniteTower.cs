@@ -157,7 +157,7 @@ public class LevelManagerInfiniteTower : LevelManagerBase
                 t.transform.parent.gameObject.SetActive(true);
             }
         }
-        System.Collections.Generic.List<Proto.Pass> passRoleList = InfiniteTowerDataCenter.floorInfo.passRoleList;
+        System.Collections.Generic.List<Pass> passRoleList = InfiniteTowerDataCenter.floorInfo.passRoleList;
         if (passRoleList.Count > 0)
         {
             for (int i = 0; i < levelInfo.towerMarkList.Count && i < passRoleList.Count; i++)

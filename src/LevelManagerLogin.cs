@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using FengBao.Message;
-using FengBao;
 
 public class LevelManagerLogin : LevelManagerBase
 {
@@ -439,7 +437,7 @@ public class LevelManagerLogin : LevelManagerBase
 
         UILoadingPanel.Hide();
 
-        Main.GetInstance().SendMarkPointInfo(FengBao.Config.EmMarkPoint.ShowLoginUI);
+        Main.GetInstance().SendMarkPointInfo(Config.EmMarkPoint.ShowLoginUI);
         MinoLorGameSdk.SendGameLog(MinoLorGameSdk.Gallenex_Log.BeginLogin, "开始登陆");
         if(isSwitchUser)
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using StormRuntime;
 /// <summary>
 /// 功能开放条目类
 /// </summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using StormRuntime;
 
 public class LevelUpNotePanel : UIPanelCtrlBase
 {

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Data.LimitActivityInfo;
 
 
-using StaticData;
 /// <summary>
 /// 限时神将
 /// </summary>

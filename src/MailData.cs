@@ -1,4 +1,3 @@
-using Data.MailInfo;
 using System;
 using UnityEngine;
 

@@ -1,12 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using XNetwork;
-using ProtoTable;
 using System.Collections.Generic;
 using System;
-using AudioHelper;
-using C_PVP;
-using C_Tower;
 
 public class Main : MonoBehaviour
 {

@@ -1,8 +1,3 @@
-using ProtoBuf;
-using Protocol;
-using Protocol.BattleResult;
-using Protocol.Member;
-using StaticData;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,3 @@
-using ProtoBuf;
-using Protocol;
-using StaticData;
 using UnityEngine;
 
 /// <summary>

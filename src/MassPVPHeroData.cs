@@ -1,4 +1,3 @@
-using FengBaoCommonEnum;
 using UnityEngine;
 
 public class MassPVPHeroData

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Data.GoldTreeInfo;
-using StaticData;
 using UnityEngine;
 
 public class MoneyTreeDataCenter

@@ -1,19 +1,4 @@
 using UnityEngine;
-using com.util;
-using com.game;
-using com.game.data;
-using com.game.module.core;
-using com.game.vo;
-using com.game.manager;
-using Res;
-using com.game.module.utility;
-using com.game.Public.UI.BattleTips;
-using com.cfg.info;
-using com.game.module.Boot;
-using com.game.Public.Message;
-using com.game.UI;
-using com.game.BattleScene;
-using com.game.module.monster;
 
 /// <summary>
 /// 怪物AI

@@ -1,6 +1,4 @@
 using System;
-using FastBuf;
-using JsonFx.Json;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using FastBuf;
-using JsonFx.Json;
 using UnityEngine;
 using System.IO.Compression;
 

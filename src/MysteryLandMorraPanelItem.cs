@@ -1,4 +1,3 @@
-using FastBuf;
 using UnityEngine;
 using System.IO.Compression;
 

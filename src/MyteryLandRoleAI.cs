@@ -1,14 +1,4 @@
 using UnityEngine;
-using com.game;
-using com.game.data;
-using com.game.module.core;
-using com.game.vo;
-using com.game.manager;
-using Res;
-using com.util;
-using com.game.Trigger;
-using com.game.utils;
-using com.net.distributed;
 
 public class MyteryLandRoleAI : MonoBehaviour  {
     [HideInInspector]

@@ -1,4 +1,3 @@
-using StaticDataBase;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lang;
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// 运营活动的数据管理类（新的运营活动要写在这个类里面）

@@ -1,5 +1,4 @@
 using UnityEngine;
-using StaticDataBase;
 
 /// <summary>
 /// Grid cell for one equipment exchange: shows the items needed and the reward, and enables the

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using KXSGCodec;
 using UnityEngine;
-using StaticDataBase;
-using UI;
 
 /// <summary>
 /// Lists every exchange template sorted by their sort field and refreshes the grid whenever the

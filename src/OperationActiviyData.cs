@@ -1,4 +1,3 @@
-using Data.ExchangeActivity;
 using System.Collections.Generic;
 /// <summary>
 /// Holds the detail messages for one operations activity. CompareTo treats every pair as equal, so

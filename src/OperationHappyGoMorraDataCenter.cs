@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FengBao_StaticData;
 
 /// <summary>
 /// 石头剪刀布数据中心

@@ -1,4 +1,3 @@
-using StormRuntime.WGM;
 /// <summary>
 /// 装备碎片信息类，存储数据
 /// </summary>

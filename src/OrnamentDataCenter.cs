@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// This is the static store for accessories and accessory fragments in the bag. Server messages

@@ -1,4 +1,3 @@
-using StormRuntime.WGM;
 
 /// <summary>
 /// 装备信息类，存储数据

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FengBao_StaticData;
 /// <summary>
 /// 其他玩家数据中心
 /// </summary>

@@ -1,4 +1,3 @@
-using PelsaVia_StaticData;
 using LitJson;
 using System;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoObject;
 
 /// <summary>
 /// Grid row for the power ranking. Its layout and reward pooling match LevelRankItemDetail.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// Faction button; on click it sends its faction number to the handler object through SendMessage.

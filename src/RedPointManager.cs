@@ -1,4 +1,3 @@
-using ProtobufProtocol;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

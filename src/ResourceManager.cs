@@ -4,7 +4,6 @@ using System.Collections;
 using System.IO;
 using System.Collections.Generic;
 using System.Text;
-using UnityEngine.Assertions;
 
 public class ResourceManager : MonoBehaviour
 {

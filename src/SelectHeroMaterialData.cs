@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using FastBuf;
-using Data41;
 
 /// <summary>
 /// Settings for the hero material picker; the callback receives a list of hero keys and an int.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using FastBuf;
-using Data41;
 
 public class SelectHeroMaterialItemCtrl : UISuperGridItemCtrl
 {

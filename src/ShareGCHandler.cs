@@ -1,4 +1,3 @@
-using com.nucleus.gc.protocols;
 
 /// <summary>
 /// Static entry points for invite and share messages; each forwards the message, or one field of

@@ -4,7 +4,7 @@
 /// </summary>
 public class SignInGCHandler
 {
-    public static void GC_Show_SignIn(com.nucleus.gc.protocols.GC_Show_SignIn_Msg msg)
+    public static void GC_Show_SignIn(GC_Show_SignIn_Msg msg)
     {
         SignInLogic.OnSignInDataReceived(msg);
 
@@ -12,7 +12,7 @@ public class SignInGCHandler
         RedPointManager.GetInstance().SignInCanSign();
     }
 
-    public static void GC_SignIn(com.nucleus.gc.protocols.GC_SignIn_Msg msg)
+    public static void GC_SignIn(GC_SignIn_Msg msg)
     {
         SignInLogic.OnSingInDataUpdated(msg);
 

@@ -1,4 +1,3 @@
-using Welrolio.RunTime.Protocol;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using com.nucleus.gc.protocols;
 
 
 public class SpecialPriceShopGCHandler
@@ -28,7 +27,7 @@ public class SpecialPriceShopGCHandler
         }
         else
         {
-            com.nucleus.gc.protocols.SpecialPriceShopCGMessage.CG_Show_SpecialPriceShop (msg.shopType, true);
+            SpecialPriceShopCGMessage.CG_Show_SpecialPriceShop (msg.shopType, true);
         }
     }
 }

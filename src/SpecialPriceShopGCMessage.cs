@@ -1,4 +1,3 @@
-using Message;
 
 /******************** SpecialPriceShop消息处理 ********************/
 public class SpecialPriceShopGCMessage : GCMessage

@@ -1,6 +1,3 @@
-using FengBao_StaticData;
-using Storm;
-using Storm.Platform;
 using UnityEngine;
 using UnityEngine.UI;
 

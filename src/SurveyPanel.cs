@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Panel for the survey event: shows the notice text, the deadline and the rewards, opens the

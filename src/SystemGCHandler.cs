@@ -1,5 +1,3 @@
-using com.nucleus.gc.protocols;
-using com.nucleus.log;
 using UnityEngine;
 
 
@@ -120,6 +118,6 @@ public class SystemGCHandler
 
     public static void RequestKey()
     {
-        com.nucleus.gc.protocols.SystemCGMessage.CG_Key(true);
+        SystemCGMessage.CG_Key(true);
     }
 }

@@ -1,4 +1,3 @@
-using Message;
 
 /******************** System消息处理 ********************/
 public class SystemGCMessage : GCMessage

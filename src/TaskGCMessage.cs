@@ -1,4 +1,3 @@
-using Message;
 
 /******************** Task消息处理 ********************/
 public class TaskGCMessage : GCMessage

@@ -1,8 +1,5 @@
-using Proto;
-using Com.Proto;
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
 using UnityEngine;
 
 public class TaskLogic

@@ -1,4 +1,3 @@
-using com.nucleus.gc.protocols;
 
 
 /// <summary>

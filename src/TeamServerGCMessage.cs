@@ -1,4 +1,3 @@
-using Message;
 
 /******************** TeamServer消息处理 ********************/
 public class TeamServerGCMessage : GCMessage

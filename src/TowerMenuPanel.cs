@@ -1,6 +1,4 @@
 using UnityEngine;
-using PelsaVia_Manager;
-using PelsaVia_Enum;
 
 public class TowerMenuPanel : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FengBao_StaticData;
 public class TreasureDataCenter
 {
 	/// <summary>

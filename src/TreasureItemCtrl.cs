@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PelsaVia_FixLogic;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Message;
 
 /******************** Turntable消息处理 ********************/
 public class TurntableGCMessage : GCMessage

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FastBuf;
 
 /// <summary>
 /// Daily activities list. Guide markers are hidden first and only shown once their target grid item

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Grid cell for one daily activity.

@@ -1,4 +1,3 @@
-using PelsaVia.View;
 using System.Collections.Generic;
 using UnityEngine;
 

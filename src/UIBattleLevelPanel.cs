@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PelsaVia.Local.Static;
 using UnityEngine;
 
 /// <summary>

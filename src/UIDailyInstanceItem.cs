@@ -1,5 +1,4 @@
 using UnityEngine;
-using Data;
 
 /// <summary>
 /// Grid cell for one difficulty in UIDailyInstanceChoice; locked cells get a dark tint and the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Data;
 
 /// <summary>
 /// One dungeon type as shown in UIDailyInstancePanel, merged from all template rows of that type.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Data;
 
 /// <summary>
 /// One row of the sweep result list; rows reveal rewards and can chain to the next row.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// Targeted recruit panel: pick faction 1 to 3, pay the first currency, play that faction's effect,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Memory;
 
 public class UIEquipDetailPanel : UIPanelCtrlBase
 {

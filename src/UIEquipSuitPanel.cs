@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Shows one equipment set: its four pieces and the bonus stats unlocked at two, three and four

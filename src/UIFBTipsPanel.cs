@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoBuf;
 
 /// <summary>
 /// Tooltip panel with a title and three text lines that shifts itself so its background sprite

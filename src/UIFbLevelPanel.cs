@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.kx.sglm.gs.battleField.vo;
-using com.kx.sglm.gs.player.vo;
-using Common.ClientActive;
-using com.kx.sglm.gs.warCG.messageCG;
-using FengBao_StaticData;
 
 /// <summary>
 /// 关卡选择面板

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Cfg;
 
 /// <summary>
 /// Elite-difficulty handler: the chapter map, star reward box and arrows for elite stages, sharing

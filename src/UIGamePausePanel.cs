@@ -1,7 +1,4 @@
 using UnityEngine;
-using Engine;
-using FunctionOpenDef;
-using ProtoBuf;
 /// <summary>
 /// 战斗暂停界面
 /// </summary>

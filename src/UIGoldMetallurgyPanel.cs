@@ -1,12 +1,7 @@
 using UnityEngine;
-using FengBao.Command;
 
-using FengBao.BinaryReader.DataModel;
 
-using FengBao.UI;
-using FengBao;
 
-using FengBao_module_new;
 
 
 /// <summary>

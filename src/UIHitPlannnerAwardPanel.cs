@@ -1,6 +1,5 @@
 //砸蛋活动奖励界面的UI脚本
 using UnityEngine;
-using AssemblyCSharp;
 using System.Collections.Generic;
 public class UIHitPlannnerAwardPanel : MonoBehaviour
 {

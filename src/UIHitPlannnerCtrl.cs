@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Billboards a boss face toward the main camera and swaps its texture according to the boss state.

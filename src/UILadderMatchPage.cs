@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// Ladder match page: shows tier, points, rank, rivals and the rival refresh button, whose cost and

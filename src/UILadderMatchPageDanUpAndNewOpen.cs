@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// One panel class serves both the tier-up popup and the new-season popup, chosen by the panel ID

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// Rank-emblem tab: shows the player's badges, tier with rank, and the tier jump reward list.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// Ranking tab: shows the player's own summary row and the server rank list.

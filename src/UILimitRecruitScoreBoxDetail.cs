@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.game.basic;
-using com.game;
 
 public class UILimitRecruitScoreBoxDetail : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using FunctionOpenDef;
 /// <summary>
 /// 幸运值界面的行为
 /// </summary>

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using Qarth;
-using StormLib;
 
 public class UIMailContent : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using StaticData;
 
 /// <summary>
 /// 界面上所有只需要显示货币的界面统一使用的组件

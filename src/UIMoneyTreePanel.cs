@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using BravaBex.STaticData;
 
 /// <summary>
 /// 金矿树界面脚本

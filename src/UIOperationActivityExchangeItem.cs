@@ -1,9 +1,5 @@
-using FengBao.UI;
 using FengBao.View;
 using UnityEngine;
-using FengBao_StaticData;
-using FengBao.GameSystem;
-using _ActivityResources_;
 
 /// <summary>
 /// Grid cell for one exchange entry: shows the reward, the old and new cost, and how many exchanges

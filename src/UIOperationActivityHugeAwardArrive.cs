@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using FengBao.GameSystem;
 using FengBao.View;
-using FengBao_StaticData;
-using _ActivityResources_;
 
 /// <summary>
 /// Two-tier daily paid bundle: tier one, then tier two, with a countdown and a price that is hidden

@@ -1,6 +1,4 @@
 using FengBao.View;
-using FengBao.GameSystem;
-using FengBao_StaticData;
 using UnityEngine;
 
 /// <summary>

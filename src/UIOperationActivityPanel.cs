@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using FengBao.CommonLan;
-using FengBao_StaticData;
-using FengBao.GameSystem;
 using FengBao.View;
 using System.Linq;
 using UnityEngine;
-using _ActivityResources_;
 
 /// <summary>
 /// Activity list panel: the left grid lists activities, the right side shows one detail template

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using FengBao.CommonLan;
 using FengBao.View;
-using FengBao_StaticData;
-using FengBao.GameSystem;
-using _ActivityResources_;
 
 
 /// <summary>

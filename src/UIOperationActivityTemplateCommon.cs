@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using FengBao.CommonLan;
 using UnityEngine.EventSystems;
 using FengBao.View;
-using FengBao_StaticData;
-using FengBao.GameSystem;
-using _ActivityResources_;
 
 /// <summary>
 /// Sort key: claimable entries (rewardState 1) first, then others by state, ties by item id.

@@ -1,4 +1,3 @@
-using Proto;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -86,7 +85,7 @@ public class UIOperationLevelPreferentialPanel : UIPanelCtrlBase
 	public void OnRechargeBtn () 
 	{
 		// Recharge only opens once that function is unlocked.
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips((byte)Proto.FunctionOpen.RECHARGE, false))
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips((byte)FunctionOpen.RECHARGE, false))
 		{
 			return;
 		}

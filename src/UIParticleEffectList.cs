@@ -1,6 +1,4 @@
 using UnityEngine;
-using FengBao;
-using FengBao.UI;
 /// <summary>
 /// 多个特效序列
 /// </summary>

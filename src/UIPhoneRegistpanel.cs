@@ -1,5 +1,5 @@
 using UnityEngine;
-using Config;
+using static Config;
 
 /// <summary>
 /// Registration form with a resend countdown. The countdown keeps running while the panel is

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using FengBao_GameSetting;
-using FengBao_StaticData;
 using System;
 using System.Collections.Generic;
 

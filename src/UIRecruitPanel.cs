@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using FengBao_GameSetting;
 using System.Collections.Generic;
-using FengBao_Common;
-using Mail;
 
 /// <summary>
 /// Main recruit page: score bar, three recruit tiers, decorative runes and an input block during

@@ -1,4 +1,3 @@
-using FengBao_StaticData;
 using UnityEngine;
 
 /// <summary>

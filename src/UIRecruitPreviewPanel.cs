@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Phantom;
-using FL.NetModule;
-using NewGuide;
 
 /// <summary>
 /// Preview of the heroes each recruit tier can give, one list per tier, each sorted by role and

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Phantom;
-using NewGuide;
 
 /// <summary>
 /// Plays the reveal for one recruited hero: the model, the info shown after a delay, an optional

@@ -1,4 +1,3 @@
-using ProtoBuf;
 using UnityEngine;
 /// <summary>
 /// 红包抢夺结果界面

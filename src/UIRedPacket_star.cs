@@ -1,4 +1,3 @@
-using Welrolio.RunTime.Protocol;
 
 public class UIRedPacket_star : UIPanelCtrlBase
 {

@@ -1,4 +1,3 @@
-using Welrolio.RunTime.Protocol;
 using UnityEngine;
 
 public class UIRedPacket_staritem : UISuperGridItemCtrl

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Config;
+using static Config;
 
 /// <summary>
 /// Guest-login warning. It offers to register an account instead, or to continue as a guest.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using FengBao_StaticData;
 
 /// <summary>
 /// Rename screen: it sends a new name to the server, charges diamonds for every rename after the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using FengBao_StaticData;
 
 /// <summary>
 /// Equipment split tab. The auto-fill and chooser work from equiplist, which is rebuilt from the

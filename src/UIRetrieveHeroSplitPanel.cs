@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using FengBao_StaticData;
 
 /// <summary>
 /// Hero split tab. autoHeroList is filled only by the HERO_DATA_LIST callback and is shared by

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FastBuf;
 
 public class UIRetrievePanel : UIPanelCtrlBase
 {	

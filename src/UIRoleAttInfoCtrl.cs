@@ -1,5 +1,4 @@
 using UnityEngine;
-using FengBao_StaticData;
 
 /// <summary>
 /// Shows name, level, VIP, experience, stamina, energy and fight power, and refreshes when player

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Cmd;
-using FengBao_StaticData;
 
 /// <summary>
 /// Pans the camera's transform from finger drags, keeps gliding after release, and can glide

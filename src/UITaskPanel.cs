@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PelsaVia_StaticData;
 
 /// <summary>
 /// Task list screen. Fresh task data is requested on every resume, and the cached data is released

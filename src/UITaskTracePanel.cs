@@ -1,5 +1,4 @@
 using UnityEngine;
-using PelsaVia_FixLogic;
 using System.Collections.Generic;
 
 public class UITaskTracePanel : MonoBehaviour

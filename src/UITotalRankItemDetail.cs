@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ProtoObject;
 /// <summary>
 /// Header row of the ranking tab list; its name labels and type come from a RankTemplateVO, or from
 /// the arena tier when the template is null.

@@ -4,7 +4,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ProtoObject;
 
 /// <summary>
 /// 整合过的排行榜面板控制器

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Picker for a single hero to rebirth; heroes in a formation or stationed cannot be picked.

@@ -1,4 +1,3 @@
-using Message;
 
 /******************** Vip消息处理 ********************/
 public class VipGCMessage : GCMessage

@@ -1,4 +1,3 @@
-using com.nucleus.gc.protocols;
 using UnityEngine;
 
 
@@ -37,7 +36,7 @@ public class WarDailyGCHandler
         WarDailyEnd end = new WarDailyEnd();
         end.warDailyId = DailyInstanceDataCenter.curInstance.ID;
         end.warDailyValue = WaveRecord.GetScoreMonsterDead();
-        com.nucleus.gc.protocols.WarDailyCGMessage.CG_WarDaily_End(end, true);
+        WarDailyCGMessage.CG_WarDaily_End(end, true);
     }
 
     //剩 1 滴血
@@ -50,7 +49,7 @@ public class WarDailyGCHandler
             end.warDailyValue = bossAi.actorInfo.hpPer10000;
         }
         
-        com.nucleus.gc.protocols.WarDailyCGMessage.CG_WarDaily_End(end, true);
+        WarDailyCGMessage.CG_WarDaily_End(end, true);
     }
 
     //NPC
@@ -63,7 +62,7 @@ public class WarDailyGCHandler
             end.warDailyValue = npcAi.actorInfo.hpPer10000;
         }
 
-        com.nucleus.gc.protocols.WarDailyCGMessage.CG_WarDaily_End(end, true);
+        WarDailyCGMessage.CG_WarDaily_End(end, true);
     }
     
     public static void GC_WarDaily_Info(GC_WarDaily_Info_Msg msg)

@@ -1,5 +1,3 @@
-using com.nucleus.gc.protocols;
-using FengBao.Ini;
 using UnityEngine;
 
 public class WarGCHandler

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using FengBao_StaticData;
 
 /// <summary>
 /// Stage choice screen for the tower challenge. It shows the level name, game mode, waves, heroes

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using FengBao_StaticData;
 
 /// <summary>
 /// 通天副本角色信息

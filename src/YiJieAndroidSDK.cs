@@ -1,5 +1,4 @@
 using UnityEngine;
-using Storm.ThirdParty.LitJson;
 
 
 public class YiJieAndroidSDK : BasePlatform

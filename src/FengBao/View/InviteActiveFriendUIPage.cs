@@ -1,7 +1,4 @@
 using UnityEngine;
-using FengBao.DynamicData_Structs;
-using FengBao.PlayRecord;
-using FengBao.CG_Message;
 
 namespace FengBao.View
 {

@@ -1,9 +1,4 @@
 using UnityEngine;
-using FengBao.TemplateVO_Collect;
-using FengBao.GameRecord;
-using FengBao.DynamicData_Structs;
-using FengBao.PlayRecord;
-using FengBao.CG_Message;
 
 namespace FengBao.View
 {

@@ -1,9 +1,4 @@
-using FengBao.DynamicData_Structs;
-using FengBao.PlayRecord;
-using FengBao.TemplateVO_Collect;
 using UnityEngine;
-using FengBao.GameRecord;
-using FengBao.CG_Message;
 
 namespace FengBao.View
 {

@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine (UnityEngine assembly): Debug writes the engine log to the console.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message) { Console.WriteLine(message); }
+
+        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+
+        public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+    }
+}
