@@ -1,5 +1,9 @@
-// Stand-in for the Unity engine (UnityEngine assembly): the base of every engine object, with
-// the engine's null test (a destroyed object compares equal to null).
+// Stand-in for the Unity engine (UnityEngine assembly): Object, the base of every engine object,
+// with the engine's null test (a destroyed object compares equal to null), Instantiate (a deep copy
+// of the object tree) and Destroy (done at the end of the frame).
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Object
@@ -7,8 +11,15 @@ namespace UnityEngine
         static int nextInstanceId = 1;
         readonly int instanceId = nextInstanceId++;
         internal bool destroyed;
+        string objectName;
 
-        public string name { get; set; }
+        public string name { get { return GetName(); } set { SetName(value); } }
+
+        internal virtual string GetName() { return objectName; }
+
+        internal virtual void SetName(string value) { objectName = value; }
+
+        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return instanceId; }
 
@@ -29,6 +40,103 @@ namespace UnityEngine
 
         public override int GetHashCode() { return instanceId; }
 
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+        /// <summary>Copies an asset or a scene object; for a GameObject or Component the whole tree is
+        /// copied, references inside the tree pointing at the copies.</summary>
+        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, false, null, null); }
+
+        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent, false, null, null); }
+
+        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
+        {
+            return Cloner.Clone(original, parent, instantiateInWorldSpace, null, null);
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            return Cloner.Clone(original, null, true, position, rotation);
+        }
+
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+        {
+            return Cloner.Clone(original, parent, true, position, rotation);
+        }
+
+        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
+
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
+        {
+            return (T)Instantiate((Object)original, parent, worldPositionStays);
+        }
+
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            return (T)Instantiate((Object)original, position, rotation);
+        }
+
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+        {
+            return (T)Instantiate((Object)original, position, rotation, parent);
+        }
+
+        /// <summary>Destroys the object at the end of the current frame (after t seconds if given).</summary>
+        public static void Destroy(Object obj) { Destroy(obj, 0f); }
+
+        public static void Destroy(Object obj, float t)
+        {
+            if (IsNull(obj)) return;
+            Engine.QueueDestroy(obj, t);
+        }
+
+        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
+
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+        {
+            if (IsNull(obj)) return;
+            Engine.DestroyNow(obj);
+        }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null) go.transform.root.gameObject.dontDestroyOnLoad = true;
+        }
+
+        public static Object FindObjectOfType(Type type)
+        {
+            Object[] all = FindObjectsOfType(type);
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+
+        /// <summary>The active scene objects of the type (GameObjects, or components on active GameObjects).</summary>
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            List<Object> found = new List<Object>();
+            foreach (GameObject go in Engine.SceneObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (type.IsInstanceOfType(go)) found.Add(go);
+                foreach (Component c in go.components)
+                {
+                    if (!type.IsInstanceOfType(c) || c.destroyed) continue;
+                    if (c is Behaviour b && !b.enabled) continue;
+                    found.Add(c);
+                }
+            }
+            return found.ToArray();
+        }
+
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            Object[] all = FindObjectsOfType(typeof(T));
+            T[] result = new T[all.Length];
+            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
+            return result;
+        }
     }
 }

@@ -1,0 +1,137 @@
+// Stand-in for the Unity engine (UnityEngine assembly): Application, the running player: its
+// folders on this machine, platform, version, network reachability and log callback.
+// The folders can be set (by the start program or a test) or come from the environment:
+// UNITY_DATA_PATH (default ./Assets), UNITY_STREAMING_ASSETS_PATH (default dataPath/StreamingAssets),
+// UNITY_PERSISTENT_DATA_PATH (default the user's local application data folder/Game).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2,
+    }
+
+    public enum SystemLanguage
+    {
+        Chinese = 6,
+        English = 10,
+        Unknown = 42,
+        ChineseSimplified = 40,
+        ChineseTraditional = 41,
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        static string dataFolder, streamingFolder, persistentFolder;
+
+        public static event LogCallback logMessageReceived;
+
+        public static event LogCallback logMessageReceivedThreaded;
+
+        internal static void RaiseLog(string condition, string stackTrace, LogType type)
+        {
+            LogCallback main = logMessageReceived, threaded = logMessageReceivedThreaded;
+            if (main == null && threaded == null) return;
+            if (stackTrace == null) stackTrace = Environment.StackTrace;
+            threaded?.Invoke(condition, stackTrace, type);
+            main?.Invoke(condition, stackTrace, type);
+        }
+
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+
+        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
+
+        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
+
+        public static bool isPlaying { get { return true; } }
+
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        public static bool runInBackground { get; set; }
+
+        public static string version { get; set; } = "1.0.0";
+
+        public static string unityVersion { get { return "5.6.0f1"; } }
+
+        public static string identifier { get; set; } = "com.game.client";
+
+        public static string bundleIdentifier { get { return identifier; } }
+
+        public static string productName { get; set; } = "Game";
+
+        public static string companyName { get; set; } = "Game";
+
+        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
+
+        /// <summary>The game's data folder (the Assets folder in the editor).</summary>
+        public static string dataPath
+        {
+            get { return dataFolder ?? FromEnv("UNITY_DATA_PATH", Path.Combine(Directory.GetCurrentDirectory(), "Assets")); }
+            set { dataFolder = value; }
+        }
+
+        public static string streamingAssetsPath
+        {
+            get { return streamingFolder ?? FromEnv("UNITY_STREAMING_ASSETS_PATH", Path.Combine(dataPath, "StreamingAssets")); }
+            set { streamingFolder = value; }
+        }
+
+        /// <summary>The folder the game may write to (PlayerPrefs are kept here too).</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                return persistentFolder ?? FromEnv("UNITY_PERSISTENT_DATA_PATH",
+                    Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), productName));
+            }
+            set { persistentFolder = value; }
+        }
+
+        public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), productName); } }
+
+        static string FromEnv(string name, string fallback)
+        {
+            string v = Environment.GetEnvironmentVariable(name);
+            return string.IsNullOrEmpty(v) ? fallback : v;
+        }
+
+        /// <summary>The last URL the game asked to open (no browser is started).</summary>
+        public static string lastOpenedURL { get; private set; }
+
+        public static void OpenURL(string url)
+        {
+            lastOpenedURL = url;
+            Debug.Log("OpenURL: " + url);
+        }
+
+        /// <summary>Set once the game asked to quit; the start program stops its loop on it.</summary>
+        public static bool quitRequested { get; private set; }
+
+        public static void Quit()
+        {
+            if (quitRequested) return;
+            quitRequested = true;
+            Engine.SendToAll("OnApplicationQuit", null);
+        }
+    }
+}
