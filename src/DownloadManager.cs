@@ -3,10 +3,6 @@ using System.Collections;
 using UnityEngine;
 using static Config;
 
-public delegate void RequestBytesCallBack(byte[] bytesResponse);
-
-public delegate void RequestTextCallBack(string strResponse);
-
 /// <summary>
 /// Only one instance of this type will be create when game boot.
 /// </summary>

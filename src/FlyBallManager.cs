@@ -1,11 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum FlyBallType
-{
-    FromPosToPos = 0,//从特定的点到该管理器所属节点
-    FromPosAndToPos,//顾名思义
-}
 /// <summary>
 ///  FlyBallCtrl 管理器（为了减少实例，所有飞行物共用）
 /// </summary>

@@ -416,6 +416,7 @@ public enum FlightPathType
 public enum FlyBallType
 {
     FromToPos = 0,
+    FromPosToPos = 0,
     FromPosAndToPos = 1,
 }
 

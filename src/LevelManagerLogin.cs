@@ -1501,20 +1501,6 @@ public class LevelManagerLogin : LevelManagerBase
     }
 }
 
-/// <summary>
-/// 登录中心的操作类型
-/// </summary>
-public enum LoginCenterOpType
-{
-    LOGIN_OP_NORMALOGIN,       //帐号密码中心登陆   
-    LOGIN_OP_ACCOUTLOGIN,       //帐号登陆
-    LOGIN_OP_GUESTLOGIN,      //游客登陆
-    LOGIN_OP_USERREGISTER,    //用户名注册
-    LOGIN_OP_PHONEREGISTER,   //手机绑定
-    LOING_OP_GETPHONECODE,     //获取验证码
-    LOGIN_OP_FINDPWD,           //找回密码
-}
-
 public class GameServerEverLogedVO
 {
     public GameServerVO serverVOInfo;
