@@ -166,7 +166,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Animation : Behaviour, IEnumerable
+    public sealed class Animation : Behaviour, IEnumerable, ICloneHook
     {
         readonly List<AnimationState> states = new List<AnimationState>();
 
@@ -258,6 +258,13 @@ namespace UnityEngine
         public void Sample() { }
 
         public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
+
+        void ICloneHook.CopyTo(Object copy)
+        {
+            Animation a = (Animation)copy;
+            foreach (AnimationState s in states)
+                a.states.Add(new AnimationState(s.clip, s.name) { speed = s.speed, wrapMode = s.wrapMode, layer = s.layer });
+        }
     }
 
     public struct AnimatorStateInfo

@@ -24,7 +24,11 @@ namespace UnityEngine
             {
                 copy = CopyTree(source, map);
                 foreach (KeyValuePair<object, object> pair in new List<KeyValuePair<object, object>>(map))
-                    if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map, 0);
+                    if (pair.Key is Component c && !(c is Transform))
+                    {
+                        CopyFields(c, pair.Value, map, 0);
+                        if (c is ICloneHook hook) hook.CopyTo((Object)pair.Value);
+                    }
             }
             finally
             {
@@ -93,17 +97,19 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>The fields the engine's serializer keeps for a type.</summary>
+        /// <summary>The fields the engine's serializer keeps for a type: of the engine's own types all
+        /// of them, of scripts the public and [SerializeField] ones (and auto-property backing fields).</summary>
         internal static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
             for (Type t = type; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(Component)
                  && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
             {
+                bool engineType = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                     bool backing = f.Name.StartsWith("<", StringComparison.Ordinal);
-                    if (f.IsPublic || backing || f.IsDefined(typeof(SerializeField), true)) yield return f;
+                    if (engineType || f.IsPublic || backing || f.IsDefined(typeof(SerializeField), true)) yield return f;
                 }
             }
         }

@@ -217,13 +217,6 @@ namespace UnityEngine
             c.destroyed = true;
         }
 
-        /// <summary>Destroys every scene object not kept by DontDestroyOnLoad (a new scene loads).</summary>
-        internal static void UnloadScene()
-        {
-            foreach (GameObject go in SceneObjects())
-                if (go.transform.parentTransform == null && !go.dontDestroyOnLoad) DestroyNow(go);
-        }
-
         /// <summary>Sends a message with no arguments to every running script (OnApplicationQuit, ...).</summary>
         internal static void SendToAll(string message, object arg)
         {
