@@ -46,10 +46,12 @@ namespace UnityEngine
                 t.position = position.Value;
                 t.rotation = rotation.Value;
             }
-            else if (parent != null && worldSpace)
+            else if (parent == null || worldSpace)
             {
+                // The copy keeps the original's place in the world (at the root, or under parent).
                 t.position = source.transform.position;
                 t.rotation = source.transform.rotation;
+                if (parent == null) t.localScale = source.transform.lossyScale;
             }
             Engine.MakeSceneObject(copy);
             Engine.Refresh(copy);

@@ -10,16 +10,17 @@ namespace UnityEngine
         static double lastFrameSeconds;
         static float fixedAccumulator;
 
-        /// <summary>Advances one frame by the real time passed since the previous frame.</summary>
+        /// <summary>Advances one frame by the real time passed since the previous frame (at most
+        /// Time.maximumDeltaTime, as the engine clamps a long frame).</summary>
         public static void RunFrame()
         {
             double now = clock.Elapsed.TotalSeconds;
             float dt = (float)(now - lastFrameSeconds);
             lastFrameSeconds = now;
-            RunFrame(dt);
+            RunFrame(System.Math.Min(dt, Time.maximumDeltaTime));
         }
 
-        /// <summary>Advances one frame of deltaTime seconds (unscaled): Start for new scripts, FixedUpdate,
+        /// <summary>Advances one frame of exactly deltaTime seconds (unscaled): Start for new scripts, FixedUpdate,
         /// Update, invokes and coroutines, LateUpdate, end-of-frame coroutines, then the due destroys.</summary>
         public static void RunFrame(float deltaTime)
         {
@@ -28,7 +29,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = deltaTime;
             Time.unscaledTime += deltaTime;
             Time.realtimeSinceStartup += deltaTime;
-            float scaled = System.Math.Min(deltaTime, Time.maximumDeltaTime) * Time.timeScale;
+            float scaled = deltaTime * Time.timeScale;
             Time.deltaTime = scaled;
             Time.time += scaled;
 
@@ -47,6 +48,7 @@ namespace UnityEngine
                 Coroutines.Resume(Coroutine.Wait.FixedUpdate);
                 steps++;
             }
+            if (steps == 10) fixedAccumulator = 0f;
 
             CallRunning("Update");
             Invokes.Run();
