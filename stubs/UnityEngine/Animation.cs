@@ -71,21 +71,6 @@ namespace UnityEngine
 
         public Keyframe this[int index] { get { return keyList[index]; } }
 
-        public WrapMode preWrapMode { get; set; }
-
-        public WrapMode postWrapMode { get; set; }
-
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-
-        public int AddKey(Keyframe key)
-        {
-            int i = 0;
-            while (i < keyList.Count && keyList[i].time < key.time) i++;
-            if (i < keyList.Count && keyList[i].time == key.time) return -1;
-            keyList.Insert(i, key);
-            return i;
-        }
-
         /// <summary>The curve's value at time: Hermite interpolation between the keys, clamped outside.</summary>
         public float Evaluate(float time)
         {
@@ -122,7 +107,6 @@ namespace UnityEngine
         public float length { get; set; }
         public float frameRate { get; set; } = 60f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; } = true;
     }
 
     public sealed class AnimationState
@@ -173,21 +157,16 @@ namespace UnityEngine
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
 
         public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
-
-        public int GetClipCount() { return states.Count; }
 
         public AnimationClip GetClip(string name) { return this[name]?.clip; }
 
         public void AddClip(AnimationClip clip, string newName)
         {
-            RemoveClip(newName);
+            states.RemoveAll(s => s.name == newName);
             states.Add(new AnimationState(clip, newName));
         }
-
-        public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
 
         public bool isPlaying { get { return states.Exists(s => s.Running(wrapMode)); } }
 
@@ -219,10 +198,6 @@ namespace UnityEngine
             return true;
         }
 
-        public void CrossFade(string animation) { Play(animation); }
-
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
-
         public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers); }
 
         public AnimationState PlayQueued(string animation, QueueMode queue)
@@ -251,10 +226,6 @@ namespace UnityEngine
             if (s != null) { s.playing = false; s.enabled = false; }
         }
 
-        public void Rewind() { foreach (AnimationState s in states) s.startTime = Time.time; }
-
-        public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.startTime = Time.time; }
-
         public void Sample() { }
 
         public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
@@ -267,58 +238,8 @@ namespace UnityEngine
         }
     }
 
-    public struct AnimatorStateInfo
-    {
-        internal string stateName;
-
-        public float normalizedTime { get; internal set; }
-        public float length { get; internal set; }
-        public float speed { get { return 1f; } }
-        public bool loop { get { return false; } }
-
-        public bool IsName(string name) { return stateName == name; }
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
-    }
-
+    /// <summary>The engine's state-machine animator: the game only holds one in a field.</summary>
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        string state = "";
-
-        public float speed { get; set; } = 1f;
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public bool applyRootMotion { get; set; }
-
-        public void Play(string stateName) { state = stateName; }
-
-        public void Play(string stateName, int layer) { state = stateName; }
-
-        public void Play(string stateName, int layer, float normalizedTime) { state = stateName; }
-
-        public void CrossFade(string stateName, float transitionDuration) { state = stateName; }
-
-        public void SetTrigger(string name) { parameters[name] = true; }
-
-        public void ResetTrigger(string name) { parameters.Remove(name); }
-
-        public void SetBool(string name, bool value) { parameters[name] = value; }
-
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool b && b; }
-
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-
-        public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float f ? f : 0f; }
-
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-
-        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int i ? i : 0; }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return new AnimatorStateInfo { stateName = state, normalizedTime = 1f };
-        }
     }
 }

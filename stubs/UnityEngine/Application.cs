@@ -27,15 +27,6 @@ namespace UnityEngine
         ReachableViaLocalAreaNetwork = 2,
     }
 
-    public enum SystemLanguage
-    {
-        Chinese = 6,
-        English = 10,
-        Unknown = 42,
-        ChineseSimplified = 40,
-        ChineseTraditional = 41,
-    }
-
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -44,22 +35,14 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
 
-        public static event LogCallback logMessageReceivedThreaded;
-
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
-            LogCallback main = logMessageReceived, threaded = logMessageReceivedThreaded;
-            if (main == null && threaded == null) return;
-            if (stackTrace == null) stackTrace = Environment.StackTrace;
-            threaded?.Invoke(condition, stackTrace, type);
-            main?.Invoke(condition, stackTrace, type);
+            LogCallback main = logMessageReceived;
+            if (main == null) return;
+            main(condition, stackTrace ?? Environment.StackTrace, type);
         }
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-
-        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
-
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 
         public static bool isPlaying { get { return true; } }
 
@@ -67,21 +50,11 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        public static bool runInBackground { get; set; }
-
         public static string version { get; set; } = "1.0.0";
-
-        public static string unityVersion { get { return "5.6.0f1"; } }
 
         public static string identifier { get; set; } = "com.game.client";
 
-        public static string bundleIdentifier { get { return identifier; } }
-
         public static string productName { get; set; } = "Game";
-
-        public static string companyName { get; set; } = "Game";
-
-        public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.ChineseSimplified;
 
         /// <summary>The game's data folder (the Assets folder in the editor).</summary>
         public static string dataPath
@@ -106,8 +79,6 @@ namespace UnityEngine
             }
             set { persistentFolder = value; }
         }
-
-        public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), productName); } }
 
         static string FromEnv(string name, string fallback)
         {

@@ -22,8 +22,6 @@ namespace UnityEngine
 
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-        public bool CompareTag(string tag) { return gameObject.tag == tag; }
-
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
@@ -81,13 +79,6 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, options); }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, parameter, options); }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            gameObject.SendMessageUpwards(methodName, value, options);
-        }
-
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { gameObject.SendMessageUpwards(methodName, options); }
     }
 
     public class Behaviour : Component
@@ -104,8 +95,6 @@ namespace UnityEngine
                 if (gameObject != null && !gameObject.isAsset) Engine.Refresh(this);
             }
         }
-
-        public bool isActiveAndEnabled { get { return enabledValue && gameObject != null && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -113,8 +102,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool running;
         internal bool started;
-
-        public bool useGUILayout { get; set; } = true;
 
         public static void print(object message) { Debug.Log(message); }
 

@@ -47,24 +47,6 @@ namespace UnityEngine
         public override bool keepWaiting { get { return Time.realtimeSinceStartup < waitUntil; } }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-
-        public override bool keepWaiting { get { return predicate(); } }
-    }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal enum Wait { None, NextFrame, Seconds, EndOfFrame, FixedUpdate, Custom, Async, Child }

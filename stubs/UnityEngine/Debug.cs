@@ -15,8 +15,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild { get { return true; } }
-
         public static void Log(object message) { Write(LogType.Log, message); }
 
         public static void Log(object message, Object context) { Write(LogType.Log, message); }
@@ -26,8 +24,6 @@ namespace UnityEngine
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
 
         public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
-
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
 
         public static void LogError(object message) { Write(LogType.Error, message); }
 
@@ -52,14 +48,6 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-
-        public static void Break() { }
 
         static void Write(LogType type, object message) { Write(type, message, null); }
 

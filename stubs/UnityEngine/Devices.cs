@@ -11,7 +11,6 @@ namespace UnityEngine
         public float length { get; set; }
         public int channels { get; set; } = 2;
         public int frequency { get; set; } = 44100;
-        public int samples { get { return (int)(length * frequency); } }
     }
 
     public sealed class AudioSource : Behaviour
@@ -25,7 +24,6 @@ namespace UnityEngine
         public int priority { get; set; } = 128;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
 
         /// <summary>Playing from Play until Stop, or until the clip's length has passed (unless looping).</summary>
         public bool isPlaying { get { return playing && clip != null && (loop || Time.unscaledTime - startTime < clip.length); } }
@@ -45,12 +43,6 @@ namespace UnityEngine
         public void Stop() { playing = false; }
 
         public void Pause() { playing = false; }
-
-        public void UnPause() { playing = clip != null; }
-
-        public void PlayOneShot(AudioClip clip) { }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public sealed class ParticleSystem : Component
@@ -86,10 +78,7 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float duration { get; set; } = 5f;
         public float startDelay { get; set; }
-        public float playbackSpeed { get; set; } = 1f;
-        public int particleCount { get { return 0; } }
         public bool isPaused { get; private set; }
-        public bool isStopped { get { return !isPlaying && !isPaused; } }
 
         /// <summary>Playing from Play until Stop, or until its duration has passed (unless looping).</summary>
         public bool isPlaying { get { return playing && (loop || Time.time - startTime < startDelay + duration); } }
@@ -130,8 +119,6 @@ namespace UnityEngine
         public void Clear() { }
 
         public void Clear(bool withChildren) { }
-
-        public void Simulate(float t) { }
     }
 
     public static class Gizmos
@@ -160,29 +147,6 @@ namespace UnityEngine
     {
         public GUIStyleState normal { get; set; } = new GUIStyleState();
         public int fontSize { get; set; }
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
-    }
-
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3,
-    }
-
-    public enum TextAnchor
-    {
-        UpperLeft = 0,
-        UpperCenter = 1,
-        UpperRight = 2,
-        MiddleLeft = 3,
-        MiddleCenter = 4,
-        MiddleRight = 5,
-        LowerLeft = 6,
-        LowerCenter = 7,
-        LowerRight = 8,
     }
 
     public sealed class GUISkin : Object
@@ -249,10 +213,6 @@ namespace UnityEngine
             object v;
             return fields.TryGetValue(fieldName, out v) && v is FieldType t ? t : default(FieldType);
         }
-
-        public void SetStatic<FieldType>(string fieldName, FieldType val) { fields[fieldName] = val; }
-
-        public FieldType GetStatic<FieldType>(string fieldName) { return Get<FieldType>(fieldName); }
 
         public void Dispose() { }
     }

@@ -31,17 +31,6 @@ namespace UnityEngine
             return list;
         }
 
-        internal static int RootIndex(GameObject go)
-        {
-            int i = 0;
-            foreach (GameObject o in objects)
-            {
-                if (o == go) return i;
-                if (!o.destroyed && !o.isAsset && o.transform.parentTransform == null) i++;
-            }
-            return -1;
-        }
-
         /// <summary>Turns a tree made as an asset into scene objects (after Instantiate).</summary>
         internal static void MakeSceneObject(GameObject root)
         {

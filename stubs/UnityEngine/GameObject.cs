@@ -38,8 +38,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         public bool activeSelf { get { return activeSelfValue; } }
 
         public bool activeInHierarchy
@@ -229,13 +227,6 @@ namespace UnityEngine
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Messages.Broadcast(this, methodName, parameter, options); }
 
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            Messages.Upwards(this, methodName, value, options);
-        }
-
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { Messages.Upwards(this, methodName, null, options); }
-
         /// <summary>An active scene object by name, or by path ("a/b", "/root/child").</summary>
         public static GameObject Find(string name)
         {
@@ -266,14 +257,6 @@ namespace UnityEngine
             foreach (GameObject go in Engine.SceneObjects())
                 if (go.tag == tag && go.activeInHierarchy) return go;
             return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjects())
-                if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
         }
     }
 }

@@ -91,52 +91,10 @@ namespace UnityEngine
             Engine.QueueDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (IsNull(obj)) return;
-            Engine.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.dontDestroyOnLoad = true;
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        /// <summary>The active scene objects of the type (GameObjects, or components on active GameObjects).</summary>
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> found = new List<Object>();
-            foreach (GameObject go in Engine.SceneObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) found.Add(go);
-                foreach (Component c in go.components)
-                {
-                    if (!type.IsInstanceOfType(c) || c.destroyed) continue;
-                    if (c is Behaviour b && !b.enabled) continue;
-                    found.Add(c);
-                }
-            }
-            return found.ToArray();
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-            return result;
         }
     }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
@@ -25,18 +24,6 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
     }
 
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-    }
-
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-    }
-
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
@@ -48,13 +35,6 @@ namespace UnityEngine
         public Vector2 size { get; set; } = Vector2.one;
     }
 
-    public class Rigidbody : Component
-    {
-        public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
-        public Vector3 velocity { get; set; }
-    }
-
     public struct RaycastHit
     {
         public Collider collider { get; set; }
@@ -62,7 +42,6 @@ namespace UnityEngine
         public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     /// <summary>Layer masks; layer names past the engine's built-in ones get indices from 8 on, in
@@ -92,8 +71,6 @@ namespace UnityEngine
             return names.Count - 1;
         }
 
-        public static string LayerToName(int layer) { return layer >= 0 && layer < names.Count ? names[layer] : ""; }
-
         public static int GetMask(params string[] layerNames)
         {
             int m = 0;
@@ -108,8 +85,6 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = -5;
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }

@@ -69,11 +69,7 @@ namespace UnityEngine
             return Values.TryGetValue(key, out v) && v is string s ? s : defaultValue;
         }
 
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
         public static void DeleteKey(string key) { Values.Remove(key); }
-
-        public static void DeleteAll() { Values.Clear(); }
 
         /// <summary>Writes the preferences to their file.</summary>
         public static void Save()

@@ -5,10 +5,6 @@ namespace UnityEngine
     {
         static System.Random rng = new System.Random();
 
-        public static void InitState(int seed) { rng = new System.Random(seed); }
-
-        public static int seed { set { InitState(value); } }
-
         public static float value { get { return (float)rng.NextDouble(); } }
 
         /// <summary>A float between min and max, both included.</summary>

@@ -41,8 +41,6 @@ namespace UnityEngine
 
         public static Camera[] allCameras { get { return new List<Camera>(Live()).ToArray(); } }
 
-        public static int allCamerasCount { get { return allCameras.Length; } }
-
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
@@ -51,13 +49,8 @@ namespace UnityEngine
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public RenderTexture targetTexture { get; set; }
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
-        public bool useOcclusionCulling { get; set; } = true;
-        public DepthTextureMode depthTextureMode { get; set; }
 
         public Rect pixelRect
         {
@@ -156,18 +149,6 @@ namespace UnityEngine
         }
 
         public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
-
-        public void Render() { }
-
-        public void ResetAspect() { }
-    }
-
-    [Flags]
-    public enum DepthTextureMode
-    {
-        None = 0,
-        Depth = 1,
-        DepthNormals = 2,
     }
 
     public class Renderer : Component
@@ -177,9 +158,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
         public bool receiveShadows { get; set; } = true;
         public Rendering.ShadowCastingMode shadowCastingMode { get; set; } = Rendering.ShadowCastingMode.On;
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
@@ -224,23 +202,6 @@ namespace UnityEngine
                 if (shared[i] != null) shared[i] = new Material(shared[i]) { name = shared[i].name + " (Instance)" };
             instanced = true;
         }
-
-        public void SetPropertyBlock(MaterialPropertyBlock properties) { }
-
-        public void GetPropertyBlock(MaterialPropertyBlock dest) { }
-    }
-
-    public class MaterialPropertyBlock
-    {
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
-
-        public void SetFloat(string name, float value) { values[name] = value; }
-
-        public void SetColor(string name, Color value) { values[name] = value; }
-
-        public void SetTexture(string name, Texture value) { values[name] = value; }
-
-        public void Clear() { values.Clear(); }
     }
 
     public class MeshRenderer : Renderer
@@ -250,14 +211,6 @@ namespace UnityEngine
     public class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh { get; set; }
-        public Transform rootBone { get; set; }
-        public Transform[] bones { get; set; } = new Transform[0];
-    }
-
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     public class MeshFilter : Component
@@ -284,7 +237,6 @@ namespace UnityEngine
         public Vector2[] uv { get; set; } = new Vector2[0];
         public Color[] colors { get; set; } = new Color[0];
         public int[] triangles { get; set; } = new int[0];
-        public int vertexCount { get { return vertices.Length; } }
 
         public Bounds bounds
         {
@@ -314,7 +266,6 @@ namespace UnityEngine
     public sealed class Shader : Object
     {
         static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
-        static readonly Dictionary<string, int> propertyIds = new Dictionary<string, int>();
 
         /// <summary>The shader of that name (one object per name).</summary>
         public static Shader Find(string name)
@@ -329,20 +280,7 @@ namespace UnityEngine
             return s;
         }
 
-        public static int PropertyToID(string name)
-        {
-            int id;
-            if (!propertyIds.TryGetValue(name, out id))
-            {
-                id = propertyIds.Count + 1;
-                propertyIds[name] = id;
-            }
-            return id;
-        }
-
         public int renderQueue { get; set; } = 2000;
-
-        public bool isSupported { get { return true; } }
     }
 
     public class Material : Object, ICloneHook
@@ -379,17 +317,11 @@ namespace UnityEngine
 
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
-        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-
-        public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
-
         T Get<T>(string key, T fallback)
         {
             object v;
             return properties.TryGetValue(key, out v) && v is T t ? t : fallback;
         }
-
-        public bool HasProperty(string name) { return properties.ContainsKey(name); }
 
         public void SetFloat(string name, float value) { properties[name] = value; }
 
@@ -403,27 +335,13 @@ namespace UnityEngine
 
         public Color GetColor(string name) { return Get(name, Color.white); }
 
-        public void SetVector(string name, Vector4 value) { properties[name] = value; }
-
-        public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
-
         public void SetTexture(string name, Texture value) { properties[name] = value; }
 
         public Texture GetTexture(string name) { return Get<Texture>(name, null); }
 
         public void SetTextureOffset(string name, Vector2 value) { properties[name + "_ST_offset"] = value; }
 
-        public Vector2 GetTextureOffset(string name) { return Get(name + "_ST_offset", Vector2.zero); }
-
-        public void SetTextureScale(string name, Vector2 value) { properties[name + "_ST_scale"] = value; }
-
-        public Vector2 GetTextureScale(string name) { return Get(name + "_ST_scale", Vector2.one); }
-
         public void EnableKeyword(string keyword) { keywords.Add(keyword); }
-
-        public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-
-        public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
 
         public void CopyPropertiesFromMaterial(Material mat)
         {
@@ -458,26 +376,10 @@ namespace UnityEngine
         Default = 7,
     }
 
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2,
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1,
-    }
-
     public class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
     }
 
     public class Texture2D : Texture
@@ -536,25 +438,10 @@ namespace UnityEngine
             return true;
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            if (width == 0 || height == 0) return Color.clear;
-            x = Mathf.Clamp(x, 0, width - 1);
-            y = Mathf.Clamp(y, 0, height - 1);
-            return pixels[y * width + x];
-        }
-
         public void SetPixel(int x, int y, Color color)
         {
             if (x < 0 || y < 0 || x >= width || y >= height) return;
             pixels[y * width + x] = color;
-        }
-
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-
-        public void SetPixels(Color[] colors)
-        {
-            if (colors != null) Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length));
         }
 
         public void ReadPixels(Rect source, int destX, int destY) { }
@@ -644,19 +531,9 @@ namespace UnityEngine
 
         public RenderTextureFormat format { get; set; }
 
-        public int antiAliasing { get; set; } = 1;
+        public bool Create() { return true; }
 
-        public bool IsCreated() { return created; }
-
-        bool created;
-
-        public bool Create() { created = true; return true; }
-
-        public void Release() { created = false; }
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0) { return new RenderTexture(width, height, depthBuffer); }
-
-        public static void ReleaseTemporary(RenderTexture temp) { if (temp != null) temp.Release(); }
+        public void Release() { }
     }
 
     public sealed class Sprite : Object

@@ -3,7 +3,7 @@
 // Application.dataPath/Resources, or the UNITY_RESOURCES_PATH environment variable): NAME.prefab is a
 // prefab (JSON, see Prefabs), NAME.txt/.bytes/.json/.xml/.csv a TextAsset. An asset bundle file is
 // JSON: { "mainAsset": "assetName", "assets": { "assetName": <prefab JSON, or a string for a
-// TextAsset, or { "dependencies": { "bundle": ["dep", ...] } } for a manifest> } }.
+// TextAsset, or { "manifest": true } for the bundles' manifest> } }.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,10 +22,6 @@ namespace UnityEngine
         internal virtual bool CheckDone() { return done; }
 
         public float progress { get { return CheckDone() ? 1f : 0f; } }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
     }
 
     public class TextAsset : Object
@@ -133,34 +129,16 @@ namespace UnityEngine
             }
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            T one = Load<T>(path);
-            return one != null ? new[] { one } : new T[0];
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             GC.Collect();
             return new AsyncOperation();
         }
-
-        public static void UnloadAsset(Object assetToUnload) { }
     }
 
+    /// <summary>A bundle's manifest (an entry { "manifest": true } of a bundle file).</summary>
     public sealed class AssetBundleManifest : Object
     {
-        internal readonly Dictionary<string, string[]> dependencies = new Dictionary<string, string[]>();
-
-        public string[] GetAllAssetBundles() { return new List<string>(dependencies.Keys).ToArray(); }
-
-        public string[] GetAllDependencies(string assetBundleName)
-        {
-            string[] d;
-            return dependencies.TryGetValue(assetBundleName, out d) ? d : new string[0];
-        }
-
-        public string[] GetDirectDependencies(string assetBundleName) { return GetAllDependencies(assetBundleName); }
     }
 
     public class AssetBundle : Object
@@ -168,11 +146,6 @@ namespace UnityEngine
         readonly Dictionary<string, JsonElement> entries = new Dictionary<string, JsonElement>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         JsonDocument document;
-
-        public static AssetBundle LoadFromFile(string path)
-        {
-            return File.Exists(path) ? LoadFromMemory(File.ReadAllBytes(path), Path.GetFileName(path)) : null;
-        }
 
         public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromMemory(binary, "AssetBundle"); }
 
@@ -223,8 +196,6 @@ namespace UnityEngine
 
         public bool Contains(string name) { return entries.ContainsKey(name); }
 
-        public string[] GetAllAssetNames() { return new List<string>(entries.Keys).ToArray(); }
-
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
@@ -236,17 +207,7 @@ namespace UnityEngine
             JsonElement e;
             if (!entries.TryGetValue(name, out e)) return null;
             if (e.ValueKind == JsonValueKind.String) o = new TextAsset(Encoding.UTF8.GetBytes(e.GetString()), name);
-            else if (e.ValueKind == JsonValueKind.Object && e.TryGetProperty("dependencies", out JsonElement deps))
-            {
-                AssetBundleManifest m = new AssetBundleManifest { name = name };
-                foreach (JsonProperty p in deps.EnumerateObject())
-                {
-                    List<string> list = new List<string>();
-                    foreach (JsonElement d in p.Value.EnumerateArray()) list.Add(d.GetString());
-                    m.dependencies[p.Name] = list.ToArray();
-                }
-                o = m;
-            }
+            else if (e.ValueKind == JsonValueKind.Object && e.TryGetProperty("manifest", out JsonElement _)) o = new AssetBundleManifest { name = name };
             else
             {
                 GameObject go = Prefabs.Build(e);

@@ -18,58 +18,21 @@ namespace UnityEngine
         HideAndDontSave = 61,
     }
 
-    public enum ScreenOrientation
-    {
-        Unknown = 0,
-        Portrait = 1,
-        PortraitUpsideDown = 2,
-        LandscapeLeft = 3,
-        LandscapeRight = 4,
-        AutoRotation = 5,
-    }
-
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
         public const int SystemSetting = -2;
     }
 
-    public struct Resolution
-    {
-        public int width { get; set; }
-        public int height { get; set; }
-        public int refreshRate { get; set; }
-    }
-
     public static class Screen
     {
         public static int width { get; set; } = 1334;
         public static int height { get; set; } = 750;
-        public static float dpi { get; set; } = 326f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; } = true;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static Rect safeArea { get { return new Rect(0f, 0f, width, height); } }
-        public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-            fullScreen = fullscreen;
-        }
-    }
-
-    public enum DeviceType
-    {
-        Unknown = 0,
-        Handheld = 1,
-        Console = 2,
-        Desktop = 3,
     }
 
     public static class SystemInfo
@@ -106,14 +69,9 @@ namespace UnityEngine
 
         public static string deviceModel { get; set; } = "PC";
         public static string deviceName { get; set; } = Environment.MachineName;
-        public static DeviceType deviceType { get; set; } = DeviceType.Desktop;
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
         public static int processorCount { get { return Environment.ProcessorCount; } }
-        public static string processorType { get { return Environment.Is64BitProcess ? "x64" : "x86"; } }
-        public static int graphicsMemorySize { get; set; } = 1024;
-        public static string graphicsDeviceName { get; set; } = "Stand-in";
-        public static bool supportsGyroscope { get { return false; } }
     }
 
     public enum TouchPhase
@@ -127,11 +85,7 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -158,9 +112,6 @@ namespace UnityEngine
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool anyKey { get { return keysHeld.Count > 0 || buttonsHeld.Count > 0; } }
-        public static bool anyKeyDown { get { return keysDown.Count > 0 || buttonsDown.Count > 0; } }
 
         public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int index) { return touches[index]; }
@@ -168,9 +119,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return buttonsHeld.Contains(button); }
         public static bool GetMouseButtonDown(int button) { return buttonsDown.Contains(button); }
         public static bool GetMouseButtonUp(int button) { return buttonsUp.Contains(button); }
-        public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
         public static float GetAxis(string axisName)
         {

@@ -14,8 +14,6 @@ namespace UnityEngine
 
         public static float unscaledDeltaTime { get; internal set; }
 
-        public static float smoothDeltaTime { get { return deltaTime; } }
-
         public static float fixedTime { get; internal set; }
 
         public static float fixedDeltaTime { get; set; } = 0.02f;

@@ -149,72 +149,39 @@ namespace UnityEngine
             }
         }
 
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
-
         public void Dispose() { }
     }
 
     public class WWWForm
     {
-        readonly List<KeyValuePair<string, byte[]>> fields = new List<KeyValuePair<string, byte[]>>();
-        readonly List<KeyValuePair<string, string>> files = new List<KeyValuePair<string, string>>();
-        readonly string boundary = "----UnityBoundary" + Guid.NewGuid().ToString("N");
+        readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 
         public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
 
-        public void AddField(string fieldName, string value, Encoding e) { fields.Add(new KeyValuePair<string, byte[]>(fieldName, e.GetBytes(value ?? ""))); }
+        public void AddField(string fieldName, string value, Encoding e)
+        {
+            fields.Add(new KeyValuePair<string, string>(System.Web.HttpUtility.UrlEncode(fieldName, e), System.Web.HttpUtility.UrlEncode(value ?? "", e)));
+        }
 
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null)
-        {
-            fields.Add(new KeyValuePair<string, byte[]>(fieldName, contents));
-            files.Add(new KeyValuePair<string, string>(fieldName, fileName ?? fieldName + ".dat"));
-        }
-
-        bool multipart { get { return files.Count > 0; } }
-
         public Dictionary<string, string> headers
         {
-            get
-            {
-                return new Dictionary<string, string>
-                {
-                    { "Content-Type", multipart ? "multipart/form-data; boundary=\"" + boundary + "\"" : "application/x-www-form-urlencoded" },
-                };
-            }
+            get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
         }
 
-        /// <summary>The form encoded as a request body (url-encoded, or multipart when it holds files).</summary>
+        /// <summary>The form encoded as a request body (url-encoded, each field in its encoding).</summary>
         public byte[] data
         {
             get
             {
-                MemoryStream ms = new MemoryStream();
-                if (!multipart)
+                StringBuilder sb = new StringBuilder();
+                foreach (KeyValuePair<string, string> f in fields)
                 {
-                    for (int i = 0; i < fields.Count; i++)
-                    {
-                        string part = (i > 0 ? "&" : "") + Uri.EscapeDataString(fields[i].Key) + "=" + Uri.EscapeDataString(Encoding.UTF8.GetString(fields[i].Value));
-                        byte[] b = Encoding.UTF8.GetBytes(part);
-                        ms.Write(b, 0, b.Length);
-                    }
-                    return ms.ToArray();
+                    if (sb.Length > 0) sb.Append('&');
+                    sb.Append(f.Key).Append('=').Append(f.Value);
                 }
-                foreach (KeyValuePair<string, byte[]> f in fields)
-                {
-                    string file = files.Find(x => x.Key == f.Key).Value;
-                    string head = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"" + (file != null ? "; filename=\"" + file + "\"" : "") + "\r\n\r\n";
-                    byte[] hb = Encoding.UTF8.GetBytes(head);
-                    ms.Write(hb, 0, hb.Length);
-                    ms.Write(f.Value, 0, f.Value.Length);
-                    ms.Write(Encoding.UTF8.GetBytes("\r\n"), 0, 2);
-                }
-                byte[] end = Encoding.UTF8.GetBytes("--" + boundary + "--\r\n");
-                ms.Write(end, 0, end.Length);
-                return ms.ToArray();
+                return Encoding.UTF8.GetBytes(sb.ToString());
             }
         }
 
@@ -240,8 +207,6 @@ namespace UnityEngine.Networking
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
         internal HttpTransfer transfer;
-
-        public UnityWebRequest webRequest { get; internal set; }
 
         internal override bool CheckDone() { return transfer != null && transfer.done; }
     }
@@ -276,32 +241,16 @@ namespace UnityEngine.Networking
             return r;
         }
 
-        public void SetRequestHeader(string name, string value) { requestHeaders[name] = value; }
-
-        public UnityWebRequestAsyncOperation SendWebRequest()
+        public AsyncOperation Send()
         {
             transfer = new HttpTransfer(url, method, body, requestHeaders);
             downloadHandler.transfer = transfer;
-            return new Operation(transfer) { webRequest = this };
+            return new Operation(transfer);
         }
-
-        public AsyncOperation Send() { return SendWebRequest(); }
 
         public bool isDone { get { return transfer != null && transfer.done; } }
 
         public string error { get { return isDone ? transfer.error : null; } }
-
-        public bool isNetworkError { get { return isDone && transfer.error != null && transfer.status == 0; } }
-
-        public bool isHttpError { get { return isDone && transfer.status >= 400; } }
-
-        public long responseCode { get { return isDone ? transfer.status : 0; } }
-
-        public string GetResponseHeader(string name)
-        {
-            string v;
-            return transfer != null && transfer.headers.TryGetValue(name.ToUpperInvariant(), out v) ? v : null;
-        }
 
         public void Dispose() { }
 
