@@ -11,6 +11,12 @@ public class MsgWriter : BytesWriter
 
     public static short serialNumber;
 
+    /// <summary>
+    /// The send path of the running NetService, set in its Awake; a request sent with no
+    /// NetService running goes nowhere, as NetService.SendPackage drops it with no server URL.
+    /// </summary>
+    public static Action<MsgWriter> packageSender;
+
     public short serialID;
     public int messageID;
     public bool msgNeedShowLoading = true;
@@ -53,7 +59,10 @@ public class MsgWriter : BytesWriter
         Flush();
         ms.Position = pos;
         msgNeedShowLoading = needWait;
-        NetService.SendPackage(this);
+        if (packageSender != null)
+        {
+            packageSender(this);
+        }
     }
 
     /// <summary>

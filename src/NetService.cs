@@ -57,6 +57,7 @@ public class NetService : MonoBehaviour
     private void Awake()
     {
         NetService.instance = this;
+        MsgWriter.packageSender = NetService.SendPackage;
         this.heads.Add("Connection", "close");
         this.heads.Add("enctype", "multipart/form-data");
         MsgWriter.serialNumber = 0;
