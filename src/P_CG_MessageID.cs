@@ -1,36 +1,30 @@
 
 /// <summary>
-/// Request message IDs named in the code. Each module has its own block of 100 IDs; a request's
-/// reply (P_GC_MessageID) is the request ID plus one.
+/// Request message IDs under the names the newer senders use; the values are those of NetMessageType.
 /// </summary>
 public enum P_CG_MessageID
 {
-	// system, 122xx (the heartbeat request 12200 is a background request, see NetService.noWaitingMsgs)
-	GET_SYSTEM_TIME = 12200,
-	CLIENT_2_BACK = 12202,
-	CLIENT_SDK_EXIT = 12204,
-	GET_EQUIPMENT_ORNAMENTS = 12206,
-	WORLD_OUTCHANNEL = 12208,
-	ACTIVATE_KEY = 12212,
-	CLIENT_OPEN_PANLE = 12214,
-	// tasks, 120xx
-	OPEN_TASK_PANEL = 12000,
-	COMMIT_TASK = 12002,
-	OPEN_TASK_REWARD = 12008,
-	OPEN_INTEGRATION_REWARD = 12010,
-	// team server, 145xx
-	OPEN_LEVEL_ACTIVITY = 14500,
-	SHOW_TEAMSERVER = 14502,
-	INTO_TEAMMATCH = 14504,
-	PREPARE_TEAMMATCH = 14506,
-	BAN_ON_MATCH = 14508,
-	INVITE_TEAM = 14510,
-	QUICK_JOIN_TEAM = 14512,
-	CHECK_FIGHT = 14514,
-	// vip, 213xx
-	SHOW_VIPDAILYGIFT = 21300,
-	DRAW_VIPDAILYGIFT = 21302,
-	// turntable, 214xx
-	SHOW_TURNTABLE = 21400,
-	PLAY_TURNTABLE = 21402,
+	GET_SYSTEM_TIME = NetMessageType.CG_Sys_GetTime,
+	CLIENT_2_BACK = NetMessageType.CG_Sys_Backstage,
+	CLIENT_SDK_EXIT = NetMessageType.CG_Sys_Exit,
+	GET_EQUIPMENT_ORNAMENTS = NetMessageType.CG_Get_Equipment_Ornaments,
+	ACTIVATE_KEY = NetMessageType.CG_Key,
+	CLIENT_OPEN_PANLE = NetMessageType.CG_OpenPanle,
+	WORLD_OUTCHANNEL = NetMessageType.CG_Send_WorldOut,
+	OPEN_TASK_PANEL = NetMessageType.CG_Task_OpenTaskPanel,
+	COMMIT_TASK = NetMessageType.CG_Task_CommitTask,
+	OPEN_TASK_REWARD = NetMessageType.CG_TaskDaily_Reward,
+	OPEN_INTEGRATION_REWARD = NetMessageType.CG_TaskDaily_IntegrationReward,
+	SHOW_VIPDAILYGIFT = NetMessageType.CG_Show_VipDailyGift,
+	DRAW_VIPDAILYGIFT = NetMessageType.CG_Draw_VipDailyGift,
+	SHOW_TURNTABLE = NetMessageType.CG_Show_TurnTable,
+	PLAY_TURNTABLE = NetMessageType.CG_Play_TurnTable,
+	SHOW_TEAMSERVER = NetMessageType.CG_Show_Team_Data,
+	INTO_TEAMMATCH = NetMessageType.CG_Match_Team,
+	PREPARE_TEAMMATCH = NetMessageType.CG_Prepare_Team,
+	BAN_ON_MATCH = NetMessageType.CG_Set_Ban_On_Match,
+	INVITE_TEAM = NetMessageType.CG_Invite_Team,
+	QUICK_JOIN_TEAM = NetMessageType.CG_Quick_Join_Team,
+	OPEN_LEVEL_ACTIVITY = NetMessageType.CG_Show_Open_Level,
+	CHECK_FIGHT = NetMessageType.CG_Check_Fight,
 }

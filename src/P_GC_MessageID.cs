@@ -1,45 +1,38 @@
 
 /// <summary>
-/// Reply message IDs named in the code: a reply is its request's ID (P_CG_MessageID) plus one;
-/// replies the server pushes take the free odd IDs of their module's block.
+/// Reply message IDs under the names the newer receivers use; the values are those of NetMessageType.
 /// </summary>
 public enum P_GC_MessageID
 {
-	// system, 122xx
-	SYSTEM_TIME = 12201,
-	BACK_2_CLIENT = 12203,
-	GC_SDK_EXIT = 12205,
-	GC_EQUIPMENT_ORNAMENTS = 12207,
-	GC_WORLD_OUTCHANNEL = 12209,
-	GC_WORLD_CONTENT = 12211,
-	ACTIVATE_KEY_RESULT = 12213,
-	SYSTEM_REWARD = 12217,
-	USER_UNUSUAL = 12219,
-	// tasks, 120xx
-	GC_TASK_ALLTASKLIST = 12001,
-	GC_TASK_REWARDLIST = 12003,
-	GC_DAILYTASK_LIST = 12005,
-	GC_DAILYTASK_INTEGRATION = 12007,
-	GC_DAILYTASK_REWARD = 12009,
-	GC_DAILYTASK_INTEGRATION_REWARD = 12011,
-	GC_DAILYTASK_INFO = 12013,
-	// team server, 145xx
-	GC_SHOW_OPEN_LEVEL = 14501,
-	GC_SHOW_TEAMSERVER = 14503,
-	GC_INTO_TEAMMATCH = 14505,
-	GC_PREPARE_TEAMMATCH = 14507,
-	GC_BAN_ON_MATCH = 14509,
-	GC_INVITE_TEAM = 14511,
-	GC_QUICK_JOIN_TEAM = 14513,
-	CHECK_FIGHT_RESULT = 14515,
-	GC_FIGHT_RESULT = 14517,
-	// special price shop, 133xx (requests 13300, 13301 and 13303 are numbered in SpecialPriceShopCGMessage)
-	SHOW_SPECIALPRICESHOP = 13302,
-	BUY_SPECIALPRICESHOP = 13304,
-	// vip, 213xx
-	GC_SHOW_VIPDAILYGIFT = 21301,
-	GC_DRAW_VIPDAILYGIFT = 21303,
-	// turntable, 214xx
-	GC_SHOW_TURNTABLE = 21401,
-	GC_PLAY_TURNTABLE = 21403,
+	SHOW_SPECIALPRICESHOP = NetMessageType.GC_Show_SpecialPriceShop,
+	BUY_SPECIALPRICESHOP = NetMessageType.GC_Buy_SpecialPriceShop,
+	SYSTEM_REWARD = NetMessageType.GC_Sys_Reward,
+	SYSTEM_TIME = NetMessageType.GC_System_Time,
+	USER_UNUSUAL = NetMessageType.GC_User_Unusual,
+	BACK_2_CLIENT = NetMessageType.GC_Sys_Backstage,
+	GC_SDK_EXIT = NetMessageType.GC_Sys_Exit,
+	GC_EQUIPMENT_ORNAMENTS = NetMessageType.GC_Get_Equipment_Ornaments,
+	ACTIVATE_KEY_RESULT = NetMessageType.GC_Key,
+	GC_WORLD_OUTCHANNEL = NetMessageType.GC_Send_WorldOut,
+	GC_WORLD_CONTENT = NetMessageType.GC_WorldOut_Content,
+	GC_TASK_ALLTASKLIST = NetMessageType.GC_Task_AllTaskList,
+	GC_TASK_REWARDLIST = NetMessageType.GC_Task_RewardList,
+	GC_DAILYTASK_LIST = NetMessageType.GC_DailyTask_List,
+	GC_DAILYTASK_INTEGRATION = NetMessageType.GC_DailyTask_Integration,
+	GC_DAILYTASK_INFO = NetMessageType.GC_DailyTask_Info,
+	GC_DAILYTASK_REWARD = NetMessageType.GC_TaskDaily_Reward,
+	GC_DAILYTASK_INTEGRATION_REWARD = NetMessageType.GC_TaskDaily_IntegrationReward,
+	GC_SHOW_VIPDAILYGIFT = NetMessageType.GC_Show_VipDailyGift,
+	GC_DRAW_VIPDAILYGIFT = NetMessageType.GC_Draw_VipDailyGift,
+	GC_SHOW_TURNTABLE = NetMessageType.GC_Show_TurnTable,
+	GC_PLAY_TURNTABLE = NetMessageType.GC_Play_TurnTable,
+	GC_SHOW_TEAMSERVER = NetMessageType.GC_Show_Team_Data,
+	GC_INTO_TEAMMATCH = NetMessageType.GC_Match_Team,
+	GC_PREPARE_TEAMMATCH = NetMessageType.GC_Prepare_Team,
+	GC_BAN_ON_MATCH = NetMessageType.GC_Set_Ban_On_Match,
+	GC_INVITE_TEAM = NetMessageType.GC_Invite_Team,
+	GC_QUICK_JOIN_TEAM = NetMessageType.GC_Quick_Join_Team,
+	GC_FIGHT_RESULT = NetMessageType.GC_Fight_Result,
+	GC_SHOW_OPEN_LEVEL = NetMessageType.GC_Show_Open_Level,
+	CHECK_FIGHT_RESULT = NetMessageType.GC_Check_Fight,
 }

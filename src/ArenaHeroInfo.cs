@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A ArenaHeroInfo record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class ArenaHeroInfo
+{
+	public long key;
+	public int heroId;
+	public int lv;
+	public int traitLv;
+	public long fightPower;
+	public List<int> skinList = new List<int>();
+	public int pvpbattle;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public ArenaHeroInfo()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		key = reader.readLong();
+		heroId = reader.readInt();
+		lv = reader.readInt();
+		traitLv = reader.readInt();
+		fightPower = reader.readLong();
+		int skinList_length = reader.readInt();
+		for (int i_skinList = 0; i_skinList < skinList_length; i_skinList++)
+		{
+			int v_skinList = default(int);
+			v_skinList = reader.readInt();
+			skinList.Add(v_skinList);
+		}
+		pvpbattle = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeLong(key);
+		writer.writeInt(heroId);
+		writer.writeInt(lv);
+		writer.writeInt(traitLv);
+		writer.writeLong(fightPower);
+		writer.writeInt(skinList.Count);
+		for (int i_skinList = 0; i_skinList < skinList.Count; i_skinList++)
+		{
+			writer.writeInt(skinList[i_skinList]);
+		}
+		writer.writeInt(pvpbattle);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A ArtifactData record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class ArtifactData
+{
+	public long artifactGrade;
+	public long heroKey;
+	public int artifactId;
+	public bool artifactKey;
+	public List<int> succinctPropList = new List<int>();
+	public List<int> StrengPropList = new List<int>();
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public ArtifactData()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		artifactGrade = reader.readLong();
+		heroKey = reader.readLong();
+		artifactId = reader.readInt();
+		artifactKey = reader.readByte() != 0;
+		int succinctPropList_length = reader.readInt();
+		for (int i_succinctPropList = 0; i_succinctPropList < succinctPropList_length; i_succinctPropList++)
+		{
+			int v_succinctPropList = default(int);
+			v_succinctPropList = reader.readInt();
+			succinctPropList.Add(v_succinctPropList);
+		}
+		int StrengPropList_length = reader.readInt();
+		for (int i_StrengPropList = 0; i_StrengPropList < StrengPropList_length; i_StrengPropList++)
+		{
+			int v_StrengPropList = default(int);
+			v_StrengPropList = reader.readInt();
+			StrengPropList.Add(v_StrengPropList);
+		}
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeLong(artifactGrade);
+		writer.writeLong(heroKey);
+		writer.writeInt(artifactId);
+		writer.writeByte((byte)(artifactKey ? 1 : 0));
+		writer.writeInt(succinctPropList.Count);
+		for (int i_succinctPropList = 0; i_succinctPropList < succinctPropList.Count; i_succinctPropList++)
+		{
+			writer.writeInt(succinctPropList[i_succinctPropList]);
+		}
+		writer.writeInt(StrengPropList.Count);
+		for (int i_StrengPropList = 0; i_StrengPropList < StrengPropList.Count; i_StrengPropList++)
+		{
+			writer.writeInt(StrengPropList[i_StrengPropList]);
+		}
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

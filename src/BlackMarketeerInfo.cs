@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A BlackMarketeerInfo record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class BlackMarketeerInfo
+{
+	public int shopId;
+	public bool isBuy;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public BlackMarketeerInfo()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		shopId = reader.readInt();
+		isBuy = reader.readByte() != 0;
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(shopId);
+		writer.writeByte((byte)(isBuy ? 1 : 0));
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

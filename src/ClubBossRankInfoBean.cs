@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A ClubBossRankInfoBean record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class ClubBossRankInfoBean
+{
+	public long rank;
+	public string clubName = string.Empty;
+	public int lv;
+	public string leadName = string.Empty;
+	public int bossLv;
+	public int hurt;
+	public int memberNum;
+	public int leadVip;
+	public int showBuleVipLevel;
+	public int showBuleVipState;
+	public int showYellowVipLevel;
+	public int showYellowVipState;
+	public int id;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public ClubBossRankInfoBean()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		rank = reader.readLong();
+		clubName = reader.readUTF();
+		lv = reader.readInt();
+		leadName = reader.readUTF();
+		bossLv = reader.readInt();
+		hurt = reader.readInt();
+		memberNum = reader.readInt();
+		leadVip = reader.readInt();
+		showBuleVipLevel = reader.readInt();
+		showBuleVipState = reader.readInt();
+		showYellowVipLevel = reader.readInt();
+		showYellowVipState = reader.readInt();
+		id = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeLong(rank);
+		writer.writeUTF(clubName);
+		writer.writeInt(lv);
+		writer.writeUTF(leadName);
+		writer.writeInt(bossLv);
+		writer.writeInt(hurt);
+		writer.writeInt(memberNum);
+		writer.writeInt(leadVip);
+		writer.writeInt(showBuleVipLevel);
+		writer.writeInt(showBuleVipState);
+		writer.writeInt(showYellowVipLevel);
+		writer.writeInt(showYellowVipState);
+		writer.writeInt(id);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A ClubHeroHelpInfo record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class ClubHeroHelpInfo
+{
+	public long rolekey;
+	public long heroDetailed;
+	public List<int> heroEquipInfoList = new List<int>();
+	public string roleName = string.Empty;
+	public int castleId;
+	public bool isComplete;
+	public int insprieCount;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public ClubHeroHelpInfo()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		rolekey = reader.readLong();
+		heroDetailed = reader.readLong();
+		int heroEquipInfoList_length = reader.readInt();
+		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList_length; i_heroEquipInfoList++)
+		{
+			int v_heroEquipInfoList = default(int);
+			v_heroEquipInfoList = reader.readInt();
+			heroEquipInfoList.Add(v_heroEquipInfoList);
+		}
+		roleName = reader.readUTF();
+		castleId = reader.readInt();
+		isComplete = reader.readByte() != 0;
+		insprieCount = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeLong(rolekey);
+		writer.writeLong(heroDetailed);
+		writer.writeInt(heroEquipInfoList.Count);
+		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList.Count; i_heroEquipInfoList++)
+		{
+			writer.writeInt(heroEquipInfoList[i_heroEquipInfoList]);
+		}
+		writer.writeUTF(roleName);
+		writer.writeInt(castleId);
+		writer.writeByte((byte)(isComplete ? 1 : 0));
+		writer.writeInt(insprieCount);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A ComebackBean record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class ComebackBean
+{
+	public int status;
+	public List<int> list = new List<int>();
+	public int id;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public ComebackBean()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		status = reader.readInt();
+		int list_length = reader.readInt();
+		for (int i_list = 0; i_list < list_length; i_list++)
+		{
+			int v_list = default(int);
+			v_list = reader.readInt();
+			list.Add(v_list);
+		}
+		id = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(status);
+		writer.writeInt(list.Count);
+		for (int i_list = 0; i_list < list.Count; i_list++)
+		{
+			writer.writeInt(list[i_list]);
+		}
+		writer.writeInt(id);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Climb_Info: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Climb_Info_Msg
+{
+	public int feedback;
+	public int status;
+	public int pass;
+	public int lastresult;
+	public List<int> addAttList = new List<int>();
+	public int historymaxpass;
+	public List<int> threeStepList = new List<int>();
+	public int resetcount;
+	public List<int> upPassStarList = new List<int>();
+	public List<int> passStarList = new List<int>();
+	public List<int> passrewardids = new List<int>();
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Climb_Info_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		status = reader.readInt();
+		pass = reader.readInt();
+		lastresult = reader.readInt();
+		int addAttList_length = reader.readInt();
+		for (int i_addAttList = 0; i_addAttList < addAttList_length; i_addAttList++)
+		{
+			int v_addAttList = default(int);
+			v_addAttList = reader.readInt();
+			addAttList.Add(v_addAttList);
+		}
+		historymaxpass = reader.readInt();
+		int threeStepList_length = reader.readInt();
+		for (int i_threeStepList = 0; i_threeStepList < threeStepList_length; i_threeStepList++)
+		{
+			int v_threeStepList = default(int);
+			v_threeStepList = reader.readInt();
+			threeStepList.Add(v_threeStepList);
+		}
+		resetcount = reader.readInt();
+		int upPassStarList_length = reader.readInt();
+		for (int i_upPassStarList = 0; i_upPassStarList < upPassStarList_length; i_upPassStarList++)
+		{
+			int v_upPassStarList = default(int);
+			v_upPassStarList = reader.readInt();
+			upPassStarList.Add(v_upPassStarList);
+		}
+		int passStarList_length = reader.readInt();
+		for (int i_passStarList = 0; i_passStarList < passStarList_length; i_passStarList++)
+		{
+			int v_passStarList = default(int);
+			v_passStarList = reader.readInt();
+			passStarList.Add(v_passStarList);
+		}
+		int passrewardids_length = reader.readInt();
+		for (int i_passrewardids = 0; i_passrewardids < passrewardids_length; i_passrewardids++)
+		{
+			int v_passrewardids = default(int);
+			v_passrewardids = reader.readInt();
+			passrewardids.Add(v_passrewardids);
+		}
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(status);
+		writer.writeInt(pass);
+		writer.writeInt(lastresult);
+		writer.writeInt(addAttList.Count);
+		for (int i_addAttList = 0; i_addAttList < addAttList.Count; i_addAttList++)
+		{
+			writer.writeInt(addAttList[i_addAttList]);
+		}
+		writer.writeInt(historymaxpass);
+		writer.writeInt(threeStepList.Count);
+		for (int i_threeStepList = 0; i_threeStepList < threeStepList.Count; i_threeStepList++)
+		{
+			writer.writeInt(threeStepList[i_threeStepList]);
+		}
+		writer.writeInt(resetcount);
+		writer.writeInt(upPassStarList.Count);
+		for (int i_upPassStarList = 0; i_upPassStarList < upPassStarList.Count; i_upPassStarList++)
+		{
+			writer.writeInt(upPassStarList[i_upPassStarList]);
+		}
+		writer.writeInt(passStarList.Count);
+		for (int i_passStarList = 0; i_passStarList < passStarList.Count; i_passStarList++)
+		{
+			writer.writeInt(passStarList[i_passStarList]);
+		}
+		writer.writeInt(passrewardids.Count);
+		for (int i_passrewardids = 0; i_passrewardids < passrewardids.Count; i_passrewardids++)
+		{
+			writer.writeInt(passrewardids[i_passrewardids]);
+		}
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

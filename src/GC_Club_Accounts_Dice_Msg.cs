@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Club_Accounts_Dice: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Club_Accounts_Dice_Msg
+{
+	public int feedback;
+	public int gameStatus;
+	public int imageCount;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Club_Accounts_Dice_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		gameStatus = reader.readInt();
+		imageCount = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(gameStatus);
+		writer.writeInt(imageCount);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Get_AdvFigure: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Get_AdvFigure_Msg
+{
+	public int feedback;
+	public List<int> advFigureList = new List<int>();
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Get_AdvFigure_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		int advFigureList_length = reader.readInt();
+		for (int i_advFigureList = 0; i_advFigureList < advFigureList_length; i_advFigureList++)
+		{
+			int v_advFigureList = default(int);
+			v_advFigureList = reader.readInt();
+			advFigureList.Add(v_advFigureList);
+		}
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(advFigureList.Count);
+		for (int i_advFigureList = 0; i_advFigureList < advFigureList.Count; i_advFigureList++)
+		{
+			writer.writeInt(advFigureList[i_advFigureList]);
+		}
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Get_Count_Down: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Get_Count_Down_Msg
+{
+	public int feedback;
+	public int countDownType;
+	public int countDown;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Get_Count_Down_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		countDownType = reader.readInt();
+		countDown = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(countDownType);
+		writer.writeInt(countDown);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

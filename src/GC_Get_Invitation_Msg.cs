@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Get_Invitation: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Get_Invitation_Msg
+{
+	public int feedback;
+	public int invitationcount;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Get_Invitation_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		invitationcount = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(invitationcount);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply QuickStreng_Equip: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_QuickStreng_Equip_Msg
+{
+	public int feedback;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_QuickStreng_Equip_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Read_Email: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Read_Email_Msg
+{
+	public int feedback;
+	public long key;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Read_Email_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		key = reader.readLong();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeLong(key);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Caton_Data: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Caton_Data_Msg
+{
+	public int feedback;
+	public int value;
+	public int palace;
+	public bool metropolitan;
+	public bool provincial;
+	public int type;
+	public int myRank;
+	public List<int> list = new List<int>();
+	public long lastTime;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Caton_Data_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		value = reader.readInt();
+		palace = reader.readInt();
+		metropolitan = reader.readByte() != 0;
+		provincial = reader.readByte() != 0;
+		type = reader.readInt();
+		myRank = reader.readInt();
+		int list_length = reader.readInt();
+		for (int i_list = 0; i_list < list_length; i_list++)
+		{
+			int v_list = default(int);
+			v_list = reader.readInt();
+			list.Add(v_list);
+		}
+		lastTime = reader.readLong();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(value);
+		writer.writeInt(palace);
+		writer.writeByte((byte)(metropolitan ? 1 : 0));
+		writer.writeByte((byte)(provincial ? 1 : 0));
+		writer.writeInt(type);
+		writer.writeInt(myRank);
+		writer.writeInt(list.Count);
+		for (int i_list = 0; i_list < list.Count; i_list++)
+		{
+			writer.writeInt(list[i_list]);
+		}
+		writer.writeLong(lastTime);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Ladder_Match_Info: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Ladder_Match_Info_Msg
+{
+	public int feedback;
+	public long refTime;
+	public int ranking;
+	public int integral;
+	public long surplusChallengeTime;
+	public long surplusTime;
+	public List<int> rivalInfo = new List<int>();
+	public int state;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Ladder_Match_Info_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		refTime = reader.readLong();
+		ranking = reader.readInt();
+		integral = reader.readInt();
+		surplusChallengeTime = reader.readLong();
+		surplusTime = reader.readLong();
+		int rivalInfo_length = reader.readInt();
+		for (int i_rivalInfo = 0; i_rivalInfo < rivalInfo_length; i_rivalInfo++)
+		{
+			int v_rivalInfo = default(int);
+			v_rivalInfo = reader.readInt();
+			rivalInfo.Add(v_rivalInfo);
+		}
+		state = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeLong(refTime);
+		writer.writeInt(ranking);
+		writer.writeInt(integral);
+		writer.writeLong(surplusChallengeTime);
+		writer.writeLong(surplusTime);
+		writer.writeInt(rivalInfo.Count);
+		for (int i_rivalInfo = 0; i_rivalInfo < rivalInfo.Count; i_rivalInfo++)
+		{
+			writer.writeInt(rivalInfo[i_rivalInfo]);
+		}
+		writer.writeInt(state);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

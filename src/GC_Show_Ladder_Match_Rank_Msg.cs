@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Ladder_Match_Rank: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Ladder_Match_Rank_Msg
+{
+	public int feedback;
+	public List<int> ladderMatchRankList = new List<int>();
+	public bool isWorship;
+	public int rank;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Ladder_Match_Rank_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		int ladderMatchRankList_length = reader.readInt();
+		for (int i_ladderMatchRankList = 0; i_ladderMatchRankList < ladderMatchRankList_length; i_ladderMatchRankList++)
+		{
+			int v_ladderMatchRankList = default(int);
+			v_ladderMatchRankList = reader.readInt();
+			ladderMatchRankList.Add(v_ladderMatchRankList);
+		}
+		isWorship = reader.readByte() != 0;
+		rank = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(ladderMatchRankList.Count);
+		for (int i_ladderMatchRankList = 0; i_ladderMatchRankList < ladderMatchRankList.Count; i_ladderMatchRankList++)
+		{
+			writer.writeInt(ladderMatchRankList[i_ladderMatchRankList]);
+		}
+		writer.writeByte((byte)(isWorship ? 1 : 0));
+		writer.writeInt(rank);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

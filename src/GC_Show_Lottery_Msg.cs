@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Lottery: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Lottery_Msg
+{
+	public int feedback;
+	public List<int> lotteryList = new List<int>();
+	public int luck;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Lottery_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		int lotteryList_length = reader.readInt();
+		for (int i_lotteryList = 0; i_lotteryList < lotteryList_length; i_lotteryList++)
+		{
+			int v_lotteryList = default(int);
+			v_lotteryList = reader.readInt();
+			lotteryList.Add(v_lotteryList);
+		}
+		luck = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(lotteryList.Count);
+		for (int i_lotteryList = 0; i_lotteryList < lotteryList.Count; i_lotteryList++)
+		{
+			writer.writeInt(lotteryList[i_lotteryList]);
+		}
+		writer.writeInt(luck);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

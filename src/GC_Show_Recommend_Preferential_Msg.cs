@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Recommend_Preferential: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Recommend_Preferential_Msg
+{
+	public int feedback;
+	public int lvRecommend;
+	public int lvPreferential;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Recommend_Preferential_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		lvRecommend = reader.readInt();
+		lvPreferential = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(lvRecommend);
+		writer.writeInt(lvPreferential);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply War_Level: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_War_Level_Msg
+{
+	public int feedback;
+	public List<int> WaveInfoList = new List<int>();
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_War_Level_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		int WaveInfoList_length = reader.readInt();
+		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList_length; i_WaveInfoList++)
+		{
+			int v_WaveInfoList = default(int);
+			v_WaveInfoList = reader.readInt();
+			WaveInfoList.Add(v_WaveInfoList);
+		}
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(WaveInfoList.Count);
+		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList.Count; i_WaveInfoList++)
+		{
+			writer.writeInt(WaveInfoList[i_WaveInfoList]);
+		}
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Worship: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Worship_Msg
+{
+	public int feedback;
+	public int goldCount;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Worship_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		goldCount = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(goldCount);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}

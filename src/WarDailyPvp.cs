@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A WarDailyPvp record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class WarDailyPvp
+{
+	public int Count;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public WarDailyPvp()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		Count = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(Count);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}
