@@ -15,6 +15,11 @@ public class MsgReader : BytesReader
     {
     }
 
+    public byte[] readBytes(int len)
+    {
+        return reader.ReadBytes(len);
+    }
+
     public int readSafeInt()
     {
         return readInt();
