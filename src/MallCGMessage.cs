@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Sends the Mall requests: each sender takes a writer for its NetMessageType ID, writes its fields
+/// in the order of its CG message class, then the empty optional trailer.
+/// </summary>
+public class MallCGMessage : CGMessage
+{
+}
