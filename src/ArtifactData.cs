@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class ArtifactData
 {
-	public long artifactGrade;
+	public int artifactGrade;
 	public long heroKey;
 	public int artifactId;
 	public bool artifactKey;
@@ -20,7 +20,7 @@ public class ArtifactData
 
 	public void Read(MsgReader reader)
 	{
-		artifactGrade = reader.readLong();
+		artifactGrade = reader.readInt();
 		heroKey = reader.readLong();
 		artifactId = reader.readInt();
 		artifactKey = reader.readByte() != 0;
@@ -47,7 +47,7 @@ public class ArtifactData
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeLong(artifactGrade);
+		writer.writeInt(artifactGrade);
 		writer.writeLong(heroKey);
 		writer.writeInt(artifactId);
 		writer.writeByte((byte)(artifactKey ? 1 : 0));

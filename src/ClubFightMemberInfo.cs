@@ -7,9 +7,9 @@ public class ClubFightMemberInfo
 {
 	public long Uid;
 	public string Name = string.Empty;
-	public long star;
+	public int star;
 	public int clubId;
-	public int Battle;
+	public long Battle;
 	public int showBuleVipLevel;
 	public int showBuleVipState;
 	public int showYellowVipLevel;
@@ -25,9 +25,9 @@ public class ClubFightMemberInfo
 	{
 		Uid = reader.readLong();
 		Name = reader.readUTF();
-		star = reader.readLong();
+		star = reader.readInt();
 		clubId = reader.readInt();
-		Battle = reader.readInt();
+		Battle = reader.readLong();
 		showBuleVipLevel = reader.readInt();
 		showBuleVipState = reader.readInt();
 		showYellowVipLevel = reader.readInt();
@@ -43,9 +43,9 @@ public class ClubFightMemberInfo
 	{
 		writer.writeLong(Uid);
 		writer.writeUTF(Name);
-		writer.writeLong(star);
+		writer.writeInt(star);
 		writer.writeInt(clubId);
-		writer.writeInt(Battle);
+		writer.writeLong(Battle);
 		writer.writeInt(showBuleVipLevel);
 		writer.writeInt(showBuleVipState);
 		writer.writeInt(showYellowVipLevel);

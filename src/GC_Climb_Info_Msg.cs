@@ -13,7 +13,7 @@ public class GC_Climb_Info_Msg
 	public int historymaxpass;
 	public List<int> threeStepList = new List<int>();
 	public int resetcount;
-	public List<int> upPassStarList = new List<int>();
+	public List<PassStar> upPassStarList = new List<PassStar>();
 	public List<int> passStarList = new List<int>();
 	public List<int> passrewardids = new List<int>();
 	public short optionalSize;
@@ -48,8 +48,9 @@ public class GC_Climb_Info_Msg
 		int upPassStarList_length = reader.readInt();
 		for (int i_upPassStarList = 0; i_upPassStarList < upPassStarList_length; i_upPassStarList++)
 		{
-			int v_upPassStarList = default(int);
-			v_upPassStarList = reader.readInt();
+			PassStar v_upPassStarList;
+			v_upPassStarList = new PassStar();
+			v_upPassStarList.Read(reader);
 			upPassStarList.Add(v_upPassStarList);
 		}
 		int passStarList_length = reader.readInt();
@@ -94,7 +95,7 @@ public class GC_Climb_Info_Msg
 		writer.writeInt(upPassStarList.Count);
 		for (int i_upPassStarList = 0; i_upPassStarList < upPassStarList.Count; i_upPassStarList++)
 		{
-			writer.writeInt(upPassStarList[i_upPassStarList]);
+			upPassStarList[i_upPassStarList].Write(writer);
 		}
 		writer.writeInt(passStarList.Count);
 		for (int i_passStarList = 0; i_passStarList < passStarList.Count; i_passStarList++)

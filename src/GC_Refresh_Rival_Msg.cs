@@ -7,7 +7,7 @@ public class GC_Refresh_Rival_Msg
 {
 	public int feedback;
 	public int rivalInfo;
-	public long refTime;
+	public int refTime;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -19,7 +19,7 @@ public class GC_Refresh_Rival_Msg
 	{
 		feedback = reader.readInt();
 		rivalInfo = reader.readInt();
-		refTime = reader.readLong();
+		refTime = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -31,7 +31,7 @@ public class GC_Refresh_Rival_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeInt(rivalInfo);
-		writer.writeLong(refTime);
+		writer.writeInt(refTime);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

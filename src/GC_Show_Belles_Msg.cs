@@ -10,7 +10,7 @@ public class GC_Show_Belles_Msg
 	public int cost;
 	public long beginTime;
 	public long endTime;
-	public List<int> list = new List<int>();
+	public List<BellesAwardInfo> list = new List<BellesAwardInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -28,8 +28,9 @@ public class GC_Show_Belles_Msg
 		int list_length = reader.readInt();
 		for (int i_list = 0; i_list < list_length; i_list++)
 		{
-			int v_list = default(int);
-			v_list = reader.readInt();
+			BellesAwardInfo v_list;
+			v_list = new BellesAwardInfo();
+			v_list.Read(reader);
 			list.Add(v_list);
 		}
 		optionalSize = reader.readShort();
@@ -49,7 +50,7 @@ public class GC_Show_Belles_Msg
 		writer.writeInt(list.Count);
 		for (int i_list = 0; i_list < list.Count; i_list++)
 		{
-			writer.writeInt(list[i_list]);
+			list[i_list].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

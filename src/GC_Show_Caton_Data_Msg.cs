@@ -8,8 +8,8 @@ public class GC_Show_Caton_Data_Msg
 	public int feedback;
 	public int value;
 	public int palace;
-	public bool metropolitan;
-	public bool provincial;
+	public int metropolitan;
+	public int provincial;
 	public int type;
 	public int myRank;
 	public List<int> list = new List<int>();
@@ -26,8 +26,8 @@ public class GC_Show_Caton_Data_Msg
 		feedback = reader.readInt();
 		value = reader.readInt();
 		palace = reader.readInt();
-		metropolitan = reader.readByte() != 0;
-		provincial = reader.readByte() != 0;
+		metropolitan = reader.readInt();
+		provincial = reader.readInt();
 		type = reader.readInt();
 		myRank = reader.readInt();
 		int list_length = reader.readInt();
@@ -50,8 +50,8 @@ public class GC_Show_Caton_Data_Msg
 		writer.writeInt(feedback);
 		writer.writeInt(value);
 		writer.writeInt(palace);
-		writer.writeByte((byte)(metropolitan ? 1 : 0));
-		writer.writeByte((byte)(provincial ? 1 : 0));
+		writer.writeInt(metropolitan);
+		writer.writeInt(provincial);
 		writer.writeInt(type);
 		writer.writeInt(myRank);
 		writer.writeInt(list.Count);

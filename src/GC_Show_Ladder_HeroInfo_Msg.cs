@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Ladder_HeroInfo_Msg
 {
 	public int feedback;
-	public int info;
+	public LadderInfo info = new LadderInfo();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,7 +17,8 @@ public class GC_Show_Ladder_HeroInfo_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		info = reader.readInt();
+		info = new LadderInfo();
+		info.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -28,7 +29,7 @@ public class GC_Show_Ladder_HeroInfo_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeInt(info);
+		info.Write(writer);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

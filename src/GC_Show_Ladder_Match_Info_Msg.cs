@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Ladder_Match_Info_Msg
 {
 	public int feedback;
-	public long refTime;
+	public int refTime;
 	public int ranking;
 	public int integral;
 	public long surplusChallengeTime;
@@ -23,7 +23,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		refTime = reader.readLong();
+		refTime = reader.readInt();
 		ranking = reader.readInt();
 		integral = reader.readInt();
 		surplusChallengeTime = reader.readLong();
@@ -46,7 +46,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeLong(refTime);
+		writer.writeInt(refTime);
 		writer.writeInt(ranking);
 		writer.writeInt(integral);
 		writer.writeLong(surplusChallengeTime);

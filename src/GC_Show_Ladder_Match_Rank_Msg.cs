@@ -7,7 +7,7 @@ public class GC_Show_Ladder_Match_Rank_Msg
 {
 	public int feedback;
 	public List<int> ladderMatchRankList = new List<int>();
-	public bool isWorship;
+	public List<long> isWorship = new List<long>();
 	public int rank;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -26,7 +26,13 @@ public class GC_Show_Ladder_Match_Rank_Msg
 			v_ladderMatchRankList = reader.readInt();
 			ladderMatchRankList.Add(v_ladderMatchRankList);
 		}
-		isWorship = reader.readByte() != 0;
+		int isWorship_length = reader.readInt();
+		for (int i_isWorship = 0; i_isWorship < isWorship_length; i_isWorship++)
+		{
+			long v_isWorship = default(long);
+			v_isWorship = reader.readLong();
+			isWorship.Add(v_isWorship);
+		}
 		rank = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -43,7 +49,11 @@ public class GC_Show_Ladder_Match_Rank_Msg
 		{
 			writer.writeInt(ladderMatchRankList[i_ladderMatchRankList]);
 		}
-		writer.writeByte((byte)(isWorship ? 1 : 0));
+		writer.writeInt(isWorship.Count);
+		for (int i_isWorship = 0; i_isWorship < isWorship.Count; i_isWorship++)
+		{
+			writer.writeLong(isWorship[i_isWorship]);
+		}
 		writer.writeInt(rank);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -7,7 +7,7 @@ public class GC_Show_LevelUpFund_Msg
 {
 	public int feedback;
 	public int activeCount;
-	public bool isActive;
+	public int isActive;
 	public List<FundRewardInfo> fundRewardList = new List<FundRewardInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
@@ -20,7 +20,7 @@ public class GC_Show_LevelUpFund_Msg
 	{
 		feedback = reader.readInt();
 		activeCount = reader.readInt();
-		isActive = reader.readByte() != 0;
+		isActive = reader.readInt();
 		int fundRewardList_length = reader.readInt();
 		for (int i_fundRewardList = 0; i_fundRewardList < fundRewardList_length; i_fundRewardList++)
 		{
@@ -40,7 +40,7 @@ public class GC_Show_LevelUpFund_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeInt(activeCount);
-		writer.writeByte((byte)(isActive ? 1 : 0));
+		writer.writeInt(isActive);
 		writer.writeInt(fundRewardList.Count);
 		for (int i_fundRewardList = 0; i_fundRewardList < fundRewardList.Count; i_fundRewardList++)
 		{

@@ -8,7 +8,7 @@ public class GC_Show_Level_Preferential_Msg
 	public int feedback;
 	public long preferentialTime;
 	public int preferentialLv;
-	public List<int> lvPreferentialList = new List<int>();
+	public List<LvPreferential> lvPreferentialList = new List<LvPreferential>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -24,8 +24,9 @@ public class GC_Show_Level_Preferential_Msg
 		int lvPreferentialList_length = reader.readInt();
 		for (int i_lvPreferentialList = 0; i_lvPreferentialList < lvPreferentialList_length; i_lvPreferentialList++)
 		{
-			int v_lvPreferentialList = default(int);
-			v_lvPreferentialList = reader.readInt();
+			LvPreferential v_lvPreferentialList;
+			v_lvPreferentialList = new LvPreferential();
+			v_lvPreferentialList.Read(reader);
 			lvPreferentialList.Add(v_lvPreferentialList);
 		}
 		optionalSize = reader.readShort();
@@ -43,7 +44,7 @@ public class GC_Show_Level_Preferential_Msg
 		writer.writeInt(lvPreferentialList.Count);
 		for (int i_lvPreferentialList = 0; i_lvPreferentialList < lvPreferentialList.Count; i_lvPreferentialList++)
 		{
-			writer.writeInt(lvPreferentialList[i_lvPreferentialList]);
+			lvPreferentialList[i_lvPreferentialList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

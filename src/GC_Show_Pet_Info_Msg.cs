@@ -9,8 +9,8 @@ public class GC_Show_Pet_Info_Msg
 	public int id;
 	public int wishNum;
 	public int onFashionDressId;
-	public int fight;
-	public int fashionDress;
+	public long fight;
+	public List<int> fashionDress = new List<int>();
 	public long lastTime;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -25,8 +25,14 @@ public class GC_Show_Pet_Info_Msg
 		id = reader.readInt();
 		wishNum = reader.readInt();
 		onFashionDressId = reader.readInt();
-		fight = reader.readInt();
-		fashionDress = reader.readInt();
+		fight = reader.readLong();
+		int fashionDress_length = reader.readInt();
+		for (int i_fashionDress = 0; i_fashionDress < fashionDress_length; i_fashionDress++)
+		{
+			int v_fashionDress = default(int);
+			v_fashionDress = reader.readInt();
+			fashionDress.Add(v_fashionDress);
+		}
 		lastTime = reader.readLong();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -41,8 +47,12 @@ public class GC_Show_Pet_Info_Msg
 		writer.writeInt(id);
 		writer.writeInt(wishNum);
 		writer.writeInt(onFashionDressId);
-		writer.writeInt(fight);
-		writer.writeInt(fashionDress);
+		writer.writeLong(fight);
+		writer.writeInt(fashionDress.Count);
+		for (int i_fashionDress = 0; i_fashionDress < fashionDress.Count; i_fashionDress++)
+		{
+			writer.writeInt(fashionDress[i_fashionDress]);
+		}
 		writer.writeLong(lastTime);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

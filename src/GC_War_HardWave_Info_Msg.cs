@@ -6,9 +6,9 @@ using System.Collections.Generic;
 public class GC_War_HardWave_Info_Msg
 {
 	public int feedback;
-	public List<int> WaveInfoList = new List<int>();
-	public List<int> hardWaveGiftList = new List<int>();
-	public List<int> warFirstKillInfoList = new List<int>();
+	public List<WaveInfo> WaveInfoList = new List<WaveInfo>();
+	public List<EliteWaveGiftInfo> hardWaveGiftList = new List<EliteWaveGiftInfo>();
+	public List<WarFirstKillInfo> warFirstKillInfoList = new List<WarFirstKillInfo>();
 	public int maxWaveId;
 	public int fightNum;
 	public short optionalSize;
@@ -24,22 +24,25 @@ public class GC_War_HardWave_Info_Msg
 		int WaveInfoList_length = reader.readInt();
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList_length; i_WaveInfoList++)
 		{
-			int v_WaveInfoList = default(int);
-			v_WaveInfoList = reader.readInt();
+			WaveInfo v_WaveInfoList;
+			v_WaveInfoList = new WaveInfo();
+			v_WaveInfoList.Read(reader);
 			WaveInfoList.Add(v_WaveInfoList);
 		}
 		int hardWaveGiftList_length = reader.readInt();
 		for (int i_hardWaveGiftList = 0; i_hardWaveGiftList < hardWaveGiftList_length; i_hardWaveGiftList++)
 		{
-			int v_hardWaveGiftList = default(int);
-			v_hardWaveGiftList = reader.readInt();
+			EliteWaveGiftInfo v_hardWaveGiftList;
+			v_hardWaveGiftList = new EliteWaveGiftInfo();
+			v_hardWaveGiftList.Read(reader);
 			hardWaveGiftList.Add(v_hardWaveGiftList);
 		}
 		int warFirstKillInfoList_length = reader.readInt();
 		for (int i_warFirstKillInfoList = 0; i_warFirstKillInfoList < warFirstKillInfoList_length; i_warFirstKillInfoList++)
 		{
-			int v_warFirstKillInfoList = default(int);
-			v_warFirstKillInfoList = reader.readInt();
+			WarFirstKillInfo v_warFirstKillInfoList;
+			v_warFirstKillInfoList = new WarFirstKillInfo();
+			v_warFirstKillInfoList.Read(reader);
 			warFirstKillInfoList.Add(v_warFirstKillInfoList);
 		}
 		maxWaveId = reader.readInt();
@@ -57,17 +60,17 @@ public class GC_War_HardWave_Info_Msg
 		writer.writeInt(WaveInfoList.Count);
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList.Count; i_WaveInfoList++)
 		{
-			writer.writeInt(WaveInfoList[i_WaveInfoList]);
+			WaveInfoList[i_WaveInfoList].Write(writer);
 		}
 		writer.writeInt(hardWaveGiftList.Count);
 		for (int i_hardWaveGiftList = 0; i_hardWaveGiftList < hardWaveGiftList.Count; i_hardWaveGiftList++)
 		{
-			writer.writeInt(hardWaveGiftList[i_hardWaveGiftList]);
+			hardWaveGiftList[i_hardWaveGiftList].Write(writer);
 		}
 		writer.writeInt(warFirstKillInfoList.Count);
 		for (int i_warFirstKillInfoList = 0; i_warFirstKillInfoList < warFirstKillInfoList.Count; i_warFirstKillInfoList++)
 		{
-			writer.writeInt(warFirstKillInfoList[i_warFirstKillInfoList]);
+			warFirstKillInfoList[i_warFirstKillInfoList].Write(writer);
 		}
 		writer.writeInt(maxWaveId);
 		writer.writeInt(fightNum);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_War_Level_Msg
 {
 	public int feedback;
-	public List<int> WaveInfoList = new List<int>();
+	public List<WaveLevelInfo> WaveInfoList = new List<WaveLevelInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,9 @@ public class GC_War_Level_Msg
 		int WaveInfoList_length = reader.readInt();
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList_length; i_WaveInfoList++)
 		{
-			int v_WaveInfoList = default(int);
-			v_WaveInfoList = reader.readInt();
+			WaveLevelInfo v_WaveInfoList;
+			v_WaveInfoList = new WaveLevelInfo();
+			v_WaveInfoList.Read(reader);
 			WaveInfoList.Add(v_WaveInfoList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +38,7 @@ public class GC_War_Level_Msg
 		writer.writeInt(WaveInfoList.Count);
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList.Count; i_WaveInfoList++)
 		{
-			writer.writeInt(WaveInfoList[i_WaveInfoList]);
+			WaveInfoList[i_WaveInfoList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,9 +6,9 @@ using System.Collections.Generic;
 public class GC_War_Xtreme_Info_Msg
 {
 	public int feedback;
-	public List<int> WaveInfoList = new List<int>();
-	public List<int> eliteWaveGiftList = new List<int>();
-	public List<int> warFirstKillInfoList = new List<int>();
+	public List<WaveInfo> WaveInfoList = new List<WaveInfo>();
+	public List<EliteWaveGiftInfo> eliteWaveGiftList = new List<EliteWaveGiftInfo>();
+	public List<WarFirstKillInfo> warFirstKillInfoList = new List<WarFirstKillInfo>();
 	public int maxWaveId;
 	public int fightNum;
 	public short optionalSize;
@@ -24,22 +24,25 @@ public class GC_War_Xtreme_Info_Msg
 		int WaveInfoList_length = reader.readInt();
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList_length; i_WaveInfoList++)
 		{
-			int v_WaveInfoList = default(int);
-			v_WaveInfoList = reader.readInt();
+			WaveInfo v_WaveInfoList;
+			v_WaveInfoList = new WaveInfo();
+			v_WaveInfoList.Read(reader);
 			WaveInfoList.Add(v_WaveInfoList);
 		}
 		int eliteWaveGiftList_length = reader.readInt();
 		for (int i_eliteWaveGiftList = 0; i_eliteWaveGiftList < eliteWaveGiftList_length; i_eliteWaveGiftList++)
 		{
-			int v_eliteWaveGiftList = default(int);
-			v_eliteWaveGiftList = reader.readInt();
+			EliteWaveGiftInfo v_eliteWaveGiftList;
+			v_eliteWaveGiftList = new EliteWaveGiftInfo();
+			v_eliteWaveGiftList.Read(reader);
 			eliteWaveGiftList.Add(v_eliteWaveGiftList);
 		}
 		int warFirstKillInfoList_length = reader.readInt();
 		for (int i_warFirstKillInfoList = 0; i_warFirstKillInfoList < warFirstKillInfoList_length; i_warFirstKillInfoList++)
 		{
-			int v_warFirstKillInfoList = default(int);
-			v_warFirstKillInfoList = reader.readInt();
+			WarFirstKillInfo v_warFirstKillInfoList;
+			v_warFirstKillInfoList = new WarFirstKillInfo();
+			v_warFirstKillInfoList.Read(reader);
 			warFirstKillInfoList.Add(v_warFirstKillInfoList);
 		}
 		maxWaveId = reader.readInt();
@@ -57,17 +60,17 @@ public class GC_War_Xtreme_Info_Msg
 		writer.writeInt(WaveInfoList.Count);
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList.Count; i_WaveInfoList++)
 		{
-			writer.writeInt(WaveInfoList[i_WaveInfoList]);
+			WaveInfoList[i_WaveInfoList].Write(writer);
 		}
 		writer.writeInt(eliteWaveGiftList.Count);
 		for (int i_eliteWaveGiftList = 0; i_eliteWaveGiftList < eliteWaveGiftList.Count; i_eliteWaveGiftList++)
 		{
-			writer.writeInt(eliteWaveGiftList[i_eliteWaveGiftList]);
+			eliteWaveGiftList[i_eliteWaveGiftList].Write(writer);
 		}
 		writer.writeInt(warFirstKillInfoList.Count);
 		for (int i_warFirstKillInfoList = 0; i_warFirstKillInfoList < warFirstKillInfoList.Count; i_warFirstKillInfoList++)
 		{
-			writer.writeInt(warFirstKillInfoList[i_warFirstKillInfoList]);
+			warFirstKillInfoList[i_warFirstKillInfoList].Write(writer);
 		}
 		writer.writeInt(maxWaveId);
 		writer.writeInt(fightNum);

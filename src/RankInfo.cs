@@ -11,13 +11,13 @@ public class RankInfo
 	public int star;
 	public int image;
 	public long fightPower;
+	public long roleKey;
 	public int clubFlag;
 	public int vip;
 	public int showBuleVipLevel;
 	public int showBuleVipState;
 	public int showYellowVipLevel;
 	public int showYellowVipState;
-	public long roleKey;
 
 	public void Read(MsgReader reader)
 	{
@@ -27,13 +27,13 @@ public class RankInfo
 		star = reader.readInt();
 		image = reader.readInt();
 		fightPower = reader.readLong();
+		roleKey = reader.readLong();
 		clubFlag = reader.readInt();
 		vip = reader.readInt();
 		showBuleVipLevel = reader.readInt();
 		showBuleVipState = reader.readInt();
 		showYellowVipLevel = reader.readInt();
 		showYellowVipState = reader.readInt();
-		roleKey = reader.readLong();
 	}
 
 	public void Write(MsgWriter writer)
@@ -44,12 +44,12 @@ public class RankInfo
 		writer.writeInt(star);
 		writer.writeInt(image);
 		writer.writeLong(fightPower);
+		writer.writeLong(roleKey);
 		writer.writeInt(clubFlag);
 		writer.writeInt(vip);
 		writer.writeInt(showBuleVipLevel);
 		writer.writeInt(showBuleVipState);
 		writer.writeInt(showYellowVipLevel);
 		writer.writeInt(showYellowVipState);
-		writer.writeLong(roleKey);
 	}
 }

@@ -1,23 +1,23 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Reply Resolve_Show_Artifact: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// A WaveLevelInfo record as it travels inside messages: its fields in wire order, then the optional trailer.
 /// </summary>
-public class GC_Resolve_Show_Artifact_Msg
+public class WaveLevelInfo
 {
-	public int feedback;
-	public int rewardDatas;
+	public int levelId;
+	public int levelStar;
 	public short optionalSize;
 	public byte[] optionalData;
 
-	public GC_Resolve_Show_Artifact_Msg()
+	public WaveLevelInfo()
 	{
 	}
 
 	public void Read(MsgReader reader)
 	{
-		feedback = reader.readInt();
-		rewardDatas = reader.readInt();
+		levelId = reader.readInt();
+		levelStar = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -27,8 +27,8 @@ public class GC_Resolve_Show_Artifact_Msg
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeInt(feedback);
-		writer.writeInt(rewardDatas);
+		writer.writeInt(levelId);
+		writer.writeInt(levelStar);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
