@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Belles: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Belles_Msg
+{
+	public int feedback;
+	public int recharge;
+	public int cost;
+	public long beginTime;
+	public long endTime;
+	public List<BellesAwardInfo> list = new List<BellesAwardInfo>();
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Belles_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		recharge = reader.readInt();
+		cost = reader.readInt();
+		beginTime = reader.readLong();
+		endTime = reader.readLong();
+		int list_length = reader.readInt();
+		for (int i_list = 0; i_list < list_length; i_list++)
+		{
+			BellesAwardInfo v_list;
+			v_list = new BellesAwardInfo();
+			v_list.Read(reader);
+			list.Add(v_list);
+		}
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		writer.writeInt(recharge);
+		writer.writeInt(cost);
+		writer.writeLong(beginTime);
+		writer.writeLong(endTime);
+		writer.writeInt(list.Count);
+		for (int i_list = 0; i_list < list.Count; i_list++)
+		{
+			list[i_list].Write(writer);
+		}
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}
