@@ -24,7 +24,7 @@ public class UIClubScoreBox : MonoBehaviour
         status = data.state;
         redpoint.SetActive(false);
         this.data = data;
-        if (data.state == ClubScoreRewardState.unReached)
+        if (data.state == ClubScoreRewardState.UnReach)
         {
             openBoxGo.SetActive(false);
             closeBoxGo.SetActive(true);

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by UseHornSlideTab.cs.
+/// </summary>
+public enum ChatMessageType
+{
+    Donation = 0,
+}

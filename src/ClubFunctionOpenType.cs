@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by ClubGCHandler.cs.
+/// </summary>
+public enum ClubFunctionOpenType
+{
+    Club_Fight = 0,
+}

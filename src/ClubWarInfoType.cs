@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by ClubGCHandler.cs.
+/// </summary>
+public enum ClubWarInfoType
+{
+    WarInfomation = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by LevelManagerCity.cs, UIBlackMarketOpenTipPanel.cs.
+/// </summary>
+public enum CombineShopMysteryType
+{
+    BLACKMARKET = 0,
+}

@@ -1,0 +1,35 @@
+/// <summary>
+/// Kinds named by PVPResultPanel.cs.
+/// </summary>
+public enum EM_ResultType
+{
+    Win = 0,
+    GrabWin = 1,
+    TowerWin = 2,
+    WorldBossWin = 3,
+    PvpValidateWin = 4,
+    LimitGodHeroAttackWin = 5,
+    LookOver = 6,
+    ArmyBossAttackWin = 7,
+    PvpGrabMineAttackWin = 8,
+    PvpGrabMineDefenceWin = 9,
+    ClubFightAttackWin = 10,
+    NewLimitGodHeroAttackWin = 11,
+    LadderAttackWin = 12,
+    Lose = 13,
+    GrabLose = 14,
+    GrabMineWin = 15,
+    GrabMineLose = 16,
+    GrabNewHeroFragmentWin = 17,
+    TowerLose = 18,
+    WorldBossLose = 19,
+    PvpValidateLose = 20,
+    LimitGodHeroAttackLose = 21,
+    NewLimitGodHeroAttackLose = 22,
+    LookOverFallBehind = 23,
+    ArmyBossAttackLose = 24,
+    PvpGrabMineAttackLose = 25,
+    PvpGrabMineDefenceLose = 26,
+    ClubFightAttackLose = 27,
+    LadderAttackLose = 28,
+}

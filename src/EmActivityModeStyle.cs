@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by UIOperationGrowGiftbagTempPanel.cs.
+/// </summary>
+public enum EmActivityModeStyle
+{
+    EachActivityExchange = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by AutoSendHeroToBattle.cs.
+/// </summary>
+public enum EmAutoSendHeroType
+{
+    Hero = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by UIClubInfoPanel.cs.
+/// </summary>
+public enum EmClubFunc
+{
+    CLUBSTGE = 0,
+}

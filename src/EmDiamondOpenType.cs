@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by UIOrnamentBuyMianZhanPanel.cs.
+/// </summary>
+public enum EmDiamondOpenType
+{
+    TYPE_MIANZHANQUAN = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by RedPointManager.cs.
+/// </summary>
+public enum EmHeroStarType
+{
+    EmHeroStarPurple = 0,
+}

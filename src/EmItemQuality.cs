@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by OrnamentStrengthPanel.cs.
+/// </summary>
+public enum EmItemQuality
+{
+    Purple = 0,
+}

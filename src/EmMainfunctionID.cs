@@ -1,0 +1,8 @@
+/// <summary>
+/// Kinds named by RedPointManager.cs.
+/// </summary>
+public enum EmMainfunctionID
+{
+    EmMainActive = 0,
+    EmMainGetVIP = 1,
+}

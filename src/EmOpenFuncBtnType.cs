@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by FbSpecialWaveDetailPanel.cs.
+/// </summary>
+public enum EmOpenFuncBtnType
+{
+    FirstDuplicateSweep = 0,
+}

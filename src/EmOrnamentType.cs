@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by OrnamentDataInfo.cs.
+/// </summary>
+public enum EmOrnamentType
+{
+    Jewel = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by OrnamentDataCenter.cs.
+/// </summary>
+public enum EmQualityType
+{
+    GREEN = 0,
+}

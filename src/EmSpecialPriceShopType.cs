@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by UIClubLimitShopTab.cs.
+/// </summary>
+public enum EmSpecialPriceShopType
+{
+    ClubShop = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by ScreenAdaption.cs.
+/// </summary>
+public enum EmState
+{
+    PVE_OPENED = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by HeroHandBookUI.cs.
+/// </summary>
+public enum EmWindowType
+{
+    Hero = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by EliteCopyPanel.cs.
+/// </summary>
+public enum EnumItemType
+{
+    Material = 0,
+}

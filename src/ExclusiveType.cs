@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by UIArtifactRefineProperty.cs.
+/// </summary>
+public enum ExclusiveType
+{
+    exclusiveArtifactRandom = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by ItemDetailTab.cs.
+/// </summary>
+public enum FunctionOpenEnum
+{
+    JINGJI = 0,
+}

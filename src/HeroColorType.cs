@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by ShopUtil.cs.
+/// </summary>
+public enum HeroColorType
+{
+    Wonder = 0,
+}

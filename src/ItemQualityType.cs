@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds named by GetNewHaremHeroPanel.cs.
+/// </summary>
+public enum ItemQualityType
+{
+    WHITE = 0,
+}
