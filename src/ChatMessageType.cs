@@ -3,5 +3,5 @@
 /// </summary>
 public enum ChatMessageType
 {
-    Donation = 0,
+    Donation = 1,
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class GC_WorldOut_Content_Msg
 {
 	public int feedback;
+	public WorldOut worldOut = new WorldOut();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +17,7 @@ public class GC_WorldOut_Content_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		worldOut.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +28,7 @@ public class GC_WorldOut_Content_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		worldOut.Write(writer);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
