@@ -121,6 +121,6 @@ public class TDDebug
 
     private static string LogFolder()
     {
-        return Path.Combine(AppContext.BaseDirectory, "log");
+        return Path.Combine(Application.persistentDataPath, "log");
     }
 }
