@@ -354,10 +354,10 @@ public class SkillEffectAI
 			return null;
 		
 		castWarningRange = skillTargetTemp.castRadius;
-		if( skillTargetTemp.castCenter == (int)SkillCastType.Mine )
+		if( skillTargetTemp.castCenter == (int)SkillRangeCenter.mine )
 		{
 			return this.myActor;
-		}else if( skillTargetTemp.castCenter == (int)SkillCastType.Target
+		}else if( skillTargetTemp.castCenter == (int)SkillRangeCenter.target
 			&& myActor.attackTarget != null )
 		{
 			return this.myActor.attackTarget;
@@ -373,13 +373,13 @@ public class SkillEffectAI
 		
 		Vector3 delta;
 		Vector3 forward = myActor.transform.forward;
-		if( skillTargetTemp.castCenter == (int)SkillCastType.Mine )
+		if( skillTargetTemp.castCenter == (int)SkillRangeCenter.mine )
 		{
 			delta = targetActor.transform.position - myActor.transform.position;
-		}else if( skillTargetTemp.castCenter == (int)SkillCastType.Pos )
+		}else if( skillTargetTemp.castCenter == (int)SkillRangeCenter.worldPoint )
 		{
 			delta = targetActor.transform.position - posTarget;
-		}else if( skillTargetTemp.castCenter == (int)SkillCastType.Target )
+		}else if( skillTargetTemp.castCenter == (int)SkillRangeCenter.target )
 		{
 			if( myActor.attackTarget != null )
 			{
@@ -486,13 +486,13 @@ public class SkillEffectAI
 	// 取得效果作用的中心位置
 	public bool GetTargetPos(Vector3 pos)
 	{
-		if( skillTargetTemp.castCenter == (int)SkillCastType.Mine )
+		if( skillTargetTemp.castCenter == (int)SkillRangeCenter.mine )
 		{
 			posTarget = myActor.transform.position;
-		}else if( skillTargetTemp.castCenter == (int)SkillCastType.Pos )
+		}else if( skillTargetTemp.castCenter == (int)SkillRangeCenter.worldPoint )
 		{
 			posTarget = pos;
-		}else if( skillTargetTemp.castCenter == (int)SkillCastType.Target )
+		}else if( skillTargetTemp.castCenter == (int)SkillRangeCenter.target )
 		{
 			if( myActor.attackTarget != null )
 			{
@@ -502,7 +502,7 @@ public class SkillEffectAI
 			{
 				return false;
 			}
-		}else if( skillTargetTemp.castCenter == (int)SkillCastType.PathPoint )
+		}else if( skillTargetTemp.castCenter == (int)SkillRangeCenter.enemyPath )
 		{
 			MonsterAI enemy = myActor as MonsterAI;
 			if( enemy == null )
@@ -709,7 +709,7 @@ public class SkillEffectAI
 			//只对直线类特效进行转向
 			Quaternion rotation = Quaternion.identity;
 			if (skillTargetTemp.castRange == (int)SkillRangeType.Rectangle
-				&& skillTargetTemp.castCenter == (int)SkillCastType.Pos)
+				&& skillTargetTemp.castCenter == (int)SkillRangeCenter.worldPoint)
 			{
 				rotation = myActor.transform.rotation;
 			}

@@ -129,7 +129,7 @@ public class SkillManager
 				canPlayShow = false;
 				// A summon effect spawns its summon here, at setup, and only while a battle is
 				// running, not when the skill is cast.
-				if (skillAI.skillEffectTemp.type == (int)SkillEffectType.Summon  && LevelManagerBattle.IsFighting()) {
+				if (skillAI.skillEffectTemp.type == (int)SkillEffectPoint.Summon  && LevelManagerBattle.IsFighting()) {
 					LevelManagerBattle.instance.CreateSummon(skillAI.skillEffectTemp, myActor.transform.position, myActor);
 				}
 				return skillAI;

@@ -1,0 +1,42 @@
+/// <summary>
+/// Kind of a buff (SkillBuffTemplateVO.type): the attribute or behaviour it changes while it
+/// lasts. BuffInfo applies each kind; the table's type column holds these values, 1 upwards.
+/// </summary>
+public enum BuffType
+{
+    CurHP = 1,
+    MaxHP,
+    MoveSpeed,
+    Attack,
+    AttackSpeed,
+    AttackRange,
+    Armor,
+    MagicDef,
+    Hit,
+    Dodge,
+    Crit,
+    CritDamage,
+    Toughness,
+    Parry,
+    Storm,
+    Dizziness,
+    Silence,
+    ChangeSkillCd,
+    Confusion,
+    Temptation,
+    Banish,
+    SkillEffect,
+    Attack_WarningRage,
+    BuffReduce,
+    Halo,
+    BeDamageTransform,
+    DamageTransform,
+    Connection,
+    AttackRangeChangeDamage,
+    CounterAttack,
+    DefendSkill,
+    NearAttack,
+    AddPhyssHurt,
+    AddMagicHurt,
+    AddAllHurt,
+}
