@@ -87,9 +87,11 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>A tap on the object: it is hovered, pressed, released, selected and clicked, as a
-    /// finger going down and up on it at the given screen position would.</summary>
+    /// finger going down and up on it at the given screen position would. An object whose collider
+    /// is off can't be touched.</summary>
     public static void Click(GameObject go, Vector2 screenPos)
     {
+        if (!CanTouch(go)) return;
         MouseOrTouch touch = Begin(go, screenPos);
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
@@ -103,6 +105,7 @@ public class UICamera : MonoBehaviour
     /// <summary>A drag on the object by delta screen pixels: press, one drag step, release.</summary>
     public static void Drag(GameObject go, Vector2 delta)
     {
+        if (!CanTouch(go)) return;
         MouseOrTouch touch = Begin(go, Vector2.zero);
         Notify(go, "OnPress", true);
         touch.dragged = go;
@@ -115,6 +118,13 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnDragEnd", null);
         Notify(go, "OnPress", false);
         End(touch);
+    }
+
+    static bool CanTouch(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return false;
+        Collider col = go.GetComponent<Collider>();
+        return col == null || col.enabled;
     }
 
     static MouseOrTouch Begin(GameObject go, Vector2 screenPos)
