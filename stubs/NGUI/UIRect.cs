@@ -1,5 +1,5 @@
 // Replaces NGUI's UIRect: the base of widgets and panels, with their alpha, cached transform and
-// the four anchor sides (a target and a relative/absolute offset per side).
+// the four anchor sides (a target and a relative/absolute offset per side; widgets follow them).
 using UnityEngine;
 
 public abstract class UIRect : MonoBehaviour

@@ -104,6 +104,59 @@ public class UIWidget : UIRect
         }
     }
 
+    /// <summary>Whether any side follows an anchor target.</summary>
+    public bool isAnchored { get { return leftAnchor.target || rightAnchor.target || bottomAnchor.target || topAnchor.target; } }
+
+    protected virtual void Update()
+    {
+        if (isAnchored) UpdateAnchors();
+    }
+
+    /// <summary>Moves each anchored side to its place on the target (relative 0..1 across the
+    /// target's rectangle, plus absolute), then sets the size and position from the four sides.</summary>
+    public void UpdateAnchors()
+    {
+        Transform parent = transform.parent;
+        Vector3 pos = transform.localPosition;
+        Vector2 po = pivotOffset;
+        float left = pos.x - po.x * mWidth, bottom = pos.y - po.y * mHeight;
+        float right = left + mWidth, top = bottom + mHeight;
+        Rect r;
+        if (TargetRect(leftAnchor.target, parent, out r)) left = Mathf.Lerp(r.xMin, r.xMax, leftAnchor.relative) + leftAnchor.absolute;
+        if (TargetRect(rightAnchor.target, parent, out r)) right = Mathf.Lerp(r.xMin, r.xMax, rightAnchor.relative) + rightAnchor.absolute;
+        if (TargetRect(bottomAnchor.target, parent, out r)) bottom = Mathf.Lerp(r.yMin, r.yMax, bottomAnchor.relative) + bottomAnchor.absolute;
+        if (TargetRect(topAnchor.target, parent, out r)) top = Mathf.Lerp(r.yMin, r.yMax, topAnchor.relative) + topAnchor.absolute;
+        mWidth = Mathf.Max(minWidth, Mathf.RoundToInt(right - left));
+        mHeight = Mathf.Max(minHeight, Mathf.RoundToInt(top - bottom));
+        pos.x = left + po.x * mWidth;
+        pos.y = bottom + po.y * mHeight;
+        transform.localPosition = pos;
+    }
+
+    /// <summary>The target's rectangle (its widget or panel area, else its position) in the parent's space.</summary>
+    static bool TargetRect(Transform target, Transform parent, out Rect rect)
+    {
+        rect = new Rect();
+        if (target == null) return false;
+        Vector3[] corners = null;
+        UIWidget w = target.GetComponent<UIWidget>();
+        if (w != null) corners = w.worldCorners;
+        else
+        {
+            UIPanel p = target.GetComponent<UIPanel>();
+            corners = p != null ? p.worldCorners : new Vector3[] { target.position };
+        }
+        float minX = float.MaxValue, minY = float.MaxValue, maxX = float.MinValue, maxY = float.MinValue;
+        foreach (Vector3 c in corners)
+        {
+            Vector3 l = parent != null ? parent.InverseTransformPoint(c) : c;
+            minX = Mathf.Min(minX, l.x); maxX = Mathf.Max(maxX, l.x);
+            minY = Mathf.Min(minY, l.y); maxY = Mathf.Max(maxY, l.y);
+        }
+        rect = Rect.MinMaxRect(minX, minY, maxX, maxY);
+        return true;
+    }
+
     /// <summary>Sets the size from the content (sprite or texture); a plain widget keeps its size.</summary>
     public virtual void MakePixelPerfect()
     {
