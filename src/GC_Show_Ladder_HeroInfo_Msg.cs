@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reply Show_Ladder_HeroInfo: the fields its handlers and panels read, in wire order, then the optional trailer.
+/// </summary>
+public class GC_Show_Ladder_HeroInfo_Msg
+{
+	public int feedback;
+	public LadderInfo info = new LadderInfo();
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public GC_Show_Ladder_HeroInfo_Msg()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		feedback = reader.readInt();
+		info = new LadderInfo();
+		info.Read(reader);
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(feedback);
+		info.Write(writer);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}
