@@ -33,4 +33,12 @@ public class ClubFeeTemplateVO
 	public int minRatio;
 	public int packetPic;
 
+	/// <summary>
+	/// Values of feeType; a red packet's giftState holds the feeType of the fee it was sent as.
+	/// </summary>
+	public enum FEETYPE
+	{
+		COMMONTYPE = 1
+	}
+
 }

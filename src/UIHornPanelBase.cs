@@ -162,7 +162,7 @@ public class UIHornPanelBase : UIPanelCtrlBase
             playNextCDTime -= Time.deltaTime;
             if (playNextCDTime <= 0)
             {
-				ConstVO constVO = StaticDataCenter.GetConstVO ();
+				constantTemplateVO constVO = StaticDataCenter.GetConstVO ();
                 playNextCDTime = constVO.hornintervaltime/1000f;
                 isInCD = false;
                 if (CanShowNextNotice())

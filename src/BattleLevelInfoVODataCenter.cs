@@ -1,0 +1,10 @@
+/// <summary>
+/// BattleLevelInfoVO table, keyed by levelID.
+/// </summary>
+public class BattleLevelInfoVODataCenter : TemplateVODataCenter<BattleLevelInfoVODataCenter, BattleLevelInfoVO>
+{
+    protected override int GetID(BattleLevelInfoVO templateVO)
+    {
+        return templateVO.levelID;
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// BubbleTemplateVO table, keyed by ID.
+/// </summary>
+public class BubbleTemplateVODataCenter : TemplateVODataCenter<BubbleTemplateVODataCenter, BubbleTemplateVO>
+{
+    protected override int GetID(BubbleTemplateVO templateVO)
+    {
+        return templateVO.ID;
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// DayRechargeTemplateVO table, keyed by ID.
+/// </summary>
+public class DayRechargeTemplateVODataCenter : TemplateVODataCenter<DayRechargeTemplateVODataCenter, DayRechargeTemplateVO>
+{
+    protected override int GetID(DayRechargeTemplateVO templateVO)
+    {
+        return templateVO.ID;
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// TreasureTemplateVO table, keyed by ID.
+/// </summary>
+public class TreasureTemplateVODataCenter : TemplateVODataCenter<TreasureTemplateVODataCenter, TreasureTemplateVO>
+{
+    protected override int GetID(TreasureTemplateVO templateVO)
+    {
+        return templateVO.ID;
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// WorldBossTemplateVO table, keyed by ID.
+/// </summary>
+public class WorldBossTemplateVODataCenter : TemplateVODataCenter<WorldBossTemplateVODataCenter, WorldBossTemplateVO>
+{
+    protected override int GetID(WorldBossTemplateVO templateVO)
+    {
+        return templateVO.ID;
+    }
+}

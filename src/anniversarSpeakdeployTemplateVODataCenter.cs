@@ -1,0 +1,10 @@
+/// <summary>
+/// anniversarSpeakdeployTemplateVO table, keyed by ID.
+/// </summary>
+public class anniversarSpeakdeployTemplateVODataCenter : TemplateVODataCenter<anniversarSpeakdeployTemplateVODataCenter, anniversarSpeakdeployTemplateVO>
+{
+    protected override int GetID(anniversarSpeakdeployTemplateVO templateVO)
+    {
+        return templateVO.ID;
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// anniversaryRewardTemplateVO table, keyed by ID.
+/// </summary>
+public class anniversaryRewardTemplateVODataCenter : TemplateVODataCenter<anniversaryRewardTemplateVODataCenter, anniversaryRewardTemplateVO>
+{
+    protected override int GetID(anniversaryRewardTemplateVO templateVO)
+    {
+        return templateVO.ID;
+    }
+}
