@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Obtain_HeroIds_Msg
 {
 	public int feedback;
+	public List<int> heroIdList = new List<int>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +17,10 @@ public class GC_Show_Obtain_HeroIds_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		for (int i = 0, size = reader.readInt(); i < size; ++i)
+		{
+			heroIdList.Add(reader.readInt());
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +31,11 @@ public class GC_Show_Obtain_HeroIds_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(heroIdList.Count);
+		foreach (int heroId in heroIdList)
+		{
+			writer.writeInt(heroId);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

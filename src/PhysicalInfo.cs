@@ -5,6 +5,8 @@ using System.Collections.Generic;
 /// </summary>
 public class PhysicalInfo
 {
+	public int physical;
+	public int energy;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -14,6 +16,8 @@ public class PhysicalInfo
 
 	public void Read(MsgReader reader)
 	{
+		physical = reader.readInt();
+		energy = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -23,6 +27,8 @@ public class PhysicalInfo
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeInt(physical);
+		writer.writeInt(energy);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -1,0 +1,171 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The player's own role: base info, resources and battle progress as GC_Loading_Role delivered
+/// them and the GC_Update_Role* messages replace them, the functions opened so far, strength and
+/// energy, the heroes ever owned, and the flags the city and level screens pass between them.
+/// </summary>
+public class RoleDataCenter
+{
+	/// <summary>What the energy purchase panel is opened for.</summary>
+	public enum ConsumEnergyType
+	{
+		Arena = 1,
+	}
+
+	/// <summary>The role as loaded: roleInfoBean, roleResBean and roleWarBean.</summary>
+	public static GC_Loading_Role_Msg roleInfoData = new GC_Loading_Role_Msg();
+	public static PhysicalInfo strengthEnergyInfo;
+
+	/// <summary>Set by GC_FirstLogin; GC_Enter_Game reports it to the SDK and clears it.</summary>
+	public static bool isNewUser;
+	/// <summary>Set when the role's level goes up; the level-up notice clears it once shown.</summary>
+	public static bool isShowLevelUpPanel;
+	/// <summary>Set when a battle update raises maxWave; the level map plays its open effect and clears it.</summary>
+	public static bool isNewNormalWaveOpened;
+	/// <summary>Set when a battle update raises maxWaveEssence (a new special wave).</summary>
+	public static bool isNewSpecialWaveOpened;
+	public static bool isNewSpecialWaveOpenedNoticePlay;
+	public static bool isSpecialWaveFunctionOpened;
+	/// <summary>The black market has goods (from its red point) and its function is open.</summary>
+	public static bool isOpenBlackMarket;
+	/// <summary>The server opened the black market at the end of a battle (GC_War_BlackMarketeer).</summary>
+	public static bool isFightOverOpenBlackMarket;
+
+	/// <summary>System broadcasts in arrival order; curPlaySystemBroadcastIndex is the next one to queue.</summary>
+	public static List<Broadcast> systemBroadcastList = new List<Broadcast>();
+	public static int curPlaySystemBroadcastIndex;
+
+	private static HashSet<int> openedFunctionIds = new HashSet<int>();
+	private static List<int> owendHeroIds = new List<int>();
+
+	public static void SetRoleInfo(GC_Loading_Role_Msg msg)
+	{
+		roleInfoData = msg;
+		DynamicDataCenter.ReceiveData(EmDataType.PLAYERINFO, msg);
+	}
+
+	/// <summary>New base info; a higher level than before marks the level-up notice as due.</summary>
+	public static void UpdataRoleBaseMsg(GC_Update_Role_Msg msg)
+	{
+		RoleInfoBean old = roleInfoData.roleInfoBean;
+		if (old != null && msg.roleInfoBean.lv > old.lv)
+		{
+			isShowLevelUpPanel = true;
+		}
+		roleInfoData.roleInfoBean = msg.roleInfoBean;
+		DynamicDataCenter.ReceiveData(EmDataType.PLAYERINFO, msg);
+	}
+
+	public static void UpdataRoleResourceMsg(GC_Update_RoleRes_Msg msg)
+	{
+		roleInfoData.roleResBean = msg.roleResBean;
+		DynamicDataCenter.ReceiveData(EmDataType.PLAYERINFO, msg);
+	}
+
+	/// <summary>New battle progress; a higher maxWave or maxWaveEssence flags the newly opened wave.</summary>
+	public static void UpdataRoleBattleMsg(GC_Update_RoleWar_Msg msg)
+	{
+		RoleWarBean old = roleInfoData.roleWarBean;
+		if (old != null)
+		{
+			if (msg.roleWarBean.maxWave > old.maxWave)
+			{
+				isNewNormalWaveOpened = true;
+			}
+			if (msg.roleWarBean.maxWaveEssence > old.maxWaveEssence)
+			{
+				isNewSpecialWaveOpened = true;
+				isNewSpecialWaveOpenedNoticePlay = true;
+			}
+		}
+		roleInfoData.roleWarBean = msg.roleWarBean;
+		DynamicDataCenter.ReceiveData(EmDataType.PLAYERINFO, msg);
+	}
+
+	public static int GetLevel()
+	{
+		return roleInfoData.roleInfoBean.lv;
+	}
+
+	public static void UpdateRoleName(string name)
+	{
+		roleInfoData.roleInfoBean.name = name;
+		DynamicDataCenter.ReceiveData(EmDataType.PLAYERINFO);
+	}
+
+	/// <summary>The full list of opened functions, sent when entering the game; it replaces what was known.</summary>
+	public static void OnOpenedFunctionDataReceived(GC_Load_OpenFunction_Msg msg)
+	{
+		openedFunctionIds.Clear();
+		foreach (OpenFunctionBean bean in msg.openFunctionList)
+		{
+			openedFunctionIds.Add(bean.openFunctionId);
+		}
+	}
+
+	/// <summary>Functions opened just now are added to those already open.</summary>
+	public static void OnNewFunctionOpened(GC_Update_OpenFunction_Msg msg)
+	{
+		foreach (OpenFunctionBean bean in msg.openFunctionList)
+		{
+			openedFunctionIds.Add(bean.openFunctionId);
+		}
+	}
+
+	public static bool IsFunctionOpened(int functionId)
+	{
+		return openedFunctionIds.Contains(functionId);
+	}
+
+	public static void UpdateRoleStrengthEnergyInfo(PhysicalInfo info)
+	{
+		strengthEnergyInfo = info;
+		DynamicDataCenter.ReceiveData(EmDataType.PLAYER_STRENGTH_ENERY, info);
+	}
+
+	/// <summary>Hero ids ever owned, in the order they were first gained; new ones are appended.</summary>
+	public static void OnReceiveOwendHeroMsg(GC_Show_Obtain_HeroIds_Msg msg)
+	{
+		foreach (int heroId in msg.heroIdList)
+		{
+			if (!owendHeroIds.Contains(heroId))
+			{
+				owendHeroIds.Add(heroId);
+			}
+		}
+	}
+
+	public static List<int> GetOwendHeroIds()
+	{
+		return owendHeroIds;
+	}
+
+	public static bool CheckHeroIsOwend(int heroId)
+	{
+		return owendHeroIds.Contains(heroId);
+	}
+
+	/// <summary>The order in which a hero was first gained, or -1 when it never was.</summary>
+	public static int GetGetHeroIndex(int heroId)
+	{
+		return owendHeroIds.IndexOf(heroId);
+	}
+
+	public static void RemoveAllDatas()
+	{
+		roleInfoData = new GC_Loading_Role_Msg();
+		strengthEnergyInfo = null;
+		openedFunctionIds.Clear();
+		owendHeroIds.Clear();
+		systemBroadcastList.Clear();
+		curPlaySystemBroadcastIndex = 0;
+		isShowLevelUpPanel = false;
+		isNewNormalWaveOpened = false;
+		isNewSpecialWaveOpened = false;
+		isNewSpecialWaveOpenedNoticePlay = false;
+		isSpecialWaveFunctionOpened = false;
+		isOpenBlackMarket = false;
+		isFightOverOpenBlackMarket = false;
+	}
+}
