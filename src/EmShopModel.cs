@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmShopModel
 {
-    EmGroceryNotLimit = 0,
-    monthCard_shop = 1,
+    EmGroceryNotLimit = 1,
+    monthCard_shop = 5,
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Mall_List_Msg
 {
 	public int feedback;
+	public List<MallInfo> mallInfoList = new List<MallInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +17,12 @@ public class GC_Show_Mall_List_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		for (int i = 0, size = reader.readInt(); i < size; ++i)
+		{
+			MallInfo info = new MallInfo();
+			info.Read(reader);
+			mallInfoList.Add(info);
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +33,11 @@ public class GC_Show_Mall_List_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(mallInfoList.Count);
+		foreach (MallInfo info in mallInfoList)
+		{
+			info.Write(writer);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -6,4 +6,16 @@ using System.Collections.Generic;
 /// </summary>
 public class MallCGMessage : CGMessage
 {
+	/// <summary>
+	/// Buys count of one shop entry; the fields go in CG_Buy_Mall_Msg's order: mallType, shopId, count.
+	/// </summary>
+	public static void CG_Buy_Mall(int mallType, int shopId, int count, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Buy_Mall);
+		msgWriter.writeInt(mallType);
+		msgWriter.writeInt(shopId);
+		msgWriter.writeInt(count);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
 }
