@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// A tower slot of the level: id is the slot's tower id (0 or less: no tower); point is where
+/// the hero on the tower stands, the mark itself when not set.
+/// </summary>
+public class TowerMark : InstanceMark
+{
+    public Transform point;
+
+    void Awake()
+    {
+        if (point == null)
+        {
+            point = transform;
+        }
+    }
+
+    void OnDrawGizmos()
+    {
+        Gizmos.color = Color.blue;
+        Gizmos.DrawWireCube(transform.position, Vector3.one * 100);
+    }
+}
