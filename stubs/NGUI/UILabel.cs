@@ -41,6 +41,9 @@ public class UILabel : UIWidget
         set { mFontSize = Mathf.Max(0, value); MarkChanged(); }
     }
 
+    /// <summary>The TrueType font the label is drawn with, when it has no bitmap font.</summary>
+    public Font trueTypeFont { get; set; }
+
     public UIFont bitmapFont
     {
         get { return mFont; }
