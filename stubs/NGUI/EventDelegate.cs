@@ -4,12 +4,15 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using UnityEngine;
 
+[Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
     /// <summary>One argument handed to a method named by string.</summary>
+    [Serializable]
     public class Parameter
     {
         public object value;
@@ -19,11 +22,13 @@ public class EventDelegate
         public Parameter(object value) { this.value = value; }
     }
 
+    // A delegate given as target and method name is kept by the engine's serializer (a copied
+    // object's delegates point at the copy's scripts); a callback given in code is not.
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
+    [SerializeField] Parameter[] mParameters;
     Callback mCallback;
-    object mTarget;
-    string mMethodName;
     MethodInfo mMethod;
-    Parameter[] mParameters;
 
     /// <summary>Removed from its list after it has run once.</summary>
     public bool oneShot;
@@ -32,26 +37,34 @@ public class EventDelegate
 
     public EventDelegate(Callback call) { mCallback = call; }
 
-    public EventDelegate(object target, string methodName)
+    public EventDelegate(MonoBehaviour target, string methodName)
     {
         mTarget = target;
         mMethodName = methodName;
-        if (target != null && !string.IsNullOrEmpty(methodName))
-        {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            for (Type t = target.GetType(); t != null && mMethod == null; t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(flags | BindingFlags.DeclaredOnly))
-                    if (m.Name == methodName) { mMethod = m; break; }
-        }
-        int count = mMethod != null ? mMethod.GetParameters().Length : 0;
+        MethodInfo m = method;
+        int count = m != null ? m.GetParameters().Length : 0;
         mParameters = new Parameter[count];
         for (int i = 0; i < count; i++) mParameters[i] = new Parameter();
+    }
+
+    /// <summary>The target's method of that name (its own or a base class's).</summary>
+    MethodInfo method
+    {
+        get
+        {
+            if (mMethod != null || ReferenceEquals(mTarget, null) || string.IsNullOrEmpty(mMethodName)) return mMethod;
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (Type t = mTarget.GetType(); t != null && mMethod == null; t = t.BaseType)
+                foreach (MethodInfo m in t.GetMethods(flags))
+                    if (m.Name == mMethodName) { mMethod = m; break; }
+            return mMethod;
+        }
     }
 
     /// <summary>The arguments of a method named by string, one per parameter of the method.</summary>
     public Parameter[] parameters { get { return mParameters ?? (mParameters = new Parameter[0]); } }
 
-    public bool isValid { get { return mCallback != null || mMethod != null; } }
+    public bool isValid { get { return mCallback != null || method != null; } }
 
     /// <summary>Runs the callback; false when there is nothing to run.</summary>
     public bool Execute()
@@ -61,12 +74,14 @@ public class EventDelegate
             mCallback();
             return true;
         }
-        if (mMethod != null)
+        MethodInfo m = method;
+        if (m != null)
         {
-            if (mTarget is UnityEngine.Object o && !o) return false;
-            object[] args = new object[mParameters.Length];
-            for (int i = 0; i < args.Length; i++) args[i] = mParameters[i] != null ? mParameters[i].value : null;
-            mMethod.Invoke(mTarget, args);
+            if (!mTarget) return false;
+            Parameter[] ps = parameters;
+            object[] args = new object[m.GetParameters().Length];
+            for (int i = 0; i < args.Length && i < ps.Length; i++) args[i] = ps[i] != null ? ps[i].value : null;
+            m.Invoke(mTarget, args);
             return true;
         }
         return false;
