@@ -11,9 +11,7 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
-        public Vector2 lastPos;
         public Vector2 delta;
-        public Vector2 totalDelta;
         /// <summary>The object under the touch now.</summary>
         public GameObject current;
         /// <summary>The object the touch went down on.</summary>
@@ -110,10 +108,8 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", true);
         touch.dragged = go;
         Notify(go, "OnDragStart", null);
-        touch.lastPos = touch.pos;
         touch.pos += delta;
         touch.delta = delta;
-        touch.totalDelta += delta;
         Notify(go, "OnDrag", delta);
         Notify(go, "OnDragEnd", null);
         Notify(go, "OnPress", false);
@@ -129,7 +125,7 @@ public class UICamera : MonoBehaviour
 
     static MouseOrTouch Begin(GameObject go, Vector2 screenPos)
     {
-        MouseOrTouch touch = new MouseOrTouch { pos = screenPos, lastPos = screenPos, current = go, pressed = go };
+        MouseOrTouch touch = new MouseOrTouch { pos = screenPos, current = go, pressed = go };
         currentTouch = touch;
         currentTouchID = -1;
         currentCamera = mainCamera;

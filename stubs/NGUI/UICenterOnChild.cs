@@ -6,9 +6,6 @@ public class UICenterOnChild : MonoBehaviour
 {
     public float springStrength = 8f;
 
-    /// <summary>The child last centered on.</summary>
-    public GameObject centeredObject { get; private set; }
-
     /// <summary>Glides the scroll view above so that the target is at the center of its panel's view.</summary>
     public void CenterOn(Transform target)
     {
@@ -21,7 +18,6 @@ public class UICenterOnChild : MonoBehaviour
         Vector3 offset = new Vector3(cr.x - local.x, cr.y - local.y, 0f);
         if (!sv.canMoveHorizontally) offset.x = 0f;
         if (!sv.canMoveVertically) offset.y = 0f;
-        centeredObject = target.gameObject;
         SpringPanel.Begin(panel.cachedGameObject, pt.localPosition + offset, springStrength);
     }
 }

@@ -19,7 +19,6 @@ public class UILabel : UIWidget
     [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
     [SerializeField] int mSpacingX;
     [SerializeField] int mSpacingY;
-    [SerializeField] bool mEncoding = true;
     Vector2 mPrintedSize;
     bool mPrintedValid;
 
@@ -80,13 +79,6 @@ public class UILabel : UIWidget
         set { mSpacingY = value; MarkChanged(); }
     }
 
-    /// <summary>Whether [rrggbb] / [-] color tags in the text are read as markup.</summary>
-    public bool supportEncoding
-    {
-        get { return mEncoding; }
-        set { mEncoding = value; MarkChanged(); }
-    }
-
     /// <summary>The size the text takes when printed.</summary>
     public Vector2 printedSize
     {
@@ -108,7 +100,7 @@ public class UILabel : UIWidget
 
     void MarkChanged()
     {
-        string shown = mEncoding ? StripSymbols(mText) : mText;
+        string shown = StripSymbols(mText);
         float wrapWidth = mOverflow == Overflow.ResizeHeight ? mWidth : float.MaxValue;
         float lineW = 0f, maxW = 0f;
         int lines = 1;

@@ -1,37 +1,27 @@
-// Replaces NGUI's UIRoot: the top of a UI tree, which sets how many UI units the screen is high.
-// Every enabled root is in UIRoot.list.
+// Replaces NGUI's UIRoot: the top of a UI tree, which sets how many UI units the screen is high:
+// the manual height, or with fitWidth on a screen narrower than manualWidth x manualHeight, the
+// height that keeps manualWidth on screen. Every enabled root is in UIRoot.list.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class UIRoot : MonoBehaviour
 {
-    public enum Scaling { Flexible, Constrained, ConstrainedOnMobiles }
-
     public static List<UIRoot> list = new List<UIRoot>();
 
-    public Scaling scalingStyle = Scaling.Constrained;
     public int manualWidth = 1280;
     public int manualHeight = 720;
-    public int minimumHeight = 320;
-    public int maximumHeight = 1536;
     public bool fitWidth;
-    public bool fitHeight = true;
 
     /// <summary>The screen height in UI units.</summary>
     public int activeHeight
     {
         get
         {
-            if (scalingStyle == Scaling.Flexible)
-            {
-                int h = Mathf.Max(2, Screen.height);
-                return Mathf.Clamp(h, minimumHeight, maximumHeight);
-            }
             Vector2 screen = NGUITools.screenSize;
             if (fitWidth && screen.x > 0f && screen.y > 0f)
             {
                 float byWidth = manualWidth * screen.y / screen.x;
-                if (!fitHeight || byWidth > manualHeight) return Mathf.RoundToInt(byWidth);
+                if (byWidth > manualHeight) return Mathf.RoundToInt(byWidth);
             }
             return manualHeight;
         }

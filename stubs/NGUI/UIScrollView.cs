@@ -6,7 +6,7 @@ using UnityEngine;
 [RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical, Unrestricted }
 
     public enum DragEffect { None, Momentum, MomentumAndSpring }
 
@@ -16,14 +16,12 @@ public class UIScrollView : MonoBehaviour
 
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public Vector2 customMovement = new Vector2(1f, 0f);
     public bool restrictWithinPanel = true;
     /// <summary>How much of the view one step of Scroll moves.</summary>
     public float scrollWheelFactor = 0.25f;
     public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
     /// <summary>Whether a drag moves from the first touch movement on, rather than after a dead zone.</summary>
     public bool smoothDragStart = true;
-    public UIProgressBar horizontalScrollBar;
     public UIProgressBar verticalScrollBar;
 
     /// <summary>Called when a drag starts.</summary>
@@ -59,12 +57,12 @@ public class UIScrollView : MonoBehaviour
 
     public bool canMoveHorizontally
     {
-        get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); }
+        get { return movement == Movement.Horizontal || movement == Movement.Unrestricted; }
     }
 
     public bool canMoveVertically
     {
-        get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); }
+        get { return movement == Movement.Vertical || movement == Movement.Unrestricted; }
     }
 
     /// <summary>Bounds of the content's widgets in the scroll view's space.</summary>
@@ -180,7 +178,6 @@ public class UIScrollView : MonoBehaviour
         Vector2 d = UICamera.currentTouch.delta;
         if (UIRoot.list.Count > 0) d *= UIRoot.list[0].pixelSizeAdjustment;
         Vector3 offset = OnAxes(new Vector3(d.x, d.y, 0f));
-        if (movement == Movement.Custom) offset = new Vector3(offset.x * customMovement.x, offset.y * customMovement.y, 0f);
         if (offset.x == 0f && offset.y == 0f) return;
         MoveRelative(offset);
         if (restrictWithinPanel && dragEffect != DragEffect.MomentumAndSpring) RestrictWithinBounds(true);

@@ -18,6 +18,28 @@ public class UISprite : UIBasicSprite
         set { mSpriteName = value; }
     }
 
+    /// <summary>A sliced sprite can't be narrower than its left and right borders.</summary>
+    public override int minWidth
+    {
+        get
+        {
+            UISpriteData sp = mType == Type.Sliced || mType == Type.Advanced ? GetAtlasSprite() : null;
+            if (sp == null) return base.minWidth;
+            return Mathf.Max(base.minWidth, sp.borderLeft + sp.borderRight + sp.paddingLeft + sp.paddingRight);
+        }
+    }
+
+    /// <summary>A sliced sprite can't be lower than its top and bottom borders.</summary>
+    public override int minHeight
+    {
+        get
+        {
+            UISpriteData sp = mType == Type.Sliced || mType == Type.Advanced ? GetAtlasSprite() : null;
+            if (sp == null) return base.minHeight;
+            return Mathf.Max(base.minHeight, sp.borderTop + sp.borderBottom + sp.paddingTop + sp.paddingBottom);
+        }
+    }
+
     /// <summary>The atlas entry of the current sprite, or null.</summary>
     public UISpriteData GetAtlasSprite()
     {

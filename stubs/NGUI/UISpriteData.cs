@@ -1,10 +1,7 @@
-// Replaces NGUI's UISpriteData: one sprite of an atlas: its name, place and size in the atlas
-// texture, and its border and padding.
+// Replaces NGUI's UISpriteData: one sprite of an atlas: its name, size, border and padding.
 public class UISpriteData
 {
     public string name = "Sprite";
-    public int x;
-    public int y;
     public int width;
     public int height;
 

@@ -35,13 +35,6 @@ public abstract class UITweener : MonoBehaviour
     bool mStarted;
     float mDelayLeft;
 
-    /// <summary>How far the tween is, 0..1, before easing.</summary>
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
     public Direction direction { get { return mDir < 0 ? Direction.Reverse : Direction.Forward; } }
 
     protected virtual void Update()
