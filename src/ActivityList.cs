@@ -7,14 +7,13 @@ public class ActivityList
 {
 	public string activityNotice = string.Empty;
 	public int activityId;
-	public int activityPic;
+	public string activityPic = string.Empty;
 	public string activityName = string.Empty;
 	public long endTime;
 	public int isHot;
 	public int type;
 	public int activityType;
 	public int modelType;
-	public int activityKind;
 	public int Count;
 	public int operType;
 	public short optionalSize;
@@ -28,14 +27,13 @@ public class ActivityList
 	{
 		activityNotice = reader.readUTF();
 		activityId = reader.readInt();
-		activityPic = reader.readInt();
+		activityPic = reader.readUTF();
 		activityName = reader.readUTF();
 		endTime = reader.readLong();
 		isHot = reader.readInt();
 		type = reader.readInt();
 		activityType = reader.readInt();
 		modelType = reader.readInt();
-		activityKind = reader.readInt();
 		Count = reader.readInt();
 		operType = reader.readInt();
 		optionalSize = reader.readShort();
@@ -49,14 +47,13 @@ public class ActivityList
 	{
 		writer.writeUTF(activityNotice);
 		writer.writeInt(activityId);
-		writer.writeInt(activityPic);
+		writer.writeUTF(activityPic);
 		writer.writeUTF(activityName);
 		writer.writeLong(endTime);
 		writer.writeInt(isHot);
 		writer.writeInt(type);
 		writer.writeInt(activityType);
 		writer.writeInt(modelType);
-		writer.writeInt(activityKind);
 		writer.writeInt(Count);
 		writer.writeInt(operType);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

@@ -13,7 +13,7 @@ public class ArenaInfo
 	public string clubName = string.Empty;
 	public int vipLevel;
 	public int image;
-	public int godBeast;
+	public RolePet godBeast = new RolePet();
 	public long roleKey;
 	public int worshipNum;
 	public int showBuleVipLevel;
@@ -45,7 +45,8 @@ public class ArenaInfo
 		clubName = reader.readUTF();
 		vipLevel = reader.readInt();
 		image = reader.readInt();
-		godBeast = reader.readInt();
+		godBeast = new RolePet();
+		godBeast.Read(reader);
 		roleKey = reader.readLong();
 		worshipNum = reader.readInt();
 		showBuleVipLevel = reader.readInt();
@@ -74,7 +75,7 @@ public class ArenaInfo
 		writer.writeUTF(clubName);
 		writer.writeInt(vipLevel);
 		writer.writeInt(image);
-		writer.writeInt(godBeast);
+		godBeast.Write(writer);
 		writer.writeLong(roleKey);
 		writer.writeInt(worshipNum);
 		writer.writeInt(showBuleVipLevel);

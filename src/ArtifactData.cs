@@ -10,7 +10,7 @@ public class ArtifactData
 	public int artifactId;
 	public bool artifactKey;
 	public List<int> succinctPropList = new List<int>();
-	public List<int> StrengPropList = new List<int>();
+	public List<StrengPropData> StrengPropList = new List<StrengPropData>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -34,8 +34,9 @@ public class ArtifactData
 		int StrengPropList_length = reader.readInt();
 		for (int i_StrengPropList = 0; i_StrengPropList < StrengPropList_length; i_StrengPropList++)
 		{
-			int v_StrengPropList = default(int);
-			v_StrengPropList = reader.readInt();
+			StrengPropData v_StrengPropList;
+			v_StrengPropList = new StrengPropData();
+			v_StrengPropList.Read(reader);
 			StrengPropList.Add(v_StrengPropList);
 		}
 		optionalSize = reader.readShort();
@@ -59,7 +60,7 @@ public class ArtifactData
 		writer.writeInt(StrengPropList.Count);
 		for (int i_StrengPropList = 0; i_StrengPropList < StrengPropList.Count; i_StrengPropList++)
 		{
-			writer.writeInt(StrengPropList[i_StrengPropList]);
+			StrengPropList[i_StrengPropList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -13,6 +13,7 @@ public class BallotBean
 	public int treasure;
 	public int resetNum;
 	public long heroKey;
+	public int data;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -30,6 +31,7 @@ public class BallotBean
 		treasure = reader.readInt();
 		resetNum = reader.readInt();
 		heroKey = reader.readLong();
+		data = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -47,6 +49,7 @@ public class BallotBean
 		writer.writeInt(treasure);
 		writer.writeInt(resetNum);
 		writer.writeLong(heroKey);
+		writer.writeInt(data);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -16,7 +16,7 @@ public class ClubRankInfoBean
 	public int showYellowVipState;
 	public int memberNum;
 	public int leadVip;
-	public int id;
+	public long id;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -37,7 +37,7 @@ public class ClubRankInfoBean
 		showYellowVipState = reader.readInt();
 		memberNum = reader.readInt();
 		leadVip = reader.readInt();
-		id = reader.readInt();
+		id = reader.readLong();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -58,7 +58,7 @@ public class ClubRankInfoBean
 		writer.writeInt(showYellowVipState);
 		writer.writeInt(memberNum);
 		writer.writeInt(leadVip);
-		writer.writeInt(id);
+		writer.writeLong(id);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

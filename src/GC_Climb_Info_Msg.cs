@@ -14,8 +14,8 @@ public class GC_Climb_Info_Msg
 	public List<int> threeStepList = new List<int>();
 	public int resetcount;
 	public List<PassStar> upPassStarList = new List<PassStar>();
-	public List<int> passStarList = new List<int>();
-	public List<int> passrewardids = new List<int>();
+	public List<PassStar> passStarList = new List<PassStar>();
+	public int[] passrewardids = new int[0];
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -56,16 +56,18 @@ public class GC_Climb_Info_Msg
 		int passStarList_length = reader.readInt();
 		for (int i_passStarList = 0; i_passStarList < passStarList_length; i_passStarList++)
 		{
-			int v_passStarList = default(int);
-			v_passStarList = reader.readInt();
+			PassStar v_passStarList;
+			v_passStarList = new PassStar();
+			v_passStarList.Read(reader);
 			passStarList.Add(v_passStarList);
 		}
 		int passrewardids_length = reader.readInt();
+		passrewardids = new int[passrewardids_length];
 		for (int i_passrewardids = 0; i_passrewardids < passrewardids_length; i_passrewardids++)
 		{
 			int v_passrewardids = default(int);
 			v_passrewardids = reader.readInt();
-			passrewardids.Add(v_passrewardids);
+			passrewardids[i_passrewardids] = v_passrewardids;
 		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -100,10 +102,10 @@ public class GC_Climb_Info_Msg
 		writer.writeInt(passStarList.Count);
 		for (int i_passStarList = 0; i_passStarList < passStarList.Count; i_passStarList++)
 		{
-			writer.writeInt(passStarList[i_passStarList]);
+			passStarList[i_passStarList].Write(writer);
 		}
-		writer.writeInt(passrewardids.Count);
-		for (int i_passrewardids = 0; i_passrewardids < passrewardids.Count; i_passrewardids++)
+		writer.writeInt(passrewardids.Length);
+		for (int i_passrewardids = 0; i_passrewardids < passrewardids.Length; i_passrewardids++)
 		{
 			writer.writeInt(passrewardids[i_passrewardids]);
 		}

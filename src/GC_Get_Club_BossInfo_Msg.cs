@@ -15,9 +15,9 @@ public class GC_Get_Club_BossInfo_Msg
 	public int isReset;
 	public List<int> roleDonateList = new List<int>();
 	public int isCanBattle;
-	public int name1;
-	public int name2;
-	public int name3;
+	public string name1 = string.Empty;
+	public string name2 = string.Empty;
+	public string name3 = string.Empty;
 	public int rank;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -44,9 +44,9 @@ public class GC_Get_Club_BossInfo_Msg
 			roleDonateList.Add(v_roleDonateList);
 		}
 		isCanBattle = reader.readInt();
-		name1 = reader.readInt();
-		name2 = reader.readInt();
-		name3 = reader.readInt();
+		name1 = reader.readUTF();
+		name2 = reader.readUTF();
+		name3 = reader.readUTF();
 		rank = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -71,9 +71,9 @@ public class GC_Get_Club_BossInfo_Msg
 			writer.writeInt(roleDonateList[i_roleDonateList]);
 		}
 		writer.writeInt(isCanBattle);
-		writer.writeInt(name1);
-		writer.writeInt(name2);
-		writer.writeInt(name3);
+		writer.writeUTF(name1);
+		writer.writeUTF(name2);
+		writer.writeUTF(name3);
 		writer.writeInt(rank);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

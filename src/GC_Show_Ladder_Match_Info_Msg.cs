@@ -13,6 +13,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 	public long surplusTime;
 	public List<int> rivalInfo = new List<int>();
 	public int state;
+	public int medalDay;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -36,6 +37,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 			rivalInfo.Add(v_rivalInfo);
 		}
 		state = reader.readInt();
+		medalDay = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -57,6 +59,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 			writer.writeInt(rivalInfo[i_rivalInfo]);
 		}
 		writer.writeInt(state);
+		writer.writeInt(medalDay);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -8,6 +8,9 @@ public class GC_Show_Lottery_Msg
 	public int feedback;
 	public List<int> lotteryList = new List<int>();
 	public int luck;
+	public int luckypropsid;
+	public long luckLastTime;
+	public int luckypropcount;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -26,6 +29,9 @@ public class GC_Show_Lottery_Msg
 			lotteryList.Add(v_lotteryList);
 		}
 		luck = reader.readInt();
+		luckypropsid = reader.readInt();
+		luckLastTime = reader.readLong();
+		luckypropcount = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -42,6 +48,9 @@ public class GC_Show_Lottery_Msg
 			writer.writeInt(lotteryList[i_lotteryList]);
 		}
 		writer.writeInt(luck);
+		writer.writeInt(luckypropsid);
+		writer.writeLong(luckLastTime);
+		writer.writeInt(luckypropcount);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -12,6 +12,7 @@ public class RankInfo
 	public int image;
 	public long fightPower;
 	public long roleKey;
+	public List<int> rankInfoList = new List<int>();
 	public int clubFlag;
 	public int vip;
 	public int showBuleVipLevel;
@@ -28,6 +29,13 @@ public class RankInfo
 		image = reader.readInt();
 		fightPower = reader.readLong();
 		roleKey = reader.readLong();
+		int rankInfoList_length = reader.readInt();
+		for (int i_rankInfoList = 0; i_rankInfoList < rankInfoList_length; i_rankInfoList++)
+		{
+			int v_rankInfoList = default(int);
+			v_rankInfoList = reader.readInt();
+			rankInfoList.Add(v_rankInfoList);
+		}
 		clubFlag = reader.readInt();
 		vip = reader.readInt();
 		showBuleVipLevel = reader.readInt();
@@ -45,6 +53,11 @@ public class RankInfo
 		writer.writeInt(image);
 		writer.writeLong(fightPower);
 		writer.writeLong(roleKey);
+		writer.writeInt(rankInfoList.Count);
+		for (int i_rankInfoList = 0; i_rankInfoList < rankInfoList.Count; i_rankInfoList++)
+		{
+			writer.writeInt(rankInfoList[i_rankInfoList]);
+		}
 		writer.writeInt(clubFlag);
 		writer.writeInt(vip);
 		writer.writeInt(showBuleVipLevel);

@@ -12,6 +12,7 @@ public class RoleInfo
 	public int treasure;
 	public int resetNum;
 	public long heroKey;
+	public int data;
 	public long time;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -29,6 +30,7 @@ public class RoleInfo
 		treasure = reader.readInt();
 		resetNum = reader.readInt();
 		heroKey = reader.readLong();
+		data = reader.readInt();
 		time = reader.readLong();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -46,6 +48,7 @@ public class RoleInfo
 		writer.writeInt(treasure);
 		writer.writeInt(resetNum);
 		writer.writeLong(heroKey);
+		writer.writeInt(data);
 		writer.writeLong(time);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

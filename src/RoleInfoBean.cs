@@ -9,7 +9,7 @@ public class RoleInfoBean
 	public int showYellowVipState;
 	public long roleKey;
 	public string name = string.Empty;
-	public bool lv;
+	public int lv;
 	public int vipLv;
 	public int image;
 	public int clubId;
@@ -36,7 +36,7 @@ public class RoleInfoBean
 		showYellowVipState = reader.readInt();
 		roleKey = reader.readLong();
 		name = reader.readUTF();
-		lv = reader.readByte() != 0;
+		lv = reader.readInt();
 		vipLv = reader.readInt();
 		image = reader.readInt();
 		clubId = reader.readInt();
@@ -63,7 +63,7 @@ public class RoleInfoBean
 		writer.writeInt(showYellowVipState);
 		writer.writeLong(roleKey);
 		writer.writeUTF(name);
-		writer.writeByte((byte)(lv ? 1 : 0));
+		writer.writeInt(lv);
 		writer.writeInt(vipLv);
 		writer.writeInt(image);
 		writer.writeInt(clubId);

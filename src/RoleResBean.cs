@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class RoleResBean
 {
 	public long gold;
-	public bool diamond;
+	public long diamond;
 	public int exploit;
 	public int essence;
 	public int goldPetScore;
@@ -33,7 +33,7 @@ public class RoleResBean
 	public void Read(MsgReader reader)
 	{
 		gold = reader.readLong();
-		diamond = reader.readByte() != 0;
+		diamond = reader.readLong();
 		exploit = reader.readInt();
 		essence = reader.readInt();
 		goldPetScore = reader.readInt();
@@ -60,7 +60,7 @@ public class RoleResBean
 	public void Write(MsgWriter writer)
 	{
 		writer.writeLong(gold);
-		writer.writeByte((byte)(diamond ? 1 : 0));
+		writer.writeLong(diamond);
 		writer.writeInt(exploit);
 		writer.writeInt(essence);
 		writer.writeInt(goldPetScore);

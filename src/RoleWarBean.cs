@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class RoleWarBean
 {
 	public int maxWave;
-	public bool maxOnHookWaveId;
+	public int maxOnHookWaveId;
 	public int maxWaveEssence;
 	public int maxHardWave;
 	public int eleteWaveBuyTimes;
@@ -24,7 +24,7 @@ public class RoleWarBean
 	public void Read(MsgReader reader)
 	{
 		maxWave = reader.readInt();
-		maxOnHookWaveId = reader.readByte() != 0;
+		maxOnHookWaveId = reader.readInt();
 		maxWaveEssence = reader.readInt();
 		maxHardWave = reader.readInt();
 		eleteWaveBuyTimes = reader.readInt();
@@ -42,7 +42,7 @@ public class RoleWarBean
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(maxWave);
-		writer.writeByte((byte)(maxOnHookWaveId ? 1 : 0));
+		writer.writeInt(maxOnHookWaveId);
 		writer.writeInt(maxWaveEssence);
 		writer.writeInt(maxHardWave);
 		writer.writeInt(eleteWaveBuyTimes);

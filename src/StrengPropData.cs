@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A StrengPropData record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class StrengPropData
+{
+	public int propKind;
+	public int propLevel;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public StrengPropData()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		propKind = reader.readInt();
+		propLevel = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(propKind);
+		writer.writeInt(propLevel);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}
