@@ -486,6 +486,67 @@ public class MUtils
         return StormLocalization.Get("HeroType_Content_" + heroType);
     }
 
+    /// <summary>
+    /// Sets sprite to the camp (faction) icon of camp, the "herokind0N" sprites.
+    /// </summary>
+    public static void GetHeroCampIconName(int camp, UISprite sprite)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = "herokind0" + camp;
+        }
+    }
+
+    /// <summary>
+    /// Sets sprite to the job icon of heroType (its last digit).
+    /// </summary>
+    public static void GetHeroTypeIconName(int heroType, UISprite sprite)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = "herojob0" + heroType;
+        }
+    }
+
+    /// <summary>
+    /// Puts the icon of an attribute in front of a label: a child sprite "attrIcon" left of it.
+    /// </summary>
+    public static void AddAttrIcon(UILabel label, EmHeroAttributes attr)
+    {
+        if (label != null)
+        {
+            AddAttrIcon(label.gameObject, "attr_" + attr);
+        }
+    }
+
+    /// <summary>
+    /// Puts the icon named after attrKey (an attribute language key such as "EquipRefineType3")
+    /// in front of the widget on go.
+    /// </summary>
+    public static void AddAttrIcon(GameObject go, string attrKey)
+    {
+        if (go == null || string.IsNullOrEmpty(attrKey))
+        {
+            return;
+        }
+        Transform iconTrans = go.transform.Find("attrIcon");
+        UISprite icon = iconTrans != null ? iconTrans.GetComponent<UISprite>() : null;
+        if (icon == null)
+        {
+            GameObject iconGo = new GameObject("attrIcon");
+            iconGo.layer = go.layer;
+            iconGo.transform.parent = go.transform;
+            iconGo.transform.localScale = Vector3.one;
+            icon = iconGo.AddComponent<UISprite>();
+        }
+        UIWidget widget = go.GetComponent<UIWidget>();
+        float left = widget != null ? -widget.width / 2f : 0f;
+        icon.width = 24;
+        icon.height = 24;
+        icon.transform.localPosition = new Vector3(left - 16f, 0f, 0f);
+        icon.spriteName = "icon_" + attrKey;
+    }
+
     #endregion
 
     #region transforms
