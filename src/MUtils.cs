@@ -27,6 +27,24 @@ public class MUtils
     private static readonly string[] qualityColorCodes = { "[ffffff]", "[5ef25e]", "[3fa9ff]", "[d35cff]", "[ff9c00]", "[ff3f3f]", "[ffe13f]" };
     private static readonly string[] upperNums = { "零", "一", "二", "三", "四", "五", "六", "七", "八", "九", "十" };
 
+    #region server results
+
+    /// <summary>
+    /// Shows the text of a server result code as a floating tip. Returns true for an error (any code
+    /// but 0), so the caller drops the reply; 0 shows nothing and returns false.
+    /// </summary>
+    public static bool ShowGCMessageError(int feedback)
+    {
+        if (feedback == (int)EmErrorNotice.LOGIN_SUCC)
+        {
+            return false;
+        }
+        UIPopTipsManager.PopText(StormLocalization.Get(((EmErrorNotice)feedback).ToString()));
+        return true;
+    }
+
+    #endregion
+
     #region numbers and strings
 
     /// <summary>
