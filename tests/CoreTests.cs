@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using Xunit;
+
+// Core services as the game joins them.
+[Collection("Game")]
+public class CoreTests
+{
+    static byte[] ReplyBytes(GC_Show_Harem_Info_Msg reply)
+    {
+        MsgWriter w = new MsgWriter();
+        reply.Write(w);
+        w.Flush();
+        return w.ms.ToArray();
+    }
+
+    static void ServerReplies(GC_Show_Harem_Info_Msg reply)
+    {
+        // The reply id of the harem info request (21200) is 21201.
+        new HaremGCMessage().GetObservers()[21201](GCMessage.ObtainReader(ReplyBytes(reply)));
+    }
+
+    static GC_Show_Harem_Info_Msg Reply(int feedback, int interactNum, int haremId)
+    {
+        GC_Show_Harem_Info_Msg reply = new GC_Show_Harem_Info_Msg();
+        reply.feedback = feedback;
+        reply.interactNum = interactNum;
+        Harem harem = new Harem();
+        harem.haremId = haremId;
+        harem.favor = 40;
+        reply.harems.Add(harem);
+        return reply;
+    }
+
+    // Job: a panel asks for data, its request goes out once, and its callback gets the server's reply.
+    [Fact]
+    public void RequestedDataIsSentOnceAndTheReplyReachesTheCallback()
+    {
+        DynamicDataCenter.RemoveAllData();
+        List<int> sent = new List<int>();
+        System.Action<MsgWriter> oldSender = MsgWriter.packageSender;
+        MsgWriter.packageSender = w => sent.Add(w.messageID);
+        try
+        {
+            List<object[]> calls = new List<object[]>();
+            DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => calls.Add(p));
+            HaremCGMessage.CG_Show_Harem_Info(true);
+
+            Assert.Equal(new[] { 21200 }, sent);
+            Assert.Empty(calls);
+
+            ServerReplies(Reply(0, 3, 7));
+
+            Assert.Single(calls);
+            GC_Show_Harem_Info_Msg got = (GC_Show_Harem_Info_Msg)calls[0][0];
+            Assert.Equal(3, got.interactNum);
+            Assert.Equal(7, got.harems[0].haremId);
+        }
+        finally
+        {
+            MsgWriter.packageSender = oldSender;
+        }
+    }
+
+    // A callback asked for without the lasting flag hears one reply; a lasting one hears each
+    // reply until it is removed; a reply with an error code reaches neither.
+    [Fact]
+    public void OneShotCallbackHearsOneReplyLastingOneHearsEachUntilRemoved()
+    {
+        DynamicDataCenter.RemoveAllData();
+        int oneShot = 0;
+        int lasting = 0;
+        DynamicDataCenter.DataReceiveDelegate lastingCallback = p => lasting++;
+        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => oneShot++);
+        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, lastingCallback, true);
+
+        ServerReplies(Reply(11, 1, 1));
+        Assert.Equal(0, oneShot);
+        Assert.Equal(0, lasting);
+
+        ServerReplies(Reply(0, 1, 1));
+        ServerReplies(Reply(0, 2, 1));
+        Assert.Equal(1, oneShot);
+        Assert.Equal(2, lasting);
+
+        DynamicDataCenter.RemoveCallBack(EmDataType.Show_Harem_Info, lastingCallback);
+        ServerReplies(Reply(0, 3, 1));
+        Assert.Equal(2, lasting);
+    }
+
+    // Data already received is handed to a later request at once.
+    [Fact]
+    public void RequestAfterTheReplyGetsTheKeptData()
+    {
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies(Reply(0, 5, 9));
+        object[] got = null;
+        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => got = p);
+        Assert.Equal(5, ((GC_Show_Harem_Info_Msg)got[0]).interactNum);
+
+        DynamicDataCenter.RemoveDataAndRelatedCallBack(EmDataType.Show_Harem_Info);
+        got = null;
+        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => got = p);
+        Assert.Null(got);
+    }
+
+    // Job: the language pack is loaded and read in at start; a key with no entry shows as the key.
+    [Fact]
+    public void LanguagePackGivesTextsAndUnknownKeysStayKeys()
+    {
+        string old = UnityEngine.Resources.folder;
+        UnityEngine.Resources.folder = System.IO.Path.Combine(RepoRoot(), "Assets", "Resources");
+        try
+        {
+            bool called = false;
+            StormLocalization.instance.LoadLanguageAsset(() => { called = true; StormLocalization.Init(); });
+            Assert.True(called);
+            Assert.Equal("账号太短", StormLocalization.Get("Account_Length_Short"));
+            Assert.Equal("No_Such_Key_123", StormLocalization.Get("No_Such_Key_123"));
+
+            StormLocalization.InitGameUpdateLanguage(System.Text.Encoding.UTF8.GetBytes("Retry = again\nLine = a\\nb\n"));
+            Assert.Equal("again", StormLocalization.GetGULK("Retry"));
+            Assert.Equal("a\nb", StormLocalization.GetGULK("Line"));
+            Assert.Equal("账号太短", StormLocalization.GetGULK("Account_Length_Short"));
+        }
+        finally
+        {
+            UnityEngine.Resources.folder = old;
+        }
+    }
+
+    static string RepoRoot()
+    {
+        string dir = System.AppContext.BaseDirectory;
+        while (dir != null && !System.IO.File.Exists(System.IO.Path.Combine(dir, "Game.csproj")))
+        {
+            dir = System.IO.Path.GetDirectoryName(dir);
+        }
+        return dir;
+    }
+}
