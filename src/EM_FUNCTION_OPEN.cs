@@ -1,8 +1,9 @@
 /// <summary>
-/// Kinds named by TaskLogic.cs.
+/// Function ids TaskLogic checks through RoleDataCenter.IsFunctionOpenedAndShowTips, which takes
+/// an int; 42 is the elite difficulty (FbLevelSwithDifficultyCtrl checks the same id).
 /// </summary>
-public enum EM_FUNCTION_OPEN
+public static class EM_FUNCTION_OPEN
 {
-    EM_FUNCTION_Elite = 0,
-    EM_FUNCTION_Club = 1,
+    public const int EM_FUNCTION_Elite = 42;
+    public const int EM_FUNCTION_Club = 20;
 }

@@ -6,6 +6,10 @@ using System.Collections.Generic;
 public class GC_Get_ContestStatus_Msg
 {
 	public int feedback;
+	public int status;
+	public int stage;
+	public int round;
+	public long countDownTime;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +20,10 @@ public class GC_Get_ContestStatus_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		status = reader.readInt();
+		stage = reader.readInt();
+		round = reader.readInt();
+		countDownTime = reader.readLong();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +34,10 @@ public class GC_Get_ContestStatus_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(status);
+		writer.writeInt(stage);
+		writer.writeInt(round);
+		writer.writeLong(countDownTime);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_LastContest_Msg
 {
 	public int feedback;
+	public List<ContestBattleInfo> histroyEliminateInfoList = new List<ContestBattleInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +17,12 @@ public class GC_Get_LastContest_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		for (int i = 0, size = reader.readInt(); i < size; ++i)
+		{
+			ContestBattleInfo item = new ContestBattleInfo();
+			item.Read(reader);
+			histroyEliminateInfoList.Add(item);
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +33,11 @@ public class GC_Get_LastContest_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(histroyEliminateInfoList.Count);
+		foreach (ContestBattleInfo item in histroyEliminateInfoList)
+		{
+			item.Write(writer);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
