@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The game's own UI controls (tests/UiTests.cs): tabs, lists and pickers, each through a
+// first-commit panel or item that uses it, run in the engine stand-in's player loop.
+[Collection("Game")]
+public class UiTests
+{
+    // Records what a control sends to its owner.
+    public class Receiver : MonoBehaviour
+    {
+        public List<int> tabs = new List<int>();
+
+        void OnBottomTab(int tab) { tabs.Add(tab); }
+    }
+
+    static UILabel Label(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go.AddComponent<UILabel>();
+    }
+
+    [Fact]
+    public void BottomTabBarSelectsTheClickedCellAndReportsIt()
+    {
+        GameObject barObj = new GameObject("BottomTabs");
+        barObj.SetActive(false);
+        UIBagBottomTabCtr bar = barObj.AddComponent<UIBagBottomTabCtr>();
+        Receiver receiver = new GameObject("Owner").AddComponent<Receiver>();
+        bar.handleObject = receiver.gameObject;
+        bar.handleFunction = "OnBottomTab";
+        bar.bottomTabs = new UITabCellCtrl[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject cellObj = new GameObject("Cell" + i);
+            cellObj.transform.SetParent(barObj.transform);
+            UITabCellCtrl cell = cellObj.AddComponent<UITabCellCtrl>();
+            cell.selectedObj = new GameObject("Selected");
+            cell.selectedObj.transform.SetParent(cellObj.transform);
+            bar.bottomTabs[i] = cell;
+        }
+        barObj.SetActive(true);
+        PlayerLoop.RunFrame(0.02f);
+
+        // A click reaches the bar from the cell, numbered from 1.
+        bar.bottomTabs[1].gameObject.SendMessage("OnClick");
+        PlayerLoop.RunFrame(0.02f);
+        Assert.Equal(new List<int> { 2 }, receiver.tabs);
+        Assert.True(bar.bottomTabs[1].selectedObj.activeSelf);
+        Assert.False(bar.bottomTabs[0].selectedObj.activeSelf);
+
+        bar.bottomTabs[2].gameObject.SendMessage("OnClick");
+        Assert.False(bar.bottomTabs[1].selectedObj.activeSelf);
+        Assert.True(bar.bottomTabs[2].selectedObj.activeSelf);
+
+        // Clicking the open tab again closes it and reports 0.
+        bar.bottomTabs[2].gameObject.SendMessage("OnClick");
+        Assert.Equal(new List<int> { 2, 3, 0 }, receiver.tabs);
+        Assert.False(bar.bottomTabs[2].selectedObj.activeSelf);
+    }
+
+    [Fact]
+    public void DynamicListMakesARowPerEntryAndReusesThem()
+    {
+        GameObject template = new GameObject("KillRankItem");
+        ClubWarKillRankItemCtrl itemTemplate = template.AddComponent<ClubWarKillRankItemCtrl>();
+        itemTemplate.nameLabel = Label(template, "Name");
+        itemTemplate.killNumLabel = Label(template, "Kills");
+
+        UIDynamicListCtrl list = new GameObject("KillRank").AddComponent<UIDynamicListCtrl>();
+        list.itemTemplate = template;
+        List<KillHeroInfo> kills = new List<KillHeroInfo>
+        {
+            new KillHeroInfo { name = "Ann", killHeroCount = 12 },
+            new KillHeroInfo { name = "Bo", killHeroCount = 7 },
+            new KillHeroInfo { name = "Cy", killHeroCount = 3 },
+        };
+        list.SetList(kills.Count, kills);
+        PlayerLoop.RunFrame(0.02f);
+
+        Assert.Equal(3, list.itemList.Count);
+        ClubWarKillRankItemCtrl second = (ClubWarKillRankItemCtrl)list.itemList[1];
+        Assert.Equal("Bo", second.nameLabel.text);
+        Assert.Equal("7", second.killNumLabel.text);
+        Assert.NotSame(itemTemplate.nameLabel, second.nameLabel);
+        Assert.True(second.transform.localPosition.y < list.itemList[0].transform.localPosition.y);
+
+        // A shorter list reuses the first rows and hides the rest.
+        kills.RemoveRange(0, 2);
+        list.SetList(kills.Count, kills);
+        Assert.Equal("Cy", ((ClubWarKillRankItemCtrl)list.itemList[0]).nameLabel.text);
+        Assert.False(list.itemList[1].gameObject.activeSelf);
+        Assert.Equal(3, list.itemList.Count);
+    }
+
+    [Fact]
+    public void PickerCentresTheChosenRowFollowsADragAndSettlesOnARow()
+    {
+        GameObject template = new GameObject("TeamFightingCreateItem");
+        UITeamFightingCreateItemCtrl itemTemplate = template.AddComponent<UITeamFightingCreateItemCtrl>();
+        itemTemplate.lblContent = Label(template, "Content");
+
+        UIScrollPickerCtrl picker = new GameObject("WavePicker").AddComponent<UIScrollPickerCtrl>();
+        picker.itemHeight = 60f;
+        List<int> changes = new List<int>();
+        picker.onSelectChanged = (item, index) => changes.Add(index);
+        List<string> waves = new List<string>();
+        for (int i = 1; i <= 10; i++)
+        {
+            waves.Add(i.ToString());
+        }
+        picker.Set(waves, template, 3);
+        PlayerLoop.RunFrame(0.02f);
+
+        Assert.Equal(3, picker.selectIndex);
+        Assert.Equal("4", ((UITeamFightingCreateItemCtrl)picker.itemList[3]).lblContent.text);
+        Assert.Equal(0f, picker.itemList[3].transform.localPosition.y, 3);
+        Assert.True(picker.itemList[3].isSelected);
+
+        // Dragged up by 100, most of two rows: row 5 is nearest the centre, then the rows settle on it.
+        picker.gameObject.SendMessage("OnPress", true);
+        picker.gameObject.SendMessage("OnDrag", new Vector2(0f, 100f));
+        picker.gameObject.SendMessage("OnPress", false);
+        Assert.Equal(5, picker.selectIndex);
+        Assert.Equal(new List<int> { 3, 5 }, changes);
+        Assert.False(picker.itemList[3].isSelected);
+        for (int i = 0; i < 60; i++)
+        {
+            PlayerLoop.RunFrame(0.05f);
+        }
+        Assert.Equal(0f, picker.itemList[5].transform.localPosition.y, 1);
+
+        // A drag past the last row stops at it.
+        picker.gameObject.SendMessage("OnDrag", new Vector2(0f, 5000f));
+        Assert.Equal(9, picker.selectIndex);
+    }
+}
