@@ -198,6 +198,10 @@ namespace UnityEngine
             return true;
         }
 
+        public void CrossFade(string animation) { Play(animation); }
+
+        public void CrossFade(string animation, float fadeLength) { Play(animation); }
+
         public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers); }
 
         public AnimationState PlayQueued(string animation, QueueMode queue)

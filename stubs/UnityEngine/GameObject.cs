@@ -227,6 +227,13 @@ namespace UnityEngine
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Messages.Broadcast(this, methodName, parameter, options); }
 
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            Messages.Upwards(this, methodName, value, options);
+        }
+
+        public void SendMessageUpwards(string methodName, SendMessageOptions options) { Messages.Upwards(this, methodName, null, options); }
+
         /// <summary>An active scene object by name, or by path ("a/b", "/root/child").</summary>
         public static GameObject Find(string name)
         {

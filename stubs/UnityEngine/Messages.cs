@@ -42,6 +42,14 @@ namespace UnityEngine
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
         }
 
+        internal static void Upwards(GameObject go, string methodName, object value, SendMessageOptions options)
+        {
+            bool found = false;
+            for (Transform t = go.transform; t != null; t = t.parentTransform) found |= Deliver(t.gameObject, methodName, value);
+            if (!found && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+        }
+
         /// <summary>Calls the named method of mb with no argument or with value; returns its result.</summary>
         internal static object CallByName(MonoBehaviour mb, string methodName, object value, bool wantResult, out bool found)
         {
