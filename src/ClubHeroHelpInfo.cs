@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class ClubHeroHelpInfo
 {
 	public long rolekey;
-	public long heroDetailed;
+	public HeroAttributeBean heroDetailed = new HeroAttributeBean();
 	public List<int> heroEquipInfoList = new List<int>();
 	public string roleName = string.Empty;
 	public int castleId;
@@ -22,7 +22,8 @@ public class ClubHeroHelpInfo
 	public void Read(MsgReader reader)
 	{
 		rolekey = reader.readLong();
-		heroDetailed = reader.readLong();
+		heroDetailed = new HeroAttributeBean();
+		heroDetailed.Read(reader);
 		int heroEquipInfoList_length = reader.readInt();
 		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList_length; i_heroEquipInfoList++)
 		{
@@ -44,7 +45,7 @@ public class ClubHeroHelpInfo
 	public void Write(MsgWriter writer)
 	{
 		writer.writeLong(rolekey);
-		writer.writeLong(heroDetailed);
+		heroDetailed.Write(writer);
 		writer.writeInt(heroEquipInfoList.Count);
 		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList.Count; i_heroEquipInfoList++)
 		{

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Harem
 {
-	public long favor;
+	public int favor;
 	public int haremId;
 	public int haremStatu;
 	public short optionalSize;
@@ -17,7 +17,7 @@ public class Harem
 
 	public void Read(MsgReader reader)
 	{
-		favor = reader.readLong();
+		favor = reader.readInt();
 		haremId = reader.readInt();
 		haremStatu = reader.readInt();
 		optionalSize = reader.readShort();
@@ -29,7 +29,7 @@ public class Harem
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeLong(favor);
+		writer.writeInt(favor);
 		writer.writeInt(haremId);
 		writer.writeInt(haremStatu);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A RewardsList record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class RewardsList
+{
+	public List<RewardData> rewardDataList = new List<RewardData>();
+	public int cardId;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public RewardsList()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		int rewardDataList_length = reader.readInt();
+		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList_length; i_rewardDataList++)
+		{
+			RewardData v_rewardDataList;
+			v_rewardDataList = new RewardData();
+			v_rewardDataList.Read(reader);
+			rewardDataList.Add(v_rewardDataList);
+		}
+		cardId = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeInt(rewardDataList.Count);
+		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList.Count; i_rewardDataList++)
+		{
+			rewardDataList[i_rewardDataList].Write(writer);
+		}
+		writer.writeInt(cardId);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}
