@@ -1,5 +1,6 @@
-// Replaces NGUI's UIButton: a clickable object. While enabled, a click runs its onClick list; a
-// disabled button turns its collider off and shows its target widget in the disabled color.
+// Replaces NGUI's UIButton (with the game's AddHandleFunction): a clickable object. While enabled,
+// a click runs its onClick list; a disabled button turns its collider off and shows its target
+// widget in the disabled color.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -39,6 +40,13 @@ public class UIButton : MonoBehaviour
             }
             w.color = value ? mDefaultColor : disabledColor;
         }
+    }
+
+    /// <summary>Makes a click call the method of that name on the target object's scripts.</summary>
+    public void AddHandleFunction(GameObject target, string functionName)
+    {
+        if (target == null || string.IsNullOrEmpty(functionName)) return;
+        onClick.Add(new EventDelegate(() => target.SendMessage(functionName, SendMessageOptions.DontRequireReceiver)));
     }
 
     protected virtual void OnClick()
