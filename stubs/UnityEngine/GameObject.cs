@@ -38,8 +38,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         public bool activeSelf { get { return activeSelfValue; } }
 
         public bool activeInHierarchy
@@ -266,14 +264,6 @@ namespace UnityEngine
             foreach (GameObject go in Engine.SceneObjects())
                 if (go.tag == tag && go.activeInHierarchy) return go;
             return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjects())
-                if (go.tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
         }
     }
 }
