@@ -253,6 +253,43 @@ public class MUtils
 
     #endregion
 
+    #region table rows
+
+    /// <summary>
+    /// A copy of a message row that shows the text otherId instead (one piece of its otherid list);
+    /// the copy has no otherid of its own. The caller gives it its ID.
+    /// </summary>
+    public static messageTemplateVO messageTemplateVOCopyValue(messageTemplateVO vo, string otherId)
+    {
+        messageTemplateVO copy = new messageTemplateVO();
+        copy.ID = vo.ID;
+        copy.theTrigger = vo.theTrigger;
+        copy.parameter1 = vo.parameter1;
+        copy.parameter2 = vo.parameter2;
+        copy.parameter3 = vo.parameter3;
+        copy.parameter4 = vo.parameter4;
+        copy.message = otherId;
+        copy.messageTriggerID = vo.messageTriggerID;
+        copy.priority = vo.priority;
+        copy.vip = vo.vip;
+        copy.isCommonPool = vo.isCommonPool;
+        copy.startVip = vo.startVip;
+        copy.endVip = vo.endVip;
+        copy.otherid = string.Empty;
+        return copy;
+    }
+
+    /// <summary>
+    /// True for the four equipment slots (weapon, helmet, armour, boots); the other hero slots hold
+    /// ornaments and the artifact.
+    /// </summary>
+    public static bool IsEquip(EmEquipPosition pos)
+    {
+        return pos >= EmEquipPosition.WUQI && pos <= EmEquipPosition.XIEZI;
+    }
+
+    #endregion
+
     #region hashing and urls
 
     /// <summary>
@@ -415,6 +452,28 @@ public class MUtils
         TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
         string text = (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString(@"hh\:mm");
         return withPrefix ? "GMT" + text : text;
+    }
+
+    /// <summary>
+    /// Whole days, hours or minutes passed since a server time (milliseconds).
+    /// </summary>
+    public static int GetTimeDurationCompareNow(long javaTime, EmTimeType type)
+    {
+        long passed = GetUtcDateTimeJAVALong() - javaTime;
+        if (passed < 0)
+        {
+            passed = 0;
+        }
+        TimeSpan span = TimeSpan.FromMilliseconds(passed);
+        switch (type)
+        {
+            case EmTimeType.DAY:
+                return (int)span.TotalDays;
+            case EmTimeType.HOUR:
+                return (int)span.TotalHours;
+            default:
+                return (int)span.TotalMinutes;
+        }
     }
 
     #endregion
