@@ -1,0 +1,148 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Switches the game from one scene state to the next. Main sets the new state and then calls
+/// StartLoad (another scene: the scene bundle is loaded), FastLoad (a state on the scene already
+/// loaded, e.g. the city's arena) or FastSwitch (login and city, which share the "City" scene).
+/// Each drops the old level manager, creates the one of the new state, starts the level, waits until
+/// it reports StartLevelOver, then opens the panel Main.SetChangeScenePanel left pending. Only one
+/// load runs at a time: a second call while loading is refused.
+/// </summary>
+public class LoadingManager : MonoBehaviour
+{
+    /// <summary>
+    /// Step the running load has reached; reported when the game is paused or quit during a load.
+    /// </summary>
+    public static int loadingStep = 0;
+
+    private static bool isLoading = false;
+    private static LoadingManager instance;
+
+    public static LoadingManager GetInstance()
+    {
+        if (instance == null)
+        {
+            GameObject host = Main.GetInstance() != null ? Main.GetInstance().gameObject : new GameObject("LoadingManager");
+            instance = host.GetComponent<LoadingManager>();
+            if (instance == null)
+            {
+                instance = host.AddComponent<LoadingManager>();
+            }
+        }
+        return instance;
+    }
+
+    public static bool IsLoading()
+    {
+        return isLoading;
+    }
+
+    void OnDestroy()
+    {
+        if (instance == this)
+        {
+            instance = null;
+            isLoading = false;
+        }
+    }
+
+    public void StartLoad(string sceneName)
+    {
+        if (!BeginLoad())
+        {
+            return;
+        }
+        StartCoroutine(Load(sceneName, true));
+    }
+
+    public void FastLoad()
+    {
+        if (!BeginLoad())
+        {
+            return;
+        }
+        StartCoroutine(Load(null, false));
+    }
+
+    public void FastSwitch()
+    {
+        if (!BeginLoad())
+        {
+            return;
+        }
+        StartCoroutine(Load(null, false));
+    }
+
+    private bool BeginLoad()
+    {
+        if (isLoading)
+        {
+            Debug.LogWarning("LoadingManager: a load is running, the new one is refused");
+            return false;
+        }
+        isLoading = true;
+        loadingStep = 0;
+        return true;
+    }
+
+    private IEnumerator Load(string sceneName, bool showProgress)
+    {
+        Main.ChangeFPS(true);
+        Main main = Main.GetInstance();
+
+        loadingStep = 1;
+        if (main != null && main.levelManagerGo != null)
+        {
+            main.DestroyLevelManager();
+        }
+
+        if (sceneName != null)
+        {
+            loadingStep = 2;
+            if (showProgress)
+            {
+                UILoadingPanel.UpdateLoadingPercent(0, 40);
+            }
+            AssetBundleLoader.ClearScene();
+            if (AssetBundleLoader.GetInstance() != null)
+            {
+                yield return AssetBundleLoader.GetInstance().StartCoroutine(AssetBundleLoader.GetInstance().LoadScene(sceneName, null));
+            }
+            Resources.UnloadUnusedAssets();
+        }
+
+        loadingStep = 3;
+        if (showProgress)
+        {
+            UILoadingPanel.UpdateLoadingPercent(40, 80);
+        }
+        if (main != null && main.levelManagerGo != null)
+        {
+            main.CreateLevelManager();
+        }
+        LevelManagerBase level = Main.GetLevelManager();
+        if (level != null)
+        {
+            level.InitLevelAttData();
+            level.LoadSoundFile();
+            level.StartLevel();
+
+            loadingStep = 4;
+            while (!level.StartLevelOver())
+            {
+                yield return null;
+            }
+        }
+
+        loadingStep = 5;
+        if (showProgress)
+        {
+            UILoadingPanel.UpdateLoadingPercent(80, 100);
+        }
+        isLoading = false;
+        UILoadingPanel.Hide();
+        Main.ChangeFPS(false);
+        Main.OpenChangeScenePanel();
+    }
+}
