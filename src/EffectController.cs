@@ -122,7 +122,7 @@ public class EffectController : MonoBehaviour
     /// Same as the positional overload, but the effect binds to the actor's matching point and
     /// size.
     /// </summary>
-    public static EffectData PlayEffect(int effectID, ActorAIBase actor, EffectPlayType efPoType)
+    public static EffectData PlayEffect(int effectID, ActorAIBase actor, EffectPlayType efPoType = EffectPlayType.RELEASE)
     {
         if (effectID == 0)
             return null;

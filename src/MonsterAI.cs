@@ -587,7 +587,7 @@ public class MonsterAI : ActorAIBase {
         isPortalArrived = false;
         stateDuration = pathFinding.myPathMark.transferTime;
         portalDistance = pathFinding.myPathMark.GetPortalDistance();
-        if (pathFinding.myPathMark.portalType == PortalType.Show)//PortalType.Show
+        if (pathFinding.myPathMark.portalType == PortalType.Invisible)//PortalType.Show
         {
             portalStartTime = 0;
             portalTime = stateDuration;
@@ -628,7 +628,7 @@ public class MonsterAI : ActorAIBase {
         // On exit the monster snaps to the portal end in every case, even when the timed move has
         // not finished.
         EndPortal();
-        if (pathFinding.myPathMark.portalType == PortalType.Show)//PortalType.Show
+        if (pathFinding.myPathMark.portalType == PortalType.Invisible)//PortalType.Show
         {
             SetInvisible(false);
         }
@@ -732,7 +732,7 @@ public class MonsterAI : ActorAIBase {
                     gameObject,
                     stateTimer / preCastSkillTime,
                     actorHeight,
-                    isBoss ? ESliderType.CASTSLIDER_BOSS : ESliderType.CASTSLIDER_ENEMY);
+                    isBoss ? ESliderType.SliderBossCastSkill : ESliderType.SliderEnemyCastSkill);
             }
         }
 
@@ -947,7 +947,7 @@ public class MonsterAI : ActorAIBase {
                     gameObject,
                     0f,
                     actorHeight,
-                    isBoss ? ESliderType.CASTSLIDER_BOSS : ESliderType.CASTSLIDER_ENEMY);
+                    isBoss ? ESliderType.SliderBossCastSkill : ESliderType.SliderEnemyCastSkill);
                 if (skill.skillEffectAI1 != null) {
                     ActorAIBase targetObj = skill.skillEffectAI1.GetCastWarningTarget();
                     if (targetObj != null) {

@@ -132,6 +132,14 @@ public class Pathfinding
         GetMyPath(0, pos);
     }
 
+    /// <summary>
+    /// The point of the walker's path at a walked distance.
+    /// </summary>
+    public Vector3 PointOnPath(float distance)
+    {
+        return myPathMark != null ? myPathMark.InterpPathByDistance(distance) : myPosition;
+    }
+
     public bool IsPointInPathArea(Vector3 pos)
     {
         return myPathMark != null && myPathMark.IsPointInRoad(pos);

@@ -29,32 +29,43 @@ public class BattleTests
         return level.AddComponent<PathfindingCenter>();
     }
 
+    // Rule (CitizenAI.MoveOnPath): a walker that passes the end of a looping path starts again at
+    // its first road point; the points are walked in the order of their names.
     [Fact]
-    public void WalkerFollowsThePathPointsInNameOrderAndPassesItsEnd()
+    public void CitizenWalksThePathInNameOrderAndLoopsBackAtItsEnd()
     {
-        PathfindingCenter center = BuildLevelPaths((7, 100f, new[] { new Vector3(0, 0, 0), new Vector3(300, 0, 0), new Vector3(300, 0, 400) }));
-        center.InitPaths();
-        Assert.Equal(700f, PathfindingCenter.GetEnemyPathData(7).pathLength, 3);
+        BuildLevelPaths((7, 100f, new[] { new Vector3(0, 0, 0), new Vector3(300, 0, 0), new Vector3(300, 0, 400) }));
+        PathMark path = PathfindingCenter.GetEnemyPathData(7);
+        Assert.Equal(700f, path.pathLength, 3);
 
-        Pathfinding walker = new Pathfinding();
-        walker.SetPath(7);
-        Assert.Equal(new Vector3(0, 0, 0), walker.myPosition);
-        int frames = 0;
+        CitizenAI citizen = new GameObject("Citizen").AddComponent<CitizenAI>();
+        citizen.pathmark = path;
+        citizen.moveSpeed = 100f;
+        citizen.bLoop = true;
+        citizen.curState = CitizenAI.AnimState.Move;
+
         // 100 units a second at 0.25 s a frame: the corner after 12 frames, the end after 28.
-        while (walker.myDistance <= walker.pathLength && frames < 100)
+        for (int frame = 1; frame <= 28; frame++)
         {
             PlayerLoop.RunFrame(0.25f);
-            walker.MoveOnPath(100f);
-            frames++;
-            if (frames == 13)
+            if (frame == 13)
             {
-                Assert.Equal(new Vector3(300, 0, 25), walker.myPosition);
+                Assert.Equal(new Vector3(300, 0, 25), citizen.transform.position);
             }
         }
-        Assert.Equal(29, frames);
-        Assert.Equal(new Vector3(300, 0, 400), walker.myPosition);
+        Assert.Equal(new Vector3(300, 0, 400), citizen.transform.position);
+
+        PlayerLoop.RunFrame(0.25f);
+        Assert.Equal(new Vector3(0, 0, 0), citizen.transform.position);
+        Assert.Equal(0f, citizen.curPathDistance);
+        PlayerLoop.RunFrame(0.25f);
+        Assert.Equal(new Vector3(25, 0, 0), citizen.transform.position);
+        Object.Destroy(citizen.gameObject);
     }
 
+    // Rule (PathfindingCenter.CalculatePath, used by HeroAI): a hero's way to a point on another
+    // road goes over the paths' points, never across ground off the road; an end point off the road
+    // fails with failed_outOfRoad, and a way that stays on the road is the straight line.
     [Fact]
     public void HeroWayCrossingOffRoadGoesOverThePathPoints()
     {

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// The PVP kill-combo number: each new combo shows it and makes it pop (from popScale down to its
+/// own size in popTime), and it hides itself showTime seconds after the last combo.
+/// </summary>
+public class BattleBehaviorCombo : MonoBehaviour
+{
+    public float popScale = 1.6f;
+    public float popTime = 0.2f;
+    public float showTime = 2f;
+
+    private Transform target;
+    private float timer;
+    private bool playing;
+
+    public void Init(UILabel label)
+    {
+        target = label != null ? label.transform : transform;
+        timer = 0f;
+        playing = true;
+        gameObject.SetActive(true);
+        target.localScale = Vector3.one * popScale;
+    }
+
+    void Update()
+    {
+        if (!playing)
+        {
+            return;
+        }
+        timer += Time.deltaTime;
+        float t = popTime > 0f ? Mathf.Clamp01(timer / popTime) : 1f;
+        target.localScale = Vector3.one * Mathf.Lerp(popScale, 1f, t);
+        if (timer >= showTime)
+        {
+            playing = false;
+            gameObject.SetActive(false);
+        }
+    }
+}
