@@ -11,9 +11,7 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
-        public Vector2 lastPos;
         public Vector2 delta;
-        public Vector2 totalDelta;
         /// <summary>The object under the touch now.</summary>
         public GameObject current;
         /// <summary>The object the touch went down on.</summary>
@@ -87,9 +85,11 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>A tap on the object: it is hovered, pressed, released, selected and clicked, as a
-    /// finger going down and up on it at the given screen position would.</summary>
+    /// finger going down and up on it at the given screen position would. An object whose collider
+    /// is off can't be touched.</summary>
     public static void Click(GameObject go, Vector2 screenPos)
     {
+        if (!CanTouch(go)) return;
         MouseOrTouch touch = Begin(go, screenPos);
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
@@ -103,23 +103,29 @@ public class UICamera : MonoBehaviour
     /// <summary>A drag on the object by delta screen pixels: press, one drag step, release.</summary>
     public static void Drag(GameObject go, Vector2 delta)
     {
+        if (!CanTouch(go)) return;
         MouseOrTouch touch = Begin(go, Vector2.zero);
         Notify(go, "OnPress", true);
         touch.dragged = go;
         Notify(go, "OnDragStart", null);
-        touch.lastPos = touch.pos;
         touch.pos += delta;
         touch.delta = delta;
-        touch.totalDelta += delta;
         Notify(go, "OnDrag", delta);
         Notify(go, "OnDragEnd", null);
         Notify(go, "OnPress", false);
         End(touch);
     }
 
+    static bool CanTouch(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy) return false;
+        Collider col = go.GetComponent<Collider>();
+        return col == null || col.enabled;
+    }
+
     static MouseOrTouch Begin(GameObject go, Vector2 screenPos)
     {
-        MouseOrTouch touch = new MouseOrTouch { pos = screenPos, lastPos = screenPos, current = go, pressed = go };
+        MouseOrTouch touch = new MouseOrTouch { pos = screenPos, current = go, pressed = go };
         currentTouch = touch;
         currentTouchID = -1;
         currentCamera = mainCamera;
