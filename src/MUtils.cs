@@ -27,6 +27,24 @@ public class MUtils
     private static readonly string[] qualityColorCodes = { "[ffffff]", "[5ef25e]", "[3fa9ff]", "[d35cff]", "[ff9c00]", "[ff3f3f]", "[ffe13f]" };
     private static readonly string[] upperNums = { "零", "一", "二", "三", "四", "五", "六", "七", "八", "九", "十" };
 
+    #region server results
+
+    /// <summary>
+    /// Shows the text of a server result code as a floating tip. Returns true for an error (any code
+    /// but 0), so the caller drops the reply; 0 shows nothing and returns false.
+    /// </summary>
+    public static bool ShowGCMessageError(int feedback)
+    {
+        if (feedback == (int)EmErrorNotice.LOGIN_SUCC)
+        {
+            return false;
+        }
+        UIPopTipsManager.PopText(StormLocalization.Get(((EmErrorNotice)feedback).ToString()));
+        return true;
+    }
+
+    #endregion
+
     #region numbers and strings
 
     /// <summary>
@@ -235,6 +253,43 @@ public class MUtils
 
     #endregion
 
+    #region table rows
+
+    /// <summary>
+    /// A copy of a message row that shows the text otherId instead (one piece of its otherid list);
+    /// the copy has no otherid of its own. The caller gives it its ID.
+    /// </summary>
+    public static messageTemplateVO messageTemplateVOCopyValue(messageTemplateVO vo, string otherId)
+    {
+        messageTemplateVO copy = new messageTemplateVO();
+        copy.ID = vo.ID;
+        copy.theTrigger = vo.theTrigger;
+        copy.parameter1 = vo.parameter1;
+        copy.parameter2 = vo.parameter2;
+        copy.parameter3 = vo.parameter3;
+        copy.parameter4 = vo.parameter4;
+        copy.message = otherId;
+        copy.messageTriggerID = vo.messageTriggerID;
+        copy.priority = vo.priority;
+        copy.vip = vo.vip;
+        copy.isCommonPool = vo.isCommonPool;
+        copy.startVip = vo.startVip;
+        copy.endVip = vo.endVip;
+        copy.otherid = string.Empty;
+        return copy;
+    }
+
+    /// <summary>
+    /// True for the four equipment slots (weapon, helmet, armour, boots); the other hero slots hold
+    /// ornaments and the artifact.
+    /// </summary>
+    public static bool IsEquip(EmEquipPosition pos)
+    {
+        return pos >= EmEquipPosition.WUQI && pos <= EmEquipPosition.XIEZI;
+    }
+
+    #endregion
+
     #region hashing and urls
 
     /// <summary>
@@ -399,6 +454,28 @@ public class MUtils
         return withPrefix ? "GMT" + text : text;
     }
 
+    /// <summary>
+    /// Whole days, hours or minutes passed since a server time (milliseconds).
+    /// </summary>
+    public static int GetTimeDurationCompareNow(long javaTime, EmTimeType type)
+    {
+        long passed = GetUtcDateTimeJAVALong() - javaTime;
+        if (passed < 0)
+        {
+            passed = 0;
+        }
+        TimeSpan span = TimeSpan.FromMilliseconds(passed);
+        switch (type)
+        {
+            case EmTimeType.DAY:
+                return (int)span.TotalDays;
+            case EmTimeType.HOUR:
+                return (int)span.TotalHours;
+            default:
+                return (int)span.TotalMinutes;
+        }
+    }
+
     #endregion
 
     #region quality colours and sprite names
@@ -484,6 +561,67 @@ public class MUtils
     public static string GetHeroTypeContent(int heroType)
     {
         return StormLocalization.Get("HeroType_Content_" + heroType);
+    }
+
+    /// <summary>
+    /// Sets sprite to the camp (faction) icon of camp, the "herokind0N" sprites.
+    /// </summary>
+    public static void GetHeroCampIconName(int camp, UISprite sprite)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = "herokind0" + camp;
+        }
+    }
+
+    /// <summary>
+    /// Sets sprite to the job icon of heroType (its last digit).
+    /// </summary>
+    public static void GetHeroTypeIconName(int heroType, UISprite sprite)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = "herojob0" + heroType;
+        }
+    }
+
+    /// <summary>
+    /// Puts the icon of an attribute in front of a label: a child sprite "attrIcon" left of it.
+    /// </summary>
+    public static void AddAttrIcon(UILabel label, EmHeroAttributes attr)
+    {
+        if (label != null)
+        {
+            AddAttrIcon(label.gameObject, "attr_" + attr);
+        }
+    }
+
+    /// <summary>
+    /// Puts the icon named after attrKey (an attribute language key such as "EquipRefineType3")
+    /// in front of the widget on go.
+    /// </summary>
+    public static void AddAttrIcon(GameObject go, string attrKey)
+    {
+        if (go == null || string.IsNullOrEmpty(attrKey))
+        {
+            return;
+        }
+        Transform iconTrans = go.transform.Find("attrIcon");
+        UISprite icon = iconTrans != null ? iconTrans.GetComponent<UISprite>() : null;
+        if (icon == null)
+        {
+            GameObject iconGo = new GameObject("attrIcon");
+            iconGo.layer = go.layer;
+            iconGo.transform.parent = go.transform;
+            iconGo.transform.localScale = Vector3.one;
+            icon = iconGo.AddComponent<UISprite>();
+        }
+        UIWidget widget = go.GetComponent<UIWidget>();
+        float left = widget != null ? -widget.width / 2f : 0f;
+        icon.width = 24;
+        icon.height = 24;
+        icon.transform.localPosition = new Vector3(left - 16f, 0f, 0f);
+        icon.spriteName = "icon_" + attrKey;
     }
 
     #endregion
