@@ -1,4 +1,5 @@
-// Replaces NGUI's TweenAlpha: fades the widget or panel on the object between two alphas.
+// Replaces NGUI's TweenAlpha: fades the widget or panel on the object (else the first one below
+// it) between two alphas.
 using UnityEngine;
 
 public class TweenAlpha : UITweener
@@ -13,12 +14,12 @@ public class TweenAlpha : UITweener
     {
         get
         {
-            if (mRect == null) mRect = GetComponent<UIRect>();
+            if (mRect == null) mRect = GetComponent<UIRect>() ?? GetComponentInChildren<UIRect>();
             return mRect;
         }
     }
 
-    /// <summary>The alpha of the object's widget or panel.</summary>
+    /// <summary>The alpha of the widget or panel faded.</summary>
     public float value
     {
         get { return rect != null ? rect.alpha : mAlpha; }

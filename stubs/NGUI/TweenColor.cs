@@ -1,4 +1,5 @@
-// Replaces NGUI's TweenColor: tints the widget on the object between two colors.
+// Replaces NGUI's TweenColor: tints the widget on the object (else the first one below it)
+// between two colors.
 using UnityEngine;
 
 public class TweenColor : UITweener
@@ -13,7 +14,7 @@ public class TweenColor : UITweener
     {
         get
         {
-            if (mWidget == null) mWidget = GetComponent<UIWidget>();
+            if (mWidget == null) mWidget = GetComponent<UIWidget>() ?? GetComponentInChildren<UIWidget>();
             return mWidget;
         }
     }
