@@ -57,8 +57,10 @@ public class UIToggle : MonoBehaviour
     public void Set(bool state, bool notify = true)
     {
         if (!list.Contains(this)) list.Add(this);
-        if (mInit && mIsActive == state) return;
+        bool was = value;
         mInit = true;
+        mIsActive = was;
+        if (was == state) return;
         if (group != 0 && state)
         {
             foreach (UIToggle t in list.ToArray())

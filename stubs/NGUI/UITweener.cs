@@ -73,7 +73,7 @@ public abstract class UITweener : MonoBehaviour
                 mDir = -mDir;
             }
         }
-        else if (mFactor >= 1f || mFactor <= 0f || duration <= 0f)
+        else if ((mDir > 0 && mFactor >= 1f) || (mDir < 0 && mFactor <= 0f) || duration <= 0f)
         {
             mFactor = mDir > 0 ? 1f : 0f;
             finished = true;
