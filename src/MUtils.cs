@@ -218,7 +218,7 @@ public class MUtils
     /// <summary>
     /// Sorts list[left..right] in place, ascending by CompareTo.
     /// </summary>
-    public static void QuickSort<T>(List<T> list, int left, int right) where T : IComparable<T>
+    public static void QuickSort<T>(List<T> list, int left, int right) where T : IComparable
     {
         while (left < right)
         {

@@ -5,7 +5,7 @@ using Xunit;
 [Collection("Game")]
 public class CoreTests
 {
-    static byte[] ReplyBytes(GC_Show_Harem_Info_Msg reply)
+    static byte[] ReplyBytes(GC_Show_BlackMarketeer_Msg reply)
     {
         MsgWriter w = new MsgWriter();
         reply.Write(w);
@@ -13,21 +13,18 @@ public class CoreTests
         return w.ms.ToArray();
     }
 
-    static void ServerReplies(GC_Show_Harem_Info_Msg reply)
+    static void ServerReplies(GC_Show_BlackMarketeer_Msg reply)
     {
-        // The reply id of the harem info request (21200) is 21201.
-        new HaremGCMessage().GetObservers()[21201](GCMessage.ObtainReader(ReplyBytes(reply)));
+        // 12108 is the black marketeer's show reply.
+        new BlackMarketeerGCMessage().GetObservers()[12108](GCMessage.ObtainReader(ReplyBytes(reply)));
     }
 
-    static GC_Show_Harem_Info_Msg Reply(int feedback, int interactNum, int haremId)
+    static GC_Show_BlackMarketeer_Msg Reply(int feedback, int refreshTimes, int freeRefreshTimes)
     {
-        GC_Show_Harem_Info_Msg reply = new GC_Show_Harem_Info_Msg();
+        GC_Show_BlackMarketeer_Msg reply = new GC_Show_BlackMarketeer_Msg();
         reply.feedback = feedback;
-        reply.interactNum = interactNum;
-        Harem harem = new Harem();
-        harem.haremId = haremId;
-        harem.favor = 40;
-        reply.harems.Add(harem);
+        reply.refreshTimes = refreshTimes;
+        reply.freeRefreshTimes = freeRefreshTimes;
         return reply;
     }
 
@@ -42,18 +39,18 @@ public class CoreTests
         try
         {
             List<object[]> calls = new List<object[]>();
-            DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => calls.Add(p));
-            HaremCGMessage.CG_Show_Harem_Info(true);
+            DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => calls.Add(p));
+            BlackMarketeerCGMessage.CG_Show_BlackMarketeer(true);
 
-            Assert.Equal(new[] { 21200 }, sent);
+            Assert.Equal(new[] { 12106 }, sent);
             Assert.Empty(calls);
 
             ServerReplies(Reply(0, 3, 7));
 
             Assert.Single(calls);
-            GC_Show_Harem_Info_Msg got = (GC_Show_Harem_Info_Msg)calls[0][0];
-            Assert.Equal(3, got.interactNum);
-            Assert.Equal(7, got.harems[0].haremId);
+            GC_Show_BlackMarketeer_Msg got = (GC_Show_BlackMarketeer_Msg)calls[0][0];
+            Assert.Equal(3, got.refreshTimes);
+            Assert.Equal(7, got.freeRefreshTimes);
         }
         finally
         {
@@ -70,8 +67,8 @@ public class CoreTests
         int oneShot = 0;
         int lasting = 0;
         DynamicDataCenter.DataReceiveDelegate lastingCallback = p => lasting++;
-        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => oneShot++);
-        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, lastingCallback, true);
+        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => oneShot++);
+        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, lastingCallback, true);
 
         ServerReplies(Reply(11, 1, 1));
         Assert.Equal(0, oneShot);
@@ -82,7 +79,7 @@ public class CoreTests
         Assert.Equal(1, oneShot);
         Assert.Equal(2, lasting);
 
-        DynamicDataCenter.RemoveCallBack(EmDataType.Show_Harem_Info, lastingCallback);
+        DynamicDataCenter.RemoveCallBack(EmDataType.MYSTERY_SHOP_SHOW, lastingCallback);
         ServerReplies(Reply(0, 3, 1));
         Assert.Equal(2, lasting);
     }
@@ -94,12 +91,12 @@ public class CoreTests
         DynamicDataCenter.RemoveAllData();
         ServerReplies(Reply(0, 5, 9));
         object[] got = null;
-        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => got = p);
-        Assert.Equal(5, ((GC_Show_Harem_Info_Msg)got[0]).interactNum);
+        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => got = p);
+        Assert.Equal(5, ((GC_Show_BlackMarketeer_Msg)got[0]).refreshTimes);
 
-        DynamicDataCenter.RemoveDataAndRelatedCallBack(EmDataType.Show_Harem_Info);
+        DynamicDataCenter.RemoveDataAndRelatedCallBack(EmDataType.MYSTERY_SHOP_SHOW);
         got = null;
-        DynamicDataCenter.RequestData(EmDataType.Show_Harem_Info, p => got = p);
+        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => got = p);
         Assert.Null(got);
     }
 
