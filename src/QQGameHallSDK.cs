@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
