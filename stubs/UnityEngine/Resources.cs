@@ -80,34 +80,37 @@ namespace UnityEngine
         {
             if (path == null) return null;
             Type type = systemTypeInstance ?? typeof(Object);
-            string key = path + "|" + type.FullName;
-            Object cached;
-            if (cache.TryGetValue(key, out cached) && cached) return cached;
-            Object asset = LoadUncached(path, type);
-            if (asset != null) cache[key] = asset;
-            return asset;
-        }
-
-        static Object LoadUncached(string path, Type type)
-        {
             string basePath = Path.Combine(folder, path);
             string assetName = Path.GetFileName(path);
-            bool wantsPrefab = type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
-            if (wantsPrefab && File.Exists(basePath + ".prefab"))
+            bool anyType = type == typeof(Object);
+            bool wantsPrefab = anyType || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+            Object cached;
+            bool hasPrefabFile = wantsPrefab && File.Exists(basePath + ".prefab");
+            if (anyType || type == typeof(TextAsset))
             {
-                GameObject go = LoadPrefabFile(basePath + ".prefab", assetName);
-                return type == typeof(Object) || type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
+                if (cache.TryGetValue("text|" + path, out cached) && cached) return cached;
+                if (!hasPrefabFile)
+                    foreach (string ext in textExtensions)
+                        if (File.Exists(basePath + ext))
+                            return cache["text|" + path] = new TextAsset(File.ReadAllBytes(basePath + ext), assetName);
+                if (type == typeof(TextAsset)) return null;
             }
-            if (type == typeof(Object) || type == typeof(TextAsset))
-                foreach (string ext in textExtensions)
-                    if (File.Exists(basePath + ext)) return new TextAsset(File.ReadAllBytes(basePath + ext), assetName);
-            if (type == typeof(TextAsset)) return null;
-            if (wantsPrefab)
+            if (!wantsPrefab)
             {
-                GameObject go = Prefabs.Placeholder(assetName, type);
-                return type == typeof(Object) || type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
+                if (!cache.TryGetValue(type.FullName + "|" + path, out cached) || !cached)
+                    cache[type.FullName + "|" + path] = cached = Blank(type, assetName);
+                return cached;
             }
-            return Blank(type, assetName);
+            GameObject go = cache.TryGetValue("prefab|" + path, out cached) && cached ? (GameObject)cached : null;
+            if (go == null)
+            {
+                go = hasPrefabFile ? LoadPrefabFile(basePath + ".prefab", assetName) : Prefabs.Placeholder(assetName, null);
+                cache["prefab|" + path] = go;
+            }
+            if (anyType || type == typeof(GameObject)) return go;
+            Component c = go.GetComponent(type);
+            if (c == null && !hasPrefabFile) c = Prefabs.AddToPlaceholder(go, type);
+            return c;
         }
 
         /// <summary>A blank engine asset of the type (a material, texture, clip, ...).</summary>
