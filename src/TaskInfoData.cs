@@ -5,6 +5,9 @@ using System.Collections.Generic;
 /// </summary>
 public class TaskInfoData
 {
+	public int taskId;
+	public int progress;
+	public int state;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -14,6 +17,9 @@ public class TaskInfoData
 
 	public void Read(MsgReader reader)
 	{
+		taskId = reader.readInt();
+		progress = reader.readInt();
+		state = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -23,6 +29,9 @@ public class TaskInfoData
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeInt(taskId);
+		writer.writeInt(progress);
+		writer.writeInt(state);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
