@@ -5,6 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class WarDailyPvp
 {
+	public int waveId;
 	public int Count;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -15,6 +16,7 @@ public class WarDailyPvp
 
 	public void Read(MsgReader reader)
 	{
+		waveId = reader.readInt();
 		Count = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -25,6 +27,7 @@ public class WarDailyPvp
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeInt(waveId);
 		writer.writeInt(Count);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
