@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// A shot that lands on the ground at its target: on landing it hurts every enemy within the
+/// skill's radius of the landing point, then the effect stays for its duration.
+/// </summary>
+public class AttackGround : AttackAIBase
+{
+    public override bool InitAI(ActorAIBase attackFrom, EffectData effect, ActorAIBase attackTo, SkillEffectAI seAI)
+    {
+        base.InitAI(attackFrom, effect, attackTo, seAI);
+        if (attackTo != null)
+        {
+            posTo = attackTo.myTransform.position;
+        }
+        myTransform.LookAt(posTo);
+        return true;
+    }
+
+    public override bool Move()
+    {
+        myTransform.position = Vector3.MoveTowards(myTransform.position, posTo, Time.deltaTime * moveSpeed);
+        return true;
+    }
+
+    public override void StopMove()
+    {
+        if (skillType == SkillType.Normal || skillEffectAI == null)
+        {
+            if (actorTo != null && actorTo.IsAvaliable())
+            {
+                actorTo.CalculateAttackDamage(actorFrom, effectData.GetEffectId());
+            }
+            Release();
+            return;
+        }
+        GetTargetList(null);
+        foreach (ActorAIBase actor in canDamageList)
+        {
+            if (CheckInRange(actor))
+            {
+                skillEffectAI.CalculateSkillDamage(actor);
+            }
+        }
+        float duration = StaticDataCenter.GetTime(skillEffectAI.skillEffectTemp.duration);
+        if (duration > 0)
+        {
+            SetWait(duration);
+        }
+        else
+        {
+            Release();
+        }
+    }
+
+    public override void StopWait()
+    {
+        Release();
+    }
+}

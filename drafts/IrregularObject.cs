@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// A building of the city scene that the player touches: a press, then a click, on its collider
+/// calls the level manager's function for the building. A locked building shows its lock object
+/// and does not answer.
+/// </summary>
+public class IrregularObject : MonoBehaviour
+{
+    public EmBuildingName buldingName;
+    public int functionID;
+    public BoxCollider mainCollider;
+    public GameObject lockObject;
+    public bool isLocked;
+
+    void Awake()
+    {
+        if (mainCollider == null)
+        {
+            mainCollider = GetComponentInChildren<BoxCollider>();
+        }
+    }
+
+    static LevelManagerBase GetLevelManager()
+    {
+        return Main.GetLevelManager();
+    }
+
+    public void SetLockStatus(bool locked)
+    {
+        isLocked = locked;
+        if (lockObject != null)
+        {
+            lockObject.SetActive(locked);
+        }
+    }
+
+    public void OnPressEvent(bool isPress)
+    {
+        LevelManagerBase manager = GetLevelManager();
+        if (manager != null && !isLocked)
+        {
+            manager.OnBuildingPress(this, isPress);
+        }
+    }
+
+    /// <summary>
+    /// A drag that ends on the building is no click: the press is dropped.
+    /// </summary>
+    public void OnDragEndEvent()
+    {
+        LevelManagerBase manager = GetLevelManager();
+        if (manager != null)
+        {
+            manager.OnBuildingPress(null, true);
+        }
+    }
+
+    public void OnClick()
+    {
+        LevelManagerBase manager = GetLevelManager();
+        if (manager != null && !isLocked)
+        {
+            manager.OnBuildingClick();
+        }
+    }
+}
