@@ -12,6 +12,7 @@ public class StaticDataCenter
 	{
 		StaticDataCenter.battleNormalWaveInEachChapterDic.Clear();
 		StaticDataCenter.battleSpecialWaveInEachChapterDic.Clear();
+		StaticDataCenter.battleNightmareWaveInEachChapterDic.Clear();
 		StaticDataCenter.cardDC = null;
 		StaticDataCenter.cardRangeWeightTotal = 0;
 		StaticDataCenter.battleTowerData = null;
