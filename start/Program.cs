@@ -1,0 +1,81 @@
+// The host's part of the program's start, as the engine does it: it makes the first scene's
+// GameObject (FirstScene.json: Main and the scripts beside it, with their serialized values) and
+// runs the engine stand-in's player loop. The engine's log goes to the console.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GameServerStandIn;
+using UnityEngine;
+
+namespace GameStart
+{
+    public static class Host
+    {
+        /// <summary>FirstScene.json beside the program.</summary>
+        public static string SceneFile
+        {
+            get { return Path.Combine(AppContext.BaseDirectory, "FirstScene.json"); }
+        }
+
+        /// <summary>Makes the first scene's GameObject; its scripts wake as the scene loads.</summary>
+        public static GameObject LoadFirstScene(string file)
+        {
+            // The engine loads the game's scripts before its first scene.
+            System.Reflection.Assembly.Load("Assembly-CSharp");
+            AssetBundle scene = AssetBundle.LoadFromMemory(File.ReadAllBytes(file));
+            GameObject go = (GameObject)UnityEngine.Object.Instantiate(scene.mainAsset);
+            go.name = "Main";
+            scene.Unload(false);
+            return go;
+        }
+
+        /// <summary>Runs frames at about 30 a second until the frame count or the seconds are reached, or until done returns true.</summary>
+        public static void Run(int frames, double seconds, Func<bool> done)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            for (int i = 0; i < frames && clock.Elapsed.TotalSeconds < seconds; i++)
+            {
+                PlayerLoop.RunFrame();
+                if (done != null && done()) return;
+                Thread.Sleep(33);
+            }
+        }
+
+        /// <summary>
+        /// start [--frames N] [--seconds S] [--server [--port P]]: N frames (default 900) or S
+        /// seconds (default 60), whichever ends first; --server also runs the game server
+        /// stand-in, on the port of its setting.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            int frames = IntArg(args, "--frames", 900);
+            int seconds = IntArg(args, "--seconds", 60);
+            GameServer server = null;
+            if (Array.IndexOf(args, "--server") >= 0)
+            {
+                server = new GameServer();
+                server.Start(GameServer.PortSetting(args));
+                Console.WriteLine("Game server stand-in on http://127.0.0.1:" + server.Port + "/");
+            }
+            try
+            {
+                LoadFirstScene(SceneFile);
+                Run(frames, seconds, null);
+                Console.WriteLine("Ran " + Time.frameCount + " frames, " + Time.realtimeSinceStartup.ToString("0.0") + " s.");
+            }
+            finally
+            {
+                if (server != null) server.Stop();
+            }
+            return 0;
+        }
+
+        static int IntArg(string[] args, string name, int fallback)
+        {
+            int i = Array.IndexOf(args, name);
+            int value;
+            return i >= 0 && i + 1 < args.Length && int.TryParse(args[i + 1], out value) ? value : fallback;
+        }
+    }
+}
