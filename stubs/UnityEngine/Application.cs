@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine assembly): Application, the running player: its
 // folders on this machine, platform, version, network reachability and log callback.
 // The folders can be set (by the start program or a test) or come from the environment:
-// UNITY_DATA_PATH (default ./Assets), UNITY_STREAMING_ASSETS_PATH (default dataPath/StreamingAssets),
+// UNITY_DATA_PATH (default the Assets folder of the nearest folder above the working directory
+// that has one, else ./Assets), UNITY_STREAMING_ASSETS_PATH (default dataPath/StreamingAssets),
 // UNITY_PERSISTENT_DATA_PATH (default the user's local application data folder/Game).
 using System;
 using System.IO;
@@ -59,7 +60,7 @@ namespace UnityEngine
         /// <summary>The game's data folder (the Assets folder in the editor).</summary>
         public static string dataPath
         {
-            get { return dataFolder ?? FromEnv("UNITY_DATA_PATH", Path.Combine(Directory.GetCurrentDirectory(), "Assets")); }
+            get { return dataFolder ?? FromEnv("UNITY_DATA_PATH", FindAssets()); }
             set { dataFolder = value; }
         }
 
@@ -78,6 +79,16 @@ namespace UnityEngine
                     Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), productName));
             }
             set { persistentFolder = value; }
+        }
+
+        /// <summary>The Assets folder of the nearest folder above the working directory (or the
+        /// program's) that has one; else ./Assets.</summary>
+        static string FindAssets()
+        {
+            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                    if (Directory.Exists(Path.Combine(d.FullName, "Assets"))) return Path.Combine(d.FullName, "Assets");
+            return Path.Combine(Directory.GetCurrentDirectory(), "Assets");
         }
 
         static string FromEnv(string name, string fallback)
