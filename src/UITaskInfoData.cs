@@ -1,8 +1,8 @@
 /// <summary>
-/// A task as the task panels show it: the server's record (serverData) with its table row (templetaData).
+/// A task as the task lists show it: the server's record of it and its template.
 /// </summary>
 public class UITaskInfoData
 {
-	public TaskInfoData serverData;
-	public TaskTemplateVO templetaData;
+    public TaskInfoData serverData;
+    public TaskTemplateVO templetaData;
 }

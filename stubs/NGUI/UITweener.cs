@@ -35,13 +35,6 @@ public abstract class UITweener : MonoBehaviour
     bool mStarted;
     float mDelayLeft;
 
-    /// <summary>How far the tween is, 0..1, before easing.</summary>
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
     public Direction direction { get { return mDir < 0 ? Direction.Reverse : Direction.Forward; } }
 
     protected virtual void Update()
@@ -80,7 +73,7 @@ public abstract class UITweener : MonoBehaviour
                 mDir = -mDir;
             }
         }
-        else if (mFactor >= 1f || mFactor <= 0f || duration <= 0f)
+        else if ((mDir > 0 && mFactor >= 1f) || (mDir < 0 && mFactor <= 0f) || duration <= 0f)
         {
             mFactor = mDir > 0 ? 1f : 0f;
             finished = true;

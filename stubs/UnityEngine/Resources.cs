@@ -3,7 +3,7 @@
 // Application.dataPath/Resources, or the UNITY_RESOURCES_PATH environment variable): NAME.prefab is a
 // prefab (JSON, see Prefabs), NAME.txt/.bytes/.json/.xml/.csv a TextAsset. An asset bundle file is
 // JSON: { "mainAsset": "assetName", "assets": { "assetName": <prefab JSON, or a string for a
-// TextAsset, or { "dependencies": { "bundle": ["dep", ...] } } for a manifest> } }.
+// TextAsset, or { "manifest": true } for the bundles' manifest> } }.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,10 +22,6 @@ namespace UnityEngine
         internal virtual bool CheckDone() { return done; }
 
         public float progress { get { return CheckDone() ? 1f : 0f; } }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
     }
 
     public class TextAsset : Object
@@ -84,34 +80,37 @@ namespace UnityEngine
         {
             if (path == null) return null;
             Type type = systemTypeInstance ?? typeof(Object);
-            string key = path + "|" + type.FullName;
-            Object cached;
-            if (cache.TryGetValue(key, out cached) && cached) return cached;
-            Object asset = LoadUncached(path, type);
-            if (asset != null) cache[key] = asset;
-            return asset;
-        }
-
-        static Object LoadUncached(string path, Type type)
-        {
             string basePath = Path.Combine(folder, path);
             string assetName = Path.GetFileName(path);
-            bool wantsPrefab = type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
-            if (wantsPrefab && File.Exists(basePath + ".prefab"))
+            bool anyType = type == typeof(Object);
+            bool wantsPrefab = anyType || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+            Object cached;
+            bool hasPrefabFile = wantsPrefab && File.Exists(basePath + ".prefab");
+            if (anyType || type == typeof(TextAsset))
             {
-                GameObject go = LoadPrefabFile(basePath + ".prefab", assetName);
-                return type == typeof(Object) || type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
+                if (cache.TryGetValue("text|" + path, out cached) && cached) return cached;
+                if (!hasPrefabFile)
+                    foreach (string ext in textExtensions)
+                        if (File.Exists(basePath + ext))
+                            return cache["text|" + path] = new TextAsset(File.ReadAllBytes(basePath + ext), assetName);
+                if (type == typeof(TextAsset)) return null;
             }
-            if (type == typeof(Object) || type == typeof(TextAsset))
-                foreach (string ext in textExtensions)
-                    if (File.Exists(basePath + ext)) return new TextAsset(File.ReadAllBytes(basePath + ext), assetName);
-            if (type == typeof(TextAsset)) return null;
-            if (wantsPrefab)
+            if (!wantsPrefab)
             {
-                GameObject go = Prefabs.Placeholder(assetName, type);
-                return type == typeof(Object) || type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
+                if (!cache.TryGetValue(type.FullName + "|" + path, out cached) || !cached)
+                    cache[type.FullName + "|" + path] = cached = Blank(type, assetName);
+                return cached;
             }
-            return Blank(type, assetName);
+            GameObject go = cache.TryGetValue("prefab|" + path, out cached) && cached ? (GameObject)cached : null;
+            if (go == null)
+            {
+                go = hasPrefabFile ? LoadPrefabFile(basePath + ".prefab", assetName) : Prefabs.Placeholder(assetName, null);
+                cache["prefab|" + path] = go;
+            }
+            if (anyType || type == typeof(GameObject)) return go;
+            Component c = go.GetComponent(type);
+            if (c == null && !hasPrefabFile) c = Prefabs.AddToPlaceholder(go, type);
+            return c;
         }
 
         /// <summary>A blank engine asset of the type (a material, texture, clip, ...).</summary>
@@ -133,34 +132,16 @@ namespace UnityEngine
             }
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            T one = Load<T>(path);
-            return one != null ? new[] { one } : new T[0];
-        }
-
         public static AsyncOperation UnloadUnusedAssets()
         {
             GC.Collect();
             return new AsyncOperation();
         }
-
-        public static void UnloadAsset(Object assetToUnload) { }
     }
 
+    /// <summary>A bundle's manifest (an entry { "manifest": true } of a bundle file).</summary>
     public sealed class AssetBundleManifest : Object
     {
-        internal readonly Dictionary<string, string[]> dependencies = new Dictionary<string, string[]>();
-
-        public string[] GetAllAssetBundles() { return new List<string>(dependencies.Keys).ToArray(); }
-
-        public string[] GetAllDependencies(string assetBundleName)
-        {
-            string[] d;
-            return dependencies.TryGetValue(assetBundleName, out d) ? d : new string[0];
-        }
-
-        public string[] GetDirectDependencies(string assetBundleName) { return GetAllDependencies(assetBundleName); }
     }
 
     public class AssetBundle : Object
@@ -168,11 +149,6 @@ namespace UnityEngine
         readonly Dictionary<string, JsonElement> entries = new Dictionary<string, JsonElement>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         JsonDocument document;
-
-        public static AssetBundle LoadFromFile(string path)
-        {
-            return File.Exists(path) ? LoadFromMemory(File.ReadAllBytes(path), Path.GetFileName(path)) : null;
-        }
 
         public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromMemory(binary, "AssetBundle"); }
 
@@ -223,8 +199,6 @@ namespace UnityEngine
 
         public bool Contains(string name) { return entries.ContainsKey(name); }
 
-        public string[] GetAllAssetNames() { return new List<string>(entries.Keys).ToArray(); }
-
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
@@ -236,17 +210,7 @@ namespace UnityEngine
             JsonElement e;
             if (!entries.TryGetValue(name, out e)) return null;
             if (e.ValueKind == JsonValueKind.String) o = new TextAsset(Encoding.UTF8.GetBytes(e.GetString()), name);
-            else if (e.ValueKind == JsonValueKind.Object && e.TryGetProperty("dependencies", out JsonElement deps))
-            {
-                AssetBundleManifest m = new AssetBundleManifest { name = name };
-                foreach (JsonProperty p in deps.EnumerateObject())
-                {
-                    List<string> list = new List<string>();
-                    foreach (JsonElement d in p.Value.EnumerateArray()) list.Add(d.GetString());
-                    m.dependencies[p.Name] = list.ToArray();
-                }
-                o = m;
-            }
+            else if (e.ValueKind == JsonValueKind.Object && e.TryGetProperty("manifest", out JsonElement _)) o = new AssetBundleManifest { name = name };
             else
             {
                 GameObject go = Prefabs.Build(e);
