@@ -36,6 +36,9 @@ public class RoleDataCenter
 	public static List<Broadcast> systemBroadcastList = new List<Broadcast>();
 	public static int curPlaySystemBroadcastIndex;
 
+	private static long physicalRecoverFrom;
+	private static long energyRecoverFrom;
+
 	private static HashSet<int> openedFunctionIds = new HashSet<int>();
 	private static List<int> owendHeroIds = new List<int>();
 
@@ -118,10 +121,85 @@ public class RoleDataCenter
 		return openedFunctionIds.Contains(functionId);
 	}
 
+	/// <summary>
+	/// True when the function is open; otherwise its "not open yet" tip (clickTips) pops up and the
+	/// answer is false. bfly is passed to the tip as it is.
+	/// </summary>
+	public static bool IsFunctionOpenedAndShowTips(int functionId, bool bfly = true)
+	{
+		if (IsFunctionOpened(functionId))
+		{
+			return true;
+		}
+		NewFunctionTemplateVO vo = NewFunctionTemplateVODataCenter.GetTemplateVO(functionId, false);
+		if (vo != null)
+		{
+			UIPopTipsManager.PopText(StormLocalization.Get(vo.clickTips), bfly);
+		}
+		return false;
+	}
+
+	/// <summary>A function's button is shown from its functionShowLv on, open or not.</summary>
+	public static bool IsFunctionShowed(int functionId)
+	{
+		NewFunctionTemplateVO vo = NewFunctionTemplateVODataCenter.GetTemplateVO(functionId, false);
+		return vo != null && GetLevel() >= vo.functionShowLv;
+	}
+
+	/// <summary>The privileges of the role's VIP level; rows start at 1 for VIP level 0.</summary>
+	public static VipPrivilegeTemplateVO GetVipPrivilegeTemplateVo()
+	{
+		return VipPrivilegeTemplateVODataCenter.GetTemplateVO(roleInfoData.roleInfoBean.vipLv + 1, true);
+	}
+
 	public static void UpdateRoleStrengthEnergyInfo(PhysicalInfo info)
 	{
 		strengthEnergyInfo = info;
+		physicalRecoverFrom = energyRecoverFrom = SystemDataCenter.GetServerTime();
 		DynamicDataCenter.ReceiveData(EmDataType.PLAYER_STRENGTH_ENERY, info);
+	}
+
+	/// <summary>
+	/// Runs every frame: below the level's cap, strength and energy each come back one point every
+	/// physicalRecoverTime / energyRecoverTime ms, counted from the last server update.
+	/// </summary>
+	public static void UpdateStrengthEnergy()
+	{
+		if (strengthEnergyInfo == null || roleInfoData.roleInfoBean == null)
+		{
+			return;
+		}
+		PlayerExpTemplateVO expVO = PlayerExpTemplateVODataCenter.GetTemplateVO(GetLevel(), false);
+		constantTemplateVO constVO = constantTemplateVODataCenter.GetTemplateVO(1, false);
+		if (expVO == null || constVO == null)
+		{
+			return;
+		}
+		long now = SystemDataCenter.GetServerTime();
+		bool changed = Recover(ref strengthEnergyInfo.physical, expVO.physical, constVO.physicalRecoverTime, ref physicalRecoverFrom, now);
+		changed |= Recover(ref strengthEnergyInfo.energy, expVO.energy, constVO.energyRecoverTime, ref energyRecoverFrom, now);
+		if (changed)
+		{
+			DynamicDataCenter.ReceiveData(EmDataType.PLAYER_STRENGTH_ENERY, strengthEnergyInfo);
+		}
+	}
+
+	private static bool Recover(ref int value, int cap, int interval, ref long from, long now)
+	{
+		if (value >= cap || interval <= 0)
+		{
+			from = now;
+			return false;
+		}
+		long points = (now - from) / interval;
+		if (points <= 0)
+		{
+			return false;
+		}
+		int gained = (int)System.Math.Min(points, cap - value);
+		value += gained;
+		from += gained * (long)interval;
+		return true;
 	}
 
 	/// <summary>Hero ids ever owned, in the order they were first gained; new ones are appended.</summary>

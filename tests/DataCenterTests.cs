@@ -269,4 +269,31 @@ public class DataCenterTests
         Assert.Equal(2, tasks[0].serverData.progress);
         Assert.Equal(3, tasks[0].templetaData.gotoID);
     }
+
+    [Fact]
+    public void StrengthComesBackOnePointPerRecoverTimeUpToTheLevelCap()
+    {
+        constantTemplateVODataCenter consts = new GameObject("constantTemplateVODataCenter").AddComponent<constantTemplateVODataCenter>();
+        consts.CreateArray(1)[0] = new constantTemplateVO { id = 1, physicalRecoverTime = 60000, energyRecoverTime = 60000 };
+        consts.Init();
+        PlayerExpTemplateVODataCenter exp = new GameObject("PlayerExpTemplateVODataCenter").AddComponent<PlayerExpTemplateVODataCenter>();
+        exp.CreateArray(1)[0] = new PlayerExpTemplateVO { lv = 12, physical = 100, energy = 20 };
+        exp.Init();
+        RoleDataCenter.SetRoleInfo(LoadedRole(12, 30));
+
+        SystemDataCenter.ServerTime(new GC_System_Time_Msg { time = 20000000000, timeZone = string.Empty });
+        GC_Show_Physical_Msg msg = new GC_Show_Physical_Msg();
+        msg.physicalInfo = new PhysicalInfo { physical = 97, energy = 25 };
+        RoleDataCenter.UpdateRoleStrengthEnergyInfo(Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)).physicalInfo);
+
+        SystemDataCenter.ServerTime(new GC_System_Time_Msg { time = 20000000000 + 150000, timeZone = string.Empty });
+        RoleDataCenter.UpdateStrengthEnergy();
+        Assert.Equal(99, RoleDataCenter.strengthEnergyInfo.physical);
+        // Energy above its cap stays as the server gave it.
+        Assert.Equal(25, RoleDataCenter.strengthEnergyInfo.energy);
+
+        SystemDataCenter.ServerTime(new GC_System_Time_Msg { time = 20000000000 + 900000, timeZone = string.Empty });
+        RoleDataCenter.UpdateStrengthEnergy();
+        Assert.Equal(100, RoleDataCenter.strengthEnergyInfo.physical);
+    }
 }
