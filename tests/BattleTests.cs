@@ -89,4 +89,34 @@ public class BattleTests
         Assert.Equal(EmPathfindingError.success, PathfindingCenter.CalculatePath(new Vector3(100, 0, 0), new Vector3(400, 0, 20), way));
         Assert.Single(way);
     }
+
+    // Rules (WaveRecord.BattleEnd): at the battle's end each monster type's total lifetime becomes
+    // the average over the monsters counted (integer division), a type never counted reports zero
+    // for all three lifetimes, and a second BattleEnd leaves the averages alone.
+    [Fact]
+    public void BattleReportAveragesMonsterLifetimesOnceAtTheEnd()
+    {
+        RoleDataCenter.roleInfoData.roleInfoBean.roleKey = 77;
+        WaveRecord.Init(3, 301);
+        Assert.Equal(77, WaveRecord.instance.warReportInfo.roleUid);
+
+        WarReportMonster counted = WaveRecord.GetMonster(5);
+        counted.monsterCount = 4;
+        counted.ta = 250;
+        counted.tl = 90;
+        counted.ts = 40;
+        WarReportMonster neverCounted = WaveRecord.GetMonster(6);
+        Assert.Same(counted, WaveRecord.GetMonster(5));
+
+        WaveRecord.BattleEnd(12.34f, 4000f, -5);
+        Assert.Equal(62, counted.ta);
+        Assert.Equal(0, neverCounted.ta + neverCounted.tl + neverCounted.ts);
+        Assert.Equal(123, WaveRecord.instance.warReportInfo.battleTime);
+        Assert.Equal(30000, WaveRecord.instance.warReportInfo.realBattleTime);
+        Assert.Equal(0, WaveRecord.instance.ep);
+
+        WaveRecord.BattleEnd(1f, 1f, 5);
+        Assert.Equal(62, counted.ta);
+        Assert.Equal(0, WaveRecord.instance.ep);
+    }
 }
