@@ -10,17 +10,33 @@ public class BattleBehaviorCombo : MonoBehaviour
     public float popTime = 0.2f;
     public float showTime = 2f;
 
-    private Transform target;
-    private float timer;
-    private bool playing;
+    protected Transform target;
+    protected float timer;
+    protected bool playing;
 
     public void Init(UILabel label)
     {
-        target = label != null ? label.transform : transform;
+        Begin(label != null ? label.transform : transform);
+    }
+
+    protected void Begin(Transform t)
+    {
+        target = t != null ? t : transform;
         timer = 0f;
         playing = true;
         gameObject.SetActive(true);
         target.localScale = Vector3.one * popScale;
+    }
+
+    /// <summary>
+    /// Moves the number on each frame while it shows; nothing for the combo.
+    /// </summary>
+    protected virtual void Step()
+    {
+    }
+
+    protected virtual void End()
+    {
     }
 
     void Update()
@@ -32,9 +48,11 @@ public class BattleBehaviorCombo : MonoBehaviour
         timer += Time.deltaTime;
         float t = popTime > 0f ? Mathf.Clamp01(timer / popTime) : 1f;
         target.localScale = Vector3.one * Mathf.Lerp(popScale, 1f, t);
+        Step();
         if (timer >= showTime)
         {
             playing = false;
+            End();
             gameObject.SetActive(false);
         }
     }

@@ -1,21 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// The PVP skill damage number: it pops in (from popScale to its own size in popTime), rises
-/// riseSpeed units a second from where it was placed, and hides after showTime seconds, back at its
-/// starting place for the next number.
+/// The PVP skill damage number: it pops in like the combo number, rises riseSpeed units a second
+/// from where it was placed, and hides after showTime seconds, back at its starting place for the
+/// next number.
 /// </summary>
-public class BattleBehaviorDamage : MonoBehaviour
+public class BattleBehaviorDamage : BattleBehaviorCombo
 {
-    public float popScale = 1.5f;
-    public float popTime = 0.15f;
     public float riseSpeed = 60f;
-    public float showTime = 1.2f;
 
-    private Transform target;
     private Vector3 startPos;
-    private float timer;
-    private bool playing;
+
+    public BattleBehaviorDamage()
+    {
+        popScale = 1.5f;
+        popTime = 0.15f;
+        showTime = 1.2f;
+    }
 
     public void Init(Transform t)
     {
@@ -23,29 +24,17 @@ public class BattleBehaviorDamage : MonoBehaviour
         {
             target.localPosition = startPos;
         }
-        target = t != null ? t : transform;
-        startPos = target.localPosition;
-        timer = 0f;
-        playing = true;
-        gameObject.SetActive(true);
-        target.localScale = Vector3.one * popScale;
+        startPos = (t != null ? t : transform).localPosition;
+        Begin(t);
     }
 
-    void Update()
+    protected override void Step()
     {
-        if (!playing)
-        {
-            return;
-        }
-        timer += Time.deltaTime;
-        float t = popTime > 0f ? Mathf.Clamp01(timer / popTime) : 1f;
-        target.localScale = Vector3.one * Mathf.Lerp(popScale, 1f, t);
         target.localPosition = startPos + Vector3.up * riseSpeed * timer;
-        if (timer >= showTime)
-        {
-            playing = false;
-            target.localPosition = startPos;
-            gameObject.SetActive(false);
-        }
+    }
+
+    protected override void End()
+    {
+        target.localPosition = startPos;
     }
 }
