@@ -288,6 +288,23 @@ public class MUtils
         return pos >= EmEquipPosition.WUQI && pos <= EmEquipPosition.XIEZI;
     }
 
+    /// <summary>
+    /// The shown info of one hero skill: its icon and level, whether it is open, and its localised
+    /// name and description.
+    /// </summary>
+    public static HeroSkillInfo makeHeroSkillInfo(int heroId, int skillIndex, int iconId, int skillLv, bool isOpen, string nameId, string descId)
+    {
+        HeroSkillInfo info = new HeroSkillInfo();
+        info.heroId = heroId;
+        info.skillIndex = skillIndex;
+        info.iconID = iconId;
+        info.skillLv = skillLv;
+        info.isOpen = isOpen;
+        info.skillName = StormLocalization.Get(nameId);
+        info.skillDesc = StormLocalization.Get(descId);
+        return info;
+    }
+
     #endregion
 
     #region hashing and urls
