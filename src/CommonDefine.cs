@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Shared delegate and constants used across panels.
 /// </summary>
@@ -16,4 +18,10 @@ public class CommonDefine
     /// separate number pictures are known, so these are the medal images as well.
     /// </summary>
     public static readonly int[] RankingNum = { 0, 9003009, 9003010, 9003011 };
+
+    /// <summary>
+    /// Label colours for "enough" (green) and "not enough / full" (red).
+    /// </summary>
+    public static readonly Color sufficientColor = new Color(0.37f, 0.95f, 0.37f, 1f);
+    public static readonly Color insufficientColor = new Color(1f, 0.25f, 0.25f, 1f);
 }
