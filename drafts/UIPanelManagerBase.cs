@@ -37,6 +37,16 @@ public class UIPanelManagerBase : MonoBehaviour
         get { return BaseLayer + 40; }
     }
 
+    public const string CLUB_PANEL_FOLDER = "Club/";
+
+    /// <summary>
+    /// Club panels are the prefabs in the Club folder; they open only inside the club scene.
+    /// </summary>
+    public static bool IsClubPanel(string panelID)
+    {
+        return panelID != null && panelID.StartsWith(CLUB_PANEL_FOLDER);
+    }
+
     public UIPanelCtrlBase OpenPanel(string panelID, params object[] args)
     {
         UIPanelCtrlBase panel = GetPanel(panelID, false);
