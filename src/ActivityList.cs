@@ -14,7 +14,6 @@ public class ActivityList
 	public int type;
 	public int activityType;
 	public int modelType;
-	public int Count;
 	public int operType;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -34,7 +33,6 @@ public class ActivityList
 		type = reader.readInt();
 		activityType = reader.readInt();
 		modelType = reader.readInt();
-		Count = reader.readInt();
 		operType = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -54,7 +52,6 @@ public class ActivityList
 		writer.writeInt(type);
 		writer.writeInt(activityType);
 		writer.writeInt(modelType);
-		writer.writeInt(Count);
 		writer.writeInt(operType);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -10,7 +10,7 @@ public class ArenaHeroInfo
 	public int lv;
 	public int traitLv;
 	public long fightPower;
-	public List<int> skinList = new List<int>();
+	public List<HeroSkin> skinList = new List<HeroSkin>();
 	public int pvpbattle;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -29,8 +29,9 @@ public class ArenaHeroInfo
 		int skinList_length = reader.readInt();
 		for (int i_skinList = 0; i_skinList < skinList_length; i_skinList++)
 		{
-			int v_skinList = default(int);
-			v_skinList = reader.readInt();
+			HeroSkin v_skinList;
+			v_skinList = new HeroSkin();
+			v_skinList.Read(reader);
 			skinList.Add(v_skinList);
 		}
 		pvpbattle = reader.readInt();
@@ -51,7 +52,7 @@ public class ArenaHeroInfo
 		writer.writeInt(skinList.Count);
 		for (int i_skinList = 0; i_skinList < skinList.Count; i_skinList++)
 		{
-			writer.writeInt(skinList[i_skinList]);
+			skinList[i_skinList].Write(writer);
 		}
 		writer.writeInt(pvpbattle);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

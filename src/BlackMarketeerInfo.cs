@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class BlackMarketeerInfo
 {
 	public int shopId;
-	public bool isBuy;
+	public int isBuy;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,7 +17,7 @@ public class BlackMarketeerInfo
 	public void Read(MsgReader reader)
 	{
 		shopId = reader.readInt();
-		isBuy = reader.readByte() != 0;
+		isBuy = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -28,7 +28,7 @@ public class BlackMarketeerInfo
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(shopId);
-		writer.writeByte((byte)(isBuy ? 1 : 0));
+		writer.writeInt(isBuy);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -10,8 +10,8 @@ public class Email
 	public long key;
 	public List<int> rewardDataList = new List<int>();
 	public string title = string.Empty;
-	public List<int> titleParamList = new List<int>();
-	public List<int> contentParamList = new List<int>();
+	public List<string> titleParamList = new List<string>();
+	public List<string> contentParamList = new List<string>();
 	public string content = string.Empty;
 	public int battleinfoid;
 	public int statusType;
@@ -38,15 +38,15 @@ public class Email
 		int titleParamList_length = reader.readInt();
 		for (int i_titleParamList = 0; i_titleParamList < titleParamList_length; i_titleParamList++)
 		{
-			int v_titleParamList = default(int);
-			v_titleParamList = reader.readInt();
+			string v_titleParamList = default(string);
+			v_titleParamList = reader.readUTF();
 			titleParamList.Add(v_titleParamList);
 		}
 		int contentParamList_length = reader.readInt();
 		for (int i_contentParamList = 0; i_contentParamList < contentParamList_length; i_contentParamList++)
 		{
-			int v_contentParamList = default(int);
-			v_contentParamList = reader.readInt();
+			string v_contentParamList = default(string);
+			v_contentParamList = reader.readUTF();
 			contentParamList.Add(v_contentParamList);
 		}
 		content = reader.readUTF();
@@ -73,12 +73,12 @@ public class Email
 		writer.writeInt(titleParamList.Count);
 		for (int i_titleParamList = 0; i_titleParamList < titleParamList.Count; i_titleParamList++)
 		{
-			writer.writeInt(titleParamList[i_titleParamList]);
+			writer.writeUTF(titleParamList[i_titleParamList]);
 		}
 		writer.writeInt(contentParamList.Count);
 		for (int i_contentParamList = 0; i_contentParamList < contentParamList.Count; i_contentParamList++)
 		{
-			writer.writeInt(contentParamList[i_contentParamList]);
+			writer.writeUTF(contentParamList[i_contentParamList]);
 		}
 		writer.writeUTF(content);
 		writer.writeInt(battleinfoid);

@@ -7,7 +7,7 @@ public class GC_Play_Blocking_Msg
 {
 	public int feedback;
 	public int dice;
-	public long moldeId;
+	public int moldeId;
 	public int point;
 	public List<int> list = new List<int>();
 	public short optionalSize;
@@ -21,7 +21,7 @@ public class GC_Play_Blocking_Msg
 	{
 		feedback = reader.readInt();
 		dice = reader.readInt();
-		moldeId = reader.readLong();
+		moldeId = reader.readInt();
 		point = reader.readInt();
 		int list_length = reader.readInt();
 		for (int i_list = 0; i_list < list_length; i_list++)
@@ -41,7 +41,7 @@ public class GC_Play_Blocking_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeInt(dice);
-		writer.writeLong(moldeId);
+		writer.writeInt(moldeId);
 		writer.writeInt(point);
 		writer.writeInt(list.Count);
 		for (int i_list = 0; i_list < list.Count; i_list++)

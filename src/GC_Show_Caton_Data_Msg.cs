@@ -12,7 +12,7 @@ public class GC_Show_Caton_Data_Msg
 	public int provincial;
 	public int type;
 	public int myRank;
-	public List<int> list = new List<int>();
+	public List<CatonRankInfo> list = new List<CatonRankInfo>();
 	public long lastTime;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -33,8 +33,9 @@ public class GC_Show_Caton_Data_Msg
 		int list_length = reader.readInt();
 		for (int i_list = 0; i_list < list_length; i_list++)
 		{
-			int v_list = default(int);
-			v_list = reader.readInt();
+			CatonRankInfo v_list;
+			v_list = new CatonRankInfo();
+			v_list.Read(reader);
 			list.Add(v_list);
 		}
 		lastTime = reader.readLong();
@@ -57,7 +58,7 @@ public class GC_Show_Caton_Data_Msg
 		writer.writeInt(list.Count);
 		for (int i_list = 0; i_list < list.Count; i_list++)
 		{
-			writer.writeInt(list[i_list]);
+			list[i_list].Write(writer);
 		}
 		writer.writeLong(lastTime);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Lottery_Msg
 {
 	public int feedback;
-	public List<int> lotteryList = new List<int>();
+	public List<LotteryInfo> lotteryList = new List<LotteryInfo>();
 	public int luck;
 	public int luckypropsid;
 	public long luckLastTime;
@@ -24,8 +24,9 @@ public class GC_Show_Lottery_Msg
 		int lotteryList_length = reader.readInt();
 		for (int i_lotteryList = 0; i_lotteryList < lotteryList_length; i_lotteryList++)
 		{
-			int v_lotteryList = default(int);
-			v_lotteryList = reader.readInt();
+			LotteryInfo v_lotteryList;
+			v_lotteryList = new LotteryInfo();
+			v_lotteryList.Read(reader);
 			lotteryList.Add(v_lotteryList);
 		}
 		luck = reader.readInt();
@@ -45,7 +46,7 @@ public class GC_Show_Lottery_Msg
 		writer.writeInt(lotteryList.Count);
 		for (int i_lotteryList = 0; i_lotteryList < lotteryList.Count; i_lotteryList++)
 		{
-			writer.writeInt(lotteryList[i_lotteryList]);
+			lotteryList[i_lotteryList].Write(writer);
 		}
 		writer.writeInt(luck);
 		writer.writeInt(luckypropsid);

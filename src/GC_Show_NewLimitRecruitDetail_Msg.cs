@@ -7,7 +7,7 @@ public class GC_Show_NewLimitRecruitDetail_Msg
 {
 	public int feedback;
 	public long endTime;
-	public int dec;
+	public string dec = string.Empty;
 	public int luckGiftReward;
 	public List<int> nsewLimitRecruitHeroList = new List<int>();
 	public short optionalSize;
@@ -21,7 +21,7 @@ public class GC_Show_NewLimitRecruitDetail_Msg
 	{
 		feedback = reader.readInt();
 		endTime = reader.readLong();
-		dec = reader.readInt();
+		dec = reader.readUTF();
 		luckGiftReward = reader.readInt();
 		int nsewLimitRecruitHeroList_length = reader.readInt();
 		for (int i_nsewLimitRecruitHeroList = 0; i_nsewLimitRecruitHeroList < nsewLimitRecruitHeroList_length; i_nsewLimitRecruitHeroList++)
@@ -41,7 +41,7 @@ public class GC_Show_NewLimitRecruitDetail_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeLong(endTime);
-		writer.writeInt(dec);
+		writer.writeUTF(dec);
 		writer.writeInt(luckGiftReward);
 		writer.writeInt(nsewLimitRecruitHeroList.Count);
 		for (int i_nsewLimitRecruitHeroList = 0; i_nsewLimitRecruitHeroList < nsewLimitRecruitHeroList.Count; i_nsewLimitRecruitHeroList++)

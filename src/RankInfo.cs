@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class RankInfo
 {
-	public long rank;
+	public int rank;
 	public string name = string.Empty;
 	public int lv;
 	public int star;
@@ -22,7 +22,7 @@ public class RankInfo
 
 	public void Read(MsgReader reader)
 	{
-		rank = reader.readLong();
+		rank = reader.readInt();
 		name = reader.readUTF();
 		lv = reader.readInt();
 		star = reader.readInt();
@@ -46,7 +46,7 @@ public class RankInfo
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeLong(rank);
+		writer.writeInt(rank);
 		writer.writeUTF(name);
 		writer.writeInt(lv);
 		writer.writeInt(star);

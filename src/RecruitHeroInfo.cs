@@ -7,7 +7,7 @@ public class RecruitHeroInfo
 {
 	public int isFragment;
 	public int heroId;
-	public int heroGift;
+	public RewardData heroGift = new RewardData();
 	public int isNew;
 	public int curContribute;
 	public short optionalSize;
@@ -21,7 +21,8 @@ public class RecruitHeroInfo
 	{
 		isFragment = reader.readInt();
 		heroId = reader.readInt();
-		heroGift = reader.readInt();
+		heroGift = new RewardData();
+		heroGift.Read(reader);
 		isNew = reader.readInt();
 		curContribute = reader.readInt();
 		optionalSize = reader.readShort();
@@ -35,7 +36,7 @@ public class RecruitHeroInfo
 	{
 		writer.writeInt(isFragment);
 		writer.writeInt(heroId);
-		writer.writeInt(heroGift);
+		heroGift.Write(writer);
 		writer.writeInt(isNew);
 		writer.writeInt(curContribute);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

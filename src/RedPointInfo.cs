@@ -5,11 +5,11 @@ using System.Collections.Generic;
 /// </summary>
 public class RedPointInfo
 {
-	public bool param1;
-	public bool param2;
-	public bool param3;
-	public bool param4;
-	public int param5;
+	public long param1;
+	public long param2;
+	public long param3;
+	public long param4;
+	public long param5;
 	public int isLight;
 	public int type;
 	public short optionalSize;
@@ -21,11 +21,11 @@ public class RedPointInfo
 
 	public void Read(MsgReader reader)
 	{
-		param1 = reader.readByte() != 0;
-		param2 = reader.readByte() != 0;
-		param3 = reader.readByte() != 0;
-		param4 = reader.readByte() != 0;
-		param5 = reader.readInt();
+		param1 = reader.readLong();
+		param2 = reader.readLong();
+		param3 = reader.readLong();
+		param4 = reader.readLong();
+		param5 = reader.readLong();
 		isLight = reader.readInt();
 		type = reader.readInt();
 		optionalSize = reader.readShort();
@@ -37,11 +37,11 @@ public class RedPointInfo
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeByte((byte)(param1 ? 1 : 0));
-		writer.writeByte((byte)(param2 ? 1 : 0));
-		writer.writeByte((byte)(param3 ? 1 : 0));
-		writer.writeByte((byte)(param4 ? 1 : 0));
-		writer.writeInt(param5);
+		writer.writeLong(param1);
+		writer.writeLong(param2);
+		writer.writeLong(param3);
+		writer.writeLong(param4);
+		writer.writeLong(param5);
 		writer.writeInt(isLight);
 		writer.writeInt(type);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 /// </summary>
 public class WarDailyPvp
 {
-	public int Count;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -15,7 +14,6 @@ public class WarDailyPvp
 
 	public void Read(MsgReader reader)
 	{
-		Count = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -25,7 +23,6 @@ public class WarDailyPvp
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeInt(Count);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
