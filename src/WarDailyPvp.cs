@@ -5,6 +5,8 @@ using System.Collections.Generic;
 /// </summary>
 public class WarDailyPvp
 {
+	public int waveId;
+	public int Count;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -14,6 +16,8 @@ public class WarDailyPvp
 
 	public void Read(MsgReader reader)
 	{
+		waveId = reader.readInt();
+		Count = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -23,6 +27,8 @@ public class WarDailyPvp
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeInt(waveId);
+		writer.writeInt(Count);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
