@@ -9,7 +9,7 @@ public class UIPanel : UIRect
     [SerializeField] int mDepth;
     [SerializeField] UIDrawCall.Clipping mClipping = UIDrawCall.Clipping.None;
     [SerializeField] Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
- Vector2 mClipSoftness = new Vector2(4f, 4f);
+    [SerializeField] Vector2 mClipSoftness = new Vector2(4f, 4f);
     [SerializeField] Vector2 mClipOffset = Vector2.zero;
 
     public override float alpha
