@@ -69,7 +69,7 @@ public class HeroCompoundPanel : UIPanelCtrlBase
         selectMaterialDic.Clear();
         currySelectBtnIndex = -1;
         ClearSelectData();
-        funcTabCtrl.OnCellClicked(curryFunc);
+        funcTabCtrl.OnCellClicked((int)curryFunc);
         btnTabCtrl.OnCellClicked(0);
         uiAnimationCtrl.ResetAnimation();
         UIMoneyPanel.HideMoney();

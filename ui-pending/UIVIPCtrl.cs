@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// VIP badge: a background image and the VIP level written on it.
+/// </summary>
+public class UIVIPCtrl : MonoBehaviour
+{
+    public UIImageCtrl bgImage;
+    public UILabel levelLabel;
+
+    [HideInInspector]
+    public int vipLevel;
+
+    public void SetVIP(int level)
+    {
+        vipLevel = level;
+        if (levelLabel != null)
+        {
+            levelLabel.text = level.ToString();
+        }
+    }
+}
