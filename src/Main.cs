@@ -598,7 +598,7 @@ public class Main : MonoBehaviour
 		}
     }
 
-	public static void ReturnTOLogin(bool sendToServer, bool clearPreUser)
+	public static void ReturnTOLogin(bool sendToServer = true, bool clearPreUser = true)
 	{
 		if (LoadingManager.IsLoading()
 			|| curState == GameState.GS_SPLASH
