@@ -349,8 +349,8 @@ public class LevelManagerLogin : LevelManagerBase
         }
         float waitTime = 0;
         if (
-            (int)PlatformManager.platformType == (int)ePlatformType.PLATFORM_QUICK_SDK
-           || (int)PlatformManager.platformType == (int)ePlatformType.PLATFORM_QUICK_IOS_SDK
+            (int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK
+           || (int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK_IOS
             ) {
             waitTime = 3;
         }
@@ -681,8 +681,8 @@ public class LevelManagerLogin : LevelManagerBase
         }
 
         float waitTime = 0;
-        if ((int)PlatformManager.platformType == (int)ePlatformType.PLATFORM_QUICK_SDK
-            ||(int)PlatformManager.platformType == (int)ePlatformType.PLATFORM_QUICK_IOS_SDK
+        if ((int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK
+            ||(int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK_IOS
             )
         {
             Debug.Log("quickSDK 安卓版本 SDKLoginLoginServer");
