@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine assembly): audio, particles, gizmos, immediate-mode GUI
 // and the Android bridge. Devices are plain stand-ins that keep what is set on them; nothing is
-// heard or drawn, and Java calls return the default of the asked type.
+// heard or drawn, and Java calls return the default of the asked type unless a native-SDK stand-in
+// answers them through AndroidJavaObject.NativeCall.
 using System;
 using System.Collections.Generic;
 
@@ -198,13 +199,25 @@ namespace UnityEngine
 
         internal string className { get; private set; }
 
-        public void Call(string methodName, params object[] args) { }
+        /// <summary>
+        /// Hook for a native-SDK stand-in: receives (Java class name, method name, arguments) of every
+        /// call and returns the answer (null: the default of the asked type). Unset: all calls return defaults.
+        /// </summary>
+        public static Func<string, string, object[], object> NativeCall;
 
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        ReturnType Answer<ReturnType>(string methodName, object[] args)
+        {
+            object r = NativeCall == null ? null : NativeCall(className, methodName, args);
+            return r is ReturnType t ? t : default(ReturnType);
+        }
 
-        public void CallStatic(string methodName, params object[] args) { }
+        public void Call(string methodName, params object[] args) { Answer<object>(methodName, args); }
 
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
+        public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(methodName, args); }
+
+        public void CallStatic(string methodName, params object[] args) { Answer<object>(methodName, args); }
+
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(methodName, args); }
 
         public void Set<FieldType>(string fieldName, FieldType val) { fields[fieldName] = val; }
 
