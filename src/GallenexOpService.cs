@@ -14,11 +14,29 @@ public class GallenexOpService : MonoBehaviour {
     private static CSharpCallJavaBridge bridge = new CSharpCallJavaBridge("com.dratavo.fblx.GallenexOpService");
     private static bool inited = false;
 
+    // quickChannelIDs[i] 渠道对应 gallenexChannelIDs[i]; 不在表内的渠道不开客服
     public static void Init(int platform, string gameVer, string gameResVer)
     {
+        int serviceId;
+        if (!int.TryParse(QuickSDKGameSdk.getServiceId(), out serviceId))
+        {
+            return;
+        }
+        int index = System.Array.IndexOf(quickChannelIDs, serviceId);
+        if (index < 0)
+        {
+            return;
+        }
+        bridge.CallMethodReturnVoid("Init", gallenexChannelIDs[index], platform, gameVer, gameResVer);
+        inited = true;
     }
 
     public static bool Open(string userId, string userName, string gameServerId, string roleId, string roleName, string totalCost)  {
-		return false;
+        if (!inited)
+        {
+            return false;
+        }
+        bridge.CallMethodReturnVoid("Open", userId, userName, gameServerId, roleId, roleName, totalCost);
+		return true;
     }
 }
