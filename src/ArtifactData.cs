@@ -9,7 +9,7 @@ public class ArtifactData
 	public long heroKey;
 	public int artifactId;
 	public bool artifactKey;
-	public List<int> succinctPropList = new List<int>();
+	public List<SuccinctPropData> succinctPropList = new List<SuccinctPropData>();
 	public List<StrengPropData> StrengPropList = new List<StrengPropData>();
 	public short optionalSize;
 	public byte[] optionalData;
@@ -27,8 +27,8 @@ public class ArtifactData
 		int succinctPropList_length = reader.readInt();
 		for (int i_succinctPropList = 0; i_succinctPropList < succinctPropList_length; i_succinctPropList++)
 		{
-			int v_succinctPropList = default(int);
-			v_succinctPropList = reader.readInt();
+			SuccinctPropData v_succinctPropList = new SuccinctPropData();
+			v_succinctPropList.Read(reader);
 			succinctPropList.Add(v_succinctPropList);
 		}
 		int StrengPropList_length = reader.readInt();
@@ -55,7 +55,7 @@ public class ArtifactData
 		writer.writeInt(succinctPropList.Count);
 		for (int i_succinctPropList = 0; i_succinctPropList < succinctPropList.Count; i_succinctPropList++)
 		{
-			writer.writeInt(succinctPropList[i_succinctPropList]);
+			succinctPropList[i_succinctPropList].Write(writer);
 		}
 		writer.writeInt(StrengPropList.Count);
 		for (int i_StrengPropList = 0; i_StrengPropList < StrengPropList.Count; i_StrengPropList++)

@@ -7,7 +7,7 @@ public class GC_ClubBoss_Show_BagInfo_List_Msg
 {
 	public int feedback;
 	public int issend;
-	public List<int> showClubBossBagList = new List<int>();
+	public List<ClubBossItem> showClubBossBagList = new List<ClubBossItem>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -22,8 +22,8 @@ public class GC_ClubBoss_Show_BagInfo_List_Msg
 		int showClubBossBagList_length = reader.readInt();
 		for (int i_showClubBossBagList = 0; i_showClubBossBagList < showClubBossBagList_length; i_showClubBossBagList++)
 		{
-			int v_showClubBossBagList = default(int);
-			v_showClubBossBagList = reader.readInt();
+			ClubBossItem v_showClubBossBagList = new ClubBossItem();
+			v_showClubBossBagList.Read(reader);
 			showClubBossBagList.Add(v_showClubBossBagList);
 		}
 		optionalSize = reader.readShort();
@@ -40,7 +40,7 @@ public class GC_ClubBoss_Show_BagInfo_List_Msg
 		writer.writeInt(showClubBossBagList.Count);
 		for (int i_showClubBossBagList = 0; i_showClubBossBagList < showClubBossBagList.Count; i_showClubBossBagList++)
 		{
-			writer.writeInt(showClubBossBagList[i_showClubBossBagList]);
+			showClubBossBagList[i_showClubBossBagList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Club_Dice_Rank_Msg
 {
 	public int feedback;
-	public List<int> clubDiceRankList = new List<int>();
+	public List<ClubDiceRankBean> clubDiceRankList = new List<ClubDiceRankBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Club_Dice_Rank_Msg
 		int clubDiceRankList_length = reader.readInt();
 		for (int i_clubDiceRankList = 0; i_clubDiceRankList < clubDiceRankList_length; i_clubDiceRankList++)
 		{
-			int v_clubDiceRankList = default(int);
-			v_clubDiceRankList = reader.readInt();
+			ClubDiceRankBean v_clubDiceRankList = new ClubDiceRankBean();
+			v_clubDiceRankList.Read(reader);
 			clubDiceRankList.Add(v_clubDiceRankList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Club_Dice_Rank_Msg
 		writer.writeInt(clubDiceRankList.Count);
 		for (int i_clubDiceRankList = 0; i_clubDiceRankList < clubDiceRankList.Count; i_clubDiceRankList++)
 		{
-			writer.writeInt(clubDiceRankList[i_clubDiceRankList]);
+			clubDiceRankList[i_clubDiceRankList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Club_Enter_Battle_Msg
 {
 	public int feedback;
-	public List<int> clubCastleInfoList = new List<int>();
+	public List<ClubCastleInfo> clubCastleInfoList = new List<ClubCastleInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Club_Enter_Battle_Msg
 		int clubCastleInfoList_length = reader.readInt();
 		for (int i_clubCastleInfoList = 0; i_clubCastleInfoList < clubCastleInfoList_length; i_clubCastleInfoList++)
 		{
-			int v_clubCastleInfoList = default(int);
-			v_clubCastleInfoList = reader.readInt();
+			ClubCastleInfo v_clubCastleInfoList = new ClubCastleInfo();
+			v_clubCastleInfoList.Read(reader);
 			clubCastleInfoList.Add(v_clubCastleInfoList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Club_Enter_Battle_Msg
 		writer.writeInt(clubCastleInfoList.Count);
 		for (int i_clubCastleInfoList = 0; i_clubCastleInfoList < clubCastleInfoList.Count; i_clubCastleInfoList++)
 		{
-			writer.writeInt(clubCastleInfoList[i_clubCastleInfoList]);
+			clubCastleInfoList[i_clubCastleInfoList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

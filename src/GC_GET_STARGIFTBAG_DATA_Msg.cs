@@ -9,7 +9,7 @@ public class GC_GET_STARGIFTBAG_DATA_Msg
 	public string desc = string.Empty;
 	public long startTime;
 	public long endTime;
-	public List<int> beanList = new List<int>();
+	public List<StarGiftBagBean> beanList = new List<StarGiftBagBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -26,8 +26,8 @@ public class GC_GET_STARGIFTBAG_DATA_Msg
 		int beanList_length = reader.readInt();
 		for (int i_beanList = 0; i_beanList < beanList_length; i_beanList++)
 		{
-			int v_beanList = default(int);
-			v_beanList = reader.readInt();
+			StarGiftBagBean v_beanList = new StarGiftBagBean();
+			v_beanList.Read(reader);
 			beanList.Add(v_beanList);
 		}
 		optionalSize = reader.readShort();
@@ -46,7 +46,7 @@ public class GC_GET_STARGIFTBAG_DATA_Msg
 		writer.writeInt(beanList.Count);
 		for (int i_beanList = 0; i_beanList < beanList.Count; i_beanList++)
 		{
-			writer.writeInt(beanList[i_beanList]);
+			beanList[i_beanList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_Apply_Info_Msg
 {
 	public int feedback;
-	public List<int> applyMemberList = new List<int>();
+	public List<ApplyMemberInfoBean> applyMemberList = new List<ApplyMemberInfoBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Get_Apply_Info_Msg
 		int applyMemberList_length = reader.readInt();
 		for (int i_applyMemberList = 0; i_applyMemberList < applyMemberList_length; i_applyMemberList++)
 		{
-			int v_applyMemberList = default(int);
-			v_applyMemberList = reader.readInt();
+			ApplyMemberInfoBean v_applyMemberList = new ApplyMemberInfoBean();
+			v_applyMemberList.Read(reader);
 			applyMemberList.Add(v_applyMemberList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Get_Apply_Info_Msg
 		writer.writeInt(applyMemberList.Count);
 		for (int i_applyMemberList = 0; i_applyMemberList < applyMemberList.Count; i_applyMemberList++)
 		{
-			writer.writeInt(applyMemberList[i_applyMemberList]);
+			applyMemberList[i_applyMemberList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

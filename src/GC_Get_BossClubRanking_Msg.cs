@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_BossClubRanking_Msg
 {
 	public int feedback;
-	public List<int> clubList = new List<int>();
+	public List<BossClubRank> clubList = new List<BossClubRank>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Get_BossClubRanking_Msg
 		int clubList_length = reader.readInt();
 		for (int i_clubList = 0; i_clubList < clubList_length; i_clubList++)
 		{
-			int v_clubList = default(int);
-			v_clubList = reader.readInt();
+			BossClubRank v_clubList = new BossClubRank();
+			v_clubList.Read(reader);
 			clubList.Add(v_clubList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Get_BossClubRanking_Msg
 		writer.writeInt(clubList.Count);
 		for (int i_clubList = 0; i_clubList < clubList.Count; i_clubList++)
 		{
-			writer.writeInt(clubList[i_clubList]);
+			clubList[i_clubList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

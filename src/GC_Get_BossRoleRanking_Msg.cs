@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_BossRoleRanking_Msg
 {
 	public int feedback;
-	public List<int> roleRankList = new List<int>();
+	public List<BossRole> roleRankList = new List<BossRole>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Get_BossRoleRanking_Msg
 		int roleRankList_length = reader.readInt();
 		for (int i_roleRankList = 0; i_roleRankList < roleRankList_length; i_roleRankList++)
 		{
-			int v_roleRankList = default(int);
-			v_roleRankList = reader.readInt();
+			BossRole v_roleRankList = new BossRole();
+			v_roleRankList.Read(reader);
 			roleRankList.Add(v_roleRankList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Get_BossRoleRanking_Msg
 		writer.writeInt(roleRankList.Count);
 		for (int i_roleRankList = 0; i_roleRankList < roleRankList.Count; i_roleRankList++)
 		{
-			writer.writeInt(roleRankList[i_roleRankList]);
+			roleRankList[i_roleRankList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

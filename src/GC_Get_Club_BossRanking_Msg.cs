@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_Club_BossRanking_Msg
 {
 	public int feedback;
-	public List<int> roleList = new List<int>();
+	public List<BossHurtRank> roleList = new List<BossHurtRank>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Get_Club_BossRanking_Msg
 		int roleList_length = reader.readInt();
 		for (int i_roleList = 0; i_roleList < roleList_length; i_roleList++)
 		{
-			int v_roleList = default(int);
-			v_roleList = reader.readInt();
+			BossHurtRank v_roleList = new BossHurtRank();
+			v_roleList.Read(reader);
 			roleList.Add(v_roleList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Get_Club_BossRanking_Msg
 		writer.writeInt(roleList.Count);
 		for (int i_roleList = 0; i_roleList < roleList.Count; i_roleList++)
 		{
-			writer.writeInt(roleList[i_roleList]);
+			roleList[i_roleList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

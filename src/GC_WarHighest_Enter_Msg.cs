@@ -8,7 +8,7 @@ public class GC_WarHighest_Enter_Msg
 	public int feedback;
 	public int rank;
 	public int totleScore;
-	public List<int> warhighestList = new List<int>();
+	public List<WarhighestBean> warhighestList = new List<WarhighestBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -24,8 +24,8 @@ public class GC_WarHighest_Enter_Msg
 		int warhighestList_length = reader.readInt();
 		for (int i_warhighestList = 0; i_warhighestList < warhighestList_length; i_warhighestList++)
 		{
-			int v_warhighestList = default(int);
-			v_warhighestList = reader.readInt();
+			WarhighestBean v_warhighestList = new WarhighestBean();
+			v_warhighestList.Read(reader);
 			warhighestList.Add(v_warhighestList);
 		}
 		optionalSize = reader.readShort();
@@ -43,7 +43,7 @@ public class GC_WarHighest_Enter_Msg
 		writer.writeInt(warhighestList.Count);
 		for (int i_warhighestList = 0; i_warhighestList < warhighestList.Count; i_warhighestList++)
 		{
-			writer.writeInt(warhighestList[i_warhighestList]);
+			warhighestList[i_warhighestList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_WarHighest_Rank_Msg
 {
 	public int feedback;
-	public int warhighestRank;
+	public List<WarhighestRankBean> warhighestRank = new List<WarhighestRankBean>();
 	public int rank;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -18,7 +18,13 @@ public class GC_WarHighest_Rank_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		warhighestRank = reader.readInt();
+		int warhighestRank_length = reader.readInt();
+		for (int i_warhighestRank = 0; i_warhighestRank < warhighestRank_length; i_warhighestRank++)
+		{
+			WarhighestRankBean v_warhighestRank = new WarhighestRankBean();
+			v_warhighestRank.Read(reader);
+			warhighestRank.Add(v_warhighestRank);
+		}
 		rank = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -30,7 +36,11 @@ public class GC_WarHighest_Rank_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeInt(warhighestRank);
+		writer.writeInt(warhighestRank.Count);
+		for (int i_warhighestRank = 0; i_warhighestRank < warhighestRank.Count; i_warhighestRank++)
+		{
+			warhighestRank[i_warhighestRank].Write(writer);
+		}
 		writer.writeInt(rank);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

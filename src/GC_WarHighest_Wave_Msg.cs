@@ -7,8 +7,8 @@ public class GC_WarHighest_Wave_Msg
 {
 	public int feedback;
 	public int levelId;
-	public List<int> warhighestWaveList = new List<int>();
-	public List<int> heroXYInfoList = new List<int>();
+	public List<WarhighestWaveBean> warhighestWaveList = new List<WarhighestWaveBean>();
+	public List<HeroXYInfo> heroXYInfoList = new List<HeroXYInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -23,15 +23,15 @@ public class GC_WarHighest_Wave_Msg
 		int warhighestWaveList_length = reader.readInt();
 		for (int i_warhighestWaveList = 0; i_warhighestWaveList < warhighestWaveList_length; i_warhighestWaveList++)
 		{
-			int v_warhighestWaveList = default(int);
-			v_warhighestWaveList = reader.readInt();
+			WarhighestWaveBean v_warhighestWaveList = new WarhighestWaveBean();
+			v_warhighestWaveList.Read(reader);
 			warhighestWaveList.Add(v_warhighestWaveList);
 		}
 		int heroXYInfoList_length = reader.readInt();
 		for (int i_heroXYInfoList = 0; i_heroXYInfoList < heroXYInfoList_length; i_heroXYInfoList++)
 		{
-			int v_heroXYInfoList = default(int);
-			v_heroXYInfoList = reader.readInt();
+			HeroXYInfo v_heroXYInfoList = new HeroXYInfo();
+			v_heroXYInfoList.Read(reader);
 			heroXYInfoList.Add(v_heroXYInfoList);
 		}
 		optionalSize = reader.readShort();
@@ -48,12 +48,12 @@ public class GC_WarHighest_Wave_Msg
 		writer.writeInt(warhighestWaveList.Count);
 		for (int i_warhighestWaveList = 0; i_warhighestWaveList < warhighestWaveList.Count; i_warhighestWaveList++)
 		{
-			writer.writeInt(warhighestWaveList[i_warhighestWaveList]);
+			warhighestWaveList[i_warhighestWaveList].Write(writer);
 		}
 		writer.writeInt(heroXYInfoList.Count);
 		for (int i_heroXYInfoList = 0; i_heroXYInfoList < heroXYInfoList.Count; i_heroXYInfoList++)
 		{
-			writer.writeInt(heroXYInfoList[i_heroXYInfoList]);
+			heroXYInfoList[i_heroXYInfoList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

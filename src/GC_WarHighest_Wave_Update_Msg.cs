@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_WarHighest_Wave_Update_Msg
 {
 	public int feedback;
-	public List<int> warhighestWave = new List<int>();
+	public List<WarhighestWaveBean> warhighestWave = new List<WarhighestWaveBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_WarHighest_Wave_Update_Msg
 		int warhighestWave_length = reader.readInt();
 		for (int i_warhighestWave = 0; i_warhighestWave < warhighestWave_length; i_warhighestWave++)
 		{
-			int v_warhighestWave = default(int);
-			v_warhighestWave = reader.readInt();
+			WarhighestWaveBean v_warhighestWave = new WarhighestWaveBean();
+			v_warhighestWave.Read(reader);
 			warhighestWave.Add(v_warhighestWave);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_WarHighest_Wave_Update_Msg
 		writer.writeInt(warhighestWave.Count);
 		for (int i_warhighestWave = 0; i_warhighestWave < warhighestWave.Count; i_warhighestWave++)
 		{
-			writer.writeInt(warhighestWave[i_warhighestWave]);
+			warhighestWave[i_warhighestWave].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

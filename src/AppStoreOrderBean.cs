@@ -1,0 +1,24 @@
+/// <summary>
+/// An App Store purchase waiting for its receipt: the order, its amount and product, and the
+/// receipt once the store hands it back. ToString gives "orderId#amount#receipt", the form that
+/// SendReceiptToServer splits.
+/// </summary>
+public class AppStoreOrderBean
+{
+	public string orderId;
+	public string amount;
+	public string productId;
+	public string chargeDataStr;
+
+	public AppStoreOrderBean(string orderId, string amount, string productId)
+	{
+		this.orderId = orderId;
+		this.amount = amount;
+		this.productId = productId;
+	}
+
+	public override string ToString()
+	{
+		return orderId + "#" + amount + "#" + chargeDataStr;
+	}
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// An item in the club boss warehouse as it travels inside messages: its fields in wire order, then the optional trailer.
+/// </summary>
+public class ClubBossItem
+{
+	public long key;
+	public int itemId;
+	public int count;
+	public short optionalSize;
+	public byte[] optionalData;
+
+	public ClubBossItem()
+	{
+	}
+
+	public void Read(MsgReader reader)
+	{
+		key = reader.readLong();
+		itemId = reader.readInt();
+		count = reader.readInt();
+		optionalSize = reader.readShort();
+		if (optionalSize > 0)
+		{
+			optionalData = reader.readBytes(optionalSize);
+		}
+	}
+
+	public void Write(MsgWriter writer)
+	{
+		writer.writeLong(key);
+		writer.writeInt(itemId);
+		writer.writeInt(count);
+		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
+		{
+			writer.writeShort(0);
+		}
+		else
+		{
+			writer.writeShort(optionalSize);
+			writer.writeBytes(optionalData);
+		}
+	}
+}
