@@ -8,8 +8,8 @@ public class GC_Show_NewLimitRecruitDetail_Msg
 	public int feedback;
 	public long endTime;
 	public string dec = string.Empty;
-	public int luckGiftReward;
-	public List<int> nsewLimitRecruitHeroList = new List<int>();
+	public RewardData luckGiftReward = new RewardData();
+	public List<NewLimitRecruitHeroBean> nsewLimitRecruitHeroList = new List<NewLimitRecruitHeroBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -22,12 +22,13 @@ public class GC_Show_NewLimitRecruitDetail_Msg
 		feedback = reader.readInt();
 		endTime = reader.readLong();
 		dec = reader.readUTF();
-		luckGiftReward = reader.readInt();
+		luckGiftReward = new RewardData();
+		luckGiftReward.Read(reader);
 		int nsewLimitRecruitHeroList_length = reader.readInt();
 		for (int i_nsewLimitRecruitHeroList = 0; i_nsewLimitRecruitHeroList < nsewLimitRecruitHeroList_length; i_nsewLimitRecruitHeroList++)
 		{
-			int v_nsewLimitRecruitHeroList = default(int);
-			v_nsewLimitRecruitHeroList = reader.readInt();
+			NewLimitRecruitHeroBean v_nsewLimitRecruitHeroList = new NewLimitRecruitHeroBean();
+			v_nsewLimitRecruitHeroList.Read(reader);
 			nsewLimitRecruitHeroList.Add(v_nsewLimitRecruitHeroList);
 		}
 		optionalSize = reader.readShort();
@@ -42,11 +43,11 @@ public class GC_Show_NewLimitRecruitDetail_Msg
 		writer.writeInt(feedback);
 		writer.writeLong(endTime);
 		writer.writeUTF(dec);
-		writer.writeInt(luckGiftReward);
+		luckGiftReward.Write(writer);
 		writer.writeInt(nsewLimitRecruitHeroList.Count);
 		for (int i_nsewLimitRecruitHeroList = 0; i_nsewLimitRecruitHeroList < nsewLimitRecruitHeroList.Count; i_nsewLimitRecruitHeroList++)
 		{
-			writer.writeInt(nsewLimitRecruitHeroList[i_nsewLimitRecruitHeroList]);
+			nsewLimitRecruitHeroList[i_nsewLimitRecruitHeroList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

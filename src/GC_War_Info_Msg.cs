@@ -10,7 +10,7 @@ public class GC_War_Info_Msg
 	public int LevelId;
 	public int maxWaveId;
 	public int fightNum;
-	public List<int> warFirstKillInfoList = new List<int>();
+	public List<WarFirstKillInfo> warFirstKillInfoList = new List<WarFirstKillInfo>();
 	public List<WaveInfo> WaveInfoList = new List<WaveInfo>();
 	public List<int> eliteHeroXYInfoList = new List<int>();
 	public List<int> HeroXYInfoList = new List<int>();
@@ -37,8 +37,8 @@ public class GC_War_Info_Msg
 		int warFirstKillInfoList_length = reader.readInt();
 		for (int i_warFirstKillInfoList = 0; i_warFirstKillInfoList < warFirstKillInfoList_length; i_warFirstKillInfoList++)
 		{
-			int v_warFirstKillInfoList = default(int);
-			v_warFirstKillInfoList = reader.readInt();
+			WarFirstKillInfo v_warFirstKillInfoList = new WarFirstKillInfo();
+			v_warFirstKillInfoList.Read(reader);
 			warFirstKillInfoList.Add(v_warFirstKillInfoList);
 		}
 		int WaveInfoList_length = reader.readInt();
@@ -84,7 +84,7 @@ public class GC_War_Info_Msg
 		writer.writeInt(warFirstKillInfoList.Count);
 		for (int i_warFirstKillInfoList = 0; i_warFirstKillInfoList < warFirstKillInfoList.Count; i_warFirstKillInfoList++)
 		{
-			writer.writeInt(warFirstKillInfoList[i_warFirstKillInfoList]);
+			warFirstKillInfoList[i_warFirstKillInfoList].Write(writer);
 		}
 		writer.writeInt(WaveInfoList.Count);
 		for (int i_WaveInfoList = 0; i_WaveInfoList < WaveInfoList.Count; i_WaveInfoList++)

@@ -153,6 +153,7 @@ public enum EmRedPointType
     Survey = 63,
     HeadIcon = 64,
     EliteInstanceHasPhysical = 65,
+    UnionChipList = 66,
 }
 
 public enum EmSceneType

@@ -1,18 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class TowerHeroData
-{
-    public long roleKey;
-    public long xyKey;
-    public bool isShouSha;
-    public bool isTuiJian;
-    public bool isFree;
-    public HeroTemplateVO heroTemp;
-    public string heroName;
-    public HeroAttributeBean heroBean;
-}
-
 public class LevelTowerHero : MonoBehaviour
 {
     /// <summary>
