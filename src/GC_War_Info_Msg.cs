@@ -6,14 +6,14 @@ using System.Collections.Generic;
 public class GC_War_Info_Msg
 {
 	public int feedback;
-	public List<int> GiftInfoList = new List<int>();
+	public List<GiftInfo> GiftInfoList = new List<GiftInfo>();
 	public int LevelId;
 	public int maxWaveId;
 	public int fightNum;
 	public List<WarFirstKillInfo> warFirstKillInfoList = new List<WarFirstKillInfo>();
 	public List<WaveInfo> WaveInfoList = new List<WaveInfo>();
-	public List<int> eliteHeroXYInfoList = new List<int>();
-	public List<int> HeroXYInfoList = new List<int>();
+	public List<HeroXYInfo> eliteHeroXYInfoList = new List<HeroXYInfo>();
+	public List<HeroXYInfo> HeroXYInfoList = new List<HeroXYInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -27,8 +27,8 @@ public class GC_War_Info_Msg
 		int GiftInfoList_length = reader.readInt();
 		for (int i_GiftInfoList = 0; i_GiftInfoList < GiftInfoList_length; i_GiftInfoList++)
 		{
-			int v_GiftInfoList = default(int);
-			v_GiftInfoList = reader.readInt();
+			GiftInfo v_GiftInfoList = new GiftInfo();
+			v_GiftInfoList.Read(reader);
 			GiftInfoList.Add(v_GiftInfoList);
 		}
 		LevelId = reader.readInt();
@@ -52,15 +52,15 @@ public class GC_War_Info_Msg
 		int eliteHeroXYInfoList_length = reader.readInt();
 		for (int i_eliteHeroXYInfoList = 0; i_eliteHeroXYInfoList < eliteHeroXYInfoList_length; i_eliteHeroXYInfoList++)
 		{
-			int v_eliteHeroXYInfoList = default(int);
-			v_eliteHeroXYInfoList = reader.readInt();
+			HeroXYInfo v_eliteHeroXYInfoList = new HeroXYInfo();
+			v_eliteHeroXYInfoList.Read(reader);
 			eliteHeroXYInfoList.Add(v_eliteHeroXYInfoList);
 		}
 		int HeroXYInfoList_length = reader.readInt();
 		for (int i_HeroXYInfoList = 0; i_HeroXYInfoList < HeroXYInfoList_length; i_HeroXYInfoList++)
 		{
-			int v_HeroXYInfoList = default(int);
-			v_HeroXYInfoList = reader.readInt();
+			HeroXYInfo v_HeroXYInfoList = new HeroXYInfo();
+			v_HeroXYInfoList.Read(reader);
 			HeroXYInfoList.Add(v_HeroXYInfoList);
 		}
 		optionalSize = reader.readShort();
@@ -76,7 +76,7 @@ public class GC_War_Info_Msg
 		writer.writeInt(GiftInfoList.Count);
 		for (int i_GiftInfoList = 0; i_GiftInfoList < GiftInfoList.Count; i_GiftInfoList++)
 		{
-			writer.writeInt(GiftInfoList[i_GiftInfoList]);
+			GiftInfoList[i_GiftInfoList].Write(writer);
 		}
 		writer.writeInt(LevelId);
 		writer.writeInt(maxWaveId);
@@ -94,12 +94,12 @@ public class GC_War_Info_Msg
 		writer.writeInt(eliteHeroXYInfoList.Count);
 		for (int i_eliteHeroXYInfoList = 0; i_eliteHeroXYInfoList < eliteHeroXYInfoList.Count; i_eliteHeroXYInfoList++)
 		{
-			writer.writeInt(eliteHeroXYInfoList[i_eliteHeroXYInfoList]);
+			eliteHeroXYInfoList[i_eliteHeroXYInfoList].Write(writer);
 		}
 		writer.writeInt(HeroXYInfoList.Count);
 		for (int i_HeroXYInfoList = 0; i_HeroXYInfoList < HeroXYInfoList.Count; i_HeroXYInfoList++)
 		{
-			writer.writeInt(HeroXYInfoList[i_HeroXYInfoList]);
+			HeroXYInfoList[i_HeroXYInfoList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
