@@ -1,29 +1,23 @@
 using UnityEngine;
 
 /// <summary>
-/// Hides its object again lifetime seconds after it was shown. A lifetime of 0 or less keeps the
-/// object shown until someone hides it.
+/// Deactivates its object lifetime seconds after it is shown; a lifetime of 0 keeps it shown.
 /// </summary>
 public class DelayInactive : MonoBehaviour
 {
-	public float lifetime;
-	private float shownTime;
+    public float lifetime;
 
-	void OnEnable()
-	{
-		shownTime = 0f;
-	}
+    void OnEnable()
+    {
+        CancelInvoke("Inactive");
+        if (lifetime > 0f)
+        {
+            Invoke("Inactive", lifetime);
+        }
+    }
 
-	void Update()
-	{
-		if (lifetime <= 0f)
-		{
-			return;
-		}
-		shownTime += Time.deltaTime;
-		if (shownTime >= lifetime)
-		{
-			gameObject.SetActive(false);
-		}
-	}
+    void Inactive()
+    {
+        gameObject.SetActive(false);
+    }
 }

@@ -1,6 +1,6 @@
 /// <summary>
-/// The level progress of the player on a server logged in before, as GameServerEverLogedVO
-/// holds it. Nothing reads its members yet.
+/// The level progress of the role kept on a game server the player logged into before
+/// (GameServerEverLogedVO.DiffLevels); the login-centre reply the client parses carries none yet.
 /// </summary>
 public class DiffInfoData
 {

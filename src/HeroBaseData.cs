@@ -1,6 +1,6 @@
 /// <summary>
-/// A hero of the player on a server logged in before, as GameServerEverLogedVO lists it. Nothing
-/// reads its members yet.
+/// A hero of the role kept on a game server the player logged into before
+/// (GameServerEverLogedVO.heros); the login-centre reply the client parses carries none yet.
 /// </summary>
 public class HeroBaseData
 {
