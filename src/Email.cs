@@ -8,7 +8,7 @@ public class Email
 	public int status;
 	public long createtime;
 	public long key;
-	public List<int> rewardDataList = new List<int>();
+	public List<RewardData> rewardDataList = new List<RewardData>();
 	public string title = string.Empty;
 	public List<string> titleParamList = new List<string>();
 	public List<string> contentParamList = new List<string>();
@@ -30,8 +30,8 @@ public class Email
 		int rewardDataList_length = reader.readInt();
 		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList_length; i_rewardDataList++)
 		{
-			int v_rewardDataList = default(int);
-			v_rewardDataList = reader.readInt();
+			RewardData v_rewardDataList = new RewardData();
+			v_rewardDataList.Read(reader);
 			rewardDataList.Add(v_rewardDataList);
 		}
 		title = reader.readUTF();
@@ -67,7 +67,7 @@ public class Email
 		writer.writeInt(rewardDataList.Count);
 		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList.Count; i_rewardDataList++)
 		{
-			writer.writeInt(rewardDataList[i_rewardDataList]);
+			rewardDataList[i_rewardDataList].Write(writer);
 		}
 		writer.writeUTF(title);
 		writer.writeInt(titleParamList.Count);

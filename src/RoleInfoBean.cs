@@ -20,7 +20,7 @@ public class RoleInfoBean
 	public int renamecount;
 	public int showBuleVipState;
 	public int showBuleVipLevel;
-	public int myInfo;
+	public MyInfoBean myInfo = new MyInfoBean();
 	public long creatTime;
 	public int curExp;
 	public short optionalSize;
@@ -47,7 +47,8 @@ public class RoleInfoBean
 		renamecount = reader.readInt();
 		showBuleVipState = reader.readInt();
 		showBuleVipLevel = reader.readInt();
-		myInfo = reader.readInt();
+		myInfo = new MyInfoBean();
+		myInfo.Read(reader);
 		creatTime = reader.readLong();
 		curExp = reader.readInt();
 		optionalSize = reader.readShort();
@@ -74,7 +75,7 @@ public class RoleInfoBean
 		writer.writeInt(renamecount);
 		writer.writeInt(showBuleVipState);
 		writer.writeInt(showBuleVipLevel);
-		writer.writeInt(myInfo);
+		myInfo.Write(writer);
 		writer.writeLong(creatTime);
 		writer.writeInt(curExp);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
