@@ -1,5 +1,4 @@
 /// <summary>
-<<<<<<< HEAD
 /// 苹果支付订单: 收据到达后以 "订单号#金额#收据" 存本地并发往服务器校验
 /// </summary>
 public class AppStoreOrderBean
@@ -20,28 +19,4 @@ public class AppStoreOrderBean
     {
         return orderId + "#" + amount + "#" + chargeDataStr;
     }
-=======
-/// An App Store purchase waiting for its receipt: the order, its amount and product, and the
-/// receipt once the store hands it back. ToString gives "orderId#amount#receipt", the form that
-/// SendReceiptToServer splits.
-/// </summary>
-public class AppStoreOrderBean
-{
-	public string orderId;
-	public string amount;
-	public string productId;
-	public string chargeDataStr;
-
-	public AppStoreOrderBean(string orderId, string amount, string productId)
-	{
-		this.orderId = orderId;
-		this.amount = amount;
-		this.productId = productId;
-	}
-
-	public override string ToString()
-	{
-		return orderId + "#" + amount + "#" + chargeDataStr;
-	}
->>>>>>> tail
 }
