@@ -2,6 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Job: a static data table answers lookups by id once filled and initialised.
+[Collection("Game")]
 public class StaticDataTableTests
 {
     [Fact]
