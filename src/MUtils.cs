@@ -715,4 +715,152 @@ public class MUtils
     }
 
     #endregion
+
+    #region notices
+
+    public const string LOG_PANEL = "Global/UILogPanel";
+
+    /// <summary>
+    /// A notice with one OK button.
+    /// </summary>
+    public static void ShowNotice(string text)
+    {
+        ShowNotice(text, (GameObject)null, string.Empty, string.Empty, string.Empty, string.Empty);
+    }
+
+    /// <summary>
+    /// A notice whose buttons call methods on target by name (SendMessage); an empty cancel name
+    /// gives the one-button layout.
+    /// </summary>
+    public static void ShowNotice(string text, GameObject target, string okFunc = "", string cancelFunc = "", string okLabel = "", string cancelLabel = "")
+    {
+        UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, LogPanelType.type_01, text, target, okFunc ?? string.Empty, cancelFunc, okLabel ?? string.Empty, cancelLabel ?? string.Empty);
+    }
+
+    /// <summary>
+    /// A confirmation with OK and Cancel; ok runs on OK.
+    /// </summary>
+    public static void ShowNotice(string text, Action ok)
+    {
+        ShowNotice(text, ok, null, LogPanelType.type_01, false, string.Empty);
+    }
+
+    public static void ShowNotice(string text, Action ok, Action cancel)
+    {
+        ShowNotice(text, ok, cancel, LogPanelType.type_01, false, string.Empty);
+    }
+
+    /// <summary>
+    /// A confirmation with OK and Cancel in the chosen layout; isTipBtn shows the "do not remind"
+    /// button of the kind tipBtnType.
+    /// </summary>
+    public static void ShowNotice(string text, Action ok, Action cancel, LogPanelType type, bool isTipBtn = false, string tipBtnType = "")
+    {
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, type, text, null, null, null) as UILogPanel;
+        if (panel != null)
+        {
+            panel.SetClickFunc(ok, cancel);
+            panel.SetIsTipBtn(isTipBtn, tipBtnType);
+        }
+    }
+
+    public static void ShowNotice(string text, Action ok, Action cancel, string okLabel, string cancelLabel)
+    {
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, LogPanelType.type_01, text, null, null, null, okLabel, cancelLabel) as UILogPanel;
+        if (panel != null)
+        {
+            panel.SetClickFunc(ok, cancel);
+        }
+    }
+
+    /// <summary>
+    /// A notice with only an OK button; ok runs on it.
+    /// </summary>
+    public static void ShowNoticeWithoutCancel(string text, Action ok = null)
+    {
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, LogPanelType.type_01, text, null, null, string.Empty) as UILogPanel;
+        if (panel != null)
+        {
+            panel.SetClickFunc(ok, null);
+        }
+    }
+
+    #endregion
+
+    // With RoleDataCenter (datacenter) built:
+
+    /// <summary>
+    /// True when the player has cost diamonds; otherwise the "not enough diamonds" tip floats up.
+    /// </summary>
+    public static bool CheckUserDiamondAndShowNotice(int cost)
+    {
+        if (RoleDataCenter.roleInfoData.roleResBean.diamond < cost)
+        {
+            UIPopTipsManager.PopText(StormLocalization.Get("Id_General_InsufficientDiamond"), true, "ffffff");
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// True when the player has cost gold; otherwise the "not enough gold" tip floats up.
+    /// </summary>
+    public static bool CheckUserCoinAndShowNotice(int cost)
+    {
+        if (RoleDataCenter.roleInfoData.roleResBean.gold < cost)
+        {
+            UIPopTipsManager.PopText(StormLocalization.Get("Id_General_InsufficientGold"), true, "ffffff");
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Opens the item tips of an item kind and id beside target, as CounterUI does.
+    /// </summary>
+    public static void ShowItemPoptips(int itemKind, int itemId, Transform target)
+    {
+        UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ITEMPOPTIPS, itemKind, itemId, target);
+    }
+
+    /// <summary>
+    /// Scales the particle systems under trans by Main.particleScaleAdjust (screens narrower than 16:9).
+    /// </summary>
+    public static void ScaleParticle(Transform trans)
+    {
+        if (trans == null || Main.particleScaleAdjust == 1f)
+        {
+            return;
+        }
+        trans.localScale = trans.localScale * Main.particleScaleAdjust;
+    }
+
+    // With HeroDataCenter (datacenter) built:
+
+    /// <summary>
+    /// A formation of hero keys as battle line-up entries, positions 1-based in list order; keys
+    /// of heroes not owned are left out (as CommonFormation builds the arena line-up).
+    /// </summary>
+    public static List<ArenaEmbattleInfo> MakeXYInfoToArenaEmbattleInfo(List<long> heroKeys)
+    {
+        List<ArenaEmbattleInfo> list = new List<ArenaEmbattleInfo>();
+        if (heroKeys == null)
+        {
+            return list;
+        }
+        for (int i = 0; i < heroKeys.Count; i++)
+        {
+            HeroData heroData = HeroDataCenter.GetHeroDataByHeroKey(heroKeys[i]);
+            if (heroData == null)
+            {
+                continue;
+            }
+            ArenaEmbattleInfo info = new ArenaEmbattleInfo();
+            info.heroKey = heroKeys[i];
+            info.index = i + 1;
+            info.heroId = heroData.heroTmpl.heroID;
+            list.Add(info);
+        }
+        return list;
+    }
 }
