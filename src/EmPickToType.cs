@@ -1,7 +1,8 @@
 /// <summary>
-/// Kinds named by UILadderMatchPage.cs.
+/// Item kinds a cost is paid in, as EItemType values (UILadderMatchPage): the rival refresh is paid
+/// in diamonds.
 /// </summary>
 public enum EmPickToType
 {
-    EmPickToTypeMoney = 0,
+    EmPickToTypeMoney = (int)EItemType.Diamond,
 }

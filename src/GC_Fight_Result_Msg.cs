@@ -6,6 +6,10 @@ using System.Collections.Generic;
 public class GC_Fight_Result_Msg
 {
 	public int feedback;
+	public int draw;
+	public long userId;
+	public int serverId;
+	public List<TeamDrawInfo> drawList = new List<TeamDrawInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +20,16 @@ public class GC_Fight_Result_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		draw = reader.readInt();
+		userId = reader.readLong();
+		serverId = reader.readInt();
+		int drawList_length = reader.readInt();
+		for (int i_drawList = 0; i_drawList < drawList_length; i_drawList++)
+		{
+			TeamDrawInfo v_drawList = new TeamDrawInfo();
+			v_drawList.Read(reader);
+			drawList.Add(v_drawList);
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +40,14 @@ public class GC_Fight_Result_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(draw);
+		writer.writeLong(userId);
+		writer.writeInt(serverId);
+		writer.writeInt(drawList.Count);
+		for (int i_drawList = 0; i_drawList < drawList.Count; i_drawList++)
+		{
+			drawList[i_drawList].Write(writer);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_ClimbRanking_Msg
 {
 	public int feedback;
-	public List<int> roleAttList = new List<int>();
+	public List<ClimbRole> roleAttList = new List<ClimbRole>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Get_ClimbRanking_Msg
 		int roleAttList_length = reader.readInt();
 		for (int i_roleAttList = 0; i_roleAttList < roleAttList_length; i_roleAttList++)
 		{
-			int v_roleAttList = default(int);
-			v_roleAttList = reader.readInt();
+			ClimbRole v_roleAttList = new ClimbRole();
+			v_roleAttList.Read(reader);
 			roleAttList.Add(v_roleAttList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Get_ClimbRanking_Msg
 		writer.writeInt(roleAttList.Count);
 		for (int i_roleAttList = 0; i_roleAttList < roleAttList.Count; i_roleAttList++)
 		{
-			writer.writeInt(roleAttList[i_roleAttList]);
+			roleAttList[i_roleAttList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Refresh_Rival_Msg
 {
 	public int feedback;
-	public int rivalInfo;
+	public List<LadderMathRivalInfo> rivalInfo = new List<LadderMathRivalInfo>();
 	public int refTime;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -18,7 +18,13 @@ public class GC_Refresh_Rival_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		rivalInfo = reader.readInt();
+		int rivalInfo_length = reader.readInt();
+		for (int i_rivalInfo = 0; i_rivalInfo < rivalInfo_length; i_rivalInfo++)
+		{
+			LadderMathRivalInfo v_rivalInfo = new LadderMathRivalInfo();
+			v_rivalInfo.Read(reader);
+			rivalInfo.Add(v_rivalInfo);
+		}
 		refTime = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -30,7 +36,11 @@ public class GC_Refresh_Rival_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeInt(rivalInfo);
+		writer.writeInt(rivalInfo.Count);
+		for (int i_rivalInfo = 0; i_rivalInfo < rivalInfo.Count; i_rivalInfo++)
+		{
+			rivalInfo[i_rivalInfo].Write(writer);
+		}
 		writer.writeInt(refTime);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

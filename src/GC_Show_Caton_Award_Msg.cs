@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Caton_Award_Msg
 {
 	public int feedback;
-	public List<int> list = new List<int>();
+	public List<CatonAwardInfo> list = new List<CatonAwardInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Show_Caton_Award_Msg
 		int list_length = reader.readInt();
 		for (int i_list = 0; i_list < list_length; i_list++)
 		{
-			int v_list = default(int);
-			v_list = reader.readInt();
+			CatonAwardInfo v_list = new CatonAwardInfo();
+			v_list.Read(reader);
 			list.Add(v_list);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Show_Caton_Award_Msg
 		writer.writeInt(list.Count);
 		for (int i_list = 0; i_list < list.Count; i_list++)
 		{
-			writer.writeInt(list[i_list]);
+			list[i_list].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -11,7 +11,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 	public int integral;
 	public long surplusChallengeTime;
 	public long surplusTime;
-	public List<int> rivalInfo = new List<int>();
+	public List<LadderMathRivalInfo> rivalInfo = new List<LadderMathRivalInfo>();
 	public int state;
 	public int medalDay;
 	public short optionalSize;
@@ -32,8 +32,8 @@ public class GC_Show_Ladder_Match_Info_Msg
 		int rivalInfo_length = reader.readInt();
 		for (int i_rivalInfo = 0; i_rivalInfo < rivalInfo_length; i_rivalInfo++)
 		{
-			int v_rivalInfo = default(int);
-			v_rivalInfo = reader.readInt();
+			LadderMathRivalInfo v_rivalInfo = new LadderMathRivalInfo();
+			v_rivalInfo.Read(reader);
 			rivalInfo.Add(v_rivalInfo);
 		}
 		state = reader.readInt();
@@ -56,7 +56,7 @@ public class GC_Show_Ladder_Match_Info_Msg
 		writer.writeInt(rivalInfo.Count);
 		for (int i_rivalInfo = 0; i_rivalInfo < rivalInfo.Count; i_rivalInfo++)
 		{
-			writer.writeInt(rivalInfo[i_rivalInfo]);
+			rivalInfo[i_rivalInfo].Write(writer);
 		}
 		writer.writeInt(state);
 		writer.writeInt(medalDay);

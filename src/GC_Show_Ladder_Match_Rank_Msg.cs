@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Show_Ladder_Match_Rank_Msg
 {
 	public int feedback;
-	public List<int> ladderMatchRankList = new List<int>();
+	public List<LadderMatchRank> ladderMatchRankList = new List<LadderMatchRank>();
 	public List<long> isWorship = new List<long>();
 	public int rank;
 	public short optionalSize;
@@ -22,8 +22,8 @@ public class GC_Show_Ladder_Match_Rank_Msg
 		int ladderMatchRankList_length = reader.readInt();
 		for (int i_ladderMatchRankList = 0; i_ladderMatchRankList < ladderMatchRankList_length; i_ladderMatchRankList++)
 		{
-			int v_ladderMatchRankList = default(int);
-			v_ladderMatchRankList = reader.readInt();
+			LadderMatchRank v_ladderMatchRankList = new LadderMatchRank();
+			v_ladderMatchRankList.Read(reader);
 			ladderMatchRankList.Add(v_ladderMatchRankList);
 		}
 		int isWorship_length = reader.readInt();
@@ -47,7 +47,7 @@ public class GC_Show_Ladder_Match_Rank_Msg
 		writer.writeInt(ladderMatchRankList.Count);
 		for (int i_ladderMatchRankList = 0; i_ladderMatchRankList < ladderMatchRankList.Count; i_ladderMatchRankList++)
 		{
-			writer.writeInt(ladderMatchRankList[i_ladderMatchRankList]);
+			ladderMatchRankList[i_ladderMatchRankList].Write(writer);
 		}
 		writer.writeInt(isWorship.Count);
 		for (int i_isWorship = 0; i_isWorship < isWorship.Count; i_isWorship++)

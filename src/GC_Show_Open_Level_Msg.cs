@@ -6,6 +6,8 @@ using System.Collections.Generic;
 public class GC_Show_Open_Level_Msg
 {
 	public int feedback;
+	public int drawCount;
+	public List<TeamOpenLevelInfo> levelList = new List<TeamOpenLevelInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +18,14 @@ public class GC_Show_Open_Level_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		drawCount = reader.readInt();
+		int levelList_length = reader.readInt();
+		for (int i_levelList = 0; i_levelList < levelList_length; i_levelList++)
+		{
+			TeamOpenLevelInfo v_levelList = new TeamOpenLevelInfo();
+			v_levelList.Read(reader);
+			levelList.Add(v_levelList);
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +36,12 @@ public class GC_Show_Open_Level_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(drawCount);
+		writer.writeInt(levelList.Count);
+		for (int i_levelList = 0; i_levelList < levelList.Count; i_levelList++)
+		{
+			levelList[i_levelList].Write(writer);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -22,8 +22,8 @@ public class LevelRankPanel : UIPanelCtrlBase
         DynamicDataCenter.RequestData(EmDataType.OperationActivityShowItemDetail, this.SetGMData);
 
 
-        RankCGMessage.CG_Show_Rank((int)ERankingType.PLAYER);
-        RankCGMessage.CG_Self_Rank((int)ERankingType.PLAYER);
+        RankCGMessage.CG_Show_Rank((int)ERankingType.LevelRanking);
+        RankCGMessage.CG_Self_Rank((int)ERankingType.LevelRanking);
 
         // Activity detail is only requested when the activity list has a level-rank entry.
         // Otherwise rewards and countdown stay empty.
@@ -57,7 +57,7 @@ public class LevelRankPanel : UIPanelCtrlBase
             return;
         }
         rankInfo = (paras[0] as GC_Show_Rank_Msg);
-        if (rankInfo.rankType != (int)ERankingType.PLAYER)
+        if (rankInfo.rankType != (int)ERankingType.LevelRanking)
         {
             TDDebug.LogUI("LevelRankPanel.SetData got different TYPE response." + ((ERankingType)rankInfo.rankType).ToString());
             return;
@@ -78,7 +78,7 @@ public class LevelRankPanel : UIPanelCtrlBase
             return;
         }
         GC_Self_Rank_Msg selfRank = paras[0] as GC_Self_Rank_Msg;
-        if (selfRank.rankType != (int)ERankingType.PLAYER)
+        if (selfRank.rankType != (int)ERankingType.LevelRanking)
         {
             TDDebug.LogUI("LevelRankPanel.SetMyData got different TYPE response." + ((ERankingType)selfRank.rankType).ToString());
             return;

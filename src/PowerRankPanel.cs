@@ -27,8 +27,8 @@ public class PowerRankPanel : UIPanelCtrlBase
         DynamicDataCenter.RequestData(EmDataType.RANKING_SHOW, this.SetData);
         DynamicDataCenter.RequestData(EmDataType.RANKING_SELF, this.SetMyData);
         DynamicDataCenter.RequestData(EmDataType.OperationActivityShowItemDetail, this.SetGMData);
-        RankCGMessage.CG_Show_Rank((int)ERankingType.FIGHT_POWER);
-        RankCGMessage.CG_Self_Rank((int)ERankingType.FIGHT_POWER);
+        RankCGMessage.CG_Show_Rank((int)ERankingType.PowerRanking);
+        RankCGMessage.CG_Self_Rank((int)ERankingType.PowerRanking);
         OperationActiviyData data = OperationActivityDataCenter.GetActivityByTYpe(ActivityType.RANK_POWER);
         if (data != null)
         {
@@ -54,7 +54,7 @@ public class PowerRankPanel : UIPanelCtrlBase
         }
         rankInfo = (paras[0] as GC_Show_Rank_Msg);
         // The data channel is shared by all ranking types, so other types are skipped.
-        if (rankInfo.rankType != (int)ERankingType.FIGHT_POWER)
+        if (rankInfo.rankType != (int)ERankingType.PowerRanking)
         {
             TDDebug.LogUI("PowerRankPanel.SetData got different TYPE response." + ((ERankingType)rankInfo.rankType).ToString());
             return;
@@ -75,7 +75,7 @@ public class PowerRankPanel : UIPanelCtrlBase
             return;
         }
         GC_Self_Rank_Msg selfRank = paras[0] as GC_Self_Rank_Msg;
-        if (selfRank.rankType != (int)ERankingType.FIGHT_POWER)
+        if (selfRank.rankType != (int)ERankingType.PowerRanking)
         {
             TDDebug.LogUI("PowerRankPanel.SetMyData got different TYPE response." + ((ERankingType)selfRank.rankType).ToString());
             return;

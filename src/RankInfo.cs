@@ -13,7 +13,7 @@ public class RankInfo
 	public long fightPower;
 	public long roleKey;
 	public List<int> rankInfoList = new List<int>();
-	public int clubFlag;
+	public string clubFlag = string.Empty;
 	public int vip;
 	public int showBuleVipLevel;
 	public int showBuleVipState;
@@ -36,7 +36,7 @@ public class RankInfo
 			v_rankInfoList = reader.readInt();
 			rankInfoList.Add(v_rankInfoList);
 		}
-		clubFlag = reader.readInt();
+		clubFlag = reader.readUTF();
 		vip = reader.readInt();
 		showBuleVipLevel = reader.readInt();
 		showBuleVipState = reader.readInt();
@@ -58,7 +58,7 @@ public class RankInfo
 		{
 			writer.writeInt(rankInfoList[i_rankInfoList]);
 		}
-		writer.writeInt(clubFlag);
+		writer.writeUTF(clubFlag);
 		writer.writeInt(vip);
 		writer.writeInt(showBuleVipLevel);
 		writer.writeInt(showBuleVipState);

@@ -11,7 +11,7 @@ public class TeamMemberInfo
 	public string name = string.Empty;
 	public int image;
 	public int vipLevel;
-	public List<int> heroList = new List<int>();
+	public List<HeroAttributeBean> heroList = new List<HeroAttributeBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -30,8 +30,8 @@ public class TeamMemberInfo
 		int heroList_length = reader.readInt();
 		for (int i_heroList = 0; i_heroList < heroList_length; i_heroList++)
 		{
-			int v_heroList = default(int);
-			v_heroList = reader.readInt();
+			HeroAttributeBean v_heroList = new HeroAttributeBean();
+			v_heroList.Read(reader);
 			heroList.Add(v_heroList);
 		}
 		optionalSize = reader.readShort();
@@ -52,7 +52,7 @@ public class TeamMemberInfo
 		writer.writeInt(heroList.Count);
 		for (int i_heroList = 0; i_heroList < heroList.Count; i_heroList++)
 		{
-			writer.writeInt(heroList[i_heroList]);
+			heroList[i_heroList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -120,7 +120,7 @@ public class UITotalRankingPanel : UIPanelCtrlBase
 			{
 				// Row 7 is listed only once the club function is open; the continue keeps it from
 				// being added a second time below.
-				if(RoleDataCenter.IsFunctionOpened(EmFunctionID.EmFunctionID_Club))
+				if(RoleDataCenter.IsFunctionOpened((int)EmFunctionID.Club))
 				{
 					templateList.Add (item);
 				}
