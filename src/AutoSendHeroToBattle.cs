@@ -36,14 +36,14 @@ public class AutoSendHeroToBattle
         for (int i = 0; i < curWaveItemTmplList.Count; ++i)
         {
             GMTemplateVO gmItemTmpl = curWaveItemTmplList[i];
-            // Only the first CountDownToEnd entry sets the checkpoint; later ones are ignored
+            // Only the first EnemyCloseToEn entry sets the checkpoint; later ones are ignored
             // here.
             if (enemyEndDistCheckPoint == int.MinValue &&
-                gmItemTmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.CountDownToEnd)
+                gmItemTmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.EnemyCloseToEn)
             {
                 enemyEndDistCheckPoint = gmItemTmpl.heroAutoEnterBattleArg;
             }
-            else if (gmItemTmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.BattleRealtime)
+            else if (gmItemTmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.TimeCountdown)
             {
                 autoSendHeroByTimeList.Add(gmItemTmpl);
             }
@@ -75,7 +75,7 @@ public class AutoSendHeroToBattle
                 continue;
             }
 
-            if (gmItemTmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.CountDownToEnd)
+            if (gmItemTmpl.heroAutoEnterBattleType == (int)EmAutoSendHeroToBattleType.EnemyCloseToEn)
             {
                 // Resets the checkpoint so the countdown trigger is marked as spent.
                 enemyEndDistCheckPoint = int.MinValue;

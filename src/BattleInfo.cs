@@ -11,6 +11,8 @@ public class BattleInfo : MonoBehaviour
 
     public UILabel labelHp;
     public UILabel labelRes;
+    // The resource label's group; UIBattlePanel shows or hides it by wave.
+    public Transform goldTransObj;
     public UILabel labelWave;
     public FlyBallManager flyBallManager;
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Climb_ExpandInfo_Msg
 {
 	public int feedback;
-	public bool hiddenpassstatus;
+	public int hiddenpassstatus;
 	public int preciousstatus;
 	public int hiddenpass;
 	public short optionalSize;
@@ -19,7 +19,7 @@ public class GC_Climb_ExpandInfo_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		hiddenpassstatus = reader.readByte() != 0;
+		hiddenpassstatus = reader.readInt();
 		preciousstatus = reader.readInt();
 		hiddenpass = reader.readInt();
 		optionalSize = reader.readShort();
@@ -32,7 +32,7 @@ public class GC_Climb_ExpandInfo_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeByte((byte)(hiddenpassstatus ? 1 : 0));
+		writer.writeInt(hiddenpassstatus);
 		writer.writeInt(preciousstatus);
 		writer.writeInt(hiddenpass);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

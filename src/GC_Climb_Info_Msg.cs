@@ -9,7 +9,7 @@ public class GC_Climb_Info_Msg
 	public int status;
 	public int pass;
 	public int lastresult;
-	public List<int> addAttList = new List<int>();
+	public List<AddAtt> addAttList = new List<AddAtt>();
 	public int historymaxpass;
 	public List<int> threeStepList = new List<int>();
 	public int resetcount;
@@ -32,8 +32,9 @@ public class GC_Climb_Info_Msg
 		int addAttList_length = reader.readInt();
 		for (int i_addAttList = 0; i_addAttList < addAttList_length; i_addAttList++)
 		{
-			int v_addAttList = default(int);
-			v_addAttList = reader.readInt();
+			AddAtt v_addAttList;
+			v_addAttList = new AddAtt();
+			v_addAttList.Read(reader);
 			addAttList.Add(v_addAttList);
 		}
 		historymaxpass = reader.readInt();
@@ -85,7 +86,7 @@ public class GC_Climb_Info_Msg
 		writer.writeInt(addAttList.Count);
 		for (int i_addAttList = 0; i_addAttList < addAttList.Count; i_addAttList++)
 		{
-			writer.writeInt(addAttList[i_addAttList]);
+			addAttList[i_addAttList].Write(writer);
 		}
 		writer.writeInt(historymaxpass);
 		writer.writeInt(threeStepList.Count);

@@ -7,7 +7,7 @@ public class GC_Climb_StepsInfo_Msg
 {
 	public int feedback;
 	public int steps;
-	public List<int> passRoleList = new List<int>();
+	public List<Pass> passRoleList = new List<Pass>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -22,8 +22,9 @@ public class GC_Climb_StepsInfo_Msg
 		int passRoleList_length = reader.readInt();
 		for (int i_passRoleList = 0; i_passRoleList < passRoleList_length; i_passRoleList++)
 		{
-			int v_passRoleList = default(int);
-			v_passRoleList = reader.readInt();
+			Pass v_passRoleList;
+			v_passRoleList = new Pass();
+			v_passRoleList.Read(reader);
 			passRoleList.Add(v_passRoleList);
 		}
 		optionalSize = reader.readShort();
@@ -40,7 +41,7 @@ public class GC_Climb_StepsInfo_Msg
 		writer.writeInt(passRoleList.Count);
 		for (int i_passRoleList = 0; i_passRoleList < passRoleList.Count; i_passRoleList++)
 		{
-			writer.writeInt(passRoleList[i_passRoleList]);
+			passRoleList[i_passRoleList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,8 +6,8 @@ using System.Collections.Generic;
 public class GC_Fight_Year_World_Boss_Msg
 {
 	public int feedback;
-	public long gold;
-	public long diamond;
+	public int gold;
+	public int diamond;
 	public int hurt;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -19,8 +19,8 @@ public class GC_Fight_Year_World_Boss_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		gold = reader.readLong();
-		diamond = reader.readLong();
+		gold = reader.readInt();
+		diamond = reader.readInt();
 		hurt = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -32,8 +32,8 @@ public class GC_Fight_Year_World_Boss_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeLong(gold);
-		writer.writeLong(diamond);
+		writer.writeInt(gold);
+		writer.writeInt(diamond);
 		writer.writeInt(hurt);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -7,7 +7,7 @@ public class GC_War_Start_Msg
 {
 	public int feedback;
 	public int waveId;
-	public List<int> heroHelpInfoList = new List<int>();
+	public List<HeroHelpInfo> heroHelpInfoList = new List<HeroHelpInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -22,8 +22,9 @@ public class GC_War_Start_Msg
 		int heroHelpInfoList_length = reader.readInt();
 		for (int i_heroHelpInfoList = 0; i_heroHelpInfoList < heroHelpInfoList_length; i_heroHelpInfoList++)
 		{
-			int v_heroHelpInfoList = default(int);
-			v_heroHelpInfoList = reader.readInt();
+			HeroHelpInfo v_heroHelpInfoList;
+			v_heroHelpInfoList = new HeroHelpInfo();
+			v_heroHelpInfoList.Read(reader);
 			heroHelpInfoList.Add(v_heroHelpInfoList);
 		}
 		optionalSize = reader.readShort();
@@ -40,7 +41,7 @@ public class GC_War_Start_Msg
 		writer.writeInt(heroHelpInfoList.Count);
 		for (int i_heroHelpInfoList = 0; i_heroHelpInfoList < heroHelpInfoList.Count; i_heroHelpInfoList++)
 		{
-			writer.writeInt(heroHelpInfoList[i_heroHelpInfoList]);
+			heroHelpInfoList[i_heroHelpInfoList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_War_Update_Level_Msg
 {
 	public int feedback;
-	public WaveInfo WaveInfo = new WaveInfo();
+	public WaveLevelInfo WaveInfo = new WaveLevelInfo();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,7 +17,7 @@ public class GC_War_Update_Level_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		WaveInfo = new WaveInfo();
+		WaveInfo = new WaveLevelInfo();
 		WaveInfo.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)

@@ -443,7 +443,7 @@ public class HeroAI : ActorAIBase
     {
         dataStars = HeroDataCenter.GetHeroStarByHeroId(heroServerData.heroId);
         heroSkillList = heroServerData.heroSkillList;
-        actorInfoBackUp.curHp = actorInfoBackUp.maxHp = actorInfo.curHp = actorInfo.maxHp = heroServerData.hp;
+        actorInfoBackUp.curHp = actorInfoBackUp.maxHp = actorInfo.curHp = actorInfo.maxHp = (int)heroServerData.hp;
         if (Main.gameMode != EBattleGameMode.DAILY_BOSS)
         {
             actorInfoBackUp.attack = actorInfo.attack = (SafeInt)HeroDataCenter.GetHeroTDAttack(heroServerData.heroId, heroServerData.stepLv, heroServerData.lv, heroServerData.key);

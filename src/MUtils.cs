@@ -193,12 +193,17 @@ public class MUtils
     /// </summary>
     public static List<int> SplitToIntList(string str, char separator = ',')
     {
+        return SplitToIntList(str, new char[] { separator });
+    }
+
+    public static List<int> SplitToIntList(string str, char[] separators)
+    {
         List<int> list = new List<int>();
         if (string.IsNullOrEmpty(str))
         {
             return list;
         }
-        string[] parts = str.Split(separator);
+        string[] parts = str.Split(separators);
         for (int i = 0; i < parts.Length; i++)
         {
             if (parts[i].Trim().Length == 0)

@@ -273,7 +273,7 @@ public class UIHeroTowerOnItem : MonoBehaviour
 					}
 				}
 			}
-			towerCtrl.SelectTower();
+			towerCtrl.SelectTower(true);
 			OnSendHero();
 		}
 	}
