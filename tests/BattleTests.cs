@@ -119,4 +119,31 @@ public class BattleTests
         Assert.Equal(62, counted.ta);
         Assert.Equal(0, WaveRecord.instance.ep);
     }
+
+    // Job (LevelInfo.BeginLoadMarkAssets through InstanceMarkManager): a scene mark finds its bundle
+    // in the mark table by its id and takes it as the main asset the loader loads; a model asks for
+    // the nice bundle where the table has one; an id the table lacks gives nothing to load.
+    [Fact]
+    public void SceneMarkTakesItsBundleFromTheMarkTable()
+    {
+        InstanceMarkTemplateVODataCenter table = new GameObject("InstanceMarkTemplateVODataCenter").AddComponent<InstanceMarkTemplateVODataCenter>();
+        object[] rows = table.CreateArray(2);
+        rows[0] = new InstanceMarkTemplateVO { instanceID = 4101, assetBundleName = "scene_bg_4101" };
+        rows[1] = new InstanceMarkTemplateVO { instanceID = 4102, assetBundleName = "hero_4102", niceAssetBundleName = "hero_4102_nice", change = 1 };
+        table.Init();
+
+        BackgroundMark mark = new GameObject("Background").AddComponent<BackgroundMark>();
+        mark.id = 4101;
+        Assert.True(InstanceMarkManager.GetInstance().GetAssetBundleName(mark));
+        Assert.Equal("scene_bg_4101", mark.mainAsset);
+
+        Assert.Equal("hero_4102_nice", InstanceMarkManager.GetAssetBundleNameByResourseId(4102, true));
+        Assert.Equal("scene_bg_4101", InstanceMarkManager.GetAssetBundleNameByResourseId(4101, true));
+        Assert.Equal(1, InstanceMarkManager.GetModelChangeByResourseId(4102));
+
+        AnimObjectMark missing = new GameObject("Missing").AddComponent<AnimObjectMark>();
+        missing.id = 4199;
+        Assert.False(InstanceMarkManager.GetInstance().GetAssetBundleName(missing));
+        Assert.Equal("", missing.mainAsset);
+    }
 }

@@ -296,4 +296,50 @@ public class DataCenterTests
         RoleDataCenter.UpdateStrengthEnergy();
         Assert.Equal(100, RoleDataCenter.strengthEnergyInfo.physical);
     }
+
+    // Job (ClimbGCHandler.GC_Climb_Info): the tower climb reply's extra attributes come off the wire
+    // as beans, and the values of one attribute type are added into its first entry, the later
+    // ones marked -1.
+    [Fact]
+    public void ClimbReplyAddsAttributesOfOneTypeIntoTheFirst()
+    {
+        GC_Climb_Info_Msg sent = new GC_Climb_Info_Msg();
+        sent.addAttList.Add(new AddAtt { atttype = 2, attvalue = 10 });
+        sent.addAttList.Add(new AddAtt { atttype = 5, attvalue = 7 });
+        sent.addAttList.Add(new AddAtt { atttype = 2, attvalue = 30 });
+        ClimbGCHandler.GC_Climb_Info(Received(sent, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+
+        List<AddAtt> atts = InfiniteTowerDataCenter.climbInfo.addAttList;
+        Assert.Equal(new[] { 2, 5, -1 }, atts.ConvertAll(a => a.atttype));
+        Assert.Equal(new[] { 40, 7, 30 }, atts.ConvertAll(a => a.attvalue));
+    }
+
+    // Rule (InfiniteTowerDataCenter.OnClimbExpandInfoReceived): the mysterious floor counts as new
+    // when its status turns to 1, stays new while it is 1, and stops once the player has opened it.
+    [Fact]
+    public void MysteriousFloorIsNewFromItsOpeningUntilOpened()
+    {
+        InfiniteTowerDataCenter.isMysteriousFloorOpened = false;
+        InfiniteTowerDataCenter.isMysteriousFloorNewOpen = false;
+        GC_Climb_ExpandInfo_Msg closed = new GC_Climb_ExpandInfo_Msg { hiddenpassstatus = 0 };
+        GC_Climb_ExpandInfo_Msg open = new GC_Climb_ExpandInfo_Msg { hiddenpassstatus = 1 };
+        try
+        {
+            ClimbGCHandler.GC_Climb_ExpandInfo(Received(closed, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+            Assert.False(InfiniteTowerDataCenter.isMysteriousFloorNewOpen);
+            ClimbGCHandler.GC_Climb_ExpandInfo(Received(open, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+            Assert.True(InfiniteTowerDataCenter.isMysteriousFloorNewOpen);
+            ClimbGCHandler.GC_Climb_ExpandInfo(open);
+            Assert.True(InfiniteTowerDataCenter.isMysteriousFloorNewOpen);
+
+            InfiniteTowerDataCenter.isMysteriousFloorOpened = true;
+            ClimbGCHandler.GC_Climb_ExpandInfo(open);
+            Assert.False(InfiniteTowerDataCenter.isMysteriousFloorNewOpen);
+        }
+        finally
+        {
+            InfiniteTowerDataCenter.isMysteriousFloorOpened = false;
+            InfiniteTowerDataCenter.isMysteriousFloorNewOpen = false;
+        }
+    }
 }
