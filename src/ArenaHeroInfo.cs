@@ -12,6 +12,8 @@ public class ArenaHeroInfo
 	public long fightPower;
 	public List<HeroSkin> skinList = new List<HeroSkin>();
 	public int pvpbattle;
+	public int artifactcode;
+	public int artifactquality;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -35,6 +37,8 @@ public class ArenaHeroInfo
 			skinList.Add(v_skinList);
 		}
 		pvpbattle = reader.readInt();
+		artifactcode = reader.readInt();
+		artifactquality = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -55,6 +59,8 @@ public class ArenaHeroInfo
 			skinList[i_skinList].Write(writer);
 		}
 		writer.writeInt(pvpbattle);
+		writer.writeInt(artifactcode);
+		writer.writeInt(artifactquality);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -100,7 +100,7 @@ public class EquipDataInfo : IComparable
     /// <summary>
     /// Returns value shifted left by weight; weights outside 0..62 are logged and give 0.
     /// </summary>
-    protected long GetSortValue(int value, int weight)
+    public static long GetSortValue(int value, int weight)
     {
         if (weight >= 63 || weight < 0)
         {

@@ -139,6 +139,17 @@ public class HeroPortraitCtrl : MonoBehaviour
         SetPortrait(heroId, picture, 0, campType, star, true, 0, lv);
     }
 
+    public void SetPortrait(int heroId)
+    {
+        HeroTemplateVO temp = HeroTemplateVODataCenter.GetTemplateVO(heroId);
+        if (temp == null)
+        {
+            return;
+        }
+        SetPortrait((List<HeroSkin>)null, temp, true, 0, 0);
+        SetStar(temp.star, temp.maxStar);
+    }
+
     public void SetPortrait(int heroId, int stars, List<HeroSkin> heroSkinList)
     {
         HeroTemplateVO temp = HeroTemplateVODataCenter.GetTemplateVO(heroId);

@@ -1,9 +1,10 @@
 /// <summary>
-/// Kinds named by UIChooseEquipItem.cs, UIChooseHeroItem.cs, UIRetrieveEquipRebronPanel.cs.
+/// Kinds named by UIChooseEquipItem.cs, UIChooseHeroItem.cs, UIRetrieveEquipRebronPanel.cs: the
+/// EItemType values the retrieve tabs store in ItemInfo.itemType (ornaments are stored as 14).
 /// </summary>
 public enum ItemType
 {
-    EQUIP = 0,
-    ORNAMENT = 1,
-    HERO = 2,
+    EQUIP = EItemType.EquipmentAndDebris,
+    ORNAMENT = EItemType.ornaments,
+    HERO = EItemType.Hero,
 }

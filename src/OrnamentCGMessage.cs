@@ -38,6 +38,25 @@ public class OrnamentCGMessage : CGMessage
 		msgWriter.SendPackage(needWait);
 	}
 
+	public static void CG_Grab_RoleList(int ornamentsChipCode, int type, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Grab_RoleList);
+		msgWriter.writeInt(ornamentsChipCode);
+		msgWriter.writeInt(type);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	public static void CG_Grab_OrnamentsChip(long rolekey, int ornamentsChipCode, int type, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Grab_OrnamentsChip);
+		msgWriter.writeLong(rolekey);
+		msgWriter.writeInt(ornamentsChipCode);
+		msgWriter.writeInt(type);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
 	public static void CG_Refine_Ornaments(long ornamentsKey, bool needWait = true)
 	{
 		msgWriter = ObtainWriter(NetMessageType.CG_Refine_Ornaments);

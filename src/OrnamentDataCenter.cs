@@ -65,7 +65,7 @@ public class OrnamentDataCenter
         {
             // This returns the first item in list order whose position is not EXP, or null when
             // the bag holds only EXP items.
-            if (item.ornamentsTempVO.equipType != (int)EmEquipPosition.EXP ){
+            if (item.ornamentsTempVO.equipType != (int)EmEquipPosition.JINGYANSHIPING ){
                 return item;
             }
         }
@@ -77,7 +77,7 @@ public class OrnamentDataCenter
 		List<OrnamentDataInfo> cache = new List<OrnamentDataInfo>();
 		foreach (OrnamentDataInfo item in ornamentSlotInBag)
 		{
-			if (item.ornamentsTempVO.equipType != (int)EmEquipPosition.EXP ){
+			if (item.ornamentsTempVO.equipType != (int)EmEquipPosition.JINGYANSHIPING ){
 			cache.Add(item);
 			}
 		}
@@ -91,7 +91,7 @@ public class OrnamentDataCenter
 		{
 			// Kept items must be at least GREEN grade and must not be EXP items. Both conditions
 			// have to hold.
-			if (item.ornamentsTempVO.grade >= (int)EmQualityType.GREEN && item.ornamentsTempVO.equipType != (int)EmEquipPosition.EXP ){
+			if (item.ornamentsTempVO.grade >= (int)EmQualityType.GREEN && item.ornamentsTempVO.equipType != (int)EmEquipPosition.JINGYANSHIPING ){
 				cache.Add(item);
 			}
 		}
@@ -250,7 +250,7 @@ public class OrnamentDataCenter
             {
                 // EXP items are added even when they are worn, have a higher grade or match the
                 // key. The other filters apply only to the remaining items.
-                if (item.ornamentsTempVO.equipType == (int)EmEquipPosition.EXP)
+                if (item.ornamentsTempVO.equipType == (int)EmEquipPosition.JINGYANSHIPING)
                 {
                     datas.Add(item);
                     continue;

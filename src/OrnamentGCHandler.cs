@@ -88,7 +88,7 @@ public class OrnamentGCHandler
     /// <param name="msg"></param>
     public static void GC_Refine_Ornaments(GC_Refine_Ornaments_Msg msg)
     {
-        AudioMgr.PlaySound((int)AudioSound.orn_refine);
+        AudioMgr.PlaySound(AudioMgr.AUDIOID_ORNAMENT_REFINE);
     }
 
     /// <summary>
@@ -99,7 +99,7 @@ public class OrnamentGCHandler
     {
         // The wait box is closed whatever the compose result, so input is released after any
         // reply.
-        AudioMgr.PlaySound((int)AudioSound.orn_syncpounds);
+        AudioMgr.PlaySound(AudioMgr.AUDIOID_ORNAMENT_COMPOSS);
         // 关闭等待框
         ForceInputCtrl.ShowForceInputPanel(false);
     }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class RoleInfo
 {
+	public long rolekey;
 	public int type;
 	public int lv;
 	public int heroServerData;
@@ -23,6 +24,7 @@ public class RoleInfo
 
 	public void Read(MsgReader reader)
 	{
+		rolekey = reader.readLong();
 		type = reader.readInt();
 		lv = reader.readInt();
 		heroServerData = reader.readInt();
@@ -41,6 +43,7 @@ public class RoleInfo
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeLong(rolekey);
 		writer.writeInt(type);
 		writer.writeInt(lv);
 		writer.writeInt(heroServerData);

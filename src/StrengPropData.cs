@@ -7,6 +7,7 @@ public class StrengPropData
 {
 	public int propKind;
 	public int propLevel;
+	public int propExp;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -18,6 +19,7 @@ public class StrengPropData
 	{
 		propKind = reader.readInt();
 		propLevel = reader.readInt();
+		propExp = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -29,6 +31,7 @@ public class StrengPropData
 	{
 		writer.writeInt(propKind);
 		writer.writeInt(propLevel);
+		writer.writeInt(propExp);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

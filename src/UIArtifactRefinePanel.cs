@@ -218,8 +218,8 @@ public class UIArtifactRefinePanel : UIPanelCtrlBase
             lockCostitem.SetInfo(refineCostVO.lockCostItemId, refineCostVO.lockCostItemType, refineCostVO.lockCostItemNum);
             lockOwnItem.SetInfo(refineCostVO.lockCostItemId, refineCostVO.lockCostItemType, lockItemNum);
         }
-        costItem.SetInfo(StaticDataCenter.GetConstVO().artifactsuccinctitemid, (int)EItemType.ResourceItem, refineCostVO.costItem);
-        costOwnItem.SetInfo(StaticDataCenter.GetConstVO().artifactsuccinctitemid, (int)EItemType.ResourceItem, BagDataCenter.GetItemNumByID(StaticDataCenter.GetConstVO().artifactsuccinctitemid));
+        costItem.SetInfo(StaticDataCenter.GetConstVO().artifactsuccinctitemid, (int)EItemType.NormalItem, refineCostVO.costItem);
+        costOwnItem.SetInfo(StaticDataCenter.GetConstVO().artifactsuccinctitemid, (int)EItemType.NormalItem, BagDataCenter.GetItemNumByID(StaticDataCenter.GetConstVO().artifactsuccinctitemid));
     }
 
     /// <summary>

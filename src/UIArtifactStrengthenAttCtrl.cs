@@ -103,7 +103,7 @@ public class UIArtifactStrengthenAttCtrl : MonoBehaviour
         {
             if (oldFiveVO != null && newFiveVO != null)
             {
-                attAnim.Play(oldFiveVO.attributeValue, newFiveVO.attributeValue - oldFiveVO.attributeValue);    
+                attAnim.Play(oldFiveVO.attributeValue, newFiveVO.attributeValue - oldFiveVO.attributeValue, null);    
             }
             UIArtifactStrongerPanel.Instance.ChangeToNextStrengthen();
         }

@@ -108,7 +108,7 @@ public class UIIconCtrl : MonoBehaviour {
     /// <summary>
     /// 旧版兼容保留
     /// </summary>
-    public void SetInfo(int id, int type, int count, object[] _userDataArray = null, bool formateNum = true) {
+    public void SetInfo(int id, int type, int count = 0, object[] _userDataArray = null, bool formateNum = true) {
         itemType = type;
         itemId = id;
         // Looks up the template bundle, then overrides its owned count with the caller's count.

@@ -164,7 +164,7 @@ public class UIRetrieveEquipSplitPanel : UIRetrieveTab
         {
             ItemInfo tmpinfo = new ItemInfo();
             tmpinfo.key = info.equipBagInfo.key;
-            tmpinfo.itemType = (int)EItemType.EquipMent;
+            tmpinfo.itemType = (int)EItemType.EquipmentAndDebris;
             tmpinfo.itemId = info.equipTemplateVO.equipID;
             tmpinfo.count = 1;
             tmpinfo.grade = info.equipTemplateVO.grade;

@@ -136,7 +136,7 @@ public class UIRetrieveHeroRebronPanel : UIRetrieveTab
     public List<ItemInfo> GetAutoHeroList()
     {
 
-        List<HeroData> heroDataList = HeroDataCenter.GetHeroData(HeroListType.Hero);
+        List<HeroData> heroDataList = HeroDataCenter.GetHeroData((int)HeroListType.Hero);
         List<ItemInfo> tmpList = new List<ItemInfo>();
         foreach (HeroData heroData in heroDataList)
         {
@@ -149,7 +149,7 @@ public class UIRetrieveHeroRebronPanel : UIRetrieveTab
 
             ItemInfo tmpinfo = new ItemInfo();
             tmpinfo.key = heroData.heroServerData.key;
-            tmpinfo.itemType = (int)EItemType.HERO_OWNED;
+            tmpinfo.itemType = (int)EItemType.Hero;
             tmpinfo.itemId = heroData.heroTmpl.heroID;
             tmpinfo.count = 1;
             tmpinfo.itemLv = (int)heroData.heroServerData.lv;

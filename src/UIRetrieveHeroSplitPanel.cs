@@ -155,13 +155,13 @@ public class UIRetrieveHeroSplitPanel : UIRetrieveTab
     /// <returns></returns>
     public List<ItemInfo> GetAutoHeroList()
     {
-        List<HeroData> heroDataList = HeroDataCenter.GetHeroData(HeroListType.Hero);
+        List<HeroData> heroDataList = HeroDataCenter.GetHeroData((int)HeroListType.Hero);
         List<ItemInfo> tmpList = new List<ItemInfo>();
         foreach (HeroData heroData in heroDataList)
         {
             ItemInfo tmpinfo = new ItemInfo();
             tmpinfo.key = heroData.heroServerData.key;
-            tmpinfo.itemType = (int)EItemType.HERO_OWNED;
+            tmpinfo.itemType = (int)EItemType.Hero;
             tmpinfo.itemId = heroData.heroTmpl.heroID;
             tmpinfo.itemLv = (int)heroData.heroServerData.lv;
             tmpinfo.count = 1;
@@ -200,8 +200,8 @@ public class UIRetrieveHeroSplitPanel : UIRetrieveTab
 
             ItemInfo tmpinfo = new ItemInfo();
             tmpinfo.key = heroDebrisData.heroDebrisServerData.key;
-            // herocampType 1 fragments count as Monster_Debris, and all others as HeroDebris.
-            tmpinfo.itemType = (heroDebrisData.heroDebrisTmpl.herocampType == 1) ? (int)EItemType.Monster_Debris : (int)EItemType.HeroDebris;
+            // herocampType 1 fragments count as HeroDebrisNotSingle, and all others as HeroDebris.
+            tmpinfo.itemType = (heroDebrisData.heroDebrisTmpl.herocampType == 1) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris;
             tmpinfo.itemId = heroDebrisData.heroDebrisTmpl.heroID;
             tmpinfo.count = heroDebrisData.heroDebrisServerData.count;
             // maxCount caps the + and Max buttons in the chooser at the number of fragments owned.

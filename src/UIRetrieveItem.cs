@@ -42,7 +42,7 @@ public class UIRetrieveItem : MonoBehaviour
             if (null != num)
             {
                 //只有普通英雄源显示碎片个数。
-                if (itemInfo.itemType == (int)EItemType.Monster_Debris || itemInfo.itemType == (int)EItemType.HeroDebris)
+                if (itemInfo.itemType == (int)EItemType.HeroDebrisNotSingle || itemInfo.itemType == (int)EItemType.HeroDebris)
                 {
                     num.gameObject.SetActive(true);
                     num.text = item.count.ToString();

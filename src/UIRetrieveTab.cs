@@ -77,6 +77,12 @@ public class UIRetrieveTab : MonoBehaviour
         return list;
     }
 
+    /// <summary>One field of a tab's sort key: value shifted left by weight bits.</summary>
+    protected static long GetSortValue(int value, int weight = 0)
+    {
+        return EquipDataInfo.GetSortValue(value, weight);
+    }
+
     /// <summary>Opens the confirm dialog that previews and then does the split or rebirth.</summary>
     public void DoSplitOrRebron(string title, ERetrieveType type, ERetrieveItemType itemType, List<ItemInfo> itemList, int costNum = 0)
     {
