@@ -15,6 +15,7 @@ public class ActivityList
 	public int activityType;
 	public int modelType;
 	public int operType;
+	public int activityKind;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -34,6 +35,7 @@ public class ActivityList
 		activityType = reader.readInt();
 		modelType = reader.readInt();
 		operType = reader.readInt();
+		activityKind = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -53,6 +55,7 @@ public class ActivityList
 		writer.writeInt(activityType);
 		writer.writeInt(modelType);
 		writer.writeInt(operType);
+		writer.writeInt(activityKind);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 /// </summary>
 public class BellesAwardInfo
 {
-	public bool recharge;
-	public bool cost;
+	public int recharge;
+	public int cost;
 	public int status;
 	public int id;
-	public List<int> rewardList = new List<int>();
+	public List<RewardData> rewardList = new List<RewardData>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -19,15 +19,16 @@ public class BellesAwardInfo
 
 	public void Read(MsgReader reader)
 	{
-		recharge = reader.readByte() != 0;
-		cost = reader.readByte() != 0;
+		recharge = reader.readInt();
+		cost = reader.readInt();
 		status = reader.readInt();
 		id = reader.readInt();
 		int rewardList_length = reader.readInt();
 		for (int i_rewardList = 0; i_rewardList < rewardList_length; i_rewardList++)
 		{
-			int v_rewardList = default(int);
-			v_rewardList = reader.readInt();
+			RewardData v_rewardList;
+			v_rewardList = new RewardData();
+			v_rewardList.Read(reader);
 			rewardList.Add(v_rewardList);
 		}
 		optionalSize = reader.readShort();
@@ -39,14 +40,14 @@ public class BellesAwardInfo
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeByte((byte)(recharge ? 1 : 0));
-		writer.writeByte((byte)(cost ? 1 : 0));
+		writer.writeInt(recharge);
+		writer.writeInt(cost);
 		writer.writeInt(status);
 		writer.writeInt(id);
 		writer.writeInt(rewardList.Count);
 		for (int i_rewardList = 0; i_rewardList < rewardList.Count; i_rewardList++)
 		{
-			writer.writeInt(rewardList[i_rewardList]);
+			rewardList[i_rewardList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -376,6 +376,11 @@ public class ClubDataCenter : MonoBehaviour
     }
     #endregion
 
+    public static bool IsClubFunctionOpened(ClubFunType functionID)
+    {
+        return IsClubFunctionOpened((int)functionID);
+    }
+
     public static bool IsClubFunctionOpened(int functionID)
     {
         // Function 12 always reports closed, whatever the guild level.

@@ -1,9 +1,10 @@
 /// <summary>
-/// Kinds named by CombineShopPanel.cs.
+/// Club function ids of the shop tabs named by CombineShopPanel.cs; the known ones take their
+/// EmClubFunctionID value.
 /// </summary>
 public enum ClubFunType
 {
-    CLUB_SHOP = 0,
-    CLUB_SHAKE_DICE = 1,
+    CLUB_SHOP = (int)EmClubFunctionID.NormalShop,
+    CLUB_SHAKE_DICE = (int)EmClubFunctionID.ShakeDice,
     CLUB_CAMPFIRE = 2,
 }

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class ComebackBean
 {
 	public int status;
-	public List<int> list = new List<int>();
+	public List<RewardData> list = new List<RewardData>();
 	public int id;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -21,8 +21,9 @@ public class ComebackBean
 		int list_length = reader.readInt();
 		for (int i_list = 0; i_list < list_length; i_list++)
 		{
-			int v_list = default(int);
-			v_list = reader.readInt();
+			RewardData v_list;
+			v_list = new RewardData();
+			v_list.Read(reader);
 			list.Add(v_list);
 		}
 		id = reader.readInt();
@@ -39,7 +40,7 @@ public class ComebackBean
 		writer.writeInt(list.Count);
 		for (int i_list = 0; i_list < list.Count; i_list++)
 		{
-			writer.writeInt(list[i_list]);
+			list[i_list].Write(writer);
 		}
 		writer.writeInt(id);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

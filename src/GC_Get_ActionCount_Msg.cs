@@ -7,6 +7,8 @@ public class GC_Get_ActionCount_Msg
 {
 	public int feedback;
 	public int getactionstatus;
+	public int yestodayactivecount;
+	public int todayactivecount;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -18,6 +20,8 @@ public class GC_Get_ActionCount_Msg
 	{
 		feedback = reader.readInt();
 		getactionstatus = reader.readInt();
+		yestodayactivecount = reader.readInt();
+		todayactivecount = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -29,6 +33,8 @@ public class GC_Get_ActionCount_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeInt(getactionstatus);
+		writer.writeInt(yestodayactivecount);
+		writer.writeInt(todayactivecount);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -9,7 +9,7 @@ public class GC_Resident_Activity_Msg
 	public int activityId;
 	public long startTime;
 	public long endTime;
-	public List<int> activityGiftBeanList = new List<int>();
+	public List<ActivityGiftBean> activityGiftBeanList = new List<ActivityGiftBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -26,8 +26,9 @@ public class GC_Resident_Activity_Msg
 		int activityGiftBeanList_length = reader.readInt();
 		for (int i_activityGiftBeanList = 0; i_activityGiftBeanList < activityGiftBeanList_length; i_activityGiftBeanList++)
 		{
-			int v_activityGiftBeanList = default(int);
-			v_activityGiftBeanList = reader.readInt();
+			ActivityGiftBean v_activityGiftBeanList;
+			v_activityGiftBeanList = new ActivityGiftBean();
+			v_activityGiftBeanList.Read(reader);
 			activityGiftBeanList.Add(v_activityGiftBeanList);
 		}
 		optionalSize = reader.readShort();
@@ -46,7 +47,7 @@ public class GC_Resident_Activity_Msg
 		writer.writeInt(activityGiftBeanList.Count);
 		for (int i_activityGiftBeanList = 0; i_activityGiftBeanList < activityGiftBeanList.Count; i_activityGiftBeanList++)
 		{
-			writer.writeInt(activityGiftBeanList[i_activityGiftBeanList]);
+			activityGiftBeanList[i_activityGiftBeanList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

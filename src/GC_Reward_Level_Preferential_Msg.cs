@@ -7,7 +7,7 @@ public class GC_Reward_Level_Preferential_Msg
 {
 	public int feedback;
 	public long preferentialTime;
-	public int lvPreferential;
+	public LvPreferential lvPreferential = new LvPreferential();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -19,7 +19,8 @@ public class GC_Reward_Level_Preferential_Msg
 	{
 		feedback = reader.readInt();
 		preferentialTime = reader.readLong();
-		lvPreferential = reader.readInt();
+		lvPreferential = new LvPreferential();
+		lvPreferential.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -31,7 +32,7 @@ public class GC_Reward_Level_Preferential_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeLong(preferentialTime);
-		writer.writeInt(lvPreferential);
+		lvPreferential.Write(writer);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

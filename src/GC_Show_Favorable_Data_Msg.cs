@@ -8,11 +8,11 @@ public class GC_Show_Favorable_Data_Msg
 	public int feedback;
 	public int buyNum;
 	public long lastTime;
-	public List<int> list1 = new List<int>();
+	public List<RewardData> list1 = new List<RewardData>();
 	public string desc = string.Empty;
 	public int rechargeId;
 	public int day;
-	public List<int> list2 = new List<int>();
+	public List<RewardData> list2 = new List<RewardData>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -28,8 +28,9 @@ public class GC_Show_Favorable_Data_Msg
 		int list1_length = reader.readInt();
 		for (int i_list1 = 0; i_list1 < list1_length; i_list1++)
 		{
-			int v_list1 = default(int);
-			v_list1 = reader.readInt();
+			RewardData v_list1;
+			v_list1 = new RewardData();
+			v_list1.Read(reader);
 			list1.Add(v_list1);
 		}
 		desc = reader.readUTF();
@@ -38,8 +39,9 @@ public class GC_Show_Favorable_Data_Msg
 		int list2_length = reader.readInt();
 		for (int i_list2 = 0; i_list2 < list2_length; i_list2++)
 		{
-			int v_list2 = default(int);
-			v_list2 = reader.readInt();
+			RewardData v_list2;
+			v_list2 = new RewardData();
+			v_list2.Read(reader);
 			list2.Add(v_list2);
 		}
 		optionalSize = reader.readShort();
@@ -57,7 +59,7 @@ public class GC_Show_Favorable_Data_Msg
 		writer.writeInt(list1.Count);
 		for (int i_list1 = 0; i_list1 < list1.Count; i_list1++)
 		{
-			writer.writeInt(list1[i_list1]);
+			list1[i_list1].Write(writer);
 		}
 		writer.writeUTF(desc);
 		writer.writeInt(rechargeId);
@@ -65,7 +67,7 @@ public class GC_Show_Favorable_Data_Msg
 		writer.writeInt(list2.Count);
 		for (int i_list2 = 0; i_list2 < list2.Count; i_list2++)
 		{
-			writer.writeInt(list2[i_list2]);
+			list2[i_list2].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,10 +6,10 @@ using System.Collections.Generic;
 public class GC_Show_LimitRecruitDetail_Msg
 {
 	public int feedback;
-	public List<int> limitRecruitRankRewardList = new List<int>();
-	public int limitRecruitMyRankInfoBean;
-	public List<int> limitRecruitRankList = new List<int>();
-	public List<int> limitRecruitScoreRewardList = new List<int>();
+	public List<LimitRecruitRankRewardBean> limitRecruitRankRewardList = new List<LimitRecruitRankRewardBean>();
+	public LimitRecruitMyRankInfoBean limitRecruitMyRankInfoBean = new LimitRecruitMyRankInfoBean();
+	public List<LimitRecruitRankBean> limitRecruitRankList = new List<LimitRecruitRankBean>();
+	public List<LimitRecruitScoreRewardBean> limitRecruitScoreRewardList = new List<LimitRecruitScoreRewardBean>();
 	public List<int> rewardScoreIdList = new List<int>();
 	public long endTime;
 	public int activityId;
@@ -28,23 +28,27 @@ public class GC_Show_LimitRecruitDetail_Msg
 		int limitRecruitRankRewardList_length = reader.readInt();
 		for (int i_limitRecruitRankRewardList = 0; i_limitRecruitRankRewardList < limitRecruitRankRewardList_length; i_limitRecruitRankRewardList++)
 		{
-			int v_limitRecruitRankRewardList = default(int);
-			v_limitRecruitRankRewardList = reader.readInt();
+			LimitRecruitRankRewardBean v_limitRecruitRankRewardList;
+			v_limitRecruitRankRewardList = new LimitRecruitRankRewardBean();
+			v_limitRecruitRankRewardList.Read(reader);
 			limitRecruitRankRewardList.Add(v_limitRecruitRankRewardList);
 		}
-		limitRecruitMyRankInfoBean = reader.readInt();
+		limitRecruitMyRankInfoBean = new LimitRecruitMyRankInfoBean();
+		limitRecruitMyRankInfoBean.Read(reader);
 		int limitRecruitRankList_length = reader.readInt();
 		for (int i_limitRecruitRankList = 0; i_limitRecruitRankList < limitRecruitRankList_length; i_limitRecruitRankList++)
 		{
-			int v_limitRecruitRankList = default(int);
-			v_limitRecruitRankList = reader.readInt();
+			LimitRecruitRankBean v_limitRecruitRankList;
+			v_limitRecruitRankList = new LimitRecruitRankBean();
+			v_limitRecruitRankList.Read(reader);
 			limitRecruitRankList.Add(v_limitRecruitRankList);
 		}
 		int limitRecruitScoreRewardList_length = reader.readInt();
 		for (int i_limitRecruitScoreRewardList = 0; i_limitRecruitScoreRewardList < limitRecruitScoreRewardList_length; i_limitRecruitScoreRewardList++)
 		{
-			int v_limitRecruitScoreRewardList = default(int);
-			v_limitRecruitScoreRewardList = reader.readInt();
+			LimitRecruitScoreRewardBean v_limitRecruitScoreRewardList;
+			v_limitRecruitScoreRewardList = new LimitRecruitScoreRewardBean();
+			v_limitRecruitScoreRewardList.Read(reader);
 			limitRecruitScoreRewardList.Add(v_limitRecruitScoreRewardList);
 		}
 		int rewardScoreIdList_length = reader.readInt();
@@ -77,18 +81,18 @@ public class GC_Show_LimitRecruitDetail_Msg
 		writer.writeInt(limitRecruitRankRewardList.Count);
 		for (int i_limitRecruitRankRewardList = 0; i_limitRecruitRankRewardList < limitRecruitRankRewardList.Count; i_limitRecruitRankRewardList++)
 		{
-			writer.writeInt(limitRecruitRankRewardList[i_limitRecruitRankRewardList]);
+			limitRecruitRankRewardList[i_limitRecruitRankRewardList].Write(writer);
 		}
-		writer.writeInt(limitRecruitMyRankInfoBean);
+		limitRecruitMyRankInfoBean.Write(writer);
 		writer.writeInt(limitRecruitRankList.Count);
 		for (int i_limitRecruitRankList = 0; i_limitRecruitRankList < limitRecruitRankList.Count; i_limitRecruitRankList++)
 		{
-			writer.writeInt(limitRecruitRankList[i_limitRecruitRankList]);
+			limitRecruitRankList[i_limitRecruitRankList].Write(writer);
 		}
 		writer.writeInt(limitRecruitScoreRewardList.Count);
 		for (int i_limitRecruitScoreRewardList = 0; i_limitRecruitScoreRewardList < limitRecruitScoreRewardList.Count; i_limitRecruitScoreRewardList++)
 		{
-			writer.writeInt(limitRecruitScoreRewardList[i_limitRecruitScoreRewardList]);
+			limitRecruitScoreRewardList[i_limitRecruitScoreRewardList].Write(writer);
 		}
 		writer.writeInt(rewardScoreIdList.Count);
 		for (int i_rewardScoreIdList = 0; i_rewardScoreIdList < rewardScoreIdList.Count; i_rewardScoreIdList++)

@@ -83,7 +83,7 @@ public class GetNewHaremHeroPanel : UIPanelCtrlBase {
         funcName.text = StormLocalization.Get(heroVO.nameType);
 
         // The name is always shown in the white quality colour, whatever the hero's quality.
-        funcName.color = MUtils.GetQualityColor(ItemQualityType.WHITE);
+        funcName.color = MUtils.GetQualityColor((int)ItemQualityType.WHITE);
 
         //3. 卡牌技能描述
         HaremTemplateVO haremVO = HaremTemplateVODataCenter.GetTemplateVO(heroID, true);

@@ -41,7 +41,7 @@ public class HappyGoDataCenter
 
         if (panel != null)
         {
-            isActive = panel.transform.IsActive();
+            isActive = MUtils.IsActive(panel.transform);
         }
 
         return isActive;

@@ -140,7 +140,7 @@ public class MonthCardItemCtrl : MonoBehaviour {
 
     public void OnBtnRechargeClick()
     {
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.EmFunctionID_RechargePanel))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.Recharge))
             return;
         UIPanelManagerLocal.instance.OpenPanel("City/RechargePanel");
     }

@@ -34,7 +34,7 @@ public class RechargeItemCtrl : UISuperGridItemCtrl
 
         // The template from the grid data is replaced here by the one looked up for the COMMON
         // status, so every field read below comes from that lookup, not from the list entry.
-        rechargeItemData.chargeTempVO = ChargeDataCenter.GetChargeTemplateVOByStatus(EMChargeStatus.COMMON);
+        rechargeItemData.chargeTempVO = ChargeDataCenter.GetChargeTemplateVOByStatus((int)EMChargeStatus.COMMON);
 
         imgIcon.SetImage(rechargeItemData.chargeTempVO.iconID);
 

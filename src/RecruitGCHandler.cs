@@ -15,9 +15,9 @@ public class RecruitGCHandler
     {
         RecruitDataCenter.ShowRecruit(msg);
         RedPointManager.GetInstance().RecruitCanFree();
-        // Index SENIOR_RECRUIT is read from the list, so the list must hold an entry at that index
+        // Index Senior is read from the list, so the list must hold an entry at that index
         // or this throws.
-        NotificationManager.GetInstance().NotifyFreeRecruit(msg.recruitList[(int)EmRecruitType.SENIOR_RECRUIT].freeCdTime);
+        NotificationManager.GetInstance().NotifyFreeRecruit(msg.recruitList[(int)EmRecruitType.Senior].freeCdTime);
     }
 
     /// <summary>

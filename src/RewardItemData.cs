@@ -7,7 +7,7 @@ public class RewardItemData
 {
 	public int rewardId;
 	public int rewardKind;
-	public bool rewardCount;
+	public int rewardCount;
 	public int flicker;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -20,7 +20,7 @@ public class RewardItemData
 	{
 		rewardId = reader.readInt();
 		rewardKind = reader.readInt();
-		rewardCount = reader.readByte() != 0;
+		rewardCount = reader.readInt();
 		flicker = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -33,7 +33,7 @@ public class RewardItemData
 	{
 		writer.writeInt(rewardId);
 		writer.writeInt(rewardKind);
-		writer.writeByte((byte)(rewardCount ? 1 : 0));
+		writer.writeInt(rewardCount);
 		writer.writeInt(flicker);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

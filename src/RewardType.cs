@@ -1,7 +1,8 @@
 /// <summary>
-/// Kinds named by SignInPanel.cs.
+/// Reward kinds named by SignInPanel.cs, compared with the int item types of the templates.
+/// HERO_TAG is a hero reward.
 /// </summary>
-public enum RewardType
+public static class RewardType
 {
-    HERO_TAG = 0,
+    public const int HERO_TAG = (int)EItemType.Hero;
 }

@@ -121,6 +121,11 @@ public class RoleDataCenter
 		return openedFunctionIds.Contains(functionId);
 	}
 
+	public static bool IsFunctionOpened(FUN_TYPE functionId)
+	{
+		return IsFunctionOpened((int)functionId);
+	}
+
 	/// <summary>
 	/// True when the function is open; otherwise its "not open yet" tip (clickTips) pops up and the
 	/// answer is false. bfly is passed to the tip as it is.

@@ -368,7 +368,7 @@ public class ShopUtil {
                         if(HeroDataCenter.IsHeroOwned_Reincarnation(shopData.tmpl.ranking)){
                             label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
                         }else{
-                            label.text = string.Format("{0}{1}[-]", MUtils.GetHeroQualityColor(HeroColorType.Wonder), StormLocalization.Get("SHOP_ITEM_OWNHERO_CAN_EXCHANGE")); 
+                            label.text = string.Format("{0}{1}[-]", MUtils.GetHeroQualityColor((int)HeroColorType.Wonder), StormLocalization.Get("SHOP_ITEM_OWNHERO_CAN_EXCHANGE")); 
                         }
                     }else{
                         label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);

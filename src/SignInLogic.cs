@@ -11,6 +11,17 @@ public class SignIn30DaysData
 
 public class SignInLogic
 {
+    // Sign-in types: the 7-day track, and the normal and luxury 30-day tracks.
+    public const int SEVEN_DAY_SIGN_IN_TYPE = 1;
+    public const int NORMAL_SIGN_IN_TYPE = 2;
+    public const int LUXURY_SIGN_IN_TYPE = 3;
+
+    // Day states as PraseSignInfo gives them; 9 is a day not reached yet.
+    public const int TO_SIGN_IN_STATE = 0;
+    public const int SIGNED_IN_STATE = 1;
+    public const int NEXT_SIGN_IN_TO_FILL_NEED_RECHARGE_STATE = 2;
+    public const int EXPIRED_STATE = 3;
+
     public static List<SignInInfo> signInDataList = new List<SignInInfo>();
 
     public SignInLogic()

@@ -69,8 +69,8 @@ public class TreasureUIpanel : UIPanelCtrlBase
 
     public void SetEffectStart()
     {
-        EnumAniStatus statue = isJumpAnimator ? EnumAniStatus.speedUp : EnumAniStatus.normal;
-        luckyAnimationCtrl.Play(TreasureDataCenter.totalLuckValue, _luckCritCount: TreasureDataCenter.totalLuckCritCount, _ancitySatus: statue);
+        EnumAniStatus statue = isJumpAnimator ? EnumAniStatus.LuckyFlyEnd : EnumAniStatus.LuckyFlyStart;
+        luckyAnimationCtrl.Play(TreasureDataCenter.totalLuckValue, TreasureDataCenter.totalLuckCritCount, statue);
     }
 
 
@@ -292,7 +292,7 @@ public class TreasureUIpanel : UIPanelCtrlBase
     {
         if (dataList == null || dataList.Count == 0)
             return;
-        dataList.QuickSort(0, dataList.Count - 1);
+        MUtils.QuickSort(dataList, 0, dataList.Count - 1);
     }
 
     public void OnBtnHelpClicked()

@@ -86,7 +86,7 @@ public class UICountDownTimer : MonoBehaviour {
         }
     }
 
-    public void StartCountDown(long time, GameObject handler, string endfunc, TimerType type, long warningTime = 0, string warningFunc = null)
+    public void StartCountDown(long time, GameObject handler = null, string endfunc = null, TimerType type = TimerType.SystemTime, long warningTime = 0, string warningFunc = null)
     {
         this.time = time;
         this.handler = handler;

@@ -6,6 +6,14 @@ using UnityEngine;
 /// </summary>
 public class UIIconCtrl : MonoBehaviour {
 
+    /// <summary>
+    /// Reward kinds passed to SetInfo as its type; Item is an ordinary item.
+    /// </summary>
+    public enum RewardItemType
+    {
+        Item = (int)EItemType.NormalItem,
+    }
+
     public UIImageCtrl heroLevelImg;
     public UIImageCtrl iconImg;
     public UISprite qualityBg;

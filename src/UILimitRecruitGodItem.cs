@@ -23,7 +23,7 @@ public class UILimitRecruitGodItem : UISuperGridItemCtrl
             return;
         }
 
-        heroPortraitCtrl.SetPortrait(heroTempVO.heroID, heroTempVO.star);
+        heroPortraitCtrl.SetPortrait(heroTempVO.heroID, heroTempVO.star, null);
         //左侧奖励物品
         awardCtrl.SetRewardData(limitRecruitHeroBean.heroGiftReward);
     }

@@ -62,7 +62,7 @@ public class UILogPromptPanel : UIPanelCtrlBase
         emptyCountDown.SetShowTimeFunc(SetCountDownTimer);
     }
 
-    public void SetClickFunc(UILogPromptPanel.handlefunc okfunc, UILogPromptPanel.handlefunc cancelfunc)
+    public void SetClickFunc(UILogPromptPanel.handlefunc okfunc, UILogPromptPanel.handlefunc cancelfunc = null)
     {
         okFunc = okfunc;
         this.cancelfunc = cancelfunc;

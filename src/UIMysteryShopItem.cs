@@ -98,7 +98,7 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 		this.iconCtrl.showTipsOnClick = true;
 		commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(coinType, 0, false);
 		this.costImage.SetImage(commonItemInfo.iconID);
-		this.costNum.text = MUtils.FormatNumber((ulong)((long)price));
+		this.costNum.text = MUtils.FormatNumber((long)price);
 		// Each refresh resets the flags first so a reused cell keeps no state from a previous
 		// item.
 		this.boughtObj.SetActive(isBuy > 0);

@@ -158,7 +158,7 @@ public class UIOperationActivityPanel : UIPanelCtrlBase
             }
             else if (list[0].activityListData.modelType == (int)ActivtyTemplateType.Exchange)
             {
-                RedPointManager.GetInstance().OperationActiviyModeExchange(list[0].activityListData.activityId);
+                RedPointManager.GetInstance().OperationActiviyModeExchange(list[0].activityListData.activityId, 0);
             }
         }
     }
@@ -174,7 +174,7 @@ public class UIOperationActivityPanel : UIPanelCtrlBase
             ActivityCGMessage.CG_Show_ActivityDetail(item.operationData.activityListData.activityId);
             if (item.operationData.activityListData.modelType == (int)ActivtyTemplateType.Exchange)
             {
-                RedPointManager.GetInstance().OperationActiviyModeExchange(item.operationData.activityListData.activityId);
+                RedPointManager.GetInstance().OperationActiviyModeExchange(item.operationData.activityListData.activityId, 0);
             }
         }
         preOItem = item;

@@ -139,7 +139,7 @@ public class UIOperationActivityTemplateCommon : UIOperationActivityTemplate
         {
             conditionGrid.ClearObjList(true);
         }
-        if (activityData.activityListData.modelType != (int)FengBao_StaticData.ActivtyTemplateType.CommonWithProgressBar)
+        if (activityData.activityListData.modelType != (int)ActivtyTemplateType.CommonWithProgressBar)
         {
             conditionGrid.SetInfoList(itemList, conditionPerfab, false, true);
         }

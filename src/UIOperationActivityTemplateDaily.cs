@@ -195,6 +195,6 @@ public class UIOperationActivityTemplateDaily : UIOperationActivityTemplate
     public void OnTodayBtnClick()
     {
         // Assumes Init found today's entry; with curActivityItem null this click throws.
-        ActivityCGMessage.CG_Get_ActivityReward(activityData.activityListData.activityId, curActivityItem.activityItemId);
+        ActivityCGMessage.CG_Get_ActivityReward(activityData.activityListData.activityId, curActivityItem.activityItemId, 1);
     }
 }

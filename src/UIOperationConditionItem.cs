@@ -86,7 +86,7 @@ public class UIOperationConditionItem : UISuperGridItemCtrl
 
     public void OnRewardBtnClick()
     {
-        ActivityCGMessage.CG_Get_ActivityReward(operationCondition.activityList.activityId, operationCondition.activityItemBean.activityItemId);
+        ActivityCGMessage.CG_Get_ActivityReward(operationCondition.activityList.activityId, operationCondition.activityItemBean.activityItemId, 1);
     }
 
     public void OnJumpToBtnClick()

@@ -57,7 +57,7 @@ public class UIOperationDayDetail : UIPanelCtrlBase
     public void OnRewardBtnClick()
     {
         // The popup closes right after the claim is sent, without waiting for the reply.
-        ActivityCGMessage.CG_Get_ActivityReward(activityList.activityId, activityItemBean.activityItemId);
+        ActivityCGMessage.CG_Get_ActivityReward(activityList.activityId, activityItemBean.activityItemId, 1);
 
         CloseClick();
     }

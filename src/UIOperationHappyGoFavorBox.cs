@@ -66,6 +66,6 @@ public class UIOperationHappyGoFavorBox : MonoBehaviour {
     public void OnBoxClick()
     {
         UIDailyTaskBoxAwardPanel panel = UIPanelManagerLocal.instance.OpenPanel("City/DailyTaskBoxAwardPanel") as UIDailyTaskBoxAwardPanel;
-        panel.SetInfo(scoreBoxInfo.itemRewardList, status);
+        panel.SetInfo(scoreBoxInfo.itemRewardList, status, null);
     }
 }

@@ -110,7 +110,7 @@ public class UIOperationHappyGoGameMoveObjectCtrl : MonoBehaviour {
 			case (int)EmHappyGoGameRoadCellType.DoubleAward:
 				gameCtrl.tipDlg.SetData(EmHappyGoGameRoadCellType.DoubleAward);
 				break;
-			case (int)EmHappyGoGameRoadCellType.NormalAward:
+			case (int)EmHappyGoGameRoadCellType.Item:
 				CommonRewardPanel.Clear();
 				int tmpCount = t.itemNum;
 				GC_Show_HappyGo_ActivityDetail_Msg gc = HappyGoDataCenter.GetHappyGoDetail();

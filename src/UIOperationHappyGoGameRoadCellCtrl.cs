@@ -21,11 +21,11 @@ public class UIOperationHappyGoGameRoadCellCtrl : MonoBehaviour
 	/// </summary>
 	public void SetData(HappyGoTemplateVO tmpl){
 		myTmpl = tmpl;
-		if (tmpl.roadType == (int)EmHappyGoGameRoadCellType.Normal) {
+		if (tmpl.roadType == (int)EmHappyGoGameRoadCellType.StarPos) {
 			itemCtrl.gameObject.SetActive(false);
 			specialSprite.gameObject.SetActive(false);
 		}
-		else if (tmpl.roadType == (int)EmHappyGoGameRoadCellType.NormalAward) {
+		else if (tmpl.roadType == (int)EmHappyGoGameRoadCellType.Item) {
 			itemCtrl.gameObject.SetActive(true);
 			itemCtrl.SetInfo(tmpl.itemId, tmpl.itemType, tmpl.itemNum, null, true);
 			specialSprite.gameObject.SetActive(false);

@@ -85,7 +85,7 @@ public class UIOperationLevelPreferentialPanel : UIPanelCtrlBase
 	public void OnRechargeBtn () 
 	{
 		// Recharge only opens once that function is unlocked.
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips((byte)FunctionOpen.RECHARGE, false))
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips((byte)EmFunctionID.Recharge, false))
 		{
 			return;
 		}

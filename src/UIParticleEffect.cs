@@ -142,7 +142,7 @@ public class UIParticleEffect : MonoBehaviour
 	/// <summary>
 	/// Timed play: Update counts time down and then stops and calls endFunc.
 	/// </summary>
-	public void Play(float time, CommonDefine.voidfunc endFunc)
+	public void Play(float time, CommonDefine.voidfunc endFunc = null)
 	{
 		isPlay = true;
 		playTime = time;
