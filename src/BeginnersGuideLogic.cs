@@ -360,7 +360,7 @@ public static class BeginnersGuideLogic
     /// </summary>
     /// <param name="e"></param>
     /// <param name="arg"></param>
-    public static void ProcessEvent(EmGuideEvent e, int arg)
+    public static void ProcessEvent(EmGuideEvent e, int arg = 0)
     {
         if (!isInited || hasLogout)
             return;

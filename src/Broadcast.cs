@@ -6,7 +6,8 @@ using System.Collections.Generic;
 public class Broadcast
 {
 	public int type;
-	public List<int> paramList = new List<int>();
+	public string triggerid;
+	public List<BroadcastParam> paramList = new List<BroadcastParam>();
 	public int priority;
 	public long intervaltime;
 	public int count;
@@ -22,11 +23,13 @@ public class Broadcast
 	public void Read(MsgReader reader)
 	{
 		type = reader.readInt();
+		triggerid = reader.readUTF();
 		int paramList_length = reader.readInt();
 		for (int i_paramList = 0; i_paramList < paramList_length; i_paramList++)
 		{
-			int v_paramList = default(int);
-			v_paramList = reader.readInt();
+			BroadcastParam v_paramList;
+			v_paramList = new BroadcastParam();
+			v_paramList.Read(reader);
 			paramList.Add(v_paramList);
 		}
 		priority = reader.readInt();
@@ -44,10 +47,11 @@ public class Broadcast
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(type);
+		writer.writeUTF(triggerid);
 		writer.writeInt(paramList.Count);
 		for (int i_paramList = 0; i_paramList < paramList.Count; i_paramList++)
 		{
-			writer.writeInt(paramList[i_paramList]);
+			paramList[i_paramList].Write(writer);
 		}
 		writer.writeInt(priority);
 		writer.writeLong(intervaltime);

@@ -1,7 +1,9 @@
 /// <summary>
-/// Kinds named by UseHornSlideTab.cs.
+/// Item kinds as MaterialOriginPanel.GetCommonItemInfo takes them (ints); each is the matching
+/// EItemType value.
 /// </summary>
-public enum CommonItemType
+public static class CommonItemType
 {
-    PropType = 0,
+    /// <summary>A single prop, looked up by its item id.</summary>
+    public const int PropType = (int)EItemType.NormalItem;
 }

@@ -124,7 +124,7 @@ public static class DialogueLogic
     /// away so callers go on; if another dialogue is playing, the call is refused without running
     /// the callback.
     /// </summary>
-    public static bool PlayDialog(int dialogID, bool _pauseGame, VoidDelegate endCallback = null)
+    public static bool PlayDialog(int dialogID, bool _pauseGame = false, VoidDelegate endCallback = null)
     {
         if (!isInited)
         {

@@ -36,7 +36,17 @@ public enum EmDialogueType
     /// <summary>
     /// 动画终了
     /// </summary>
-    animEndDlg = 6
+    animEndDlg = 6,
+
+    /// <summary>
+    /// The values below are DialogueTemplateVO.dialogueType, the way DialoguePanel shows a line,
+    /// not the moment it is played.
+    /// </summary>
+    NormalDialog = 1,
+    LargeTextDialog = 2,
+    WordByWordDialog = 3,
+    ShakingMiddleTextShawDialogNoBg = 4,
+    MiddleTextShawDialogWithoutBg = 5
 }
 
 /// <summary>

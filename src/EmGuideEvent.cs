@@ -7,7 +7,7 @@ using global::UnityEngine;
 public enum EmGuideEvent
 {
 	/// <summary>
-	/// The values run 1 through 26; appending at the end keeps the existing values stable.
+	/// The values run 1 through 29; appending at the end keeps the existing values stable.
 	/// </summary>
 	MountPointClicked = 1,
 	NewFunctionOpened,
@@ -34,5 +34,15 @@ public enum EmGuideEvent
 	LevelUpNotePanelClosed,
 	DragFinished,
 	CameraAutoMoveFinished,
-	BgDragTipAnimationFinished
+	BgDragTipAnimationFinished,
+	/// <summary>
+	/// As a step's openEvent: the step opens once arg reaches its openArgument, not only on an
+	/// equal arg.
+	/// </summary>
+	GuideTriggeredByNewbeEvent,
+	/// <summary>
+	/// As a step's openEvent: the step is shown as soon as the step before it finishes.
+	/// </summary>
+	GuideTriggeredByGuide,
+	DialogueFinished
 }

@@ -9,5 +9,13 @@ public enum EmGuidePresentation
 	Default,
 	SkillDragging,
 	Empty,
-	Tip
+	Tip,
+	/// <summary>
+	/// The step shows no pointer or mask: it waits (openArgument2 ms) and then plays its dialogue.
+	/// </summary>
+	Dialogue,
+	/// <summary>
+	/// The step plays tipDialogID as a newbie dialogue without the mask.
+	/// </summary>
+	Dialog_Novices
 }

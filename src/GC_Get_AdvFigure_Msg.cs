@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_AdvFigure_Msg
 {
 	public int feedback;
-	public List<int> advFigureList = new List<int>();
+	public List<AdvFigureBean> advFigureList = new List<AdvFigureBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,12 @@ public class GC_Get_AdvFigure_Msg
 		int advFigureList_length = reader.readInt();
 		for (int i_advFigureList = 0; i_advFigureList < advFigureList_length; i_advFigureList++)
 		{
-			int v_advFigureList = default(int);
-			v_advFigureList = reader.readInt();
+			AdvFigureBean v_advFigureList = new AdvFigureBean();
+			v_advFigureList.textId = reader.readInt();
+			v_advFigureList.picId = reader.readInt();
+			v_advFigureList.moduleId = reader.readInt();
+			v_advFigureList.textureId = reader.readInt();
+			v_advFigureList.index = reader.readInt();
 			advFigureList.Add(v_advFigureList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +41,12 @@ public class GC_Get_AdvFigure_Msg
 		writer.writeInt(advFigureList.Count);
 		for (int i_advFigureList = 0; i_advFigureList < advFigureList.Count; i_advFigureList++)
 		{
-			writer.writeInt(advFigureList[i_advFigureList]);
+			AdvFigureBean v_advFigureList = advFigureList[i_advFigureList];
+			writer.writeInt(v_advFigureList.textId);
+			writer.writeInt(v_advFigureList.picId);
+			writer.writeInt(v_advFigureList.moduleId);
+			writer.writeInt(v_advFigureList.textureId);
+			writer.writeInt(v_advFigureList.index);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_Broadcast_Msg
 {
 	public int feedback;
-	public List<int> broadcastList = new List<int>();
+	public Broadcast broadcastList = new Broadcast();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,13 +17,8 @@ public class GC_Get_Broadcast_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int broadcastList_length = reader.readInt();
-		for (int i_broadcastList = 0; i_broadcastList < broadcastList_length; i_broadcastList++)
-		{
-			int v_broadcastList = default(int);
-			v_broadcastList = reader.readInt();
-			broadcastList.Add(v_broadcastList);
-		}
+		broadcastList = new Broadcast();
+		broadcastList.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -34,11 +29,7 @@ public class GC_Get_Broadcast_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeInt(broadcastList.Count);
-		for (int i_broadcastList = 0; i_broadcastList < broadcastList.Count; i_broadcastList++)
-		{
-			writer.writeInt(broadcastList[i_broadcastList]);
-		}
+		broadcastList.Write(writer);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

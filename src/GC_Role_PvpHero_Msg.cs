@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class GC_Role_PvpHero_Msg
 {
 	public int feedback;
+	public List<RoleHeroBean> roleHeroList = new List<RoleHeroBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +17,14 @@ public class GC_Role_PvpHero_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		int roleHeroList_length = reader.readInt();
+		for (int i_roleHeroList = 0; i_roleHeroList < roleHeroList_length; i_roleHeroList++)
+		{
+			RoleHeroBean v_roleHeroList;
+			v_roleHeroList = new RoleHeroBean();
+			v_roleHeroList.Read(reader);
+			roleHeroList.Add(v_roleHeroList);
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +35,11 @@ public class GC_Role_PvpHero_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(roleHeroList.Count);
+		for (int i_roleHeroList = 0; i_roleHeroList < roleHeroList.Count; i_roleHeroList++)
+		{
+			roleHeroList[i_roleHeroList].Write(writer);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class GC_War_Start_Msg
 {
 	public int feedback;
+	public int secrId;
 	public int waveId;
 	public List<int> heroHelpInfoList = new List<int>();
 	public short optionalSize;
@@ -18,6 +19,7 @@ public class GC_War_Start_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		secrId = reader.readInt();
 		waveId = reader.readInt();
 		int heroHelpInfoList_length = reader.readInt();
 		for (int i_heroHelpInfoList = 0; i_heroHelpInfoList < heroHelpInfoList_length; i_heroHelpInfoList++)
@@ -36,6 +38,7 @@ public class GC_War_Start_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeInt(secrId);
 		writer.writeInt(waveId);
 		writer.writeInt(heroHelpInfoList.Count);
 		for (int i_heroHelpInfoList = 0; i_heroHelpInfoList < heroHelpInfoList.Count; i_heroHelpInfoList++)

@@ -120,7 +120,7 @@ public class GuidePointerCtrl : MonoBehaviour
 
         // A drag step needs the skill ready; otherwise the step is reported as finished at once so
         // the guide does not stall.
-        if (tmpl.presentation == (int)GuidePresentation.MoveUnit)
+        if (tmpl.presentation == (int)EmGuidePresentation.SkillDragging)
         {
             skillCtrl = mountPoint.bindOjbect.GetComponent<BattleUISkillCtrl>();
             if (skillCtrl.castState != SkillCastState.STAET)
@@ -159,7 +159,7 @@ public class GuidePointerCtrl : MonoBehaviour
         }
         transform.position      = pointerTargetPos;
 
-        if (tmpl.presentation == (int)GuidePresentation.MoveUnit)
+        if (tmpl.presentation == (int)EmGuidePresentation.SkillDragging)
         {
             var nextTmpl = BeginnersGuideLogic.GetNextGuideTemplate();
             dragTargetMountPoint = GetNextMountPoint(nextTmpl);

@@ -214,11 +214,11 @@ public class IdleRewardPanel : UIPanelCtrlBase
     {
         if (title == null)
         {
-            UIPanelManagerGlobal.instance.OpenPanel(EmPanel.CommonRewardPanel, rewardList);
+            UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.CommonRewardPanel, rewardList);
         }
         else
         {
-            UIPanelManagerGlobal.instance.OpenPanel(EmPanel.CommonRewardPanel, rewardList, title);
+            UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.CommonRewardPanel, rewardList, title);
         }
     }
     //将传入的奖励分为财富（货币）和道具

@@ -743,7 +743,7 @@ public class RedPointManager
         List<DailyTaskData> dailyList = DailyTaskDatacenter.GetDailyTaskList();  
         foreach(DailyTaskData proData in dailyList)
         {
-            if(proData.GetTaskStatus() != EmDailyTaskState.EmUnFinished)
+            if(proData.GetTaskStatus() != DailyTaskData.DailyTaskStatus.unfinish)
             {
                 isHave = true;
                 break;
@@ -911,7 +911,7 @@ public class RedPointManager
         proData.redPointsList = new List<RedPointInfo>();
         RedPointInfo info = new RedPointInfo();
         info.isLight = isLight;
-        info.type = (int)EmRedPointType.ClubContribute;
+        info.type = (int)EmRedPointType.ClubDonation;
         // param1 is fixed at 2 so that lighting and clearing both match the same stored entry.
         info.param1 = 2;
         proData.redPointsList.Add(info);
@@ -927,7 +927,7 @@ public class RedPointManager
         proData.redPointsList = new List<RedPointInfo>();
         RedPointInfo info = new RedPointInfo();
         info.isLight = isLight;
-        info.type = (int)EmRedPointType.LadderMatchGetReward;
+        info.type = (int)EmRedPointType.LadderMatchReward;
         proData.redPointsList.Add(info);
         RedPointManager.GetInstance().HandleRedPointMessage(proData);
     }

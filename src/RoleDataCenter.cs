@@ -35,6 +35,14 @@ public class RoleDataCenter
 	/// <summary>System broadcasts in arrival order; curPlaySystemBroadcastIndex is the next one to queue.</summary>
 	public static List<Broadcast> systemBroadcastList = new List<Broadcast>();
 	public static int curPlaySystemBroadcastIndex;
+	/// <summary>Server time (ms) at which UpdateLouder asks for the system broadcasts; -1 when none is waiting.</summary>
+	private static long louderRequestAt = -1;
+
+	/// <summary>The heroes the role has set for PVE and for PVP, as GC_Role_PveHero / GC_Role_PvpHero sent them.</summary>
+	public static List<RoleHeroBean> pveRoleHeroList = new List<RoleHeroBean>();
+	public static List<RoleHeroBean> pvpRoleHeroList = new List<RoleHeroBean>();
+	/// <summary>The last login-time (anti-addiction) reply.</summary>
+	public static GC_Get_LoginTime_Msg wallowTimeMsg;
 
 	private static long physicalRecoverFrom;
 	private static long energyRecoverFrom;
@@ -121,6 +129,11 @@ public class RoleDataCenter
 		return openedFunctionIds.Contains(functionId);
 	}
 
+	public static bool IsFunctionOpened(EmFunctionID functionId)
+	{
+		return IsFunctionOpened((int)functionId);
+	}
+
 	/// <summary>
 	/// True when the function is open; otherwise its "not open yet" tip (clickTips) pops up and the
 	/// answer is false. bfly is passed to the tip as it is.
@@ -139,6 +152,28 @@ public class RoleDataCenter
 		return false;
 	}
 
+	public static bool IsFunctionOpenedAndShowTips(EmFunctionID functionId, bool bfly = true)
+	{
+		return IsFunctionOpenedAndShowTips((int)functionId, bfly);
+	}
+
+	/// <summary>
+	/// When the server opened the black market at the end of a battle, its open tip is shown once,
+	/// if the function is open and not switched off by GM.
+	/// </summary>
+	public static void CheckIsShowBlackMarket()
+	{
+		if (!isFightOverOpenBlackMarket)
+		{
+			return;
+		}
+		isFightOverOpenBlackMarket = false;
+		if (IsFunctionOpened(FunctionOpenDefine.FunID_BlackMarket) && !FunctionOpenMgr.CheckFunctionOffByGM(FunctionOpenDefine.FunID_BlackMarket))
+		{
+			UIPanelManagerLocal.instance.OpenPanel("City/UIBlackMarketOpenTipPanel");
+		}
+	}
+
 	/// <summary>A function's button is shown from its functionShowLv on, open or not.</summary>
 	public static bool IsFunctionShowed(int functionId)
 	{
@@ -150,6 +185,52 @@ public class RoleDataCenter
 	public static VipPrivilegeTemplateVO GetVipPrivilegeTemplateVo()
 	{
 		return VipPrivilegeTemplateVODataCenter.GetTemplateVO(roleInfoData.roleInfoBean.vipLv + 1, true);
+	}
+
+	/// <summary>
+	/// Asks for the system broadcasts after delay ms (hornrequesttime when none is given); a
+	/// request already waiting is replaced. reason only goes to the log.
+	/// </summary>
+	public static void RequestLouder(string reason, int delay = -1)
+	{
+		if (delay < 0)
+		{
+			delay = constantTemplateVODataCenter.GetTemplateVO(1, true).hornrequesttime;
+		}
+		TDDebug.LogXiaoLaba("RequestLouder: " + reason, DebugLevel.Info);
+		louderRequestAt = SystemDataCenter.GetServerTime() + delay;
+	}
+
+	/// <summary>Runs every frame: sends the waiting broadcast request once its time has come.</summary>
+	public static void UpdateLouder()
+	{
+		if (louderRequestAt < 0 || SystemDataCenter.GetServerTime() < louderRequestAt)
+		{
+			return;
+		}
+		louderRequestAt = -1;
+		BroadcastCGMessage.CG_Get_SystemBroadcastList(false);
+	}
+
+	/// <summary>The account is bound now, so the role no longer counts as a guest login.</summary>
+	public static void OnBindAccountOK()
+	{
+		LevelManagerLogin.isYKLogin = false;
+	}
+
+	public static void RefreshRolePveHero(GC_Role_PveHero_Msg msg)
+	{
+		pveRoleHeroList = msg.roleHeroList;
+	}
+
+	public static void RefreshRolePvpHero(GC_Role_PvpHero_Msg msg)
+	{
+		pvpRoleHeroList = msg.roleHeroList;
+	}
+
+	public static void UpdateWallonTime(GC_Get_LoginTime_Msg msg)
+	{
+		wallowTimeMsg = msg;
 	}
 
 	public static void UpdateRoleStrengthEnergyInfo(PhysicalInfo info)
@@ -238,6 +319,10 @@ public class RoleDataCenter
 		owendHeroIds.Clear();
 		systemBroadcastList.Clear();
 		curPlaySystemBroadcastIndex = 0;
+		louderRequestAt = -1;
+		pveRoleHeroList = new List<RoleHeroBean>();
+		pvpRoleHeroList = new List<RoleHeroBean>();
+		wallowTimeMsg = null;
 		isShowLevelUpPanel = false;
 		isNewNormalWaveOpened = false;
 		isNewSpecialWaveOpened = false;

@@ -12,7 +12,7 @@ public class ShowCountDownCtrl : MonoBehaviour
     /// <summary>
     /// tempNum is in seconds. The label shows the seconds rounded up, so 2.3 shows as 3.
     /// </summary>
-    public void StartCountDown(int tempNum, VoidDelegate callBack)
+    public void StartCountDown(int tempNum, VoidDelegate callBack = null)
     {
         this.endCallBack = callBack;
         this.plusTimer = tempNum;

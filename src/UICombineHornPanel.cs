@@ -137,7 +137,7 @@ public class UICombineHornPanel : UIHornPanelBase {
         if (instance == null)
         {
             if(notice!=null)
-                UIPanelManagerGlobal.instance.OpenPanelIndependent(EmPanel.UICombineHornPanel, notice);
+                UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.UICombineHornPanel, notice);
             return;
         }
 

@@ -99,7 +99,7 @@ public class UIDailyTaskItem : UISuperGridItemCtrl
                     {
                         for (int i = 0; i < matTempInfo.Length; i++)
                         {
-                            List<int> oneMatInfo = MUtils.SplitToIntList(matTempInfo[i], new char[] { ',' });
+                            List<int> oneMatInfo = MUtils.SplitToIntList(matTempInfo[i], ',');
                             if (oneMatInfo != null)
                             {
                                 if (oneMatInfo.Count >= 3)

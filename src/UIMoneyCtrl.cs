@@ -46,6 +46,80 @@ public class UIMoneyCtrl : MonoBehaviour
     }
 
     /// <summary>
+    /// Shows the counter for itemType (itemId names the item for NormalItem): its icon and tip
+    /// template, its amount, and from then on every change of the data that holds it. Only the
+    /// types whose add button opens a panel show that button.
+    /// </summary>
+    public void InitMoney(EItemType itemType, int itemId = 0)
+    {
+        Reset();
+        moneyType = itemType;
+        if (itemType == EItemType.NormalItem)
+        {
+            itemID = itemId;
+        }
+        gameObject.SetActive(true);
+
+        coinTemp = null;
+        itemTemp = null;
+        switch (itemType)
+        {
+            case EItemType.ExpItem:
+                itemTemp = StaticDataCenter.GetItemTemplateVO(1001);
+                break;
+            case EItemType.HeroAdvanceItem:
+                itemTemp = StaticDataCenter.GetItemTemplateVO(1002);
+                break;
+            case EItemType.NormalItem:
+                itemTemp = StaticDataCenter.GetItemTemplateVO(itemID);
+                break;
+            default:
+                coinTemp = StaticDataCenter.GetCoinTemplate((int)itemType);
+                break;
+        }
+
+        if (imageCtrl == null && moneyIcon != null)
+        {
+            imageCtrl = moneyIcon.GetComponent<UIImageCtrl>();
+        }
+        if (imageCtrl != null)
+        {
+            if (coinTemp != null)
+            {
+                imageCtrl.SetImage(coinTemp.piture);
+            }
+            else if (itemTemp != null)
+            {
+                imageCtrl.SetImage(itemTemp.piture);
+            }
+        }
+
+        if (moneyAddButton != null)
+        {
+            bool canAdd = itemType == EItemType.Silver || itemType == EItemType.Diamond || itemType == EItemType.Strength || itemType == EItemType.Energy;
+            moneyAddButton.gameObject.SetActive(canAdd);
+        }
+
+        switch (itemType)
+        {
+            case EItemType.Strength:
+            case EItemType.Energy:
+                requestDataType = EmDataType.PLAYER_STRENGTH_ENERY;
+                break;
+            case EItemType.ExpItem:
+            case EItemType.HeroAdvanceItem:
+            case EItemType.NormalItem:
+                requestDataType = EmDataType.ITEM_IN_SLOT;
+                break;
+            default:
+                requestDataType = EmDataType.PLAYERINFO;
+                break;
+        }
+        DynamicDataCenter.RequestData(requestDataType, ShowMoney, true);
+        ShowMoney();
+    }
+
+    /// <summary>
     /// Returns 0 for unknown types and for NormalItem while no item ID has been set.
     /// </summary>
     public static long GetMoneyNum(EItemType itemType)

@@ -47,6 +47,44 @@ public class UIPanelManagerBase : MonoBehaviour
         return panelID != null && panelID.StartsWith(CLUB_PANEL_FOLDER);
     }
 
+    /// <summary>
+    /// The function each gated panel waits for, as the code that opens these panels checks it
+    /// (the recharge buttons check 7 before "City/RechargePanel", and so on).
+    /// </summary>
+    static readonly Dictionary<string, int> panelFunctionIds = new Dictionary<string, int>
+    {
+        { "City/RechargePanel", (int)EmFunctionID.Recharge },
+        { "City/FirstChargePanel", (int)EmFunctionID.FisrtRecharge },
+        { "City/MonthCardPanel", (int)EmFunctionID.MonthCard },
+        { "City/ImpressPanel", (int)EmFunctionID.Impress },
+        { "City/TreasureUIPanel", (int)EmFunctionID.LookForGod },
+        { "City/FbRankPanel", (int)EmFunctionID.FbRank },
+        { "City/OrnamentStrengthAndRefiningPanel", (int)EmFunctionID.OrnamentRefine },
+    };
+
+    /// <summary>
+    /// False when the panel waits for a function the role has not opened yet; showTips then pops
+    /// that function's "not open yet" tip. A panel no function gates is always open.
+    /// </summary>
+    public static bool IsPanelFunctionOpen(string panelID, bool showTips)
+    {
+        int functionId;
+        if (panelID == null || !panelFunctionIds.TryGetValue(panelID, out functionId))
+        {
+            return true;
+        }
+        return showTips ? RoleDataCenter.IsFunctionOpenedAndShowTips(functionId, false) : RoleDataCenter.IsFunctionOpened(functionId);
+    }
+
+    /// <summary>
+    /// No club function is tied to a single club panel, so a club panel is open whenever the role
+    /// is in a club (ClubDataCenter treats the club function ids of 0 and below so).
+    /// </summary>
+    public static bool IsClubPanelFunctionOpen(string panelID, bool showTips)
+    {
+        return ClubDataCenter.IsClubFunctionOpened(0);
+    }
+
     public UIPanelCtrlBase OpenPanel(string panelID, params object[] args)
     {
         UIPanelCtrlBase panel = GetPanel(panelID, false);

@@ -100,7 +100,7 @@ public class UIPlayerHornPanel : UIHornPanelBase
         if (instance == null)
         {
             if (notice != null)
-                UIPanelManagerGlobal.instance.OpenPanelIndependent(EmPanel.UIPlayerHornPanel, notice);
+                UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.UIPlayerHornPanel, notice);
             return;
         }
 

@@ -54,7 +54,7 @@ public class UIRedPointHeroCompoundManager : Singleton<UIRedPointHeroCompoundMan
         // While the switch is off every red point reads false, whatever the hero pool holds.
         if (!HeroCompoundRedPointOffOn) return false;
 
-        if (data.redPointType == EnumHeroCompoundRedPointType.Type_ToCompound)
+        if (data.redPointType == EnumHeroCompoundRedPointType.Type_Hero)
         {
             var tempData = HeroDataCenter.GetCompoundFormulaTempData(data.HeroId, data.HeroCamp);
             if (tempData == null)

@@ -105,7 +105,7 @@ public class UISystemHornPanel : UIHornPanelBase {
 		if (instance == null)
 		{
             if (notice != null)
-                UIPanelManagerGlobal.instance.OpenPanelIndependent(EmPanel.UISystemHornPanel, notice);
+                UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.UISystemHornPanel, notice);
             return;
 		}
         if (notice != null)

@@ -1,7 +1,0 @@
-/// <summary>
-/// Kinds named by RedPointManager.cs.
-/// </summary>
-public enum EmDailyTaskState
-{
-    EmUnFinished = 0,
-}
