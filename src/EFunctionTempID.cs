@@ -1,7 +1,7 @@
 /// <summary>
-/// Kinds named by UIGrowthFundPanel.cs.
+/// Function ids named by UIGrowthFundPanel.cs; the values are those of EmFunctionID.
 /// </summary>
 public enum EFunctionTempID
 {
-    Recharge = 0,
+    Recharge = (int)EmFunctionID.Recharge,
 }

@@ -1,10 +1,11 @@
 /// <summary>
-/// Kinds named by ChargeDataCenter.cs, UIMoneyCtrl.cs, UIMoneyTipsPanel.cs.
+/// Function ids named by ChargeDataCenter.cs, UIMoneyCtrl.cs, UIMoneyTipsPanel.cs; the values are
+/// those of EmFunctionID (the two aggregated-payment switches are the JUHE ones).
 /// </summary>
 public enum EmFunction
 {
-    SDK_Show_JU_HE = 0,
-    SDK_Show_JU_HE_CHARGE = 1,
-    Recharge = 2,
-    Impress = 3,
+    SDK_Show_JU_HE = (int)EmFunctionID.JUHE_PANEL_OPEN,
+    SDK_Show_JU_HE_CHARGE = (int)EmFunctionID.JUHE_IOS_CHARGE,
+    Recharge = (int)EmFunctionID.Recharge,
+    Impress = (int)EmFunctionID.Impress,
 }

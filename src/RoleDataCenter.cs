@@ -212,10 +212,14 @@ public class RoleDataCenter
 		BroadcastCGMessage.CG_Get_SystemBroadcastList(false);
 	}
 
-	/// <summary>The account is bound now, so the role no longer counts as a guest login.</summary>
+	/// <summary>
+	/// The account is bound now: the role no longer counts as a guest login, and the bound account
+	/// is saved as the one to log in with next time.
+	/// </summary>
 	public static void OnBindAccountOK()
 	{
 		LevelManagerLogin.isYKLogin = false;
+		LevelManagerLogin.SavePlayerPrefs();
 	}
 
 	public static void RefreshRolePveHero(GC_Role_PveHero_Msg msg)
