@@ -7,7 +7,7 @@ public class ApplyMemberInfoBean
 {
 	public long uid;
 	public string roleName;
-	public string headIcon;
+	public int headIcon;
 	public int roleLv;
 	public long fightPower;
 	public int vipLv;
@@ -26,7 +26,7 @@ public class ApplyMemberInfoBean
 	{
 		uid = reader.readLong();
 		roleName = reader.readUTF();
-		headIcon = reader.readUTF();
+		headIcon = reader.readInt();
 		roleLv = reader.readInt();
 		fightPower = reader.readLong();
 		vipLv = reader.readInt();
@@ -45,7 +45,7 @@ public class ApplyMemberInfoBean
 	{
 		writer.writeLong(uid);
 		writer.writeUTF(roleName);
-		writer.writeUTF(headIcon);
+		writer.writeInt(headIcon);
 		writer.writeInt(roleLv);
 		writer.writeLong(fightPower);
 		writer.writeInt(vipLv);

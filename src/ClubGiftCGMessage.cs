@@ -6,4 +6,12 @@ using System.Collections.Generic;
 /// </summary>
 public class ClubGiftCGMessage : CGMessage
 {
+	public static void CG_SendClubGift(int clubId, int giftId, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_SendClubGift);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeInt(giftId);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
 }

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 /// </summary>
 public class ClubHeroHelpChangeInfo
 {
+	public long rolekey;
+	public int castleId;
+	public int isComplete;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -14,6 +17,9 @@ public class ClubHeroHelpChangeInfo
 
 	public void Read(MsgReader reader)
 	{
+		rolekey = reader.readLong();
+		castleId = reader.readInt();
+		isComplete = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -23,6 +29,9 @@ public class ClubHeroHelpChangeInfo
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeLong(rolekey);
+		writer.writeInt(castleId);
+		writer.writeInt(isComplete);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -10,7 +10,7 @@ public class ClubHeroHelpInfo
 	public List<int> heroEquipInfoList = new List<int>();
 	public string roleName = string.Empty;
 	public int castleId;
-	public bool isComplete;
+	public int isComplete;
 	public int insprieCount;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -33,7 +33,7 @@ public class ClubHeroHelpInfo
 		}
 		roleName = reader.readUTF();
 		castleId = reader.readInt();
-		isComplete = reader.readByte() != 0;
+		isComplete = reader.readInt();
 		insprieCount = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -53,7 +53,7 @@ public class ClubHeroHelpInfo
 		}
 		writer.writeUTF(roleName);
 		writer.writeInt(castleId);
-		writer.writeByte((byte)(isComplete ? 1 : 0));
+		writer.writeInt(isComplete);
 		writer.writeInt(insprieCount);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -11,7 +11,7 @@ public class ClubInfoBean
 	public string clubName = string.Empty;
 	public int lv;
 	public int memberNum;
-	public bool maxMemberNum;
+	public int maxMemberNum;
 	public ClubLimitJoinBean clubLimitJoinBean = new ClubLimitJoinBean();
 	public long clubExp;
 	public short optionalSize;
@@ -29,7 +29,7 @@ public class ClubInfoBean
 		clubName = reader.readUTF();
 		lv = reader.readInt();
 		memberNum = reader.readInt();
-		maxMemberNum = reader.readByte() != 0;
+		maxMemberNum = reader.readInt();
 		clubLimitJoinBean = new ClubLimitJoinBean();
 		clubLimitJoinBean.Read(reader);
 		clubExp = reader.readLong();
@@ -48,7 +48,7 @@ public class ClubInfoBean
 		writer.writeUTF(clubName);
 		writer.writeInt(lv);
 		writer.writeInt(memberNum);
-		writer.writeByte((byte)(maxMemberNum ? 1 : 0));
+		writer.writeInt(maxMemberNum);
 		clubLimitJoinBean.Write(writer);
 		writer.writeLong(clubExp);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

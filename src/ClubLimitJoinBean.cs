@@ -5,9 +5,9 @@ using System.Collections.Generic;
 /// </summary>
 public class ClubLimitJoinBean
 {
-	public long limitCond;
-	public long limitLv;
-	public long limitVip;
+	public int limitCond;
+	public int limitLv;
+	public int limitVip;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,9 +17,9 @@ public class ClubLimitJoinBean
 
 	public void Read(MsgReader reader)
 	{
-		limitCond = reader.readLong();
-		limitLv = reader.readLong();
-		limitVip = reader.readLong();
+		limitCond = reader.readInt();
+		limitLv = reader.readInt();
+		limitVip = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -29,9 +29,9 @@ public class ClubLimitJoinBean
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeLong(limitCond);
-		writer.writeLong(limitLv);
-		writer.writeLong(limitVip);
+		writer.writeInt(limitCond);
+		writer.writeInt(limitLv);
+		writer.writeInt(limitVip);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -9,9 +9,9 @@ public class ClubMemberInfoBean
 	public int clubFightStar;
 	public long fightPower;
 	public int vipLv;
-	public string headIcon = string.Empty;
+	public int headIcon;
 	public int roleLv;
-	public string title = string.Empty;
+	public int title;
 	public long uid;
 	public int totalContribute;
 	public int showBuleVipLevel;
@@ -36,9 +36,9 @@ public class ClubMemberInfoBean
 		clubFightStar = reader.readInt();
 		fightPower = reader.readLong();
 		vipLv = reader.readInt();
-		headIcon = reader.readUTF();
+		headIcon = reader.readInt();
 		roleLv = reader.readInt();
-		title = reader.readUTF();
+		title = reader.readInt();
 		uid = reader.readLong();
 		totalContribute = reader.readInt();
 		showBuleVipLevel = reader.readInt();
@@ -63,9 +63,9 @@ public class ClubMemberInfoBean
 		writer.writeInt(clubFightStar);
 		writer.writeLong(fightPower);
 		writer.writeInt(vipLv);
-		writer.writeUTF(headIcon);
+		writer.writeInt(headIcon);
 		writer.writeInt(roleLv);
-		writer.writeUTF(title);
+		writer.writeInt(title);
 		writer.writeLong(uid);
 		writer.writeInt(totalContribute);
 		writer.writeInt(showBuleVipLevel);

@@ -10,7 +10,7 @@ public class ClubWarCityHeroCtrl : MonoBehaviour
 
     public void SetData(ClubFightCityHeroInfo heroInfo)
     {
-        heroCtrl.SetPortrait(heroInfo.heroId);
+        heroCtrl.SetPortrait(heroInfo.heroId, heroInfo.star, null);
 
         if(heroInfo.status == 1)
         {

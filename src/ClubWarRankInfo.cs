@@ -14,7 +14,7 @@ public class ClubWarRankInfo
 	public int showBuleVipState;
 	public int showYellowVipLevel;
 	public int showYellowVipState;
-	public List<int> rankList = new List<int>();
+	public int clubId;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -33,13 +33,7 @@ public class ClubWarRankInfo
 		showBuleVipState = reader.readInt();
 		showYellowVipLevel = reader.readInt();
 		showYellowVipState = reader.readInt();
-		int rankList_length = reader.readInt();
-		for (int i_rankList = 0; i_rankList < rankList_length; i_rankList++)
-		{
-			int v_rankList = default(int);
-			v_rankList = reader.readInt();
-			rankList.Add(v_rankList);
-		}
+		clubId = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -58,11 +52,7 @@ public class ClubWarRankInfo
 		writer.writeInt(showBuleVipState);
 		writer.writeInt(showYellowVipLevel);
 		writer.writeInt(showYellowVipState);
-		writer.writeInt(rankList.Count);
-		for (int i_rankList = 0; i_rankList < rankList.Count; i_rankList++)
-		{
-			writer.writeInt(rankList[i_rankList]);
-		}
+		writer.writeInt(clubId);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -316,7 +316,7 @@ public class CommonRewardPanel : UIPanelCtrlBase
     /// Unlike AddItem, this always adds a separate entry, even when the same kind and id is already
     /// listed.
     /// </summary>
-    public static void NewItem(int itemType, int itemID, int itemCount)
+    public static void NewItem(int itemType, int itemID, int itemCount = 1)
     {
 
         if (itemType == 0)

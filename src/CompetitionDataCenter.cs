@@ -47,6 +47,15 @@ public class CompetitionDataCenter
 		get { return contestStatus == null ? 0 : contestStatus.round; }
 	}
 
+	/// <summary>
+	/// Title of the current contest state, looked up under "Competition_Status_" plus the status
+	/// number, with the round filled into {0}.
+	/// </summary>
+	public static string GetCurFightstateDes()
+	{
+		return string.Format(StormLocalization.Get("Competition_Status_" + (int)Status), RoundNum);
+	}
+
 	/// <summary>Both the main info and the status have arrived.</summary>
 	public static bool HasDataInfo()
 	{
@@ -150,6 +159,19 @@ public class CompetitionDataCenter
 	{
 		buffDataMsg = msg;
 		DynamicDataCenter.ReceiveData(EmDataType.Competition_Buff, msg);
+	}
+
+	/// <summary>
+	/// Tip text of a buff, in the wording of the buff page: "+" for library 1, "-" otherwise, and
+	/// buffId shown divided by 100. Empty when the buff has no template.
+	/// </summary>
+	public static string GetBuffTips(int buffID)
+	{
+		CompetitionBuffTemplateVO vo = CompetitionBuffTemplateVODataCenter.GetTemplateVO(buffID, true);
+		if (vo == null)
+			return string.Empty;
+		return string.Format(StormLocalization.Get(CompetitionBuffPanel.buffContentLocalLiztion),
+			vo.libraryId == 1 ? "+" : "-", (vo.buffId / 100.0).ToString("F2"));
 	}
 
 	public static void ReceiveTopOneData(GC_TopOne_Info_Msg msg)

@@ -595,7 +595,7 @@ public class DisplayModelManager : MonoBehaviour
         ReleaseCamera();
     }
 
-    public static void ShowCompetitionHero(int hero1, int hero2, int hero3)
+    public static void ShowCompetitionHero(int hero1 = 0, int hero2 = 0, int hero3 = 0)
     {
         if (instance == null)
             return;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_ClubBoss_Lv_Reward_List_Msg
 {
 	public int feedback;
-	public List<int> boxInfos = new List<int>();
+	public List<BoxInfo> boxInfos = new List<BoxInfo>();
 	public List<int> fist = new List<int>();
 	public List<int> repetition = new List<int>();
 	public short optionalSize;
@@ -22,8 +22,9 @@ public class GC_ClubBoss_Lv_Reward_List_Msg
 		int boxInfos_length = reader.readInt();
 		for (int i_boxInfos = 0; i_boxInfos < boxInfos_length; i_boxInfos++)
 		{
-			int v_boxInfos = default(int);
-			v_boxInfos = reader.readInt();
+			BoxInfo v_boxInfos;
+			v_boxInfos = new BoxInfo();
+			v_boxInfos.Read(reader);
 			boxInfos.Add(v_boxInfos);
 		}
 		int fist_length = reader.readInt();
@@ -53,7 +54,7 @@ public class GC_ClubBoss_Lv_Reward_List_Msg
 		writer.writeInt(boxInfos.Count);
 		for (int i_boxInfos = 0; i_boxInfos < boxInfos.Count; i_boxInfos++)
 		{
-			writer.writeInt(boxInfos[i_boxInfos]);
+			boxInfos[i_boxInfos].Write(writer);
 		}
 		writer.writeInt(fist.Count);
 		for (int i_fist = 0; i_fist < fist.Count; i_fist++)

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Club_Battle_HeroIn_Msg
 {
 	public int feedback;
-	public string castleId = string.Empty;
+	public int castleId;
 	public int clubWaveType;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -18,7 +18,7 @@ public class GC_Club_Battle_HeroIn_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		castleId = reader.readUTF();
+		castleId = reader.readInt();
 		clubWaveType = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -30,7 +30,7 @@ public class GC_Club_Battle_HeroIn_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeUTF(castleId);
+		writer.writeInt(castleId);
 		writer.writeInt(clubWaveType);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Club_Battle_InspireList_Msg
 {
 	public int feedback;
-	public List<int> clubHeroInspireInfoList = new List<int>();
+	public List<ClubHeroInspireInfo> clubHeroInspireInfoList = new List<ClubHeroInspireInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,9 @@ public class GC_Club_Battle_InspireList_Msg
 		int clubHeroInspireInfoList_length = reader.readInt();
 		for (int i_clubHeroInspireInfoList = 0; i_clubHeroInspireInfoList < clubHeroInspireInfoList_length; i_clubHeroInspireInfoList++)
 		{
-			int v_clubHeroInspireInfoList = default(int);
-			v_clubHeroInspireInfoList = reader.readInt();
+			ClubHeroInspireInfo v_clubHeroInspireInfoList;
+			v_clubHeroInspireInfoList = new ClubHeroInspireInfo();
+			v_clubHeroInspireInfoList.Read(reader);
 			clubHeroInspireInfoList.Add(v_clubHeroInspireInfoList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +38,7 @@ public class GC_Club_Battle_InspireList_Msg
 		writer.writeInt(clubHeroInspireInfoList.Count);
 		for (int i_clubHeroInspireInfoList = 0; i_clubHeroInspireInfoList < clubHeroInspireInfoList.Count; i_clubHeroInspireInfoList++)
 		{
-			writer.writeInt(clubHeroInspireInfoList[i_clubHeroInspireInfoList]);
+			clubHeroInspireInfoList[i_clubHeroInspireInfoList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Club_Battle_Inspire_Msg
 {
 	public int feedback;
-	public int clubHeroInspireInfo;
+	public ClubHeroInspireInfo clubHeroInspireInfo = new ClubHeroInspireInfo();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,7 +17,8 @@ public class GC_Club_Battle_Inspire_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		clubHeroInspireInfo = reader.readInt();
+		clubHeroInspireInfo = new ClubHeroInspireInfo();
+		clubHeroInspireInfo.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -28,7 +29,7 @@ public class GC_Club_Battle_Inspire_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
-		writer.writeInt(clubHeroInspireInfo);
+		clubHeroInspireInfo.Write(writer);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -8,7 +8,7 @@ public class GC_Club_Boss_reset_Msg
 	public int feedback;
 	public int resetCount;
 	public int resetNum;
-	public bool isReset;
+	public int isReset;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -21,7 +21,7 @@ public class GC_Club_Boss_reset_Msg
 		feedback = reader.readInt();
 		resetCount = reader.readInt();
 		resetNum = reader.readInt();
-		isReset = reader.readByte() != 0;
+		isReset = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -34,7 +34,7 @@ public class GC_Club_Boss_reset_Msg
 		writer.writeInt(feedback);
 		writer.writeInt(resetCount);
 		writer.writeInt(resetNum);
-		writer.writeByte((byte)(isReset ? 1 : 0));
+		writer.writeInt(isReset);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

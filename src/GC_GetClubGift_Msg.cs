@@ -7,7 +7,7 @@ public class GC_GetClubGift_Msg
 {
 	public int feedback;
 	public int getTimes;
-	public int reward;
+	public RewardData reward = new RewardData();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -19,7 +19,8 @@ public class GC_GetClubGift_Msg
 	{
 		feedback = reader.readInt();
 		getTimes = reader.readInt();
-		reward = reader.readInt();
+		reward = new RewardData();
+		reward.Read(reader);
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -31,7 +32,7 @@ public class GC_GetClubGift_Msg
 	{
 		writer.writeInt(feedback);
 		writer.writeInt(getTimes);
-		writer.writeInt(reward);
+		reward.Write(writer);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

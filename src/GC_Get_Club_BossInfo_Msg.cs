@@ -13,7 +13,7 @@ public class GC_Get_Club_BossInfo_Msg
 	public int resetCount;
 	public int resetNum;
 	public int isReset;
-	public List<int> roleDonateList = new List<int>();
+	public List<DonateRank> roleDonateList = new List<DonateRank>();
 	public int isCanBattle;
 	public string name1 = string.Empty;
 	public string name2 = string.Empty;
@@ -39,8 +39,9 @@ public class GC_Get_Club_BossInfo_Msg
 		int roleDonateList_length = reader.readInt();
 		for (int i_roleDonateList = 0; i_roleDonateList < roleDonateList_length; i_roleDonateList++)
 		{
-			int v_roleDonateList = default(int);
-			v_roleDonateList = reader.readInt();
+			DonateRank v_roleDonateList;
+			v_roleDonateList = new DonateRank();
+			v_roleDonateList.Read(reader);
 			roleDonateList.Add(v_roleDonateList);
 		}
 		isCanBattle = reader.readInt();
@@ -68,7 +69,7 @@ public class GC_Get_Club_BossInfo_Msg
 		writer.writeInt(roleDonateList.Count);
 		for (int i_roleDonateList = 0; i_roleDonateList < roleDonateList.Count; i_roleDonateList++)
 		{
-			writer.writeInt(roleDonateList[i_roleDonateList]);
+			roleDonateList[i_roleDonateList].Write(writer);
 		}
 		writer.writeInt(isCanBattle);
 		writer.writeUTF(name1);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_Club_Member_Info_Msg
 {
 	public int feedback;
-	public List<int> clubMemberList = new List<int>();
+	public List<ClubMemberInfoBean> clubMemberList = new List<ClubMemberInfoBean>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,9 @@ public class GC_Get_Club_Member_Info_Msg
 		int clubMemberList_length = reader.readInt();
 		for (int i_clubMemberList = 0; i_clubMemberList < clubMemberList_length; i_clubMemberList++)
 		{
-			int v_clubMemberList = default(int);
-			v_clubMemberList = reader.readInt();
+			ClubMemberInfoBean v_clubMemberList;
+			v_clubMemberList = new ClubMemberInfoBean();
+			v_clubMemberList.Read(reader);
 			clubMemberList.Add(v_clubMemberList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +38,7 @@ public class GC_Get_Club_Member_Info_Msg
 		writer.writeInt(clubMemberList.Count);
 		for (int i_clubMemberList = 0; i_clubMemberList < clubMemberList.Count; i_clubMemberList++)
 		{
-			writer.writeInt(clubMemberList[i_clubMemberList]);
+			clubMemberList[i_clubMemberList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -7,7 +7,7 @@ public class HelperData
 {
 	public string name = string.Empty;
 	public long uid;
-	public int clubFlag;
+	public string clubFlag = string.Empty;
 	public int vipLvl;
 	public int outPut;
 	public short optionalSize;
@@ -21,7 +21,7 @@ public class HelperData
 	{
 		name = reader.readUTF();
 		uid = reader.readLong();
-		clubFlag = reader.readInt();
+		clubFlag = reader.readUTF();
 		vipLvl = reader.readInt();
 		outPut = reader.readInt();
 		optionalSize = reader.readShort();
@@ -35,7 +35,7 @@ public class HelperData
 	{
 		writer.writeUTF(name);
 		writer.writeLong(uid);
-		writer.writeInt(clubFlag);
+		writer.writeUTF(clubFlag);
 		writer.writeInt(vipLvl);
 		writer.writeInt(outPut);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)

@@ -9,6 +9,14 @@ using System;
 /// </summary>
 public static class HeroDataCenter
 {
+    /// <summary>
+    /// Castle ids the club battle hero lists are asked for by. ALLCASETLE is -1, which
+    /// ClubBattleDataCenter.GetCastleHeroList reads as every helper hero of the player's own castle.
+    /// </summary>
+    public static class HeroListType
+    {
+        public const int ALLCASETLE = -1;
+    }
 
     private static List<HeroHelpInfo> heroHelpList = new List<HeroHelpInfo>();
     private static List<HeroData> heroDataList = new List<HeroData>();

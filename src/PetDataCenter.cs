@@ -50,7 +50,7 @@ public class PetDataCenter
 
     #region function
 
-    public static PetTemplateVO GetPetTempVO(int tempPetID,int tempUnrealID)
+    public static PetTemplateVO GetPetTempVO(int tempPetID,int tempUnrealID = 0)
     {
         int templateID;
         // An unreal ID of 0 means no fashion dress is on, so the pet's own template is used.

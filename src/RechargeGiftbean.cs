@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class RechargeGiftbean
 {
 	public int day;
-	public long diamond;
+	public int diamond;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -17,7 +17,7 @@ public class RechargeGiftbean
 	public void Read(MsgReader reader)
 	{
 		day = reader.readInt();
-		diamond = reader.readLong();
+		diamond = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -28,7 +28,7 @@ public class RechargeGiftbean
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(day);
-		writer.writeLong(diamond);
+		writer.writeInt(diamond);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class RoleGiftInfoBean
 {
-	public bool isGet;
+	public int isGet;
 	public int giftState;
 	public int giftId;
 	public int useNum;
@@ -19,7 +19,7 @@ public class RoleGiftInfoBean
 
 	public void Read(MsgReader reader)
 	{
-		isGet = reader.readByte() != 0;
+		isGet = reader.readInt();
 		giftState = reader.readInt();
 		giftId = reader.readInt();
 		useNum = reader.readInt();
@@ -33,7 +33,7 @@ public class RoleGiftInfoBean
 
 	public void Write(MsgWriter writer)
 	{
-		writer.writeByte((byte)(isGet ? 1 : 0));
+		writer.writeInt(isGet);
 		writer.writeInt(giftState);
 		writer.writeInt(giftId);
 		writer.writeInt(useNum);

@@ -49,7 +49,7 @@ public class UIClubInfoPanel : UIPanelCtrlBase
         ClubDataCenter.applyClubMemberReceivedCallBack += UpdateClubMemberGridUI;
         // Fills the pending-request badge even when the review tab is not opened.
         ClubDataCenter.RequestApplyClubMemberInfo(false);
-        if (ClubDataCenter.IsClubFunctionOpened(EmClubFunc.CLUBSTGE))
+        if (ClubDataCenter.IsClubFunctionOpened((int)EmClubFunctionID.Fight))
         {
             ClubWarDataCenter.RequestClubWarMemberData();
         }

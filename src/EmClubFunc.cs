@@ -1,7 +1,0 @@
-/// <summary>
-/// Kinds named by UIClubInfoPanel.cs.
-/// </summary>
-public enum EmClubFunc
-{
-    CLUBSTGE = 0,
-}
