@@ -78,6 +78,6 @@ public class UIClubContributionPanel : UIPanelCtrlBase
 
     void OnStateChanged(params object[] paras)
     {
-        ClubCGMessage.CG_Get_Contribute_State(ClubDataCenter.clubInfo.id, true);
+        ClubCGMessage.CG_Get_Contribute_State(RoleDataCenter.roleInfoData.roleInfoBean.clubId, true);
     }
 }
