@@ -1,11 +1,11 @@
 /// <summary>
-/// Function ids of the features that share a panel; BettingLogic.functionID holds one of them
-/// (24 for the gold wager, 144 for the diamond one).
+/// Function ids from the opened-function list, by kind. The diamond betting event is 144; the
+/// panel it shares with the other betting event (24) tells the two apart by this id.
 /// </summary>
 public class FunctionOpenDataBase
 {
     public enum EType
     {
-        DIAMODND_BETTING = (int)EmFunctionID.DiamondClone,
+        DIAMODND_BETTING = 144,
     }
 }
