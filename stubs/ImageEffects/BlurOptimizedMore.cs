@@ -1,19 +1,34 @@
 // Stand-in for the engine's camera blur image effect (nothing is rendered here): it keeps the
-// blur strength the effect would draw with and, for PlayBlurAnimation, raises it to blurSize over
-// blurTime seconds before calling back.
+// blur strength the effect would draw with.
 using UnityEngine;
 
+/// <summary>
+/// Camera blur of the opening sequence. While enabled the camera image is blurred by blurSize;
+/// PlayBlurAnimation eases the blur from maxBlurSize down to 0 over blurAnimTime seconds and then
+/// calls the given callback.
+/// </summary>
 public class BlurOptimizedMore : MonoBehaviour
 {
-    public float blurSize = 3f;
-    public float blurTime = 1f;
+    public float maxBlurSize = 5f;
+    public float blurAnimTime = 1f;
+    public float blurSize;
 
-    [HideInInspector]
-    public float curBlurSize;
+    private bool isPlaying = false;
+    private float timer;
+    private VoidDelegate onFinished;
 
-    VoidDelegate finishCallback;
-    float timer;
-    bool isPlaying;
+    void OnEnable()
+    {
+        blurSize = maxBlurSize;
+    }
+
+    public void PlayBlurAnimation(VoidDelegate callback)
+    {
+        onFinished = callback;
+        timer = 0;
+        blurSize = maxBlurSize;
+        isPlaying = true;
+    }
 
     void Update()
     {
@@ -21,27 +36,19 @@ public class BlurOptimizedMore : MonoBehaviour
         {
             return;
         }
-
         timer += Time.deltaTime;
-        curBlurSize = blurTime > 0f ? blurSize * Mathf.Clamp01(timer / blurTime) : blurSize;
-        if (timer >= blurTime)
+        float ratio = blurAnimTime > 0 ? Mathf.Clamp01(timer / blurAnimTime) : 1f;
+        blurSize = maxBlurSize * (1f - ratio);
+        if (ratio >= 1f)
         {
             isPlaying = false;
-            VoidDelegate callback = finishCallback;
-            finishCallback = null;
-            if (callback != null)
+            enabled = false;
+            VoidDelegate func = onFinished;
+            onFinished = null;
+            if (func != null)
             {
-                callback();
+                func();
             }
         }
-    }
-
-    public void PlayBlurAnimation(VoidDelegate callback)
-    {
-        enabled = true;
-        finishCallback = callback;
-        timer = 0f;
-        curBlurSize = 0f;
-        isPlaying = true;
     }
 }
