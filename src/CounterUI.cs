@@ -164,7 +164,7 @@ public class MaterialOriginPanel : UIPanelCtrlBase
     }
 
     // 公共获取物品信息
-    public static CommonItemInfoBundle GetCommonItemInfo(int itemType, int itemId, bool getOwnCount)
+    public static CommonItemInfoBundle GetCommonItemInfo(int itemType, int itemId = 0, bool getOwnCount = true)
     {
         #region 清理数据
         workBundle.itemID = itemId;

@@ -40,8 +40,8 @@ public class DataEyeUtil
 	public void DataEyeInit ()
 	{
 		
-		string dataEyeAppKey = GlobalDataManager.getInstance ().GetParam ("dataEyeAppKey");
-		string dataEyeChannelId = GlobalDataManager.getInstance ().GetParam ("dataEyeChannelId");
+		string dataEyeAppKey = DownloadManager.GetSettingParam ("dataEyeAppKey");
+		string dataEyeChannelId = DownloadManager.GetSettingParam ("dataEyeChannelId");
 		
 
 	}
@@ -62,19 +62,17 @@ public class DataEyeUtil
 
 	public void DataEyeRoleGameServer ()
 	{
-		// Needs a current server to be selected. The cast throws if it returns another type, and a
-		// null result throws on serverId.
-		GameServerVO curGameServer = (GameServerVO)GlobalDataManager.getInstance ().serverData.getCurrentServer ();
-		string gameserver = curGameServer.serverId.ToString ();
+		// Needs a current server to be selected: a null result throws on serverID.
+		GameServerVO curGameServer = LevelManagerLogin.GetEffectServerInfo ();
+		string gameserver = curGameServer.serverID.ToString ();
 
 	}
 	
 
 	public void DataEyeRoleLeve ()
 	{
-		// Needs the player info to be loaded. The explicit cast turns whatever getLevel returns
-		// into an int.
-		int level = (int)GlobalDataManager.getInstance ().playerManager.getPlayerInfo ().getLevel ();
+		// Needs the player info to be loaded.
+		int level = RoleDataCenter.GetLevel ();
 
 	}
 

@@ -85,6 +85,10 @@ public class DownloadManager : MonoBehaviour
 
     private int step;
     public static SettingTemplateVO setting;
+    /// <summary>
+    /// Every key of the setting file, for the parameters that only the SDK wrappers read.
+    /// </summary>
+    private static System.Collections.Generic.Dictionary<string, string> settingParams = new System.Collections.Generic.Dictionary<string, string>();
     public static string statisticianServer;
 
     public static string AppId = "0";
@@ -107,6 +111,16 @@ public class DownloadManager : MonoBehaviour
     public static DownloadManager GetIntance()
     {
         return instance;
+    }
+
+    /// <summary>
+    /// The value of a setting-file key; null when the file does not have it (or is not loaded yet).
+    /// </summary>
+    public static string GetSettingParam(string key)
+    {
+        string value;
+        settingParams.TryGetValue(key, out value);
+        return value;
     }
 
     void Awake()
@@ -341,6 +355,7 @@ public class DownloadManager : MonoBehaviour
         setting = new SettingTemplateVO();
         ByteReader byteReader = new ByteReader(settingAssets);
         System.Collections.Generic.Dictionary<string, string> dictionary = byteReader.ReadDictionary();
+        settingParams = dictionary;
 
         string strSettingID;
         string strRegionID;

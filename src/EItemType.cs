@@ -166,4 +166,8 @@ public enum EItemType
     /// 突破材料
     /// </summary>
     HeroAdvanceItem,
+    /// <summary>
+    /// 自定义积分奖励: a battle result holding only this reward shows its count as points
+    /// </summary>
+    NewCustomAward,
 }

@@ -44,7 +44,7 @@ public class EliteCopyCardsCtrl : MonoBehaviour
         {
             return;
         }
-        UIItemDetailTipsPanel tipsPanel = UIPanelManagerGlobal.instance.OpenPanel(UIPanelName.ItemDetailTipsPanel) as UIItemDetailTipsPanel;
+        UIItemDetailTipsPanel tipsPanel = UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.ITEMPOPTIPS) as UIItemDetailTipsPanel;
         tipsPanel.SetContent(StormLocalization.Get(eventVo.EventNameID), StormLocalization.Get(eventVo.EventDesID), this.transform);
     }
     public void SetInfo(CheckpointBoxBean data,bool getJoker = false)
@@ -340,7 +340,7 @@ public class EliteCopyCardsCtrl : MonoBehaviour
             StartCoroutine(DelaySetCardGray(1.3f));
             if (cardData.RewardData.Count > 0)
             {
-                UIPanelManagerGlobal.instance.OpenPanel(UIPanelName.CommonRewardPanel, cardData.RewardData, EnumRewardType.OneByOne);
+                UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.CommonRewardPanel, cardData.RewardData, EnumRewardType.OneByOne);
             }      
         }
         else if (cardData.status == (int)EnumEliteCopyCardType.LoseBox || cardData.status == (int)EnumEliteCopyCardType.NullBox)

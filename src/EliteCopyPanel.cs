@@ -416,7 +416,7 @@ public class EliteCopyPanel : UIPanelCtrlBase
         }
         // In the auto-open run after the joker, cards flip one by one with no click mask and no
         // first-time tip; otherwise the mask blocks input until the flip ends.
-        cardObjDic[bean.boxId].SetInfo(bean, isSetNewOpen: (IsGetJoker && isAutoOpenCard));
+        cardObjDic[bean.boxId].SetInfo(bean, getJoker: (IsGetJoker && isAutoOpenCard));
         if (IsGetJoker && isAutoOpenCard)
         {
             cardObjDic[bean.boxId].OneByOneDoTween();
@@ -818,7 +818,7 @@ public class EliteCopyPanel : UIPanelCtrlBase
                 curryClickCard.cardData.monsterId,
                 curryClickCard.cardData.status);
         Main.StartBattleScene(BattleType.ELITE_BATTLE, curryClickCard.cardData.monsterId);
-        HeroDataCenter.SetHeroHelpList();
+        HeroDataCenter.SetHeroHelpList(null);
         DataEyeUtil.GetInstance().DataEyeLevelBegin(curryClickCard.cardData.boxId.ToString());
     }
 

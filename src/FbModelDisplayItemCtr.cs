@@ -74,7 +74,7 @@ public class FbModelDisplayItemCtr : MonoBehaviour {
         DestroyChild();
         modelObj = Instantiate(asset, modelParent) as GameObject;
         // modelLayer must name a real layer. NameToLayer returns -1 for unknown names.
-        modelObj.transform.SetAllChildLayer(LayerMask.NameToLayer(modelLayer));
+        MUtils.SetAllChildLayer(modelObj.transform, LayerMask.NameToLayer(modelLayer));
         modelObj.transform.localPosition = Vector3.zero;
         modelObj.transform.localRotation = Quaternion.identity;
         modelObj.transform.localScale = Vector3.one;

@@ -160,7 +160,7 @@ public class FbResetUIPanel : UIPanelCtrlBase
                 tempStr3 = StormLocalization.Get("FB_RemainResetTimes");
 
                 vipPrivilegeCtrl.vipPrivilege = (isElite ? 
-                    EmVipPriVilege.EliteReset : (isNightmare ? EmVipPriVilege.DemonReset : EmVipPriVilege.NormalReset));
+                    EmVipPriVilege.EliteInstanceResetTimes : (isNightmare ? EmVipPriVilege.NightmareInstanceResetTimes : EmVipPriVilege.NormalInsanceResetTimes));
                 vipPrivilegeCtrl.tipTextTemplateID = "FB_HigherVIPMoreResetTimes";
             }
             else

@@ -372,7 +372,7 @@ public class FbSpecialWaveDetailPanel : UIPanelCtrlBase
     {
         // The checks run in this order: feature unlocked, VIP privilege for multi-sweep, data
         // present, stars, stamina, then attempts. Only the first failing check gives feedback.
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmOpenFuncBtnType.FirstDuplicateSweep))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.SweepInstance))
         {
             return;
         }

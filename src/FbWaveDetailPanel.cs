@@ -207,7 +207,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         DynamicDataCenter.RemoveCallBack(EmDataType.PLAYERINFO, new DynamicDataCenter.DataReceiveDelegate(SetLevelInfo));
         DynamicDataCenter.RemoveCallBack(EmDataType.HangUpWaveUpdate, new DynamicDataCenter.DataReceiveDelegate(SetLevelInfo));
         DynamicDataCenter.RemoveCallBack(EmDataType.HangUpRefresh, new DynamicDataCenter.DataReceiveDelegate(RefreshHangUp));
-        BeginnersGuideLogic.ProcessEvent(EmGuideEvent.ClosePanelViaClickScreenBlank);
+        BeginnersGuideLogic.ProcessEvent(EmGuideEvent.ClosePanelViaClickScreenBlank, 0);
     }
 
     // 设置关卡信息
@@ -505,7 +505,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         if (battleNormalSet.money != 0)
         {
             tmpData = new RewardData();
-            tmpData.rewardKind = (int)EItemType.EIT_Copper;
+            tmpData.rewardKind = (int)EItemType.Silver;
             tmpData.rewardCount = (int)battleNormalSet.money;
             tmpList.Add(tmpData);
         }
@@ -515,14 +515,14 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         if (RoleDataCenter.roleInfoData.roleInfoBean.lv * battleNormalSet.powerCast != 0)
         {
             tmpData = new RewardData();
-            tmpData.rewardKind = (int)EItemType.EIT_Exp;
+            tmpData.rewardKind = (int)EItemType.HeroExp;
             tmpData.rewardCount = (int)(RoleDataCenter.roleInfoData.roleInfoBean.lv * battleNormalSet.powerCast);
             tmpList.Add(tmpData);
         }
         if (battleNormalSet.material != 0)
         {
             tmpData = new RewardData();
-            tmpData.rewardKind = (int)EItemType.EIT_ForgingStone;
+            tmpData.rewardKind = (int)EItemType.Mineral;
             tmpData.rewardCount = (int)(battleNormalSet.material * RoleDataCenter.roleInfoData.roleInfoBean.lv);
             tmpList.Add(tmpData);
         }

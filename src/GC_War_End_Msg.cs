@@ -10,7 +10,7 @@ public class GC_War_End_Msg
 	public int win;
 	public int waveId;
 	public int num;
-	public RewardsList RewardsList = new RewardsList();
+	public List<RewardsInfo> RewardsList = new List<RewardsInfo>();
 	public int isFast;
 	public short optionalSize;
 	public byte[] optionalData;
@@ -26,8 +26,14 @@ public class GC_War_End_Msg
 		win = reader.readInt();
 		waveId = reader.readInt();
 		num = reader.readInt();
-		RewardsList = new RewardsList();
-		RewardsList.Read(reader);
+		int RewardsList_length = reader.readInt();
+		for (int i_RewardsList = 0; i_RewardsList < RewardsList_length; i_RewardsList++)
+		{
+			RewardsInfo v_RewardsList;
+			v_RewardsList = new RewardsInfo();
+			v_RewardsList.Read(reader);
+			RewardsList.Add(v_RewardsList);
+		}
 		isFast = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
@@ -43,7 +49,11 @@ public class GC_War_End_Msg
 		writer.writeInt(win);
 		writer.writeInt(waveId);
 		writer.writeInt(num);
-		RewardsList.Write(writer);
+		writer.writeInt(RewardsList.Count);
+		for (int i_RewardsList = 0; i_RewardsList < RewardsList.Count; i_RewardsList++)
+		{
+			RewardsList[i_RewardsList].Write(writer);
+		}
 		writer.writeInt(isFast);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -303,7 +303,7 @@ public enum EnumCompoundPanelFunc
 
 public enum EnumEliteCopyCardType
 {
-    UnOpen = 0,
+    Unopened = 0,
     Box = 1,
     SpecialEvent = 2,
     EliteMonster = 3,

@@ -70,4 +70,11 @@ public class HangUpDataCenter
 	{
 		WarCGMessage.CG_Get_On_Hook_Reward(2);
 	}
+
+	/// <summary>Moves idling to another wave, with the saved hang-up line-up (none saved: no heroes).</summary>
+	public static void ChangeHangId(int waveId)
+	{
+		long[] heroKeys = CommonFormation.LoadFormation(CommonFormation.HangUpFormationTag);
+		WarCGMessage.CG_Change_On_Hook_WaveId(waveId, heroKeys == null ? new List<long>() : new List<long>(heroKeys));
+	}
 }

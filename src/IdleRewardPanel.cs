@@ -133,7 +133,7 @@ public class IdleRewardPanel : UIPanelCtrlBase
             closeMsgReceiver.SendMessage(closeMsgHandleFunc, SendMessageOptions.DontRequireReceiver);
         }
         //扩展for新手引导
-        BeginnersGuideLogic.ProcessEvent(EmGuideEvent.ClosePanelViaClickScreenBlank);
+        BeginnersGuideLogic.ProcessEvent(EmGuideEvent.ClosePanelViaClickScreenBlank, 0);
         
         titleEffect.Stop(false);
 

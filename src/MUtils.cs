@@ -19,6 +19,22 @@ public class MUtils
     public static int starNumAfter = 0;
 
     /// <summary>
+    /// The star reward the level map's star icon aims at: the first row not claimed yet, reached
+    /// or not; null once every row is claimed.
+    /// </summary>
+    public static BattleStarRewardTemplateVO GetLastestFBStarIcon()
+    {
+        foreach (BattleStarRewardTemplateVO temp in BattleStarRewardTemplateVODataCenter.instance.array)
+        {
+            if (!BattleFieldDataCenter.starRewardGotIds.Contains(temp.ID))
+            {
+                return temp;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
     /// Asset name of the world boss effect.
     /// </summary>
     public static string worldbossEffectName = "Effect_WorldBoss";

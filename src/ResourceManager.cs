@@ -325,7 +325,7 @@ public class ResourceManager : MonoBehaviour
 		StartCoroutine(DownloadManager.instance.LoadText(nextLoadPanelUrl, DownloadCondition.instance.StartDownloadFromServer));
 	}
 
-	public bool CompareVersionFast(bool contentEqual)
+	public bool CompareVersionFast(bool contentEqual = false)
 	{
 		if (contentEqual)
 		{

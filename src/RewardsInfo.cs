@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class RewardsInfo
 {
-	public List<int> rewardDataList = new List<int>();
+	public List<RewardData> rewardDataList = new List<RewardData>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -18,8 +18,9 @@ public class RewardsInfo
 		int rewardDataList_length = reader.readInt();
 		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList_length; i_rewardDataList++)
 		{
-			int v_rewardDataList = default(int);
-			v_rewardDataList = reader.readInt();
+			RewardData v_rewardDataList;
+			v_rewardDataList = new RewardData();
+			v_rewardDataList.Read(reader);
 			rewardDataList.Add(v_rewardDataList);
 		}
 		optionalSize = reader.readShort();
@@ -34,7 +35,7 @@ public class RewardsInfo
 		writer.writeInt(rewardDataList.Count);
 		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList.Count; i_rewardDataList++)
 		{
-			writer.writeInt(rewardDataList[i_rewardDataList]);
+			rewardDataList[i_rewardDataList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -330,8 +330,8 @@ public class UIIconCtrl : MonoBehaviour {
         // background and the level-image tint.
         SetInfoWithJudge(null, (long)itemData.itemBagInfo.count, itemData.itemTemplateVO.piture, itemData.itemTemplateVO.trait,
             itemData.itemTemplateVO.uppicture, null, itemData.itemTemplateVO.isGold == 1);
-        SetCampSpriteWithJudge((int)EItemType.ITEM, 0);
-        SetStarSpriteWithJudge((int)EItemType.ITEM, 0);
+        SetCampSpriteWithJudge((int)EItemType.NormalItem, 0);
+        SetStarSpriteWithJudge((int)EItemType.NormalItem, 0);
     }
     public void SetFragmentWithOutName(FragmentDataInfo fragmentData) {
         SetInfoWithJudge(null, (long)fragmentData.fragmentBagInfo.count, fragmentData.fragmentTemplateVO.piture, fragmentData.fragmentTemplateVO.grade,

@@ -154,7 +154,7 @@ public class UILoginServerPanel : UIPanelCtrlBase
 
     public void EnterGame()
     {
-        Main.GetInstance().SendMarkPointInfo(EmMarkPoint.ClickEnterGame);
+        Main.GetInstance().SendMarkPointInfo(Config.EmMarkPoint.ClickEnterGame);
 
         DownloadManager.instance.RequestCenterServer(GetResourchBanchVersion);
     }
@@ -169,7 +169,7 @@ public class UILoginServerPanel : UIPanelCtrlBase
         //判断版本更新
         if (!TDDebug.DonotCheckRes_WorkOffline && ResourceManager.GetInstance().CompareVersionFast())
         {
-            DownloadManager.GetIntance().SetState((int)DownloadManager.DOWNLOAD_STATE.RESOURCE_START);
+            DownloadManager.GetIntance().SetState(DownloadManager.STATE_CHECKDOWNLOAD);
             return;
         }
 

@@ -660,7 +660,7 @@ public class UISetting : UIPanelCtrlBase
 		Main.ClearLastUserData(false);
 		if (!TDDebug.DonotCheckRes_WorkOffline && ResourceManager.GetInstance().CompareVersionFast(false))
 		{
-			DownloadManager.GetIntance().SetState(DownloadManager.DownloadData.State.DOWNLOAD_PREPARE);
+			DownloadManager.GetIntance().SetState(DownloadManager.STATE_CHECKDOWNLOAD);
 		}
 		else
 		{

@@ -103,7 +103,7 @@ public class WorldBossResultKillPanel : MonoBehaviour
 
             LotteryRewardInfo tokenInfo = new LotteryRewardInfo();
             tokenInfo.itemId = StaticDataCenter.GetConstVO().worldBossKillgift;
-            tokenInfo.itemType = (int)EItemType.WorldBossItem;
+            tokenInfo.itemType = (int)EItemType.NormalItem;
             tokenInfo.itemCount = 1;
             tokenInfo.isMessage = 1;
             rewardDataLst.Add(tokenInfo);

@@ -1,7 +1,0 @@
-/// <summary>
-/// Kinds named by FbSpecialWaveDetailPanel.cs.
-/// </summary>
-public enum EmOpenFuncBtnType
-{
-    FirstDuplicateSweep = 0,
-}
