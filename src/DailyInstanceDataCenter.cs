@@ -87,6 +87,30 @@ public class DailyInstanceDataCenter
 		curInstance = instance;
 	}
 
+	/// <summary>
+	/// Takes the line-up saved for the daily instances ("DailyInstanceTag") as the placed heroes,
+	/// positions 1-based in saved order, and hands it to the server for this kind unless loadOnly.
+	/// </summary>
+	public static void LoadXYHeroFromPlayerprefs(int instanceType, bool loadOnly = false)
+	{
+		warDailyAllFormationList = new List<HeroXYInfo>();
+		long[] heroKeys = CommonFormation.LoadFormation("DailyInstanceTag");
+		if (heroKeys != null)
+		{
+			for (int i = 0; i < heroKeys.Length; i++)
+			{
+				HeroXYInfo xyInfo = new HeroXYInfo();
+				xyInfo.key = heroKeys[i];
+				xyInfo.coordId = i + 1;
+				warDailyAllFormationList.Add(xyInfo);
+			}
+		}
+		if (!loadOnly)
+		{
+			WarDailyCGMessage.CG_WarDaily_Hero_In(instanceType, warDailyAllFormationList);
+		}
+	}
+
 	public static int GetCurrentInstanceType()
 	{
 		return curInstance == null ? 0 : curInstance.instanceType;

@@ -93,7 +93,7 @@ public class ItemDetailTab : MonoBehaviour
                 if (timeRemainTime > 0)
                 {
                     timeRemainTimer.enabled = true;
-                    timeRemainTimer.StartCountDown(timeRemainTime, this.gameObject, "TimeOver");
+                    timeRemainTimer.StartCountDown(timeRemainTime, this.gameObject, "TimeOver", UICountDownTimer.TimerType.SystemTime);
                     timeRemainTimer.SetShowTimeFunc(ShowTreasureTimeLabel);
                 }
                 else

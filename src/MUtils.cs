@@ -879,4 +879,10 @@ public class MUtils
         }
         return list;
     }
+
+    /// <summary>The same for a line-up of placed heroes, in list order.</summary>
+    public static List<ArenaEmbattleInfo> MakeXYInfoToArenaEmbattleInfo(List<HeroXYInfo> xyInfos)
+    {
+        return MakeXYInfoToArenaEmbattleInfo(xyInfos == null ? null : xyInfos.ConvertAll(xy => xy.key));
+    }
 }

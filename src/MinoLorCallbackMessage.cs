@@ -208,7 +208,7 @@ public class MinoLorCallbackMessage : MonoBehaviour {
             
             // In game, switching goes back to the login scene with a switch-user state. On the
             // login screen or before any state, the new account goes straight to the server.
-            if (Main.curState != GameState.GS_LOGIN && Main.curState != GameState.None)
+            if (Main.curState != GameState.GS_LOGIN && Main.curState != GameState.GS_NONE)
             {
                 LevelManagerLogin.GetInstance().SetLoginState(LoginState.LS_SWITCH_USER);
                 Main.ReturnTOLogin(true, true);

@@ -16,7 +16,7 @@ public class MysteryLandChooseHeroItemCtrl : UISuperGridItemCtrl
     {
         this.heroData = (HeroData)data.mDataBase;
 
-        heroPortrait.SetPortrait(this.heroData.heroServerData.skinList, this.heroData.heroTmpl);
+        heroPortrait.SetPortrait(this.heroData.heroServerData.skinList, this.heroData.heroTmpl, this.heroData.heroTmpl.star);
 
         // Rows always start unselected; the panel tracks the selection itself.
         SetSelectedState(false);

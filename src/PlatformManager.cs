@@ -159,7 +159,7 @@ public class PlatformManager
             }
             else
             {
-                ForceInputCtrl.ShowForceInputPanel(true, StormLocalization.Get(LuaStringConfig.Call_Platform_login), false, forceTipTime);
+                ForceInputCtrl.ShowForceInputPanel(true, StormLocalization.Get("Call_Platform_login"), false, forceTipTime);
                 platform.pxPlatformLogin();
             }
         }
@@ -636,7 +636,7 @@ public class PlatformManager
         float forceTipTime = 0;
         if (platformType != PLATFORM_QQGAME_SDK)
         {
-            ForceInputCtrl.ShowForceInputPanel(true, StormLocalization.Get(LuaStringConfig.Call_Platform_Charge), false, forceTipTime);
+            ForceInputCtrl.ShowForceInputPanel(true, StormLocalization.Get("Call_Platform_Charge"), false, forceTipTime);
         }
     }
 

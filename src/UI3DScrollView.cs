@@ -9,6 +9,10 @@ public class UI3DScrollView : MonoBehaviour
     public Transform content;
     public float chapterWidth = 1000f;
     public float scrollSpeed = 5f;
+    /// <summary>The level items' row, which drags follow.</summary>
+    public UI3DGrid _grid;
+    /// <summary>The x step of the last drag.</summary>
+    public float increaseVal;
 
     [HideInInspector]
     public int curChapter;

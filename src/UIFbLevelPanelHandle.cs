@@ -394,7 +394,7 @@ public class FbLevelDifficultyNightmareHandle : FbLevelDifficulyBaseHandler
             return;
         }
 
-        BattleChapterTemplateVO chapterPageInfoVO = BattleFieldDataCenter.GetBattleChapterTemplateVO(waveVO.chapter + 1);
+        BattleChapterTemplateVO chapterPageInfoVO = BattleFieldDataCenter.GetBattleChapterTemplateVO(waveVO.chapter + 1, false);
         //没有下一章节的数据
         if (chapterPageInfoVO == null)
         {

@@ -58,11 +58,11 @@ public class UILogPromptPanel : UIPanelCtrlBase
         emptyType = tempType;
         emptyCountDown.gameObject.SetActive(true);
         emptyCountDown.enabled = true;
-        emptyCountDown.StartCountDown(tempCountDown, this.gameObject, "endTimer");
+        emptyCountDown.StartCountDown(tempCountDown, this.gameObject, "endTimer", UICountDownTimer.TimerType.SystemTime);
         emptyCountDown.SetShowTimeFunc(SetCountDownTimer);
     }
 
-    public void SetClickFunc(UILogPromptPanel.handlefunc okfunc, UILogPromptPanel.handlefunc cancelfunc)
+    public void SetClickFunc(UILogPromptPanel.handlefunc okfunc, UILogPromptPanel.handlefunc cancelfunc = null)
     {
         okFunc = okfunc;
         this.cancelfunc = cancelfunc;

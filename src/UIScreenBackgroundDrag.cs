@@ -176,7 +176,7 @@ public class UIScreenBackgroundDrag : MonoBehaviour {
                 }
             }
             transform.position = pos;
-        } else if (screenAdaption.sceneType == EmSceneType.Battle || screenAdaption.sceneType == EmSceneType.Club) {
+        } else if (screenAdaption.sceneType == EmSceneType.PVPBattle || screenAdaption.sceneType == EmSceneType.Club) {
             viewWidth = Camera.main.orthographicSize * Screen.width / Screen.height * 2;
             Vector3 pos = transform.position;
             // When the view is wider than the level, nothing moves and the layers are not
@@ -288,7 +288,7 @@ public class UIScreenBackgroundDrag : MonoBehaviour {
     /// to 0 starts the glide in Update and locks out finger drags.
     /// </summary>
     public void AutoMove(Vector2 delta) {
-        if (screenAdaption.sceneType != EmSceneType.Battle && screenAdaption.sceneType != EmSceneType.PVEBattle)
+        if (screenAdaption.sceneType != EmSceneType.PVPBattle && screenAdaption.sceneType != EmSceneType.PVEBattle)
             return;
 
         ForceInputCtrl.ShowForceInputPanel(true);
@@ -309,7 +309,7 @@ public class UIScreenBackgroundDrag : MonoBehaviour {
     /// coordinate for that axis of autoMoveDestPos.
     /// </summary>
     public void MoveTo(Vector2 delta) {
-        if (screenAdaption.sceneType != EmSceneType.Battle && screenAdaption.sceneType != EmSceneType.PVEBattle)
+        if (screenAdaption.sceneType != EmSceneType.PVPBattle && screenAdaption.sceneType != EmSceneType.PVEBattle)
             return;
 
         ForceInputCtrl.ShowForceInputPanel(true);

@@ -64,7 +64,7 @@ public class YiJieCallbackMessage : MonoBehaviour
 			SdkToken = msg.Split('|') [2];
 
 			if (Main.curState != GameState.GS_LOGIN
-			    && Main.curState != GameState.GS_LOADING) {
+			    && !LoadingManager.IsLoading()) {
 				Main.ReturnTOLogin(true, true);
 				if (LevelManagerLogin.GetInstance() != null) {
 					LevelManagerLogin.GetInstance().SetLoginState(LoginState.LS_SWITCH_USER);
@@ -139,13 +139,13 @@ public class YiJieCallbackMessage : MonoBehaviour
 		string url = null;
 		SdkAppID = YiJieGameSdk.getSDKAppID();
         string safeMd5 = MUtils.Get16Md5Str(SdkUin + SdkToken + ChannelType 
-		                                    + SdkAppID + YiJieGameSdk.SafeMd5).ToUpper();
+		                                    + SdkAppID + DownloadManager.key).ToUpper();
 
         string encodeAccesstoken = MUtils.UrlEncode(SdkToken);
 
 		url =  string.Format (DownloadManager.loginServerInfo
 		                      + YiJieConfig.loginMethod ,
-				              SdkUin , encodeAccesstoken , ChannelType , YiJieGameSdk.GameCode + "" , 
+				              SdkUin , encodeAccesstoken , ChannelType , DownloadManager.gameCode + "" , 
 		                      safeMd5 , SdkAppID  );
 
 		return url;

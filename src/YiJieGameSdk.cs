@@ -75,7 +75,7 @@ public class YiJieGameSdk : MonoBehaviour
         string roleId = RoleDataCenter.roleInfoData.roleInfoBean.roleKey.ToString();
         string roleName = RoleDataCenter.roleInfoData.roleInfoBean.name;
         int roleLevel = RoleDataCenter.roleInfoData.roleInfoBean.lv;
-        int roleMoney = RoleDataCenter.roleInfoData.roleResBean.diamond;
+        long roleMoney = RoleDataCenter.roleInfoData.roleResBean.diamond;
         int roleVipLevel = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
         string roleClubName = RoleDataCenter.roleInfoData.roleInfoBean.clubId.ToString();
         string createTime = RoleDataCenter.roleInfoData.roleInfoBean.creatTime.ToString();

@@ -1,7 +1,0 @@
-/// <summary>
-/// Kinds named by ScreenAdaption.cs.
-/// </summary>
-public enum EmState
-{
-    PVE_OPENED = 0,
-}
