@@ -55,6 +55,7 @@ public class EliteCopyCardsCtrl : MonoBehaviour
         ResetObj();
         if (data != null)
         {
+            CheckpointBoxBean lastData = cardData;
             cardData = data;
 
             // Unopened cards stay face-down with no icon, since ResetObj already rotated them 180
@@ -63,13 +64,12 @@ public class EliteCopyCardsCtrl : MonoBehaviour
             {
                 return;
             }
-            // cardData was just assigned data, so this branch never runs and the Unopened check
-            // below is always false; isNewOpen therefore ends up false here.
-            if(cardData == null)
+            // A card is newly opened when the data it showed before was still face-down.
+            if(lastData == null)
             {
                 isNewOpen = false;
             }            
-            else if (cardData.status == (int)EnumEliteCopyCardType.Unopened && data.status != (int)EnumEliteCopyCardType.Unopened)
+            else if (lastData.status == (int)EnumEliteCopyCardType.Unopened && data.status != (int)EnumEliteCopyCardType.Unopened)
             {
                 isNewOpen = true;
             }
