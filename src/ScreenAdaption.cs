@@ -41,7 +41,7 @@ public class ScreenAdaption : MonoBehaviour
     void Start()
     {
         //在游戏中，根据状态设置聚焦
-        if (Main.curState < GameState.GS_BATTLE_PVE)
+        if (Main.curState < GameState.GS_CITY)
             curFocus = startCameraFocus;
         else{
             curFocus = endCameraFocus;
