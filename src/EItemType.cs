@@ -37,9 +37,17 @@ public enum EItemType
     /// </summary>
     NormalItem,
     /// <summary>
+    /// The name the artifact refine panel gives a plain bag item
+    /// </summary>
+    ResourceItem = NormalItem,
+    /// <summary>
     /// 装备/装备碎片物品
     /// </summary>
     EquipmentAndDebris, 
+    /// <summary>
+    /// The name the retrieve panels give equipment
+    /// </summary>
+    EquipMent = EquipmentAndDebris,
     /// <summary>
     /// 英雄碎片
     /// </summary>
@@ -48,6 +56,10 @@ public enum EItemType
     /// 英雄
     /// </summary>
     Hero,
+    /// <summary>
+    /// The name the retrieve panels give an owned hero
+    /// </summary>
+    HERO_OWNED = Hero,
     /// <summary>
     /// 礼包物品
     /// </summary>
@@ -163,7 +175,15 @@ public enum EItemType
     /// </summary>
     HeroDebrisNotSingle,
     /// <summary>
+    /// The name the retrieve panels give the fragments of heroes of camp 1 (kind 40)
+    /// </summary>
+    Monster_Debris = HeroDebrisNotSingle,
+    /// <summary>
     /// 突破材料
     /// </summary>
     HeroAdvanceItem,
+    /// <summary>
+    /// 自定义积分奖励: a battle result holding only this reward shows its count as points
+    /// </summary>
+    NewCustomAward,
 }

@@ -19,6 +19,22 @@ public class MUtils
     public static int starNumAfter = 0;
 
     /// <summary>
+    /// The star reward the level map's star icon aims at: the first row not claimed yet, reached
+    /// or not; null once every row is claimed.
+    /// </summary>
+    public static BattleStarRewardTemplateVO GetLastestFBStarIcon()
+    {
+        foreach (BattleStarRewardTemplateVO temp in BattleStarRewardTemplateVODataCenter.instance.array)
+        {
+            if (!BattleFieldDataCenter.starRewardGotIds.Contains(temp.ID))
+            {
+                return temp;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
     /// Asset name of the world boss effect.
     /// </summary>
     public static string worldbossEffectName = "Effect_WorldBoss";
@@ -867,5 +883,11 @@ public class MUtils
             list.Add(info);
         }
         return list;
+    }
+
+    /// <summary>The same for a line-up of placed heroes, in list order.</summary>
+    public static List<ArenaEmbattleInfo> MakeXYInfoToArenaEmbattleInfo(List<HeroXYInfo> xyInfos)
+    {
+        return MakeXYInfoToArenaEmbattleInfo(xyInfos == null ? null : xyInfos.ConvertAll(xy => xy.key));
     }
 }

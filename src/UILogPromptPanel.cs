@@ -58,7 +58,7 @@ public class UILogPromptPanel : UIPanelCtrlBase
         emptyType = tempType;
         emptyCountDown.gameObject.SetActive(true);
         emptyCountDown.enabled = true;
-        emptyCountDown.StartCountDown(tempCountDown, this.gameObject, "endTimer");
+        emptyCountDown.StartCountDown(tempCountDown, this.gameObject, "endTimer", UICountDownTimer.TimerType.SystemTime);
         emptyCountDown.SetShowTimeFunc(SetCountDownTimer);
     }
 
