@@ -7,13 +7,13 @@ using System.Collections.Generic;
 public class ArenaCGMessage : CGMessage
 {
 
-	public static void CG_Arena_Embattle_Hero(List<long> embattleList, bool needWait = true)
+	public static void CG_Arena_Embattle_Hero(List<ArenaEmbattleInfo> embattleList, bool needWait = true)
 	{
 		msgWriter = ObtainWriter(NetMessageType.CG_Arena_Embattle_Hero);
 		msgWriter.writeInt(embattleList.Count);
 		for (int i_embattleList = 0; i_embattleList < embattleList.Count; i_embattleList++)
 		{
-			msgWriter.writeLong(embattleList[i_embattleList]);
+			embattleList[i_embattleList].Write(msgWriter);
 		}
 		msgWriter.writeShort(0);
 		msgWriter.SendPackage(needWait);

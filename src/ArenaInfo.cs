@@ -7,7 +7,7 @@ public class ArenaInfo
 {
 	public List<ArenaHeroInfo> arenaHeroList = new List<ArenaHeroInfo>();
 	public string name = string.Empty;
-	public int clubFlag;
+	public string clubFlag = string.Empty;
 	public int lv;
 	public long fightPower;
 	public string clubName = string.Empty;
@@ -39,7 +39,7 @@ public class ArenaInfo
 			arenaHeroList.Add(v_arenaHeroList);
 		}
 		name = reader.readUTF();
-		clubFlag = reader.readInt();
+		clubFlag = reader.readUTF();
 		lv = reader.readInt();
 		fightPower = reader.readLong();
 		clubName = reader.readUTF();
@@ -69,7 +69,7 @@ public class ArenaInfo
 			arenaHeroList[i_arenaHeroList].Write(writer);
 		}
 		writer.writeUTF(name);
-		writer.writeInt(clubFlag);
+		writer.writeUTF(clubFlag);
 		writer.writeInt(lv);
 		writer.writeLong(fightPower);
 		writer.writeUTF(clubName);

@@ -8,7 +8,7 @@ public class ArtifactData
 	public int artifactGrade;
 	public long heroKey;
 	public int artifactId;
-	public bool artifactKey;
+	public long artifactKey;
 	public List<SuccinctPropData> succinctPropList = new List<SuccinctPropData>();
 	public List<StrengPropData> StrengPropList = new List<StrengPropData>();
 	public short optionalSize;
@@ -23,7 +23,7 @@ public class ArtifactData
 		artifactGrade = reader.readInt();
 		heroKey = reader.readLong();
 		artifactId = reader.readInt();
-		artifactKey = reader.readByte() != 0;
+		artifactKey = reader.readLong();
 		int succinctPropList_length = reader.readInt();
 		for (int i_succinctPropList = 0; i_succinctPropList < succinctPropList_length; i_succinctPropList++)
 		{
@@ -51,7 +51,7 @@ public class ArtifactData
 		writer.writeInt(artifactGrade);
 		writer.writeLong(heroKey);
 		writer.writeInt(artifactId);
-		writer.writeByte((byte)(artifactKey ? 1 : 0));
+		writer.writeLong(artifactKey);
 		writer.writeInt(succinctPropList.Count);
 		for (int i_succinctPropList = 0; i_succinctPropList < succinctPropList.Count; i_succinctPropList++)
 		{

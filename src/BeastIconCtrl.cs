@@ -27,6 +27,12 @@ public class BeastIconCtrl : MonoBehaviour
         }
     }
 
+    /// <summary>A player's pet as the server sends it: its own template (no fashion dress).</summary>
+    public void SetIcon(RolePet pet)
+    {
+        SetIcon(pet == null ? null : PetDataCenter.GetPetTempVO(pet.petId, 0));
+    }
+
     public void SetEmpty()
     {
         petTemplate = null;

@@ -72,7 +72,7 @@ public class ChooseEquipmentPanel : UIPanelCtrlBase
             // keeps its previous list.
             if(noEquipTip !=null)
             {
-                equipsGrid.SetInfoList(null, itemPrefab, false);
+                equipsGrid.SetInfoList<EquipDataInfo>(null, itemPrefab, false);
 
                 noEquipTip.SetActive(true);
             }

@@ -50,7 +50,7 @@ public class ChooseHeroToFormationPanel : UIPanelCtrlBase
 		for (int i = 0; i < heroData.Count; i++)
 		{
 			// Heroes already in a formation are left out of the list.
-			FormationHeroInfo formationHeroInfo = ArenaDataCenter.IsHeroInFormation(heroData[i].heroServerData.key);
+			ArenaEmbattleInfo formationHeroInfo = ArenaDataCenter.IsHeroInFormation(heroData[i].heroServerData.key);
 			if (formationHeroInfo == null)
 			{
 				list.Add(heroData[i]);

@@ -7,7 +7,7 @@ public class ClubHeroHelpInfo
 {
 	public long rolekey;
 	public HeroAttributeBean heroDetailed = new HeroAttributeBean();
-	public List<int> heroEquipInfoList = new List<int>();
+	public List<HeroEquipInfo> heroEquipInfoList = new List<HeroEquipInfo>();
 	public string roleName = string.Empty;
 	public int castleId;
 	public bool isComplete;
@@ -27,8 +27,8 @@ public class ClubHeroHelpInfo
 		int heroEquipInfoList_length = reader.readInt();
 		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList_length; i_heroEquipInfoList++)
 		{
-			int v_heroEquipInfoList = default(int);
-			v_heroEquipInfoList = reader.readInt();
+			HeroEquipInfo v_heroEquipInfoList = new HeroEquipInfo();
+			v_heroEquipInfoList.Read(reader);
 			heroEquipInfoList.Add(v_heroEquipInfoList);
 		}
 		roleName = reader.readUTF();
@@ -49,7 +49,7 @@ public class ClubHeroHelpInfo
 		writer.writeInt(heroEquipInfoList.Count);
 		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList.Count; i_heroEquipInfoList++)
 		{
-			writer.writeInt(heroEquipInfoList[i_heroEquipInfoList]);
+			heroEquipInfoList[i_heroEquipInfoList].Write(writer);
 		}
 		writer.writeUTF(roleName);
 		writer.writeInt(castleId);

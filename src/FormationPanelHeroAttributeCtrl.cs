@@ -166,7 +166,7 @@ public class FormationPanelHeroAttributeCtrl : MonoBehaviour
         {
             ArtifactDataCenter.SetLoadArtifactInfo(herodata.heroServerData.key);
         }
-        string modelName = HeroDataCenter.GetHeroModel(herodata);
+        int modelName = HeroDataCenter.GetHeroModel(herodata);
         DisplayModelManager.ShowModel(modelName, true, EmModelDisplayType.FormationHeroDisplayInfo);
         DisplayModelManager.PlayHeroBornSound(heroVO.heroID);
 

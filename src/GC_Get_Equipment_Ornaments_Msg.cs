@@ -6,6 +6,8 @@ using System.Collections.Generic;
 public class GC_Get_Equipment_Ornaments_Msg
 {
 	public int feedback;
+	public long herokey;
+	public List<HeroEquipInfo> heroEquipInfoList = new List<HeroEquipInfo>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -16,6 +18,14 @@ public class GC_Get_Equipment_Ornaments_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
+		herokey = reader.readLong();
+		int heroEquipInfoList_length = reader.readInt();
+		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList_length; i_heroEquipInfoList++)
+		{
+			HeroEquipInfo v_heroEquipInfoList = new HeroEquipInfo();
+			v_heroEquipInfoList.Read(reader);
+			heroEquipInfoList.Add(v_heroEquipInfoList);
+		}
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -26,6 +36,12 @@ public class GC_Get_Equipment_Ornaments_Msg
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(feedback);
+		writer.writeLong(herokey);
+		writer.writeInt(heroEquipInfoList.Count);
+		for (int i_heroEquipInfoList = 0; i_heroEquipInfoList < heroEquipInfoList.Count; i_heroEquipInfoList++)
+		{
+			heroEquipInfoList[i_heroEquipInfoList].Write(writer);
+		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GC_Get_FlagList_Msg
 {
 	public int feedback;
-	public List<int> flagList = new List<int>();
+	public List<Flag> flagList = new List<Flag>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -20,8 +20,8 @@ public class GC_Get_FlagList_Msg
 		int flagList_length = reader.readInt();
 		for (int i_flagList = 0; i_flagList < flagList_length; i_flagList++)
 		{
-			int v_flagList = default(int);
-			v_flagList = reader.readInt();
+			Flag v_flagList = new Flag();
+			v_flagList.Read(reader);
 			flagList.Add(v_flagList);
 		}
 		optionalSize = reader.readShort();
@@ -37,7 +37,7 @@ public class GC_Get_FlagList_Msg
 		writer.writeInt(flagList.Count);
 		for (int i_flagList = 0; i_flagList < flagList.Count; i_flagList++)
 		{
-			writer.writeInt(flagList[i_flagList]);
+			flagList[i_flagList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

@@ -8,7 +8,7 @@ public class GC_Show_Hero_Gift_Data_Msg
 	public int feedback;
 	public int buyNUm;
 	public int boxStatus;
-	public List<int> list = new List<int>();
+	public List<HeroGiftBean> list = new List<HeroGiftBean>();
 	public int status;
 	public int rewardKind;
 	public int rewardId;
@@ -30,8 +30,8 @@ public class GC_Show_Hero_Gift_Data_Msg
 		int list_length = reader.readInt();
 		for (int i_list = 0; i_list < list_length; i_list++)
 		{
-			int v_list = default(int);
-			v_list = reader.readInt();
+			HeroGiftBean v_list = new HeroGiftBean();
+			v_list.Read(reader);
 			list.Add(v_list);
 		}
 		status = reader.readInt();
@@ -55,7 +55,7 @@ public class GC_Show_Hero_Gift_Data_Msg
 		writer.writeInt(list.Count);
 		for (int i_list = 0; i_list < list.Count; i_list++)
 		{
-			writer.writeInt(list[i_list]);
+			list[i_list].Write(writer);
 		}
 		writer.writeInt(status);
 		writer.writeInt(rewardKind);

@@ -32,7 +32,7 @@ public class HeroAttributeChangingMgr : MonoBehaviour
         lastIsPlay = tweenPos;
     }
 
-    public void StartPlayTeenPos(float watiTime)
+    public void StartPlayTeenPos(float watiTime = 0f)
     {
         attrChangeAni.StartPlayTeenPos(watiTime);
     }

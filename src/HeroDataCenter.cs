@@ -585,7 +585,7 @@ public static class HeroDataCenter
     /// 英雄助战数据 接口
     /// </summary>
     /// <param name="bean"></param>
-    public static void SetHeroHelpList(List<HeroHelpInfo> list)
+    public static void SetHeroHelpList(List<HeroHelpInfo> list = null)
     {
         // Null clears the current list. A non-null list is stored by reference.
         if (list == null) 
@@ -615,6 +615,19 @@ public static class HeroDataCenter
             }
         }
         return null;
+    }
+
+    /// <summary>
+    /// GetHeroData filters by camp; these ask for every hero (camp 0).
+    /// </summary>
+    public static class HeroDataRank
+    {
+        public const int RANK_All = 0;
+    }
+
+    public static class HeroQuery
+    {
+        public const int QUERY_NONE = 0;
     }
 
     /// <summary>
@@ -2252,7 +2265,7 @@ public static class HeroDataCenter
             {
                 switch (tmpFormulaTemp.formulaType)
                 {
-                    case (int)ItemInfo.FormulaType.Compound:
+                    case (int)HeroFormulaType.Compound:
                     {
                             // Compound formulas are grouped by indexType and later sorted by
                             // index, highest first.
@@ -2270,7 +2283,7 @@ public static class HeroDataCenter
                             break;
                         }
 
-                    case (int)ItemInfo.FormulaType.UpStar:
+                    case (int)HeroFormulaType.UpStar:
                         {
                             // Only the first UpStar formula for a hero id is kept; later
                             // duplicates are ignored.
@@ -2574,7 +2587,7 @@ public static class HeroDataCenter
         realAvoid = HeroDataCenter.mathRound(tmpRealAvoid);
     }
 
-    public static int GetHeroTDAttack(int heroId, int heroStep, int heroLv, long heroKey)
+    public static int GetHeroTDAttack(int heroId, int heroStep, int heroLv, long heroKey = 0)
     {
         HeroTemplateVO heroTempalteVO = HeroTemplateVODataCenter.GetTemplateVO(heroId, true);
         if (heroTempalteVO == null)

@@ -614,6 +614,14 @@ public class MUtils
     }
 
     /// <summary>
+    /// The same icon as for a label, in front of the widget on go (e.g. a number effect's label).
+    /// </summary>
+    public static void AddAttrIcon(GameObject go, EmHeroAttributes attr)
+    {
+        AddAttrIcon(go, "attr_" + attr);
+    }
+
+    /// <summary>
     /// Puts the icon named after attrKey (an attribute language key such as "EquipRefineType3")
     /// in front of the widget on go.
     /// </summary>
@@ -836,6 +844,33 @@ public class MUtils
     }
 
     // With HeroDataCenter (datacenter) built:
+
+    /// <summary>
+    /// The grid entry of one owned thing by its key. For EItemType.Hero the hero's template id,
+    /// level, star and lock state come from HeroDataCenter; a key of no owned hero (e.g. 0) gives
+    /// an entry with its type only.
+    /// </summary>
+    public static ItemInfo MakeItemInfo(long key, EItemType type)
+    {
+        ItemInfo info = new ItemInfo();
+        info.key = key;
+        info.itemType = (int)type;
+        info.instantTween = true;
+        if (type == EItemType.Hero)
+        {
+            info.heroKey = key;
+            HeroData heroData = HeroDataCenter.GetHeroDataByHeroKey(key);
+            if (heroData != null)
+            {
+                info.itemId = heroData.heroTmpl.heroID;
+                info.itemLv = (int)heroData.heroServerData.lv;
+                info.count = 1;
+                info.grade = heroData.heroTmpl.star;
+                info.heroType = heroData.IsLock();
+            }
+        }
+        return info;
+    }
 
     /// <summary>
     /// A formation of hero keys as battle line-up entries, positions 1-based in list order; keys

@@ -92,6 +92,14 @@ public class ItemInfo : IComparable {
         UnOpen      = 5     //位置未开
     };
     ///<summary>
+    ///英雄技能类型: 1为非PVP技能 2为PVP技能
+    ///</summary>
+    public enum HeroSkillType
+    {
+        NonPVPSkill = 1,
+        PVPSkill    = 2,
+    };
+    ///<summary>
     ///装备类型
     ///</summary>
     public EquipType equipType;

@@ -8,6 +8,12 @@ public class UIHeroInfoPanel : UIPanelCtrlBase
     public const int TAB_INDEX_ATTRIBUTE_PAGE = 0;
     public const int TAB_INDEX_EQUIPMENT_PAGE = 1;
     public const int TAB_INDEX_UPGRADE_PAGE = 2;
+    /// <summary>What the panel is opened for; the value is the tab shown first.</summary>
+    public enum ShowType
+    {
+        /// <summary>Opened from the choose-hero list: the hero's attributes.</summary>
+        BISHAMON_RESOLVE = TAB_INDEX_ATTRIBUTE_PAGE,
+    }
     public UITabCtrl tabCtrl;
     public HeroInfoPanelAttributePage attributePage;
     public HeroInfoPanelEquipmentPage equipmentPage;
@@ -543,7 +549,7 @@ public class UIHeroInfoPanel : UIPanelCtrlBase
         {
 
             int awakeModelId = GetAwakeModelId(curHeroData);
-            ArGameManager.GetInstance().OpenGame(awakeModelId, forceCatch: true, heroId: (int)curHeroData.heroServerData.heroId);
+            ArGameManager.GetInstance().OpenGame(awakeModelId, niceModel: true, heroId: (int)curHeroData.heroServerData.heroId);
         }
         else
         {

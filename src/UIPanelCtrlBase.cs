@@ -116,6 +116,14 @@ public class UIPanelCtrlBase : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The same, as a click handler that is handed the clicked object.
+    /// </summary>
+    public void CloseClick(GameObject go)
+    {
+        CloseClick();
+    }
+
     void ClosePanel()
     {
         uimgr.ClosePanel(_panelID);
