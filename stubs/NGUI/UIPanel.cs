@@ -104,6 +104,14 @@ public class UIPanel : UIRect
         }
     }
 
+    /// <summary>
+    /// Re-applies the clip region to what the panel draws; the stand-in draws nothing, so there is
+    /// nothing to redo.
+    /// </summary>
+    public void RefreshClipping()
+    {
+    }
+
     /// <summary>Whether any part of the widget lies inside the clip rectangle.</summary>
     public bool IsVisible(UIWidget w)
     {
