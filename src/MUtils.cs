@@ -552,6 +552,28 @@ public class MUtils
     }
 
     /// <summary>
+    /// TextureData id of the big quality border behind a hero's picture, found by its texture
+    /// name; reincarnated heroes use their own ("_zs") border. 0 (no picture) when the table has
+    /// none.
+    /// </summary>
+    public static int GetHeroBigQualityBorderID(bool reincarnation = false)
+    {
+        string textureName = "hero_big_quality_border" + (reincarnation ? "_zs" : string.Empty);
+        if (TextureDataDataCenter.instance == null || TextureDataDataCenter.instance.array == null)
+        {
+            return 0;
+        }
+        foreach (TextureData data in TextureDataDataCenter.instance.array)
+        {
+            if (data != null && data.textureName == textureName)
+            {
+                return data.textureID;
+            }
+        }
+        return 0;
+    }
+
+    /// <summary>
     /// Sprite of the fragment (debris) mark; reincarnated heroes use their own mark.
     /// </summary>
     public static string GetFragmentQualityBgName(int grade = 0, bool reincarnation = false)

@@ -9,7 +9,7 @@ using Xunit;
 [Collection("Game")]
 public class DataCenterTests
 {
-    private static T Received<T>(T sent, Action<T, MsgWriter> write, Action<T, MsgReader> read) where T : new()
+    internal static T Received<T>(T sent, Action<T, MsgWriter> write, Action<T, MsgReader> read) where T : new()
     {
         MsgWriter writer = new MsgWriter();
         write(sent, writer);
