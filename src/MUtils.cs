@@ -568,6 +568,28 @@ public class MUtils
     }
 
     /// <summary>
+    /// TextureData id of the big quality border behind a hero's picture, found by its texture
+    /// name; reincarnated heroes use their own ("_zs") border. 0 (no picture) when the table has
+    /// none.
+    /// </summary>
+    public static int GetHeroBigQualityBorderID(bool reincarnation = false)
+    {
+        string textureName = "hero_big_quality_border" + (reincarnation ? "_zs" : string.Empty);
+        if (TextureDataDataCenter.instance == null || TextureDataDataCenter.instance.array == null)
+        {
+            return 0;
+        }
+        foreach (TextureData data in TextureDataDataCenter.instance.array)
+        {
+            if (data != null && data.textureName == textureName)
+            {
+                return data.textureID;
+            }
+        }
+        return 0;
+    }
+
+    /// <summary>
     /// Sprite of the fragment (debris) mark; reincarnated heroes use their own mark.
     /// </summary>
     public static string GetFragmentQualityBgName(int grade = 0, bool reincarnation = false)
@@ -632,6 +654,14 @@ public class MUtils
         {
             AddAttrIcon(label.gameObject, "attr_" + attr);
         }
+    }
+
+    /// <summary>
+    /// The same icon as for a label, in front of the widget on go (e.g. a number effect's label).
+    /// </summary>
+    public static void AddAttrIcon(GameObject go, EmHeroAttributes attr)
+    {
+        AddAttrIcon(go, "attr_" + attr);
     }
 
     /// <summary>
@@ -857,6 +887,33 @@ public class MUtils
     }
 
     // With HeroDataCenter (datacenter) built:
+
+    /// <summary>
+    /// The grid entry of one owned thing by its key. For EItemType.Hero the hero's template id,
+    /// level, star and lock state come from HeroDataCenter; a key of no owned hero (e.g. 0) gives
+    /// an entry with its type only.
+    /// </summary>
+    public static ItemInfo MakeItemInfo(long key, EItemType type)
+    {
+        ItemInfo info = new ItemInfo();
+        info.key = key;
+        info.itemType = (int)type;
+        info.instantTween = true;
+        if (type == EItemType.Hero)
+        {
+            info.heroKey = key;
+            HeroData heroData = HeroDataCenter.GetHeroDataByHeroKey(key);
+            if (heroData != null)
+            {
+                info.itemId = heroData.heroTmpl.heroID;
+                info.itemLv = (int)heroData.heroServerData.lv;
+                info.count = 1;
+                info.grade = heroData.heroTmpl.star;
+                info.heroType = heroData.IsLock();
+            }
+        }
+        return info;
+    }
 
     /// <summary>
     /// A formation of hero keys as battle line-up entries, positions 1-based in list order; keys

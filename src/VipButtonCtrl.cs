@@ -1,22 +1,27 @@
 using UnityEngine;
 
 /// <summary>
-/// VIP button of the main city: shows the player's VIP level on the button.
+/// The VIP function button of the city: its badge shows the role's VIP level.
 /// </summary>
 public class VipButtonCtrl : MonoBehaviour
 {
-	public UILabel vipLvLabel;
+    public UIVIPCtrl vipCtrl;
 
-	/// <summary>
-	/// Writes the current VIP level on the button; true when the player has a VIP level to show.
-	/// </summary>
-	public bool SetIcon()
-	{
-		int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
-		if (vipLvLabel != null)
-		{
-			vipLvLabel.text = vipLv.ToString();
-		}
-		return vipLv > 0;
-	}
+    /// <summary>
+    /// Shows the role's VIP level on the button; false while the role is not loaded, so the button
+    /// stays hidden.
+    /// </summary>
+    public bool SetIcon()
+    {
+        RoleInfoBean role = RoleDataCenter.roleInfoData.roleInfoBean;
+        if (role == null)
+        {
+            return false;
+        }
+        if (vipCtrl != null)
+        {
+            vipCtrl.SetVIP(role.vipLv);
+        }
+        return true;
+    }
 }
