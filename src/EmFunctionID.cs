@@ -45,6 +45,10 @@ public enum EmFunctionID
 	InfiniteTower,
 	WorldBoss,
 	EquipmentBreakingUp,
+	/// <summary>
+	/// The retrieve panel (split and rebirth) opens with the breaking-up function.
+	/// </summary>
+	EmFunctionID_FunctionRetrieve = EquipmentBreakingUp,
 	BattlingPause,
 	SpeedDouble,
 	SpeedThree,
