@@ -134,4 +134,52 @@ public class CoreTests
         }
         return dir;
     }
+
+    // Job: a panel opened by path through the global manager runs its _OnOpen with the params, and closes.
+    [Fact]
+    public void GlobalManagerOpensAPanelByPathWithItsParamsAndClosesIt()
+    {
+        StormLocalization.InitGameUpdateLanguage(System.Text.Encoding.UTF8.GetBytes(""));
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel("Global/UILogPanel", LogPanelType.type_01, "Some notice", null, "", "") as UILogPanel;
+
+        Assert.NotNull(panel);
+        Assert.True(panel.isUIActive);
+        Assert.Equal("Some notice", panel.logPanelType01.logText.text);
+        Assert.Same(panel, UIPanelManagerGlobal.instance.TryGetPanel("Global/UILogPanel"));
+
+        panel.CloseClick();
+        Assert.False(panel.isUIActive);
+        Assert.False(UIPanelManagerGlobal.instance.IsPanelOpen("Global/UILogPanel"));
+    }
+
+    // Rule (Main.OpenChangeScenePanel): a panel set for the scene change opens once.
+    [Fact]
+    public void ChangeScenePanelOpensOnceWithItsParams()
+    {
+        Main.SetChangeScenePanel("Global/UILogPanel", LogPanelType.type_01, "After load", null, "", "");
+        Main.OpenChangeScenePanel();
+        UILogPanel panel = UIPanelManagerLocal.instance.TryGetPanel("Global/UILogPanel") as UILogPanel;
+        Assert.True(panel.isUIActive);
+        Assert.Equal("After load", panel.logPanelType01.logText.text);
+
+        UIPanelManagerLocal.instance.ClosePanel("Global/UILogPanel");
+        Main.OpenChangeScenePanel();
+        Assert.False(panel.isUIActive);
+    }
+
+    // Rule (LoadingManager): while a load runs, another is refused.
+    [Fact]
+    public void SecondLoadIsRefusedWhileOneRuns()
+    {
+        LoadingManager.GetInstance().FastLoad();
+        Assert.True(LoadingManager.IsLoading());
+        int step = LoadingManager.loadingStep;
+        LoadingManager.GetInstance().StartLoad("City");
+        Assert.Equal(step, LoadingManager.loadingStep);
+        for (int i = 0; i < 10 && LoadingManager.IsLoading(); i++)
+        {
+            UnityEngine.PlayerLoop.RunFrame();
+        }
+        Assert.False(LoadingManager.IsLoading());
+    }
 }

@@ -1,5 +1,3 @@
-// Draft: goes to tests/ once StaticDataCenter (waits on Main and MUtils.messageTemplateVOCopyValue),
-// AssetBundleLoader and DownloadManager build.
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;

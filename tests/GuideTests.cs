@@ -1,5 +1,3 @@
-// Tests for tests/GuideTests.cs, to move in once the tree builds (not compiled yet: Game.csproj
-// does not build in the allin phase).
 using System;
 using Xunit;
 
