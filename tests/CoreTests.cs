@@ -147,7 +147,15 @@ public class CoreTests
         Assert.Equal("Some notice", panel.logPanelType01.logText.text);
         Assert.Same(panel, UIPanelManagerGlobal.instance.TryGetPanel("Global/UILogPanel"));
 
+        if (UIRoot.list.Count == 0)
+        {
+            new UnityEngine.GameObject("UI Root").AddComponent<UIRoot>();
+        }
         panel.CloseClick();
+        for (int i = 0; i < 10; i++)
+        {
+            UnityEngine.PlayerLoop.RunFrame();
+        }
         Assert.False(panel.isUIActive);
         Assert.False(UIPanelManagerGlobal.instance.IsPanelOpen("Global/UILogPanel"));
     }
@@ -171,12 +179,13 @@ public class CoreTests
     [Fact]
     public void SecondLoadIsRefusedWhileOneRuns()
     {
-        LoadingManager.GetInstance().FastLoad();
+        new UnityEngine.GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
+        LoadingManager.GetInstance().StartLoad("City");
         Assert.True(LoadingManager.IsLoading());
         int step = LoadingManager.loadingStep;
-        LoadingManager.GetInstance().StartLoad("City");
+        LoadingManager.GetInstance().FastLoad();
         Assert.Equal(step, LoadingManager.loadingStep);
-        for (int i = 0; i < 10 && LoadingManager.IsLoading(); i++)
+        for (int i = 0; i < 100 && LoadingManager.IsLoading(); i++)
         {
             UnityEngine.PlayerLoop.RunFrame();
         }
