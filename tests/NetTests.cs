@@ -32,4 +32,19 @@ public class NetTests
             DataHelper.Init(0, 0, 0, 0, null);
         }
     }
+
+    // Job: a request goes out through NetService and the server's reply for its serial reaches
+    // the handler registered for the reply's id (the heartbeat: the server time).
+    [Fact]
+    public void TheReplyToARequestReachesItsHandler()
+    {
+        ServerReplies.Start();
+        SystemCGMessage.CG_Sys_GetTime();
+        short serial = ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME);
+
+        GC_System_Time_Msg time = new GC_System_Time_Msg { time = 1700000000000L, timeZone = "+08:00" };
+        ServerReplies.Answer(serial, (short)P_GC_MessageID.SYSTEM_TIME, time.Write);
+
+        Assert.InRange(SystemDataCenter.GetServerTime(), 1700000000000L, 1700000060000L);
+    }
 }
