@@ -424,9 +424,12 @@ public class MUtils
         return string.Format("{0:D2}:{1:D2}:{2:D2}", seconds / 3600, seconds / 60 % 60, seconds % 60);
     }
 
-    public static string GetHourMinuteSecondString(long seconds)
+    /// <summary>
+    /// Milliseconds (what the countdowns hand their callers) as "hh:mm:ss".
+    /// </summary>
+    public static string GetHourMinuteSecondString(long milliseconds)
     {
-        return GetTimeString(seconds);
+        return GetTimeString(milliseconds / 1000);
     }
 
     /// <summary>
