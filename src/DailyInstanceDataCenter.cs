@@ -18,9 +18,15 @@ public class DailyInstanceDataCenter
 	private static Dictionary<int, SubCustomsCountData> subCustomsCounts = new Dictionary<int, SubCustomsCountData>();
 	private static List<WarDailyPvp> warDailyWaveInfoList = new List<WarDailyPvp>();
 
+	/// <summary>The daily instance panel, opened before the open kinds were known, is shown again with them.</summary>
 	public static void ReceiveOpenStatus(GC_WarDaily_Info_Msg msg)
 	{
 		openStatus = msg;
+		UIDailyInstancePanel panel = UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.DailyInstance) as UIDailyInstancePanel;
+		if (panel != null && panel.isUIActive)
+		{
+			panel.RefreshPanel();
+		}
 	}
 
 	/// <summary>The counts arrive one kind at a time and are kept per kind (customsId).</summary>

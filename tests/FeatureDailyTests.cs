@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+// Daily instances and the elite copy: their replies reach their data centers through NetService
+// and their panels show them (tests/FeatureDailyTests.cs).
+[Collection("Game")]
+public class FeatureDailyTests
+{
+    static UIDailyInstanceType Cell(UIDailyInstancePanel panel, int type)
+    {
+        foreach (GameObject item in panel.instanceItemGrid.itemObjList)
+        {
+            UIDailyInstanceType cell = item.GetComponent<UIDailyInstanceType>();
+            if (cell.instanceType.type == type)
+            {
+                return cell;
+            }
+        }
+        return null;
+    }
+
+    // Job: the daily instance panel (its prefab carries UIDailyInstancePanel) asks which kinds are
+    // open today; the reply fills DailyInstanceDataCenter and the panel lists the kinds, the open
+    // one enterable, and each cell asks for its attempts and shows what the reply leaves.
+    [Fact]
+    public void OpenKindsAndAttemptsRepliesFillTheDataCenterAndTheDailyInstancePanel()
+    {
+        ServerReplies.Start();
+        DailyInstanceDataCenter.openStatus = null;
+        GC_Loading_Role_Msg role = new GC_Loading_Role_Msg();
+        role.roleInfoBean.lv = 30;
+        RoleDataCenter.SetRoleInfo(role);
+        ServerReplies.Table<DailyInstanceTemplateVODataCenter>(
+            new DailyInstanceTemplateVO { ID = 1, instanceType = 2, instanceNameID1 = "Daily_Gold", openLv = 10 },
+            new DailyInstanceTemplateVO { ID = 2, instanceType = 3, instanceNameID1 = "Daily_Exp", openLv = 10 });
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, dailyInstance = 5 });
+
+        FeatureBossTests.PanelPrefab<UIDailyInstancePanel>(UIPanelDefine.DailyInstance);
+        UIDailyInstancePanel panel = (UIDailyInstancePanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.DailyInstance);
+        FeatureBossTests.InScrollView(panel.instanceItemGrid);
+        panel.instancePerfab = Resources.Load<GameObject>("UIDailyInstanceType");
+        short serial = ServerReplies.Sent(NetMessageType.CG_WarDaily_Info);
+
+        GC_WarDaily_Info_Msg open = new GC_WarDaily_Info_Msg();
+        open.WarDailyTypes.Add(2);
+        ServerReplies.Answer(serial, NetMessageType.GC_WarDaily_Info, open.Write);
+
+        Assert.Equal(new[] { 2 }, DailyInstanceDataCenter.openStatus.WarDailyTypes);
+        Assert.Equal(2, panel.instanceItemGrid.itemObjList.Count);
+        Assert.True(Cell(panel, 2).enterObj.activeSelf);
+        Assert.False(Cell(panel, 3).enterObj.activeSelf);
+
+        serial = ServerReplies.Sent(NetMessageType.CG_WarDaily_ChallengeTimes);
+        GC_WarDaily_ChallengeTimes_Msg times = new GC_WarDaily_ChallengeTimes_Msg();
+        times.SubCustoms = new SubCustomsCountData { customsId = 2, surplusFightCount = 3 };
+        ServerReplies.Answer(serial, NetMessageType.GC_WarDaily_ChallengeTimes, times.Write);
+
+        Assert.Equal(3, DailyInstanceDataCenter.GetSubCustomsCountData(2).surplusFightCount);
+        Assert.Equal("3/5", Cell(panel, 2).times.text);
+    }
+}
