@@ -58,4 +58,29 @@ public class FeatureDailyTests
         Assert.Equal(3, DailyInstanceDataCenter.GetSubCustomsCountData(2).surplusFightCount);
         Assert.Equal("3/5", Cell(panel, 2).times.text);
     }
+
+    // Job: the elite copy panel asks for its floor on opening; the reply reaches the elite copy
+    // manager and the panel shows the stamina, the keys made of the key fragments and how many of
+    // the floor's cards are still face down.
+    [Fact]
+    public void EliteCopyInfoReplyFillsTheManagerAndThePanel()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, lokiTrickKey = 10 });
+        EliteCopyPanel panel = (EliteCopyPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.EliteCopyPanel);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Elisitcopy_Info);
+
+        GC_Elisitcopy_Info_Msg reply = new GC_Elisitcopy_Info_Msg { checkpointId = 4, tili = 3, keyFragmentNum = 23 };
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 1, status = (int)EnumEliteCopyCardType.NullBox });
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 2, status = (int)EnumEliteCopyCardType.JokerBox });
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 3, status = (int)EnumEliteCopyCardType.NullBox });
+        ServerReplies.Answer(serial, NetMessageType.GC_Elisitcopy_Info, reply.Write);
+
+        Assert.Equal(4, Singleton<EliteCopyManager>.Instance.EliteCopyInfoData.checkpointId);
+        Assert.Equal("体力: 3", panel.tiliText.text);
+        Assert.Equal("2", panel.keysText.text);
+        Assert.Equal("3/10", panel.keysGragmentText.text);
+        Assert.Equal("2/3", panel.progressText.text);
+        Assert.True(panel.contentRoot.activeSelf);
+    }
 }
