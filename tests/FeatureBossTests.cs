@@ -64,4 +64,44 @@ public class FeatureBossTests
         Assert.Equal(7, panel.gridWorldBoss.itemObjList[0].GetComponent<WorldBossTabItemCtrl>().bossData.code);
         Assert.Equal(2, panel.gridRank.itemInfoList.Count);
     }
+
+    static UILabel[] Labels(Component parent, int count)
+    {
+        UILabel[] labels = new UILabel[count];
+        for (int i = 0; i < count; i++)
+        {
+            GameObject go = new GameObject("Label" + i);
+            go.transform.SetParent(parent.transform);
+            labels[i] = go.AddComponent<UILabel>();
+        }
+        return labels;
+    }
+
+    // Job: the army boss panel (its prefab carries ClubBossUIPanel) asks for the club's boss on
+    // opening; the reply fills ClubBossDataCenter and the panel shows the boss's level, the health
+    // left, the attempts left and the level strip around it.
+    [Fact]
+    public void ArmyBossReplyFillsItsDataCenterAndThePanel()
+    {
+        ServerReplies.Start();
+        StaticDataCenter.GetConstVO().armyBOSSNum = 5;
+        ServerReplies.Table<ArmyBossTemplateVODataCenter>(
+            new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 },
+            new ArmyBossTemplateVO { ID = 4, bossLv = 4, hp = 2000 });
+        ClubBossUIPanel panel = PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
+        panel.top3Ranks = Labels(panel, 4);
+        panel.lblLVs = Labels(panel, 5);
+
+        UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo);
+        GC_Get_Club_BossInfo_Msg reply = new GC_Get_Club_BossInfo_Msg { lv = 3, hp = 455, surplustimes = 2, rank = 4 };
+        ServerReplies.Answer(serial, NetMessageType.GC_Get_Club_BossInfo, reply.Write);
+
+        Assert.Equal(455, ClubBossDataCenter.clubBossInfo.hp);
+        Assert.Equal("LV.3", panel.lblBossLv.text);
+        Assert.Equal("45%", panel.lblRemainBlood.text);
+        Assert.Equal("2/5", panel.lblTodayCanFightTimes.text);
+        Assert.Equal("LV.2", panel.lblLVs[1].text);
+        Assert.Equal("LV.4", panel.lblLVs[3].text);
+    }
 }
