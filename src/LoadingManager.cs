@@ -5,7 +5,8 @@ using UnityEngine;
 /// Switches the game from one scene state to the next. Main sets the new state and then calls
 /// StartLoad (another scene: the scene bundle is loaded), FastLoad (a state on the scene already
 /// loaded, e.g. the city's arena) or FastSwitch (login and city, which share the "City" scene).
-/// Each drops the old level manager, creates the one of the new state, starts the level, waits until
+/// Each creates the level manager of the new state, drops the old one (DestroyLevelManager keeps a
+/// manager the two states share), starts the level, waits until
 /// it reports StartLevelOver, then opens the panel Main.SetChangeScenePanel left pending. Only one
 /// load runs at a time: a second call while loading is refused.
 /// </summary>
@@ -92,10 +93,6 @@ public class LoadingManager : MonoBehaviour
         Main main = Main.GetInstance();
 
         loadingStep = 1;
-        if (main != null && main.levelManagerGo != null)
-        {
-            main.DestroyLevelManager();
-        }
 
         if (sceneName != null)
         {
@@ -120,6 +117,7 @@ public class LoadingManager : MonoBehaviour
         if (main != null && main.levelManagerGo != null)
         {
             main.CreateLevelManager();
+            main.DestroyLevelManager();
         }
         LevelManagerBase level = Main.GetLevelManager();
         if (level != null)

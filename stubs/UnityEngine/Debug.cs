@@ -60,6 +60,7 @@ namespace UnityEngine
                 case LogType.Warning: Console.WriteLine("Warning: " + text); break;
                 default: Console.Error.WriteLine(type + ": " + text); break;
             }
+            if (type == LogType.Exception && !string.IsNullOrEmpty(stackTrace)) Console.Error.WriteLine(stackTrace);
             Application.RaiseLog(text, stackTrace, type);
         }
     }
