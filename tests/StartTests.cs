@@ -36,37 +36,46 @@ public class StartTests
             Application.streamingAssetsPath = streaming;
             Application.persistentDataPath = Path.Combine(streaming, "persistent");
 
-            // Splash, settings and server info, language and tables, then the login scene.
+            // Splash, settings and server info, language and tables, then the login scene's login panel.
             Host.LoadFirstScene(Path.Combine(root, "start", "FirstScene.json"));
-            Host.Run(3000, 60, () => Main.curState == GameState.GS_LOGIN && LevelManagerLogin.GetInstance() != null
-                && LevelManagerLogin.curLoginState == LoginState.LS_CHOOSE_LOGIN_TYPE);
-            Assert.Equal(GameState.GS_LOGIN, Main.curState);
-            Assert.Equal(LoginState.LS_CHOOSE_LOGIN_TYPE, LevelManagerLogin.curLoginState);
+            Host.Run(3000, 60, () => Main.curState == GameState.GS_LOGIN && UINormalLoginpanel.UiPhone != null
+                && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+            Assert.True(UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
             Assert.NotNull(StaticDataCenter.GetConstVO());
             Assert.NotEqual("LOGIN_PASSWORD_ERROR", StormLocalization.Get("LOGIN_PASSWORD_ERROR"));
 
-            // Register as the register panel does; the login centre logs the new account in.
-            LevelManagerLogin login = LevelManagerLogin.GetInstance();
-            login.SetLoginState(LoginState.LS_NEW_LOGIN_REGIST, LoginCenterOpType.LOGIN_OP_USERREGISTER, "tester", "secret", string.Empty);
+            // Register on the register tab; the login centre logs the new account in.
+            UINormalLoginpanel.UiPhone.OnRegistClicked();
+            UINormalRegistpanel regist = UINormalRegistpanel.UiPhone;
+            regist.inputAccount.value = "tester";
+            regist.inputPassword.value = "secret";
+            regist.inputPhoneNumber.value = "tester@example.com";
+            regist.toggleAgreenment.value = true;
+            regist.OnRegistClicked();
             Host.Run(600, 20, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
             Assert.Equal(LoginState.LS_LOGIN_SUCCESS, LevelManagerLogin.curLoginState);
             string userId = LevelManagerLogin.userID;
 
-            // A wrong password: the login panel shows the centre's refusal and the game stays in login.
-            login.SetLoginState(LoginState.LS_NEW_LOGIN_REGIST);
-            Host.Run(10, 5, null);
-            login.SetLoginState(LoginState.LS_NEW_LOGIN_REGIST, LoginCenterOpType.LOGIN_OP_NORMALOGIN, "tester", "wrong");
-            Host.Run(600, 20, () => UINormalLoginpanel.UiPhone != null
-                && UINormalLoginpanel.UiPhone.lblErrorNotice.text == StormLocalization.Get("LOGIN_PASSWORD_ERROR"));
-            Assert.Equal(StormLocalization.Get("LOGIN_PASSWORD_ERROR"), UINormalLoginpanel.UiPhone.lblErrorNotice.text);
+            // Change account, then a wrong password on the login tab: the centre's refusal shows and
+            // the game stays in login.
+            UILoginServerPanel serverPanel = UIPanelManagerLocal.instance.GetPanelCtrl<UILoginServerPanel>("Login/UILoginServerPanel");
+            serverPanel.ChangeAccount();
+            Host.Run(10, 5, () => UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+            UINormalLoginpanel loginPanel = UINormalLoginpanel.UiPhone;
+            Assert.Equal("tester", loginPanel.popupListAccount.inputAccount.value);
+            loginPanel.inputPassword.value = "wrongpw";
+            loginPanel.OnLoginClicked();
+            Host.Run(600, 20, () => loginPanel.lblErrorNotice.text == StormLocalization.Get("LOGIN_PASSWORD_ERROR"));
+            Assert.Equal(StormLocalization.Get("LOGIN_PASSWORD_ERROR"), loginPanel.lblErrorNotice.text);
             Assert.Equal(GameState.GS_LOGIN, Main.curState);
-            Assert.Equal(LoginState.LS_NEW_LOGIN_REGIST, LevelManagerLogin.curLoginState);
+            Assert.NotEqual(LoginState.LS_LOGIN_SUCCESS, LevelManagerLogin.curLoginState);
 
             // The right password, then entering the game server: the main city with the stand-in's role.
-            login.SetLoginState(LoginState.LS_NEW_LOGIN_REGIST, LoginCenterOpType.LOGIN_OP_NORMALOGIN, "tester", "secret");
+            loginPanel.inputPassword.value = "secret";
+            loginPanel.OnLoginClicked();
             Host.Run(600, 20, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
             Assert.Equal(userId, LevelManagerLogin.userID);
-            UIPanelManagerLocal.instance.GetPanelCtrl<UILoginServerPanel>("Login/UILoginServerPanel").EnterGame();
+            serverPanel.EnterGame();
             Host.Run(3000, 60, () => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading());
             Assert.Equal(GameState.GS_CITY, Main.curState);
             Assert.Equal("tester", RoleDataCenter.roleInfoData.roleInfoBean.name);
