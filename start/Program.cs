@@ -43,9 +43,38 @@ namespace GameStart
         }
 
         /// <summary>
-        /// start [--frames N] [--seconds S] [--server [--port P]]: N frames (default 900) or S
-        /// seconds (default 60), whichever ends first; --server also runs the game server
-        /// stand-in, on the port of its setting.
+        /// The player on the login screens (--login NAME PASSWORD): types the account and password
+        /// on the login panel and taps login, then taps the logged-in screen to enter the game.
+        /// Returns the check for the run's end: in the main city, its load done.
+        /// </summary>
+        public static Func<bool> Player(string name, string password)
+        {
+            bool typed = false, entered = false;
+            return () =>
+            {
+                UINormalLoginpanel panel = UINormalLoginpanel.UiPhone;
+                if (!typed && panel != null && panel.gameObject.activeInHierarchy)
+                {
+                    panel.popupListAccount.inputAccount.value = name;
+                    panel.inputPassword.value = password;
+                    panel.OnLoginClicked();
+                    typed = true;
+                }
+                else if (!entered && LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS
+                    && UIPanelManagerLocal.instance.IsPanelOpen("Login/UILoginServerPanel"))
+                {
+                    UIPanelManagerLocal.instance.GetPanelCtrl<UILoginServerPanel>("Login/UILoginServerPanel").EnterGame();
+                    entered = true;
+                }
+                return global::Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading();
+            };
+        }
+
+        /// <summary>
+        /// start [--frames N] [--seconds S] [--server [--port P]] [--login NAME PASSWORD]: N frames
+        /// (default 900) or S seconds (default 60), whichever ends first; --server also runs the
+        /// game server stand-in, on the port of its setting; --login logs in as NAME and enters
+        /// the main city, where the run ends.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -55,14 +84,16 @@ namespace GameStart
             if (Array.IndexOf(args, "--server") >= 0)
             {
                 server = new GameServer();
+                server.Log += Console.WriteLine;
                 server.Start(GameServer.PortSetting(args));
                 Console.WriteLine("Game server stand-in on http://127.0.0.1:" + server.Port + "/");
             }
             try
             {
                 LoadFirstScene(SceneFile);
-                Run(frames, seconds, null);
-                Console.WriteLine("Ran " + Time.frameCount + " frames, " + Time.realtimeSinceStartup.ToString("0.0") + " s.");
+                int login = Array.IndexOf(args, "--login");
+                Run(frames, seconds, login >= 0 && login + 2 < args.Length ? Player(args[login + 1], args[login + 2]) : null);
+                Console.WriteLine("Ran " + Time.frameCount + " frames, " + Time.realtimeSinceStartup.ToString("0.0") + " s; game state " + global::Main.curState + ".");
             }
             finally
             {

@@ -78,6 +78,7 @@ public class StartTests
             serverPanel.EnterGame();
             Host.Run(3000, 60, () => Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading());
             Assert.Equal(GameState.GS_CITY, Main.curState);
+            Assert.False(LoadingManager.IsLoading());
             Assert.Equal("tester", RoleDataCenter.roleInfoData.roleInfoBean.name);
             Assert.Equal(long.Parse(userId), RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
         }
