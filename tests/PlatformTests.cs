@@ -1,10 +1,20 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using GameServerStandIn;
+using GameStart;
 using UnityEngine;
 using Xunit;
 
-// The platform jobs whose path builds now. Sign-in through a platform wrapper (PlatformManager,
-// *CallbackMessage, LevelManagerLogin) and purchase through RechargeManager wait on Main and
-// LevelManagerLogin and get their tests when those build.
+/// <summary>
+/// Sign-in through each platform wrapper PlatformManager picks and drives to the SDK: the account
+/// login (PlatformManager.LoginIn) calls the wrapper, the wrapper calls the SDK stand-in, the
+/// SDK's callback message sends the SDK's user to the login centre (the server stand-in) and
+/// LevelManagerLogin handles the reply. Purchase goes through RechargeManager and the wrapper's pay.
+/// </summary>
 [Collection("Game")]
 public class PlatformTests
 {
@@ -19,5 +29,151 @@ public class PlatformTests
         PlatformSdkStandIn.Call copy = PlatformSdkStandIn.Calls.Skip(before).Single(c => c.Method == "CopyText");
         Assert.EndsWith(".AndroidIntraction", copy.ClassName);
         Assert.Equal(new object[] { "AB12CD" }, copy.Args);
+    }
+
+    [Fact]
+    public void QuickSdkSignInReachesTheLoginCentreWithTheSdkUser()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_QUICKSDK))
+        {
+            s.LogIn();
+            Assert.IsType<QuickSDKAndroidSDK>(PlatformManager.activePlatform);
+            Assert.Equal(s.UserId, QuickSDKCallbackMessage.SdkUin);
+        }
+    }
+
+    [Fact]
+    public void YiJieSignInReachesTheLoginCentreWithTheSdkUser()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_YIJIE))
+        {
+            s.LogIn();
+            Assert.IsType<YiJieAndroidSDK>(PlatformManager.activePlatform);
+            Assert.Equal(s.UserId, PlatformManager.GetSDKUin());
+        }
+    }
+
+    [Fact]
+    public void MobSignInReachesTheLoginCentreWithTheSdkUser()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_MOB))
+        {
+            s.LogIn();
+            Assert.IsType<MobPlatform>(PlatformManager.activePlatform);
+            Assert.Equal(s.UserId, MobCallbackMessage.SdkUin);
+        }
+    }
+
+    [Fact]
+    public void MinoLorSignInReachesTheLoginCentreWithTheSdkUser()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_MINOLOR))
+        {
+            s.LogIn();
+            Assert.IsType<MinoLorPlatform>(PlatformManager.activePlatform);
+            Assert.Equal(s.UserId, PlatformManager.GetSDKUin());
+        }
+    }
+
+    [Fact]
+    public void APurchaseTheSdkLeavesUnpaidGrantsNothing()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_QUICKSDK))
+        {
+            s.LogIn();
+            LevelManagerLogin.GetInstance().SetSelectedServer(new GameServerVO { serverID = GameServer.ServerId });
+            ChargeTemplateVO charge = new ChargeTemplateVO { ID = 1, appstoreType = "gold_60", chargeRmb = 6, awardNum = 60, nameLangId = "gold_60", platform = string.Empty };
+            int before = PlatformSdkStandIn.Calls.Count;
+
+            RechargeManager.GetInstance().SDKRecharge(charge);
+            Host.Run(300, 15, () => PlatformSdkStandIn.Calls.Skip(before).Any(c => c.Method == "pay"));
+            Host.Run(5, 1, null);
+
+            PlatformSdkStandIn.Call pay = PlatformSdkStandIn.Calls.Skip(before).Single(c => c.Method == "pay");
+            string bill = (string)pay.Args[0];
+            Assert.True(s.ServerSaw("chargeOrderServlet.py?passportId=" + LevelManagerLogin.userID));
+            // The order waits for a payment that never came: nothing moves it on to the charge check.
+            Assert.Equal(new[] { int.Parse(bill) }, RechargeManager.GetInstance().orderNumLst);
+        }
+    }
+
+    /// <summary>
+    /// The game's objects the login scene runs with (Main's object with its scripts, NetService,
+    /// LevelManagerLogin), the platform setting and an Android device, against a server stand-in.
+    /// </summary>
+    sealed class PlatformSession : IDisposable
+    {
+        readonly GameServer server = new GameServer();
+        readonly List<string> log = new List<string>();
+        readonly GameObject main;
+        readonly GameObject level;
+        readonly RuntimePlatform oldPlatform = Application.platform;
+        readonly string oldPersistent = Application.persistentDataPath;
+        readonly string oldLoginServer = DownloadManager.loginServerInfo;
+        readonly string persistent = Path.Combine(Path.GetTempPath(), "platform-test-" + Guid.NewGuid().ToString("N"));
+        public readonly string UserId;
+
+        public PlatformSession(int platformType)
+        {
+            int port = FreePort();
+            server.Log += line => { lock (log) log.Add(line); };
+            server.Start(port);
+            Directory.CreateDirectory(persistent);
+            Application.persistentDataPath = persistent;
+            Application.platform = RuntimePlatform.Android;
+            DownloadManager.loginServerInfo = "http://127.0.0.1:" + port + "/";
+            UserId = "sdk-user-" + platformType;
+            PlatformSdkStandIn.UserId = UserId;
+            PlatformSdkStandIn.PlatformType = platformType;
+            PlatformManager.activePlatform = null;
+            LevelManagerLogin.curLoginState = LoginState.LS_NONE;
+            LevelManagerLogin.userID = null;
+
+            main = new GameObject(PlatformSdkStandIn.CallbackObject);
+            main.AddComponent<Main>().enabled = false;   // the start itself is not run here
+            main.AddComponent<NetService>();
+            level = new GameObject("LevelManager");
+            level.AddComponent<LevelManagerLogin>();
+            PlatformManager.CreatePlatform();
+            PlatformManager.InitPlatform();
+        }
+
+        /// <summary>The account login, as the login scene's choose-login panel starts it when it opens.</summary>
+        public void LogIn()
+        {
+            LevelManagerLogin.GetInstance().AccountLogin();
+            Host.Run(300, 15, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
+            Assert.Equal(LoginState.LS_LOGIN_SUCCESS, LevelManagerLogin.curLoginState);
+            Assert.True(ServerSaw("sdkUin=" + UserId + "&"));
+            Assert.False(string.IsNullOrEmpty(LevelManagerLogin.userID));
+        }
+
+        public bool ServerSaw(string text)
+        {
+            lock (log) return log.Any(l => l.Contains(text));
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            UnityEngine.Object.Destroy(level);
+            UnityEngine.Object.Destroy(main);
+            PlayerLoop.RunFrame();
+            PlatformManager.activePlatform = null;
+            PlatformManager.platformType = PlatformManager.PLATFORM_NOPLATFORM;
+            PlatformSdkStandIn.PlatformType = PlatformManager.PLATFORM_NOPLATFORM;
+            Application.platform = oldPlatform;
+            Application.persistentDataPath = oldPersistent;
+            DownloadManager.loginServerInfo = oldLoginServer;
+        }
+
+        static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
     }
 }

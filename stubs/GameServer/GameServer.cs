@@ -1,6 +1,7 @@
 // Stand-in for the game's server side, which is not rebuilt: the account/login centre (the .py
 // pages of Config.cs and the server-info page the shipped Setting.txt names) and the game server
 // (checkLogin and the /hr message endpoint NetService posts to), over plain HTTP on 127.0.0.1.
+// The platform SDKs' sign-in pages take the SDK's user id; the order page hands out order numbers.
 // Replies use the formats the client's parsers read (DownloadManager.SetServerInfos,
 // LevelManagerLogin's handlers, NetService.ReceiveMsgFromServer) and the game's own message
 // classes, MsgWriter/MsgReader and DataHelper. Accounts live in memory only.
@@ -32,6 +33,7 @@ namespace GameServerStandIn
         readonly Dictionary<string, Account> accountsById = new Dictionary<string, Account>();
         readonly object sync = new object();
         long nextId = 10001;
+        int nextOrder;
         HttpListener listener;
         Thread thread;
 
@@ -162,8 +164,32 @@ namespace GameServerStandIn
                 case "exceptionInfo.py":
                 case "clientTimeout.py":
                     return "0";
+                case "chargeOrderServlet.py":
+                    // An order number only: payment itself goes through the platform's billing.
+                    return (int)EmPayOrderReturnCode.CHARGEORDER_SUCC + "&" + Interlocked.Increment(ref nextOrder);
+            }
+            // A platform SDK's sign-in page (login*.py with the SDK's user id and token).
+            if (page.StartsWith("login") && !string.IsNullOrEmpty(q["sdkUin"]) && !string.IsNullOrEmpty(q["sdkToken"]))
+            {
+                return SdkLogin(page, q["sdkUin"], q["sdkToken"]);
             }
             return null;
+        }
+
+        /// <summary>One account per platform page and SDK user id, named after the user id.</summary>
+        string SdkLogin(string page, string sdkUin, string sdkToken)
+        {
+            lock (sync)
+            {
+                Account a;
+                if (!accountsByName.TryGetValue(page + "|" + sdkUin, out a))
+                {
+                    a = new Account { id = nextId++, name = sdkUin, password = sdkToken, code = Guid.NewGuid().ToString("N") };
+                    accountsByName[page + "|" + sdkUin] = a;
+                    accountsById[a.id.ToString()] = a;
+                }
+                return Success(a);
+            }
         }
 
         string Login(string name, string password)

@@ -58,6 +58,8 @@ public static class PlatformSdkStandIn
             case "QuickSDKGameSdk": return QuickSdk(method);
             case "JuheGameSdk": return Juhe(method);
             case "MobGameSDK": return Mob(method);
+            case "YiJieGameSdk": return YiJie(method);
+            case "MinoLorGameSdk": return MinoLor(method);
             case "WeiXinUtil":
                 if (method.StartsWith("Send")) Send("WeiXinUtil", "OnShareResult", "0");
                 return null;
@@ -106,6 +108,59 @@ public static class PlatformSdkStandIn
             case "getToken": return Token;
         }
         return null;
+    }
+
+    static object YiJie(string method)
+    {
+        const int ok = 1, fail = 0;
+        switch (method)
+        {
+            case "initSDK": Answer("OnYiJieSDKCallback", "InitSDK", ok, "init"); break;
+            case "login": Answer("OnYiJieSDKCallback", "Login", ok, "0|" + UserId + "|" + Token); break;
+            case "logout": Answer("OnYiJieSDKCallback", "Logout", ok, "logout"); break;
+            case "pay": Answer("OnYiJieSDKCallback", "Pay", PayAnswersPaid ? ok : fail, "cancel"); break;
+            case "getSDKAppID":
+            case "getServiceId": return "0";
+        }
+        return null;
+    }
+
+    static object MinoLor(string method)
+    {
+        const int ok = 1, fail = 0;
+        switch (method)
+        {
+            case "Gallenex_Login": AnswerStatus("Login", ok, Token + "|" + UserId + "|" + UserId, false); break;
+            case "Gallenex_Logout": AnswerStatus("Logout", ok, "logout", false); break;
+            case "Gallenex_Pay": AnswerStatus("Pay", PayAnswersPaid ? ok : fail, null, true); break;
+            case "getUID":
+            case "getUserName": return UserId;
+            case "getSessionID":
+            case "getToken": return Token;
+            case "getServiceId": return "0";
+        }
+        return null;
+    }
+
+    /// <summary>The MinoLor callback: status and code, and for pay a data object (pbid, ssid).</summary>
+    static void AnswerStatus(string type, int status, string data, bool pay)
+    {
+        JsonData json = new JsonData();
+        json["callbackType"] = type;
+        json["status"] = status;
+        json["code"] = status;
+        if (pay)
+        {
+            JsonData order = new JsonData();
+            order["pbid"] = string.Empty;
+            order["ssid"] = string.Empty;
+            json["data"] = order;
+        }
+        else
+        {
+            json["data"] = data;
+        }
+        Send(CallbackObject, "OnMinoLorGameSdkCallback", json.ToJson());
     }
 
     static object Mob(string method)
