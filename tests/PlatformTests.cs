@@ -110,6 +110,7 @@ public class PlatformTests
         readonly RuntimePlatform oldPlatform = Application.platform;
         readonly string oldPersistent = Application.persistentDataPath;
         readonly string oldLoginServer = DownloadManager.loginServerInfo;
+        readonly string oldUserId = PlatformSdkStandIn.UserId;
         readonly string persistent = Path.Combine(Path.GetTempPath(), "platform-test-" + Guid.NewGuid().ToString("N"));
         public readonly string UserId;
 
@@ -162,6 +163,7 @@ public class PlatformTests
             PlatformManager.activePlatform = null;
             PlatformManager.platformType = PlatformManager.PLATFORM_NOPLATFORM;
             PlatformSdkStandIn.PlatformType = PlatformManager.PLATFORM_NOPLATFORM;
+            PlatformSdkStandIn.UserId = oldUserId;
             Application.platform = oldPlatform;
             Application.persistentDataPath = oldPersistent;
             DownloadManager.loginServerInfo = oldLoginServer;
