@@ -4,7 +4,7 @@ using Xunit;
 
 // Battle: a level's paths, the walkers on them and the battle rules (tests/BattleTests.cs).
 [Collection("Game")]
-public class BattleTests
+public class BattleTests : System.IDisposable
 {
     // A level root holding the path finder and one path per list of points; the points are added
     // in reverse so the name order, not the hierarchy, must decide the walk.
@@ -145,5 +145,161 @@ public class BattleTests
         missing.id = 4199;
         Assert.False(InstanceMarkManager.GetInstance().GetAssetBundleName(missing));
         Assert.Equal("", missing.mainAsset);
+    }
+
+    // A table filled by the test: one data center component holding the rows, looked up at once.
+    static void Table<T>(params object[] rows) where T : StaticDataCenterBase
+    {
+        T center = new GameObject(typeof(T).Name).AddComponent<T>();
+        rows.CopyTo(center.CreateArray(rows.Length), 0);
+        center.Init();
+    }
+
+    // What a battle test put in the scene, destroyed after each test.
+    readonly List<Object> scene = new List<Object>();
+
+    public void Dispose()
+    {
+        if (scene.Count == 0)
+        {
+            return;
+        }
+        foreach (Object o in scene)
+        {
+            Object.Destroy(o);
+        }
+        if (LevelManagerBattle.battlePanel != null)
+        {
+            Object.Destroy(LevelManagerBattle.battlePanel.gameObject);
+        }
+        PlayerLoop.RunFrame();
+        Main.waveID = Main.levelID = 0;
+    }
+
+    // A battle level as the scene bundle and the loader make it: one path of three points, an end
+    // point at its end, one empty tower; wave 9301 sends monster 9101 (the given row) down the path
+    // once. The manager takes the loader's steps and the fight is started as the fight button
+    // does; the wave's first frames spawn the monster.
+    LevelManagerBattle StartBattle(MonsterTemplateVO monster, int endHP = 10)
+    {
+        Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
+        StaticDataCenter._timeFactor = StaticDataCenter._frameFactor = StaticDataCenter._chanceFactor = 0f;
+        monster.monsterID = 9101;
+        monster.model = 9501;
+        Table<MonsterTemplateVODataCenter>(monster);
+        Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = "0,9101" });
+        Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
+        Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93 });
+        Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 });
+        Table<GMTemplateVODataCenter>();
+        Table<BubbleDialogueTemplateVODataCenter>();
+        Table<InstanceMarkTemplateVODataCenter>();
+        Main.waveID = 9301;
+        Main.levelID = 93;
+        Main.battleType = BattleType.NORMAL_BATTLE;
+
+        GameObject level = new GameObject("Level");
+        scene.Add(level);
+        LevelInfo info = level.AddComponent<LevelInfo>();
+        GameObject pathObj = new GameObject("Path1");
+        pathObj.transform.SetParent(level.transform);
+        PathMark path = pathObj.AddComponent<PathMark>();
+        path.pathID = 1;
+        path.roadWidth = 100f;
+        Vector3[] points = { new Vector3(0, 0, 0), new Vector3(1000, 0, 0), new Vector3(1000, 0, 1000) };
+        for (int i = 0; i < points.Length; i++)
+        {
+            GameObject point = new GameObject((i + 1).ToString());
+            point.transform.SetParent(pathObj.transform);
+            point.transform.position = points[i];
+            point.AddComponent<PathPointMark>();
+        }
+        GameObject end = new GameObject("End");
+        end.transform.SetParent(level.transform);
+        end.transform.position = points[2];
+        end.AddComponent<EndPointMark>().id = 9401;
+        GameObject tower = new GameObject("Tower");
+        tower.transform.SetParent(level.transform);
+        tower.transform.position = new Vector3(500, 0, 200);
+        tower.AddComponent<TowerMark>().id = 1;
+        tower.AddComponent<BoxCollider>();
+        level.AddComponent<BubblingMgr>();
+        level.AddComponent<HpSliderMgr>();
+        GameObject camera = new GameObject("Main Camera");
+        scene.Add(camera);
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        if (UIRoot.list.Count == 0)
+        {
+            new GameObject("UI Root").AddComponent<UIRoot>();
+        }
+        info.InitMark();
+
+        // The main object's loaders and the audio manager.
+        GameObject host = new GameObject("Main");
+        scene.Add(host);
+        host.AddComponent<AssetBundleLoader>();
+        ResourceManager resources = host.AddComponent<ResourceManager>();
+        resources.StartCoroutine(resources.LoadPackageVersion(null));
+        resources.StartCoroutine(resources.LoadPersistentVersion(null));
+        scene.Add(Object.Instantiate(Resources.Load("AudioMgr")));
+
+        LevelManagerBattle manager = new GameObject("LevelManager").AddComponent<LevelManagerBattle>();
+        scene.Add(manager.gameObject);
+        manager.InitializeLevel();
+        manager.InitLevelAttData();
+        manager.GetMainFilesToBeDownload();
+        manager.PreLoadMonsters();
+        manager.StartLevel();
+        LevelManagerBattle.battlePanel.StartFight();
+        for (int frame = 0; frame < 5 && LevelManagerBattle.GetMonsterList().Count == 0; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+        return manager;
+    }
+
+    static void RunUntilEnd()
+    {
+        for (int frame = 0; frame < 300 && !LevelManagerBattle.IsEnd(); frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+    }
+
+    // Job (LevelManagerBattle, from the loader's steps to WinLose): the one monster of the wave
+    // walks the path into the end point, which loses its damage in hearts; the wave has ended with
+    // every monster gone, so the manager reports a win with the hearts and resources left.
+    [Fact]
+    public void BattleRunsFromItsLevelDataToItsResult()
+    {
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, attack = 10, damage = 3, range = 100 });
+        Assert.Single(LevelManagerBattle.GetMonsterList());
+        RunUntilEnd();
+
+        Assert.True(LevelManagerBattle.IsEnd());
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal(7, (int)EndPointAI.heart);
+        // The report sent: the hearts left, the resources kept, the one monster and the time the
+        // wave took (1800 units at 400 a second, in tenths of a second).
+        Assert.Equal(7, WaveRecord.instance.ep);
+        Assert.Equal(100, WaveRecord.instance.goldNum);
+        Assert.Equal(1, WaveRecord.GetMonster(9101).monsterCount);
+        Assert.InRange(WaveRecord.instance.warReportInfo.battleTime, 45, 60);
+        Assert.Empty(LevelManagerBattle.GetMonsterList());
+    }
+
+    // Rule (EndPointAI.PlayOnHurt, MonsterAI.MoveOver): a monster that reaches the end takes its
+    // damage off the hearts; hearts never go below 0, and the end point falling loses the battle.
+    [Fact]
+    public void MonsterReachingTheEndWithMoreDamageThanHeartsLosesTheBattle()
+    {
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, damage = 15, range = 100 }, endHP: 10);
+        RunUntilEnd();
+
+        Assert.True(LevelManagerBattle.IsEnd());
+        Assert.False(LevelManagerBattle.isBattleWin);
+        Assert.Equal(0, (int)EndPointAI.heart);
+        Assert.Equal(0, WaveRecord.instance.ep);
     }
 }
