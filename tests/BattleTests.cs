@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -178,17 +179,22 @@ public class BattleTests : System.IDisposable
 
     // A battle level as the scene bundle and the loader make it: one path of three points, an end
     // point at its end, one empty tower; wave 9301 sends monster 9101 (the given row) down the path
-    // once. The manager takes the loader's steps and the fight is started as the fight button
-    // does; the wave's first frames spawn the monster.
-    LevelManagerBattle StartBattle(MonsterTemplateVO monster, int endHP = 10)
+    // once; the other rows are for monsters a test puts on the path itself. Every monster has a
+    // model the mark table lacks, so it takes the field without one. The manager takes the loader's
+    // steps and the fight is started as the fight button does; the wave's first frames spawn the
+    // monster.
+    LevelManagerBattle StartBattle(MonsterTemplateVO monster, int endHP = 10, params MonsterTemplateVO[] others)
     {
         Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
         StaticDataCenter._timeFactor = StaticDataCenter._frameFactor = StaticDataCenter._chanceFactor = 0f;
         monster.monsterID = 9101;
-        monster.model = 9501;
-        Table<MonsterTemplateVODataCenter>(monster);
+        foreach (MonsterTemplateVO row in others.Append(monster))
+        {
+            row.model = 9501;
+        }
+        Table<MonsterTemplateVODataCenter>(others.Prepend(monster).ToArray());
         Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = "0,9101" });
-        Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
+        Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", hpRatio = 100, atkRatio = 100, endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
         Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93 });
         Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 });
         Table<GMTemplateVODataCenter>();
@@ -294,12 +300,105 @@ public class BattleTests : System.IDisposable
     [Fact]
     public void MonsterReachingTheEndWithMoreDamageThanHeartsLosesTheBattle()
     {
-        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, damage = 15, range = 100 }, endHP: 10);
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, damage = 15, range = 100 }, 10);
         RunUntilEnd();
 
         Assert.True(LevelManagerBattle.IsEnd());
         Assert.False(LevelManagerBattle.isBattleWin);
         Assert.Equal(0, (int)EndPointAI.heart);
         Assert.Equal(0, WaveRecord.instance.ep);
+    }
+
+    // A monster of the table put on path 1 at the given distance, as the wave puts it.
+    static MonsterAI Spawn(int id, float pathDist)
+    {
+        Vector3 pos = PathfindingCenter.GetEnemyPathData(1).InterpPathByDistance(pathDist);
+        return LevelManagerBattle.instance.CreateMonster(id, 1, pathDist, pos);
+    }
+
+    // Rules (ActorAIBase.CalculateAttackDamage, Hurt): a hit takes the attacker's attack off the
+    // target's hp, never less than 1; a crit multiplies it by 1 + critDamage; a blocked hit keeps
+    // the blockValue share and is then no crit; a hit that empties the hp kills, and a dead target
+    // takes nothing.
+    [Fact]
+    public void NormalHitDamageFollowsCritBlockTheFloorOfOneAndDeath()
+    {
+        StartBattle(new MonsterTemplateVO { hp = 1000, attack = 100 }, 10,
+            new MonsterTemplateVO { monsterID = 9102, hp = 1000 },
+            new MonsterTemplateVO { monsterID = 9103, hp = 1000, attack = 100, crit = 10000, critDamage = 5000 },
+            new MonsterTemplateVO { monsterID = 9104, hp = 1000, block = 10000, blockValue = 5000 },
+            new MonsterTemplateVO { monsterID = 9105, hp = 150 });
+        MonsterAI plain = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
+        MonsterAI target = Spawn(9102, 100), critter = Spawn(9103, 200), blocker = Spawn(9104, 300), weak = Spawn(9105, 400);
+
+        Assert.Equal(100, target.CalculateAttackDamage(plain, 0));
+        Assert.Equal(900, (long)target.actorInfo.curHp);
+        Assert.Equal(1, plain.CalculateAttackDamage(target, 0));
+        Assert.Equal(150, target.CalculateAttackDamage(critter, 0));
+        Assert.Equal(50, blocker.CalculateAttackDamage(critter, 0));
+
+        Assert.Equal(150, weak.CalculateAttackDamage(critter, 0));
+        Assert.Equal(0, (long)weak.actorInfo.curHp);
+        Assert.Equal(ActorStatus.Die, weak.curState);
+        Assert.Equal(0, weak.CalculateAttackDamage(critter, 0));
+    }
+
+    // Rules (BuffManager.AddBuff, BuffInfo.AddBuff/ProcessBuff/RestoreBuff): the same buff again
+    // stacks onto its one instance up to the stack limit; a move-speed buff raises the speed by
+    // its percent per stack while it lasts (amount triggers, interval apart) and the speed comes
+    // back when it ends; a boss immune to the buff never takes it.
+    [Fact]
+    public void BuffStacksToItsLimitChangesItsAttributeWhileItLastsAndSparesImmuneBosses()
+    {
+        StartBattle(new MonsterTemplateVO { hp = 1000, moveSpeed = 100 }, 10, new MonsterTemplateVO { monsterID = 9102, hp = 1000, boss = 1 });
+        Table<SkillBuffTemplateVODataCenter>(new SkillBuffTemplateVO { buffId = 801, type = (int)BuffType.MoveSpeed, percentValue = 2500, interval = 500, amount = 2, stack = 2, bossImmune = 1 });
+        MonsterAI monster = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
+        MonsterAI boss = Spawn(9102, 100);
+        SkillEffectAI source = new SkillEffectAI(SkillType.Normal, false) { buffId = 801, myActor = monster, reportSkill = new WarReportSkill() };
+        for (int i = 0; i < 3; i++)
+        {
+            monster.buffManager.AddBuff(source);
+        }
+        boss.buffManager.AddBuff(source);
+
+        Assert.Single(monster.buffManager.buffInfoList);
+        Assert.Equal(2, monster.buffManager.HasBuff(801));
+        Assert.Equal(0, boss.buffManager.HasBuff(801));
+        PlayerLoop.RunFrame(0.1f);
+        Assert.Equal(150f, (float)monster.actorInfo.moveSpeed, 3);
+        for (int frame = 0; frame < 10; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+        Assert.Equal(0, monster.buffManager.HasBuff(801));
+        Assert.Equal(100f, (float)monster.actorInfo.moveSpeed, 3);
+    }
+
+    // Rules (ActorAIBase.GetNewTarget, GetTargetPriority): an actor takes the attackable enemy of
+    // highest priority inside its alert range: a taunting enemy first, then, for a ranged actor,
+    // the monster furthest along its path; an enemy outside the alert range is never taken.
+    [Fact]
+    public void RangedActorTargetsTheTaunterThenTheMonsterFurthestAlong()
+    {
+        StartBattle(new MonsterTemplateVO { hp = 1000 }, 10,
+            new MonsterTemplateVO { monsterID = 9102, hp = 1000, monsterType = 3, target = 3, warning = 600 },
+            new MonsterTemplateVO { monsterID = 9103, hp = 1000, tauntPriority = 1 },
+            new MonsterTemplateVO { monsterID = 9104, hp = 1000, tauntPriority = 5 });
+        // The chooser, turned to the player's side, stands at the path's corner (1000, 0, 0).
+        MonsterAI chooser = Spawn(9102, 1000);
+        LevelManagerBattle.ChangeTeam(chooser, true);
+        MonsterAI ahead = Spawn(9101, 1400);
+        MonsterAI behind = Spawn(9101, 600);
+        MonsterAI taunter = Spawn(9103, 500);
+        Spawn(9104, 100);
+
+        Assert.True(chooser.GetNewTarget());
+        Assert.Same(taunter, chooser.attackTarget);
+
+        LevelManagerBattle.DestroyMonster(taunter);
+        chooser.RemoveAttackTarget();
+        Assert.True(chooser.GetNewTarget());
+        Assert.Same(ahead, chooser.attackTarget);
+        Assert.NotSame(behind, chooser.attackTarget);
     }
 }
