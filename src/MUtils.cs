@@ -47,11 +47,12 @@ public class MUtils
 
     /// <summary>
     /// Shows the text of a server result code as a floating tip. Returns true for an error (any code
-    /// but 0), so the caller drops the reply; 0 shows nothing and returns false.
+    /// but 0 or the game server's success, 1000, that the handlers and data centers check for), so
+    /// the caller drops the reply; a success shows nothing and returns false.
     /// </summary>
     public static bool ShowGCMessageError(int feedback)
     {
-        if (feedback == (int)EmErrorNotice.LOGIN_SUCC)
+        if (feedback == (int)EmErrorNotice.LOGIN_SUCC || feedback == BagDataCenter.FeedBackSuccess)
         {
             return false;
         }

@@ -37,6 +37,19 @@ public class FeatureHeroTests
         grid.transform.SetParent(view.transform, false);
     }
 
+    /// <summary>Gives each star row of the prefab the star sprite it shows the grade with.</summary>
+    internal static void WithStars(GameObject prefab)
+    {
+        foreach (HeroStarQualityCtrl row in prefab.GetComponentsInChildren<HeroStarQualityCtrl>(true))
+        {
+            if (row.stars.Length == 0)
+            {
+                row.stars = new[] { Child(row.gameObject, "star") };
+                row.stars[0].AddComponent<UISprite>();
+            }
+        }
+    }
+
     /// <summary>An item prefab carrying the item class T, its references holding blank children.</summary>
     internal static GameObject Prefab<T>() where T : Component
     {
@@ -77,9 +90,7 @@ public class FeatureHeroTests
         InScrollView(prefab.heroListGrid, 800f);
         InScrollView(prefab.debrisListGrid, 800f);
         prefab.prefabHeroListItemCtrl = Prefab<HeroListItemCtrl>();
-        HeroStarQualityCtrl stars = prefab.prefabHeroListItemCtrl.GetComponent<HeroListItemCtrl>().portrait.heroStar;
-        stars.stars = new[] { Child(stars.gameObject, "star") };
-        stars.stars[0].AddComponent<UISprite>();
+        WithStars(prefab.prefabHeroListItemCtrl);
         UIHeroPanel panel = (UIHeroPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.HeroPanel);
         PlayerLoop.RunFrame();
 

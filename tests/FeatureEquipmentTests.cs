@@ -1,0 +1,100 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs: equipment and ornaments (tests/FeatureEquipmentTests.cs): the bag's pieces that the
+// server's replies hand the bag and ornament data centers, listed by the hero's equipment picker.
+[Collection("Game")]
+public class FeatureEquipmentTests
+{
+    static HeroData Hero(long key, int heroId)
+    {
+        // The picker puts first the pieces of the hero's stories (none here).
+        HeroTemplateVO tmpl = new HeroTemplateVO { heroID = heroId, nameType = "hero_" + heroId, storyID = "" };
+        ServerReplies.Table<HeroTemplateVODataCenter>(tmpl);
+        return new HeroData { heroTmpl = tmpl, heroServerData = new HeroAttributeBean { key = key, heroId = heroId, finishFateIds = "" } };
+    }
+
+    static HeroChooseEquimentPanel ChooserPrefab()
+    {
+        HeroChooseEquimentPanel prefab = FeatureHeroTests.PanelPrefab<HeroChooseEquimentPanel>(UIPanelDefine.HeroChooseEquimentPanel);
+        if (prefab.gridEquip.transform.parent == prefab.transform)
+        {
+            FeatureHeroTests.InScrollView(prefab.gridEquip, 800f);
+            FeatureHeroTests.InScrollView(prefab.gridOrnament, 800f);
+            FeatureHeroTests.InScrollView(prefab.gridArtifact, 800f);
+            FeatureHeroTests.WithStars(prefab.gameObject);
+        }
+        return prefab;
+    }
+
+    // Job: a composed piece of equipment comes back as a bag update; the bag keeps it and the
+    // hero's equipment picker lists it for its slot.
+    [Fact]
+    public void AComposedEquipmentReachesTheBagAndTheEquipmentPickerListsIt()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<EquipTemplateVODataCenter>(
+            new EquipTemplateVO { equipID = 3101, nameID = "equip_3101", grade = 2, equipType = (int)EmEquipPosition.WUQI },
+            new EquipTemplateVO { equipID = 3201, nameID = "equip_3201", grade = 2, equipType = (int)EmEquipPosition.TOUKUI });
+
+        ServerReplies.Table<SuitTemplateVODataCenter>();
+
+        EquipCGMessage.CG_Compose_Equip(3101, 1);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Compose_Equip);
+        GC_UpDate_EquipBagInfo_List_Msg reply = new GC_UpDate_EquipBagInfo_List_Msg
+        {
+            feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Equip, statusType = BagDataCenter.UpdateAdd,
+        };
+        reply.updateEquipBagList.Add(new EquipBagInfo { key = 801, equipId = 3101, lv = 5, count = 1 });
+        reply.updateEquipBagList.Add(new EquipBagInfo { key = 802, equipId = 3201, lv = 2, count = 1 });
+        ServerReplies.Answer(serial, NetMessageType.GC_UpDate_EquipBagInfo_List, reply.Write);
+
+        Assert.Equal(new long[] { 801 }, BagDataCenter.GetEquipsInBag(EmEquipPosition.WUQI).ConvertAll(e => e.equipBagInfo.key));
+
+        HeroChooseEquimentPanel prefab = ChooserPrefab();
+        prefab.prefabEquipmentListItem = FeatureHeroTests.Prefab<EquipmentDetailedItemCtrl>();
+        HeroChooseEquimentPanel panel = (HeroChooseEquimentPanel)UIPanelManagerLocal.instance.OpenPanel(
+            UIPanelDefine.HeroChooseEquimentPanel, EmEquipPosition.WUQI, null, Hero(5001, 101));
+        PlayerLoop.RunFrame();
+
+        Assert.Equal("Lv.5", Assert.Single(panel.gridEquip.itemObjList).GetComponent<EquipmentDetailedItemCtrl>().lblEnhanceLev.text);
+    }
+
+    // Job: an ornament taken off a hero comes back to the bag as an ornament update; the ornament
+    // data center keeps it and the ornament bag lists it, but not the experience ornaments.
+    [Fact]
+    public void AnOrnamentTakenOffReachesTheOrnamentBagPanel()
+    {
+        ServerReplies.Start();
+        OrnamentDataCenter.RemoveAllDatas();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<OrnamentsTemplateVODataCenter>(
+            new OrnamentsTemplateVO { ornamentsID = 4201, nameID = "ornament_4201", grade = 3, equipType = 5 },
+            new OrnamentsTemplateVO { ornamentsID = 4701, nameID = "ornament_exp", grade = 1, equipType = (int)EmEquipPosition.JINGYANSHIPING });
+        ServerReplies.Table<OrnamentsUpTemplateVODataCenter>();
+        ServerReplies.Table<OrnamentsRefineTemplateVODataCenter>();
+
+        OrnamentCGMessage.CG_Unsnatch_Ornaments(5001, 901);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Unsnatch_Ornaments);
+        GC_UpDate_OrnamentsInfo_List_Msg reply = new GC_UpDate_OrnamentsInfo_List_Msg { feedback = OrnamentDataCenter.FeedBackSuccess, statusType = OrnamentDataCenter.UpdateAdd };
+        reply.updateOrnamentsList.Add(new OrnamentsInfo { key = 901, itemId = 4201, lv = 6 });
+        reply.updateOrnamentsList.Add(new OrnamentsInfo { key = 902, itemId = 4701, lv = 1 });
+        ServerReplies.Answer(serial, NetMessageType.GC_UpDate_OrnamentsInfo_List, reply.Write);
+
+        Assert.Equal(901, OrnamentDataCenter.GetShiPingByKey(901).OrnamentBagInfo.key);
+
+        UIOrnamentBagPanel prefab = FeatureHeroTests.PanelPrefab<UIOrnamentBagPanel>(UIPanelDefine.OrnamentBagPanel);
+        if (prefab.grid.transform.parent == prefab.transform)
+        {
+            FeatureHeroTests.InScrollView(prefab.grid, 800f);
+        }
+        prefab.prefabEquipmentListItem = FeatureHeroTests.Prefab<OrnamentDetailedItemCtrl>();
+        UIOrnamentBagPanel panel = (UIOrnamentBagPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OrnamentBagPanel);
+        PlayerLoop.RunFrame();
+
+        Assert.Equal("Lv.6", Assert.Single(panel.grid.itemObjList).GetComponent<OrnamentDetailedItemCtrl>().lblLevel.text);
+        Assert.False(panel.emptyObj.activeSelf);
+    }
+}
