@@ -67,6 +67,21 @@ public class CompetitionDataCenter
 		contestStatus = msg;
 		statusReceivedAt = SystemDataCenter.GetServerTime();
 		DynamicDataCenter.ReceiveData(EmDataType.Competition_Status, msg);
+		OpenAskedPanel();
+	}
+
+	/// <summary>
+	/// Opens the panel asked for before the data had come (isOpenningPanel) once both the main info
+	/// and the status are in, on the betting page for a signed-up player outside settlement and
+	/// betting buff, as the openers do when the data is there.
+	/// </summary>
+	static void OpenAskedPanel()
+	{
+		if (!isOpenningPanel || !HasDataInfo())
+			return;
+		isOpenningPanel = false;
+		int pageIndex = HasSignUp && Status != EmCompetitionStatus.CONTEST_STATUS_BEGIN_SETTLEMENT && Status != EmCompetitionStatus.CONTEST_STATUS_BETTING_BUFF ? 1 : 0;
+		UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.CompetitionPanel, pageIndex);
 	}
 
 	/// <summary>Milliseconds left in the current stage, counted down from when the status arrived.</summary>
@@ -83,6 +98,7 @@ public class CompetitionDataCenter
 		mainMsg = msg;
 		HasSignUp = msg.isSignup == 1;
 		DynamicDataCenter.ReceiveData(EmDataType.Competition_SignState, msg);
+		OpenAskedPanel();
 	}
 
 	public static void ReceiveSignUpState(GC_ContestSignup_Msg msg)

@@ -1,0 +1,76 @@
+using Xunit;
+
+// Club jobs (club, club war): the request goes out through its CG message, the server's reply
+// comes back through NetService to its handler, fills the club data, and the panel opened through
+// the panel manager shows it.
+[Collection("Game")]
+public class FeatureClubTests
+{
+    static void LoadRole(int clubId)
+    {
+        GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
+        msg.roleInfoBean.roleKey = 4242;
+        msg.roleInfoBean.name = "S3.Hero";
+        msg.roleInfoBean.lv = 40;
+        msg.roleInfoBean.clubId = clubId;
+        RoleDataCenter.RemoveAllDatas();
+        RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+    }
+
+    // A player with no club asks for its club (the task and material links do) and gets the club
+    // list page by page.
+    [Fact]
+    public void PlayerWithNoClubGetsTheAddPanelWithTheClubListPage()
+    {
+        ServerReplies.Start();
+        LoadRole(0);
+        ClubDataCenter.RemoveAllData();
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubAddUIPanel, true);
+
+        ClubCGMessage.CG_Get_Club_Id();
+        GC_Get_Club_Id_Msg id = new GC_Get_Club_Id_Msg { clubId = 0 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Club_Id), NetMessageType.GC_Get_Club_Id, id.Write);
+        GC_Club_List_Info_Msg page = new GC_Club_List_Info_Msg { page = 1 };
+        page.clubList.Add(new ClubInfoBean { id = 8, rank = 2, clubName = "Beta", lv = 3 });
+        page.clubList.Add(new ClubInfoBean { id = 7, rank = 1, clubName = "Alpha", lv = 5 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Club_List), NetMessageType.GC_Club_List_Info, page.Write);
+
+        Assert.Equal(new[] { "Alpha", "Beta" }, ClubDataCenter.showClubInfoLst.ConvertAll(c => c.clubName));
+        ClubAddUIPanel panel = (ClubAddUIPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubAddUIPanel);
+        Assert.True(panel.isUIActive);
+        Assert.Equal(2, panel.allClubGrid.itemInfoCount);
+        Assert.Equal("Alpha", ((ClubInfoBean)panel.allClubGrid.itemInfoList[0].mDataBase).clubName);
+        Assert.True(panel.allClubObjLst.activeSelf);
+    }
+
+    // The war info asked for on entering the club; the main war panel shows the two clubs, the
+    // player's own on the left, and the round's stage.
+    [Fact]
+    public void ClubWarInfoReplyPutsTheOwnClubLeftAndThePanelShowsTheStage()
+    {
+        ServerReplies.Start();
+        LoadRole(5);
+        ClubDataCenter.RemoveAllData();
+        ClubWarDataCenter.RemoveAllData();
+        ClubDataCenter.clubInfo = new MyClubInfoBean { id = 5 };
+        ServerReplies.Table<ClubTemplateVODataCenter>(new ClubTemplateVO { clubLevel = 3, clubNum = 30 }, new ClubTemplateVO { clubLevel = 4, clubNum = 40 });
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubWarMainPanel, true);
+
+        ClubfightCGMessage.CG_Show_Club_Fight_Info((int)ClubWarInfoType.WarInfomation, true);
+        GC_Show_Club_Fight_Info_Msg info = new GC_Show_Club_Fight_Info_Msg { round = 2, clubFightStatus = 2, roundStatus = 1 };
+        info.groupClubInfo.Add(new ClubFightGroupClubInfo { clubId = 9, clubName = "Rivals", lv = 4, memberNum = 20 });
+        info.groupClubInfo.Add(new ClubFightGroupClubInfo { clubId = 5, clubName = "Ours", lv = 3, memberNum = 12 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Club_Fight_Info), NetMessageType.GC_Show_Club_Fight_Info, info.Write);
+
+        Assert.True(ClubWarDataCenter.IsMyClubInMatch());
+        ClubWarMainPanel panel = (ClubWarMainPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ClubWarMainPanel);
+        Assert.Equal("Ours", panel.myClubNameCtrl.nameLabel.text);
+        Assert.Equal("12/30", panel.myClubNameCtrl.memberNumberLabel.text);
+        Assert.Equal("Rivals", panel.enemyClubNameCtrl.nameLabel.text);
+        Assert.Equal(StormLocalization.Get("ClubWar_Stage2") + StormLocalization.Get("ClubWar_Preparing"), panel.statusLabel.text);
+        Assert.True(panel.preparingGroup.activeSelf);
+        Assert.True(panel.clubFormationBtn.activeSelf);
+        // The opened panel asks for both clubs' member lists.
+        ServerReplies.Sent(NetMessageType.CG_Club_Fight_Member_Info);
+    }
+}
