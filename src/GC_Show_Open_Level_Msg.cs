@@ -7,7 +7,7 @@ public class GC_Show_Open_Level_Msg
 {
 	public int feedback;
 	public int drawCount;
-	public List<TeamOpenLevelInfo> levelList = new List<TeamOpenLevelInfo>();
+	public List<OpenTeamLevel> levelList = new List<OpenTeamLevel>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -22,7 +22,7 @@ public class GC_Show_Open_Level_Msg
 		int levelList_length = reader.readInt();
 		for (int i_levelList = 0; i_levelList < levelList_length; i_levelList++)
 		{
-			TeamOpenLevelInfo v_levelList = new TeamOpenLevelInfo();
+			OpenTeamLevel v_levelList = new OpenTeamLevel();
 			v_levelList.Read(reader);
 			levelList.Add(v_levelList);
 		}

@@ -67,7 +67,7 @@ public class TeamFightingDataCenter
         openLevelDict.Clear();
         for (int i = 0; i < msg.levelList.Count; i++)
         {
-            openLevelDict[msg.levelList[i].teamType] = msg.levelList[i].openLevel;
+            openLevelDict[msg.levelList[i].type] = msg.levelList[i].level;
         }
     }
 

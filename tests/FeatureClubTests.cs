@@ -26,6 +26,9 @@ public class FeatureClubTests
         LoadRole(0);
         ClubDataCenter.RemoveAllData();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubAddUIPanel, true);
+        ClubAddUIPanel panel = (ClubAddUIPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ClubAddUIPanel);
+        FeaturePvpTests.InScrollView(panel.allClubGrid);
+        FeaturePvpTests.InScrollView(panel.searchResultClubGrid);
 
         ClubCGMessage.CG_Get_Club_Id();
         GC_Get_Club_Id_Msg id = new GC_Get_Club_Id_Msg { clubId = 0 };
@@ -36,9 +39,8 @@ public class FeatureClubTests
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Club_List), NetMessageType.GC_Club_List_Info, page.Write);
 
         Assert.Equal(new[] { "Alpha", "Beta" }, ClubDataCenter.showClubInfoLst.ConvertAll(c => c.clubName));
-        ClubAddUIPanel panel = (ClubAddUIPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubAddUIPanel);
         Assert.True(panel.isUIActive);
-        Assert.Equal(2, panel.allClubGrid.itemInfoCount);
+        Assert.Equal(2, panel.allClubGrid.itemObjList.Count);
         Assert.Equal("Alpha", ((ClubInfoBean)panel.allClubGrid.itemInfoList[0].mDataBase).clubName);
         Assert.True(panel.allClubObjLst.activeSelf);
     }

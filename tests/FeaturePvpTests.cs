@@ -24,6 +24,16 @@ public class FeaturePvpTests
         Resources.Load<T>(UIPanelDefine.PathPanelPrefab + panelID);
     }
 
+    /// <summary>Puts the grid under a clipped scroll view, as the panel's prefab holds it.</summary>
+    internal static void InScrollView(UISuperGrid grid)
+    {
+        GameObject view = new GameObject("ScrollView");
+        view.transform.SetParent(grid.transform.parent, false);
+        view.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 600, 600);
+        view.AddComponent<UIScrollView>();
+        grid.transform.SetParent(view.transform, false);
+    }
+
     [Fact]
     public void ArenaReplyFillsTheArenaAndThePanelShowsTheRank()
     {
@@ -31,6 +41,7 @@ public class FeaturePvpTests
         LoadRole(4242, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
+        InScrollView(((ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel)).playerGrid);
 
         ArenaPanel.isOpenningPanel = true;
         ArenaDataCenter.RequestArenaList(true);
@@ -44,6 +55,9 @@ public class FeaturePvpTests
         Assert.True(panel.isUIActive);
         Assert.Equal("95", panel.rankLabel.text);
         Assert.Equal("8800", panel.powerLabel.text);
+        // The opponent and the player, best rank first.
+        Assert.Equal(2, panel.playerGrid.itemObjList.Count);
+        Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
     }
 
     [Fact]
