@@ -1,0 +1,39 @@
+using UnityEngine;
+using Xunit;
+
+// Mail and chat (tests/FeatureMailTests.cs): the mail panel asks for the mail list, the server's
+// reply fills the mail data and the panel lists it.
+[Collection("Game")]
+public class FeatureMailTests
+{
+    [Fact]
+    public void MailListReplyFillsTheMailPanel()
+    {
+        ServerReplies.Start();
+        MailDataCenter.RemoveAllDatas();
+        MailDataCenter.mailList = null;
+        UIMailPanel prefab = FeatureTaskTests.PanelPrefab<UIMailPanel>(UIPanelDefine.MailPanel);
+        FeatureTaskTests.InScrollView(prefab.mailItemGrid);
+
+        UIMailPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.MailPanel) as UIMailPanel;
+        panel.mailItemPerfab = Resources.Load<UIMailItem>("MailItem").gameObject;
+        panel.contentview.itemGrid.prefabAwardCtrl = FeatureTaskTests.AwardPrefab();
+        short serial = ServerReplies.Sent(NetMessageType.CG_Get_EmailList);
+
+        GC_Get_Email_List_Msg reply = new GC_Get_Email_List_Msg();
+        reply.getEmailList.Add(new Email { key = 11, status = MailDataCenter.READED, title = "Mail_Read" });
+        Email unread = new Email { key = 12, status = MailDataCenter.NON_READ, title = "Mail_Gift" };
+        unread.rewardDataList.Add(new RewardData { rewardKind = 2, rewardCount = 100 });
+        reply.getEmailList.Add(unread);
+        ServerReplies.Answer(serial, NetMessageType.GC_Get_Email_List, reply.Write);
+
+        Assert.Equal(2, MailDataCenter.mailList.Count);
+        Assert.Equal("1/2", panel.mailNum.text);
+        // Unread mail comes first; its attachment is marked.
+        UIMailItem first = panel.mailItemGrid.itemObjList[0].GetComponent<UIMailItem>();
+        Assert.Equal("Mail_Gift", first.title.text);
+        Assert.True(first.fujian.activeSelf);
+        Assert.Equal("Mail_Read", panel.mailItemGrid.itemObjList[1].GetComponent<UIMailItem>().title.text);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.MailPanel);
+    }
+}

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Tasks and sign-in (tests/FeatureTaskTests.cs): the daily task panel asks for its list, the
+// server's reply fills the daily task data and the panel's list shows it.
+[Collection("Game")]
+public class FeatureTaskTests
+{
+    /// <summary>The panel prefab at the path carries the panel's class (the asset's name differs
+    /// from the class's) and its open animation, as the game's panel prefabs do.</summary>
+    internal static T PanelPrefab<T>(string path) where T : Component
+    {
+        Resources.Load<UIAnimManager>(UIPanelDefine.PathPanelPrefab + path);
+        return Resources.Load<T>(UIPanelDefine.PathPanelPrefab + path);
+    }
+
+    /// <summary>Puts the prefab's grid under a scroll view, where the game's list prefabs hold it.</summary>
+    internal static void InScrollView(Component grid)
+    {
+        GameObject view = new GameObject("ScrollView");
+        view.transform.SetParent(grid.transform.parent, false);
+        view.AddComponent<UIScrollView>();
+        grid.transform.SetParent(view.transform, false);
+    }
+
+    /// <summary>The reward icon prefab the reward grids copy: an award with its icon.</summary>
+    internal static GameObject AwardPrefab()
+    {
+        Resources.Load<UIIconCtrl>("AwardItem");
+        return Resources.Load<AwardCtrl>("AwardItem").gameObject;
+    }
+
+    internal static void LoadRole(int lv)
+    {
+        GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
+        msg.roleInfoBean.roleKey = 4242;
+        msg.roleInfoBean.name = "S3.Hero";
+        msg.roleInfoBean.lv = lv;
+        RoleDataCenter.RemoveAllDatas();
+        RoleDataCenter.SetRoleInfo(msg);
+    }
+
+    [Fact]
+    public void DailyTaskListReplyFillsTheDailyTaskPanel()
+    {
+        ServerReplies.Start();
+        DailyTaskDatacenter.RemoveAllData();
+        LoadRole(20);
+        ServerReplies.Table<dailytaskTemplateVODataCenter>(
+            new dailytaskTemplateVO { id = 1, descId = "Daily_Arena", times = 3, points = 10, openlv = 10 },
+            new dailytaskTemplateVO { id = 2, descId = "Daily_Tower", times = 1, points = 20, openlv = 30 });
+        ServerReplies.Table<dailyrewardTemplateVODataCenter>();
+        ServerReplies.Table<dailychestTemplateVODataCenter>(
+            new dailychestTemplateVO { id = 1, code = 30 }, new dailychestTemplateVO { id = 2, code = 60 },
+            new dailychestTemplateVO { id = 3, code = 90 }, new dailychestTemplateVO { id = 4, code = 120 });
+        ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = 0, clickTips = "Tip" });
+
+        UIDailyTaskPanel prefab = PanelPrefab<UIDailyTaskPanel>(UIPanelDefine.UIDailyTaskPanel);
+        InScrollView(prefab.superGrid);
+        if (prefab.taskBoxList.Count == 0)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                UIDailyTaskBox box = Object.Instantiate(Resources.Load<UIDailyTaskBox>("DailyTaskBox"), prefab.transform);
+                box.awardCtrl.gameObject.AddComponent<UIIconCtrl>();
+                prefab.taskBoxList.Add(box);
+            }
+        }
+        UIDailyTaskPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIDailyTaskPanel) as UIDailyTaskPanel;
+        panel.itemPerfab = Resources.Load<UIDailyTaskItem>("DailyTaskItem").gameObject;
+        short serial = ServerReplies.Sent((ushort)P_CG_MessageID.CLIENT_OPEN_PANLE);
+
+        GC_DailyTask_List_Msg reply = new GC_DailyTask_List_Msg { integral = 60, boxids = "1," };
+        reply.taskDailys_DatasList.Add(new TaskDailyData { taskId = 1, count = 2 });
+        ServerReplies.Answer(serial, (short)P_GC_MessageID.GC_DAILYTASK_LIST, reply.Write);
+
+        Assert.Equal(60, DailyTaskDatacenter.integral);
+        Assert.Equal(new List<int> { 1 }, DailyTaskDatacenter.boxList);
+        Assert.Equal("60/120", panel.integralLabel.text);
+        // Box 1 is opened already, box 2's 60 points are reached, box 3's are not.
+        Assert.Equal(new[] { BoxStaus.Opened, BoxStaus.CanOpen, BoxStaus.close },
+            panel.taskBoxList.GetRange(0, 3).ConvertAll(b => b.status).ToArray());
+        // Task 2 opens at level 30: the level-20 role sees task 1 alone, with its progress.
+        Assert.Single(panel.superGrid.itemObjList);
+        UIDailyTaskItem item = panel.superGrid.itemObjList[0].GetComponent<UIDailyTaskItem>();
+        Assert.Equal("2 / 3", item.progressLabel.text);
+        Assert.True(item.goBtn.activeSelf);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIDailyTaskPanel);
+    }
+}
