@@ -14,10 +14,10 @@ public class FeatureMailTests
         MailDataCenter.mailList = null;
         UIMailPanel prefab = FeatureTaskTests.PanelPrefab<UIMailPanel>(UIPanelDefine.MailPanel);
         FeatureTaskTests.InScrollView(prefab.mailItemGrid);
+        prefab.mailItemPerfab = Resources.Load<UIMailItem>("MailItem").gameObject;
+        prefab.contentview.itemGrid.prefabAwardCtrl = FeatureTaskTests.AwardPrefab();
 
         UIMailPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.MailPanel) as UIMailPanel;
-        panel.mailItemPerfab = Resources.Load<UIMailItem>("MailItem").gameObject;
-        panel.contentview.itemGrid.prefabAwardCtrl = FeatureTaskTests.AwardPrefab();
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_EmailList);
 
         GC_Get_Email_List_Msg reply = new GC_Get_Email_List_Msg();

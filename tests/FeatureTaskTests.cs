@@ -58,6 +58,7 @@ public class FeatureTaskTests
 
         UIDailyTaskPanel prefab = PanelPrefab<UIDailyTaskPanel>(UIPanelDefine.UIDailyTaskPanel);
         InScrollView(prefab.superGrid);
+        prefab.itemPerfab = Resources.Load<UIDailyTaskItem>("DailyTaskItem").gameObject;
         if (prefab.taskBoxList.Count == 0)
         {
             for (int i = 0; i < 4; i++)
@@ -68,7 +69,6 @@ public class FeatureTaskTests
             }
         }
         UIDailyTaskPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIDailyTaskPanel) as UIDailyTaskPanel;
-        panel.itemPerfab = Resources.Load<UIDailyTaskItem>("DailyTaskItem").gameObject;
         short serial = ServerReplies.Sent((ushort)P_CG_MessageID.CLIENT_OPEN_PANLE);
 
         GC_DailyTask_List_Msg reply = new GC_DailyTask_List_Msg { integral = 60, boxids = "1," };

@@ -1,0 +1,52 @@
+using UnityEngine;
+using Xunit;
+
+// Recharge and VIP (tests/FeatureRechargeTests.cs): the recharge button's request and the panel's
+// VIP gift request are answered; the first-purchase record marks the package the recharge tab
+// lists, and the VIP daily gift state is kept.
+[Collection("Game")]
+public class FeatureRechargeTests
+{
+    [Fact]
+    public void FirstPurchaseReplyShowsInTheRechargeListAndTheVipGiftStateIsKept()
+    {
+        ServerReplies.Start();
+        ChargeDataCenter.RemoveAllDatas();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 2;
+        ServerReplies.Table<ChargeStatusTemplateVODataCenter>(new ChargeStatusTemplateVO { ID = (int)EMChargeStatus.COMMON });
+        ServerReplies.Table<ChargeTemplateVODataCenter>(
+            new ChargeTemplateVO { ID = 1, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, nameLangId = "Charge_60", firstGive = 60, notFirstGive = 6 },
+            new ChargeTemplateVO { ID = 2, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, vipLimit = 5 });
+        UIRechargePanel prefab = FeatureTaskTests.PanelPrefab<UIRechargePanel>(UIPanelDefine.UIRechargePanel);
+        FeatureTaskTests.InScrollView(prefab.rechargeTab.gridCharge);
+        prefab.rechargeTab.prefabChargeItem = Resources.Load<RechargeItemCtrl>("RechargeItem").gameObject;
+        // The tab bar reports its selection to the panel above it.
+        prefab.tabCtrl.handleObject = null;
+
+        // The recharge button asks for the charge state, then opens the panel.
+        ChargeCGMessage.CG_Open_Charge(true);
+        short open = ServerReplies.Sent(NetMessageType.CG_Open_Charge);
+        UIRechargePanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIRechargePanel) as UIRechargePanel;
+        short gift = ServerReplies.Sent((ushort)P_CG_MessageID.SHOW_VIPDAILYGIFT);
+        Assert.Equal("D_Function_recharge", panel.titleSprite.text);
+
+        GC_Charge_First_Double_Msg bought = new GC_Charge_First_Double_Msg();
+        bought.chargeFirstDoubleList.Add(new ChargeFirstDoubleInfo { chargeId = (int)EMChargeStatus.COMMON });
+        ServerReplies.Answer(open, NetMessageType.GC_Charge_First_Double, bought.Write);
+
+        Assert.Single(ChargeDataCenter.GetFirstRechargeDoubleInfo());
+        // The VIP-5 package is not offered at VIP 2; the bought one no longer shows its first bonus.
+        Assert.Single(panel.rechargeTab.gridCharge.itemObjList);
+        RechargeItemCtrl item = panel.rechargeTab.gridCharge.itemObjList[0].GetComponent<RechargeItemCtrl>();
+        Assert.True(item.rechargeItemData.isGet);
+        Assert.False(item.objFirstRechargeTips.activeSelf);
+        Assert.Equal("Charge_60", item.lblName.text);
+
+        GC_Show_VipDailyGift_Msg drawn = new GC_Show_VipDailyGift_Msg { isDraw = 1 };
+        ServerReplies.Answer(gift, (short)P_GC_MessageID.GC_SHOW_VIPDAILYGIFT, drawn.Write);
+        Assert.True(ChargeDataCenter.hasGetDailyVipGifBag);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRechargePanel);
+    }
+}
