@@ -45,4 +45,35 @@ public class FeatureFbTests
         PlayerLoop.RunFrame(1f);
         Assert.Single(panel.saodangGrid.GetComponentsInChildren<FbSaoDangResultUIItem>());
     }
+
+    // Rule (BattleFieldDataCenter.UpdateWaveInfo, UpdateLevelStarCanGetStateInfo): a wave keeps
+    // its best stars while its play count follows the server; only a wave already on record
+    // reports the stars gained, and then the level's star gifts whose tier its normal waves reach
+    // become claimable; an elite wave (51 and up) of a level not on record gets no record.
+    [Fact]
+    public void AWaveKeepsItsBestStarsAndAKnownWaveOpensTheGiftsItsStarsReach()
+    {
+        BattleFieldDataCenter.RemoveAllDatas();
+        BattleFieldDataCenter.getMoreStarNum = 0;
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10201 });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 102, levelGiftSet1 = 3, levelGiftSet2 = 6, levelGiftSet3 = 9 });
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10201, star = 2, num = 1 });
+        Assert.Equal(2, BattleFieldDataCenter.GetWaveStateInfo(102, 10201).star);
+        Assert.Equal(0, BattleFieldDataCenter.getMoreStarNum);
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10201, star = 1, num = 2 });
+        WaveInfo wave = BattleFieldDataCenter.GetWaveStateInfo(102, 10201);
+        Assert.Equal(2, wave.star);
+        Assert.Equal(2, wave.num);
+        Assert.Equal(0, BattleFieldDataCenter.getMoreStarNum);
+        Assert.All(BattleFieldDataCenter.GetLevelInfo(102).GiftInfoList, g => Assert.Equal(0, g.state));
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10201, star = 3, num = 3 });
+        Assert.Equal(1, BattleFieldDataCenter.getMoreStarNum);
+        Assert.Equal(new[] { 1, 0, 0 }, BattleFieldDataCenter.GetLevelInfo(102).GiftInfoList.ConvertAll(g => g.state));
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10351, star = 3, num = 1 });
+        Assert.Null(BattleFieldDataCenter.GetLevelInfo(103));
+    }
 }
