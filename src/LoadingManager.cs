@@ -5,7 +5,8 @@ using UnityEngine;
 /// Switches the game from one scene state to the next. Main sets the new state and then calls
 /// StartLoad (another scene: the scene bundle is loaded), FastLoad (a state on the scene already
 /// loaded, e.g. the city's arena) or FastSwitch (login and city, which share the "City" scene).
-/// Each drops the old level manager, creates the one of the new state, starts the level, waits until
+/// Each drops the old level manager, creates the one of the new state, lists a new scene's marks,
+/// has the manager set up the level and load its files and monsters, starts the level, waits until
 /// it reports StartLevelOver, then opens the panel Main.SetChangeScenePanel left pending. Only one
 /// load runs at a time: a second call while loading is refused.
 /// </summary>
@@ -124,7 +125,21 @@ public class LoadingManager : MonoBehaviour
         LevelManagerBase level = Main.GetLevelManager();
         if (level != null)
         {
+            // A newly loaded scene's marks are listed first: the managers take their towers, end
+            // points and npcs from the lists, then load their files and the marks' bundles.
+            LevelInfo levelInfo = sceneName != null ? LevelInfo.GetInstance() : null;
+            if (levelInfo != null)
+            {
+                levelInfo.InitMark();
+            }
+            level.InitializeLevel();
             level.InitLevelAttData();
+            level.GetMainFilesToBeDownload();
+            if (levelInfo != null)
+            {
+                levelInfo.BeginLoadMarkAssets();
+            }
+            level.PreLoadMonsters();
             level.LoadSoundFile();
             level.StartLevel();
 
