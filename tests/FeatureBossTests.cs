@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -63,6 +64,52 @@ public class FeatureBossTests
         Assert.Equal("Lv.45", panel.lblBossLev.text);
         Assert.Equal(7, panel.gridWorldBoss.itemObjList[0].GetComponent<WorldBossTabItemCtrl>().bossData.code);
         Assert.Equal(2, panel.gridRank.itemInfoList.Count);
+    }
+
+    static int[] TabCodes(WorldBossUIPanel panel)
+    {
+        List<int> codes = new List<int>();
+        foreach (GameObject tab in panel.gridWorldBoss.itemObjList)
+        {
+            codes.Add(tab.GetComponent<WorldBossTabItemCtrl>().bossData.code);
+        }
+        return codes.ToArray();
+    }
+
+    // Rule (WorldBossUIPanel.ShowTabWordBossItem): the tabs are the past bosses, then the live boss;
+    // a live boss code of 0 or below adds no tab; the last tab is selected and shows its rank.
+    [Fact]
+    public void WorldBossTabsArePastBossesThenTheLiveOneAndTheLastIsShown()
+    {
+        ServerReplies.Start();
+        WorldBossDataCenter.RemoveAllData();
+        ServerReplies.Table<WorldBossTemplateVODataCenter>(
+            new WorldBossTemplateVO { ID = 5, bossNameId = "Boss_5", hp = 10000 },
+            new WorldBossTemplateVO { ID = 6, bossNameId = "Boss_6", hp = 10000 },
+            new WorldBossTemplateVO { ID = 7, bossNameId = "Boss_7", hp = 10000 });
+        WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
+        short current = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
+        InScrollView(panel.gridWorldBoss);
+        InScrollView(panel.gridRank);
+        panel.prefabWorldBossItem = Resources.Load<GameObject>("WorldBossTabItemCtrl");
+
+        BossCGMessage.CG_Get_BossList();
+        short past = ServerReplies.Sent(NetMessageType.CG_Get_BossList);
+        GC_Get_BossList_Msg list = new GC_Get_BossList_Msg();
+        list.bossList.Add(new BossInfo { code = 5, ranking = 40 });
+        list.bossList.Add(new BossInfo { code = 6, ranking = 12 });
+        ServerReplies.Answer(past, NetMessageType.GC_Get_BossList, list.Write);
+        ServerReplies.Answer(current, NetMessageType.GC_Get_CrrBoss, new GC_Get_CrrBoss_Msg { code = 0 }.Write);
+
+        Assert.Equal(new[] { 5, 6 }, TabCodes(panel));
+        Assert.Equal("12", panel.lblMyRank.text);
+
+        BossCGMessage.CG_Get_CrrBoss();
+        current = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
+        ServerReplies.Answer(current, NetMessageType.GC_Get_CrrBoss, new GC_Get_CrrBoss_Msg { code = 7, ranking = 3, openBossBattle = 1 }.Write);
+
+        Assert.Equal(new[] { 5, 6, 7 }, TabCodes(panel));
+        Assert.Equal("3", panel.lblMyRank.text);
     }
 
     static UILabel[] Labels(Component parent, int count)
