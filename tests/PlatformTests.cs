@@ -130,6 +130,12 @@ public class PlatformTests
             LevelManagerLogin.curLoginState = LoginState.LS_NONE;
             LevelManagerLogin.userID = null;
 
+            // A Main left by an earlier start would keep this one from taking over (Main.Awake).
+            if (Main.GetInstance() != null)
+            {
+                UnityEngine.Object.Destroy(Main.GetInstance().gameObject);
+                PlayerLoop.RunFrame();
+            }
             main = new GameObject(PlatformSdkStandIn.CallbackObject);
             main.AddComponent<Main>().enabled = false;   // the start itself is not run here
             main.AddComponent<NetService>();
