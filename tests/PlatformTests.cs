@@ -106,6 +106,8 @@ public class PlatformTests
         readonly GameServer server = new GameServer();
         readonly List<string> log = new List<string>();
         readonly GameObject main;
+        readonly bool ownMain;
+        readonly MonoBehaviour[] mainScripts;
         readonly GameObject level;
         readonly RuntimePlatform oldPlatform = Application.platform;
         readonly string oldPersistent = Application.persistentDataPath;
@@ -130,15 +132,22 @@ public class PlatformTests
             LevelManagerLogin.curLoginState = LoginState.LS_NONE;
             LevelManagerLogin.userID = null;
 
-            // A Main left by an earlier start would keep this one from taking over (Main.Awake).
+            // A Main left by an earlier start is used as it is; else one whose start is not run.
             if (Main.GetInstance() != null)
             {
-                UnityEngine.Object.Destroy(Main.GetInstance().gameObject);
-                PlayerLoop.RunFrame();
+                main = Main.GetInstance().gameObject;
             }
-            main = new GameObject(PlatformSdkStandIn.CallbackObject);
-            main.AddComponent<Main>().enabled = false;   // the start itself is not run here
-            main.AddComponent<NetService>();
+            else
+            {
+                main = new GameObject(PlatformSdkStandIn.CallbackObject);
+                ownMain = true;
+                main.AddComponent<Main>().enabled = false;
+            }
+            mainScripts = main.GetComponents<MonoBehaviour>();
+            if (NetService.instance == null)
+            {
+                main.AddComponent<NetService>();
+            }
             level = new GameObject("LevelManager");
             level.AddComponent<LevelManagerLogin>();
             PlatformManager.CreatePlatform();
@@ -164,7 +173,18 @@ public class PlatformTests
         {
             server.Stop();
             UnityEngine.Object.Destroy(level);
-            UnityEngine.Object.Destroy(main);
+            if (ownMain)
+            {
+                UnityEngine.Object.Destroy(main);
+            }
+            else
+            {
+                // The platform's callback scripts (and a NetService) this session added.
+                foreach (MonoBehaviour added in main.GetComponents<MonoBehaviour>().Except(mainScripts))
+                {
+                    UnityEngine.Object.Destroy(added);
+                }
+            }
             PlayerLoop.RunFrame();
             PlatformManager.activePlatform = null;
             PlatformManager.platformType = PlatformManager.PLATFORM_NOPLATFORM;
