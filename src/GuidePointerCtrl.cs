@@ -158,6 +158,7 @@ public class GuidePointerCtrl : MonoBehaviour
             pointerTargetPos = mountPoint.transform.position;
         }
         transform.position      = pointerTargetPos;
+        tipTextCtrl.Set(tmpl);
 
         if (tmpl.presentation == (int)EmGuidePresentation.SkillDragging)
         {
