@@ -15,6 +15,12 @@ public class FeatureGuideTests
             new GameObject("UI Root").AddComponent<UIRoot>();
         }
         ServerReplies.Start();
+        // The guide reads its table once per process (an earlier test's start may have read the
+        // shipped one): start it afresh, as a new process would.
+        typeof(BeginnersGuideLogic).GetField("isInited", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, false);
+        BeginnersGuideLogic.allGuideStepList.Clear();
+        BeginnersGuideLogic.guideGroupDict.Clear();
+        BeginnersGuideLogic.forcedGuideGroupList.Clear();
         ServerReplies.Table<BeginnersGuideTemplateVODataCenter>(
             new BeginnersGuideTemplateVO { ID = 1, groupID = 200, stepID = 1 },
             new BeginnersGuideTemplateVO { ID = 2, groupID = 210, stepID = 1, openEvent = (int)EmGuideEvent.MountPointAppear,
