@@ -88,4 +88,42 @@ public class FeatureTaskTests
         Assert.True(item.goBtn.activeSelf);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIDailyTaskPanel);
     }
+
+    // The city asks for the sign-in state on entering; the reply is what the sign-in panel's 7-day
+    // page shows: signed days, today's sign button, tomorrow's mark.
+    [Fact]
+    public void SignInReplyIsWhatTheSevenDayPageShows()
+    {
+        ServerReplies.Start();
+        SignInLogic.RemoveAllDatas();
+        ServerReplies.Table<Days7CheckinsTemplateVODataCenter>();
+        SignInPanel prefab = PanelPrefab<SignInPanel>(UIPanelDefine.SignInPanel);
+        if (prefab.days7ItemArray[0] == null)
+        {
+            for (int i = 0; i < prefab.days7ItemArray.Length; i++)
+            {
+                SignIn7DaysItemCtrl day = Object.Instantiate(Resources.Load<SignIn7DaysItemCtrl>("SignIn7DaysItem"), prefab.transform);
+                for (int j = 0; j < day.itemCtrlArray.Length; j++)
+                {
+                    day.itemCtrlArray[j] = Object.Instantiate(Resources.Load<UIIconCtrl>("SignInReward"), day.transform);
+                }
+                prefab.days7ItemArray[i] = day;
+            }
+        }
+
+        SignInCGMessage.CG_Show_SignIn();
+        GC_Show_SignIn_Msg reply = new GC_Show_SignIn_Msg();
+        reply.signInList.Add(new SignInInfo { type = SignInLogic.SEVEN_DAY_SIGN_IN_TYPE, progress = 3, status = SignInLogic.TO_SIGN_IN_STATE });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_SignIn), NetMessageType.GC_Show_SignIn, reply.Write);
+        Assert.False(SignInLogic.IsTodaySignIned());
+
+        SignInPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.SignInPanel) as SignInPanel;
+        Assert.True(panel.sevenDaysPage.activeSelf);
+        Assert.True(panel.days7ItemArray[1].signedMark.activeSelf);
+        Assert.True(panel.days7ItemArray[2].signInBtn.activeSelf);
+        Assert.False(panel.days7ItemArray[3].signInBtn.activeSelf);
+        Assert.True(panel.days7ItemArray[3].tomorrowMark.gameObject.activeSelf);
+        Assert.False(panel.secondDayReward.activeSelf);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.SignInPanel);
+    }
 }
