@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -186,7 +187,9 @@ public class BattleTests : System.IDisposable
     LevelManagerBattle StartBattle(MonsterTemplateVO monster, int endHP = 10, params MonsterTemplateVO[] others)
     {
         Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
+        // The factors and the constant row are kept from the first lookup; they are taken anew.
         StaticDataCenter._timeFactor = StaticDataCenter._frameFactor = StaticDataCenter._chanceFactor = 0f;
+        typeof(StaticDataCenter).GetField("_constVO", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         monster.monsterID = 9101;
         foreach (MonsterTemplateVO row in others.Append(monster))
         {
