@@ -60,8 +60,44 @@ public class FeaturePvpTests
         Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
     }
 
+    static void AnswerArena(int rank)
+    {
+        ArenaDataCenter.RequestArenaList(true);
+        GC_Show_Arena_Msg reply = new GC_Show_Arena_Msg { rank = rank, clubFlag = "" };
+        reply.arenaInfoList.Add(new ArenaInfo { roleKey = 77, rank = 1, name = "Bo", clubFlag = "" });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Arena), NetMessageType.GC_Show_Arena, reply.Write);
+    }
+
+    // A lower number is a better rank: the open arena shows the places won once; the first rank
+    // held, and a rank lost, show none.
     [Fact]
-    public void LadderInfoReplyFillsTheLadderAndTheMainPageShowsTierPointsAndRivals()
+    public void ArenaShowsThePlacesWonOnceAndNoneForTheFirstRankOrALoss()
+    {
+        ServerReplies.Start();
+        LoadRole(4242, 8800);
+        ArenaDataCenter.RemoveAllDatas();
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
+        ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
+        InScrollView(panel.playerGrid);
+        ArenaPanel.isOpenningPanel = true;
+
+        AnswerArena(120);
+        Assert.False(panel.rankUpObj.activeSelf);
+
+        AnswerArena(95);
+        Assert.True(panel.rankUpObj.activeSelf);
+        Assert.Equal("+25", panel.rankUpLabel.text);
+        Assert.Equal("95", panel.rankLabel.text);
+        Assert.Equal(0, ArenaDataCenter.rankUp);
+
+        panel.rankUpObj.SetActive(false);
+        AnswerArena(130);
+        Assert.False(panel.rankUpObj.activeSelf);
+        Assert.Equal("130", panel.rankLabel.text);
+        Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
+    }
+
+    static UILabberMatchPanel LadderPanel()
     {
         ServerReplies.Start();
         LoadRole(4242, 8800);
@@ -77,12 +113,24 @@ public class FeaturePvpTests
         PanelPrefab<UILabberMatchPanel>(UIPanelDefine.LabberMatchPanel);
         UILabberMatchPanel panel = (UILabberMatchPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.LabberMatchPanel);
         panel.tabCtrl.handleObject = panel.gameObject;
+        return panel;
+    }
 
+    /// <summary>Opens the ladder; the server answers its info request with these points.</summary>
+    static void OpenLadder(int integral)
+    {
         UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.LabberMatchPanel);
-        short serial = ServerReplies.Sent(NetMessageType.CG_Show_Ladder_Match_Info);
-        GC_Show_Ladder_Match_Info_Msg reply = new GC_Show_Ladder_Match_Info_Msg { ranking = 12, integral = 300, surplusChallengeTime = 4 };
+        GC_Show_Ladder_Match_Info_Msg reply = new GC_Show_Ladder_Match_Info_Msg { ranking = 12, integral = integral, surplusChallengeTime = 4 };
         reply.rivalInfo.Add(new LadderMathRivalInfo { roleKey = 77, name = "Bo", fightPower = 9000, serverName = "" });
-        ServerReplies.Answer(serial, NetMessageType.GC_Show_Ladder_Match_Info, reply.Write);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Ladder_Match_Info), NetMessageType.GC_Show_Ladder_Match_Info, reply.Write);
+    }
+
+    [Fact]
+    public void LadderInfoReplyFillsTheLadderAndTheMainPageShowsTierPointsAndRivals()
+    {
+        UILabberMatchPanel panel = LadderPanel();
+
+        OpenLadder(300);
 
         Assert.Equal(2, LadderDataCenter.GetMyDanVO().ladderID);
         UILadderMatchPage page = panel.lmMainPage;
@@ -120,5 +168,31 @@ public class FeaturePvpTests
         Assert.True(panel.mainFieldPage.lightSignUpBtn.gameObject.activeSelf);
         // Signed up already: the sign-up button is greyed.
         Assert.False(panel.mainFieldPage.lightSignUpBtn.isEnabled);
+    }
+
+    // The tier-up notice opens only when the points rose into another tier: not on the first
+    // info, not for points within the tier, not for a drop into a lower tier.
+    [Fact]
+    public void LadderTierUpNoticeOpensOnlyWhenThePointsRiseIntoAnotherTier()
+    {
+        UILabberMatchPanel panel = LadderPanel();
+        const string goHigher = "City/UILadderMatchPanel_GoHigher";
+        UIPanelManagerLocal.instance.ClosePanel(goHigher, true);
+        PanelPrefab<UILadderMatchPageDanUpAndNewOpen>(goHigher);
+
+        OpenLadder(300);
+        OpenLadder(450);
+        Assert.False(UIPanelManagerLocal.instance.IsPanelOpen(goHigher));
+
+        OpenLadder(520);
+        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen(goHigher));
+        UILadderMatchPageDanUpAndNewOpen notice = (UILadderMatchPageDanUpAndNewOpen)UIPanelManagerLocal.instance.TryGetPanel(goHigher);
+        Assert.Equal(string.Format(StormLocalization.Get("LadderMatch_UpDanTip"), "Gold"), notice.lblDanTip.text);
+        Assert.Equal("Gold", panel.lmMainPage.lblDanName1.text);
+
+        UIPanelManagerLocal.instance.ClosePanel(goHigher);
+        OpenLadder(100);
+        Assert.False(UIPanelManagerLocal.instance.IsPanelOpen(goHigher));
+        Assert.Equal("Bronze", panel.lmMainPage.lblDanName1.text);
     }
 }
