@@ -187,6 +187,8 @@ public class BattleTests : System.IDisposable
     {
         Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
         StaticDataCenter._timeFactor = StaticDataCenter._frameFactor = StaticDataCenter._chanceFactor = 0f;
+        // The constant row an earlier test's screen read stays cached; this battle reads its own.
+        typeof(StaticDataCenter).GetField("_constVO", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         monster.monsterID = 9101;
         foreach (MonsterTemplateVO row in others.Append(monster))
         {
