@@ -18,22 +18,6 @@ public class FeaturePvpTests
         RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
     }
 
-    /// <summary>The panel's prefab, carrying its panel class (the class's name differs from the prefab's).</summary>
-    internal static void PanelPrefab<T>(string panelID) where T : Component
-    {
-        Resources.Load<T>(UIPanelDefine.PathPanelPrefab + panelID);
-    }
-
-    /// <summary>Puts the grid under a clipped scroll view, as the panel's prefab holds it.</summary>
-    internal static void InScrollView(UISuperGrid grid)
-    {
-        GameObject view = new GameObject("ScrollView");
-        view.transform.SetParent(grid.transform.parent, false);
-        view.AddComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 600, 600);
-        view.AddComponent<UIScrollView>();
-        grid.transform.SetParent(view.transform, false);
-    }
-
     [Fact]
     public void ArenaReplyFillsTheArenaAndThePanelShowsTheRank()
     {
@@ -41,7 +25,7 @@ public class FeaturePvpTests
         LoadRole(4242, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
-        InScrollView(((ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel)).playerGrid);
+        FeatureHeroTests.InScrollView(((ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel)).playerGrid, 600f);
 
         ArenaPanel.isOpenningPanel = true;
         ArenaDataCenter.RequestArenaList(true);
@@ -78,7 +62,7 @@ public class FeaturePvpTests
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
         ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
-        InScrollView(panel.playerGrid);
+        FeatureHeroTests.InScrollView(panel.playerGrid, 600f);
         ArenaPanel.isOpenningPanel = true;
 
         AnswerArena(120);
@@ -110,7 +94,7 @@ public class FeaturePvpTests
             new LadderDanTemplateVO { ladderID = 2, ladderNameID = "Silver", ladderIntegral = 200 },
             new LadderDanTemplateVO { ladderID = 3, ladderNameID = "Bronze", ladderIntegral = 0 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LabberMatchPanel, true);
-        PanelPrefab<UILabberMatchPanel>(UIPanelDefine.LabberMatchPanel);
+        FeatureHeroTests.PanelPrefab<UILabberMatchPanel>(UIPanelDefine.LabberMatchPanel);
         UILabberMatchPanel panel = (UILabberMatchPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.LabberMatchPanel);
         panel.tabCtrl.handleObject = panel.gameObject;
         return panel;
@@ -178,7 +162,7 @@ public class FeaturePvpTests
         UILabberMatchPanel panel = LadderPanel();
         const string goHigher = "City/UILadderMatchPanel_GoHigher";
         UIPanelManagerLocal.instance.ClosePanel(goHigher, true);
-        PanelPrefab<UILadderMatchPageDanUpAndNewOpen>(goHigher);
+        FeatureHeroTests.PanelPrefab<UILadderMatchPageDanUpAndNewOpen>(goHigher);
 
         OpenLadder(300);
         OpenLadder(450);

@@ -31,9 +31,9 @@ public class FeatureTeamTests
 
         Assert.Equal(1, TeamFightingDataCenter.GetOpenNewLevelByType(1));
         // The stage panel as the team type's entry opens it; its stage items from their prefab.
-        FeaturePvpTests.PanelPrefab<UITeamFightingInstancePanel>(UIPanelDefine.TeamFightingInstancePanel);
+        FeatureHeroTests.PanelPrefab<UITeamFightingInstancePanel>(UIPanelDefine.TeamFightingInstancePanel);
         UITeamFightingInstancePanel panel = (UITeamFightingInstancePanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.TeamFightingInstancePanel);
-        FeaturePvpTests.InScrollView(panel.instanceGrid);
+        FeatureHeroTests.InScrollView(panel.instanceGrid, 600f);
         panel.instancePrefab = Resources.Load<UITeamFightingInstanceItemCtrl>("TeamFightingInstanceItem").gameObject;
         UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TeamFightingInstancePanel, 1);
 
