@@ -7,37 +7,6 @@ using Xunit;
 [Collection("Game")]
 public class FeatureBossTests
 {
-    // A grid in a panel works inside a scroll view, as the panels' prefabs hold it; the blank
-    // prefab of a panel has none, so the test puts one around the grid.
-    internal static UISuperGrid InScrollView(UISuperGrid grid)
-    {
-        GameObject view = new GameObject("ScrollView");
-        view.AddComponent<UIPanel>();
-        view.AddComponent<UIScrollView>();
-        view.transform.SetParent(grid.transform.parent);
-        grid.transform.SetParent(view.transform);
-        return grid;
-    }
-
-    // Some panels' prefabs are named other than the panel class they carry (the army boss panel's
-    // prefab carries ClubBossUIPanel); a prefab with no file carries only the class of its own name,
-    // so the test makes the one the manager would load: a blank prefab of the panel class, kept
-    // under the panel's path.
-    internal static T PanelPrefab<T>(string panelID) where T : UIPanelCtrlBase
-    {
-        UIPanelManagerBase manager = UIPanelManagerLocal.instance;
-        if (!manager.panelMap.ContainsKey(panelID))
-        {
-            GameObject go = (GameObject)Object.Instantiate(Resources.Load<GameObject>(typeof(T).Name), manager.transform);
-            T loaded = go.GetComponent<T>();
-            loaded._panelID = panelID;
-            loaded.uimgr = manager;
-            go.SetActive(false);
-            manager.panelMap[panelID] = loaded;
-        }
-        return (T)manager.panelMap[panelID];
-    }
-
     // Job: the world boss panel asks for the current boss on opening; the reply fills
     // WorldBossDataCenter and the panel shows the player's rank and damage and the boss's tab.
     [Fact]
@@ -49,9 +18,9 @@ public class FeatureBossTests
 
         WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
-        InScrollView(panel.gridWorldBoss);
-        InScrollView(panel.gridRank);
-        panel.prefabWorldBossItem = Resources.Load<GameObject>("WorldBossTabItemCtrl");
+        FeatureHeroTests.InScrollView(panel.gridWorldBoss, 600f);
+        FeatureHeroTests.InScrollView(panel.gridRank, 600f);
+        panel.prefabWorldBossItem = FeatureHeroTests.Prefab<WorldBossTabItemCtrl>();
 
         GC_Get_CrrBoss_Msg reply = new GC_Get_CrrBoss_Msg { code = 7, ranking = 3, hurt = 6245, openBossBattle = 1, openCdTime = 60000 };
         reply.bossRankList.Add(new BossRole { nickname = "second", ranking = 2 });
@@ -89,9 +58,9 @@ public class FeatureBossTests
             new WorldBossTemplateVO { ID = 7, bossNameId = "Boss_7", hp = 10000 });
         WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
         short current = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
-        InScrollView(panel.gridWorldBoss);
-        InScrollView(panel.gridRank);
-        panel.prefabWorldBossItem = Resources.Load<GameObject>("WorldBossTabItemCtrl");
+        FeatureHeroTests.InScrollView(panel.gridWorldBoss, 600f);
+        FeatureHeroTests.InScrollView(panel.gridRank, 600f);
+        panel.prefabWorldBossItem = FeatureHeroTests.Prefab<WorldBossTabItemCtrl>();
 
         BossCGMessage.CG_Get_BossList();
         short past = ServerReplies.Sent(NetMessageType.CG_Get_BossList);
@@ -135,11 +104,11 @@ public class FeatureBossTests
         ServerReplies.Table<ArmyBossTemplateVODataCenter>(
             new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 },
             new ArmyBossTemplateVO { ID = 4, bossLv = 4, hp = 2000 });
-        ClubBossUIPanel panel = PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
-        panel.top3Ranks = Labels(panel, 4);
-        panel.lblLVs = Labels(panel, 5);
+        ClubBossUIPanel prefab = FeatureHeroTests.PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
+        prefab.top3Ranks = Labels(prefab, 4);
+        prefab.lblLVs = Labels(prefab, 5);
 
-        UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
+        ClubBossUIPanel panel = (ClubBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo);
         GC_Get_Club_BossInfo_Msg reply = new GC_Get_Club_BossInfo_Msg { lv = 3, hp = 455, surplustimes = 2, rank = 4 };
         ServerReplies.Answer(serial, NetMessageType.GC_Get_Club_BossInfo, reply.Write);

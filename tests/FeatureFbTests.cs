@@ -26,8 +26,7 @@ public class FeatureFbTests
         ServerReplies.Answer(serial, NetMessageType.GC_War_Info, level.Write);
         Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).star);
 
-        FbSaoDangResultpanel panel = FeatureBossTests.PanelPrefab<FbSaoDangResultpanel>("City/FbSaoDangResultpanel");
-        panel.resultItemPrefab = Resources.Load<GameObject>("FbSaoDangResultUIItem");
+        FeatureHeroTests.PanelPrefab<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").resultItemPrefab = FeatureHeroTests.Prefab<FbSaoDangResultUIItem>();
         WarCGMessage.CG_War_Sweeps(1, 10103, 2, true);
         serial = ServerReplies.Sent(NetMessageType.CG_War_Sweeps);
         GC_War_End_Msg end = new GC_War_End_Msg { waveId = 10103, isFast = 1, win = 1, star = 3, num = 2 };
@@ -41,6 +40,7 @@ public class FeatureFbTests
 
         Assert.Equal(3, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).star);
         Assert.Equal(2, BattleFieldDataCenter.getMoreStarNum);
+        FbSaoDangResultpanel panel = (FbSaoDangResultpanel)UIPanelManagerLocal.instance.TryGetPanel("City/FbSaoDangResultpanel");
         Assert.True(panel.isUIActive);
         PlayerLoop.RunFrame(1f);
         Assert.Single(panel.saodangGrid.GetComponentsInChildren<FbSaoDangResultUIItem>());

@@ -36,7 +36,7 @@ public class FeatureTowerTests
     {
         ServerReplies.Start();
         WarhighestDataCenter.RemoveAllDatas();
-        FeatureBossTests.PanelPrefab<WarhighestPveUIpanel>(UIPanelDefine.WarHighestPVEPanel);
+        FeatureHeroTests.PanelPrefab<WarhighestPveUIpanel>(UIPanelDefine.WarHighestPVEPanel);
         WarhighestPveUIpanel panel = (WarhighestPveUIpanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WarHighestPVEPanel);
         WarhighestCGMessage.CG_WarHighest_Enter(true);
         short serial = ServerReplies.Sent(NetMessageType.CG_WarHighest_Enter);
