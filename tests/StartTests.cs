@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using GameServerStandIn;
 using GameStart;
 using UnityEngine;
@@ -21,7 +22,9 @@ public class StartTests
         string streaming = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
         string oldStreaming = Application.streamingAssetsPath;
         string oldPersistent = Application.persistentDataPath;
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
         GameServer server = new GameServer();
+        GameObject main = null;
         int port = FreePort();
         server.Start(port);
         try
@@ -37,7 +40,7 @@ public class StartTests
             Application.persistentDataPath = Path.Combine(streaming, "persistent");
 
             // Splash, settings and server info, language and tables, then the login scene's login panel.
-            Host.LoadFirstScene(Path.Combine(root, "start", "FirstScene.json"));
+            main = Host.LoadFirstScene(Path.Combine(root, "start", "FirstScene.json"));
             Host.Run(3000, 60, () => Main.curState == GameState.GS_LOGIN && UINormalLoginpanel.UiPhone != null
                 && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
             Assert.True(UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
@@ -84,6 +87,13 @@ public class StartTests
         }
         finally
         {
+            // The game closes: the player logs out, the guide state is what it was before the
+            // server sent its own, and the game's object goes with the log handler Main hooked.
+            BeginnersGuideLogic.OnLogout();
+            BeginnersGuideLogic.guideData = oldGuide;
+            UnityEngine.Object.Destroy(main);
+            PlayerLoop.RunFrame();
+            typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             server.Stop();
             Application.streamingAssetsPath = oldStreaming;
             Application.persistentDataPath = oldPersistent;
