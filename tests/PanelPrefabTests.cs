@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+// Panel prefabs (tests/PanelPrefabTests.cs): a panel path whose prefab name differs from the class
+// of the panel it holds ships a prefab file naming that class.
+[Collection("Game")]
+public class PanelPrefabTests
+{
+    static readonly Dictionary<string, Type> panels = new Dictionary<string, Type>
+    {
+        { UIPanelDefine.HeroPanel, typeof(UIHeroPanel) },
+        { UIPanelDefine.HeroInfoPanel, typeof(UIHeroInfoPanel) },
+        { UIPanelDefine.UIHeroComposePanel, typeof(UIHeroComposePanel) },
+        { UIPanelDefine.HeroUpgradeSuccessPanel, typeof(HeroUpgradeSucessPanel) },
+        { UIPanelDefine.ChooseHeroPanel, typeof(UIChooseHeroPanel) },
+        { UIPanelDefine.TASKPANEL, typeof(UITaskPanel) },
+        { UIPanelDefine.BagBatchUse, typeof(UIBagBatchUse) },
+        { UIPanelDefine.FbSpecialWaveDetailUIpanel, typeof(FbSpecialWaveDetailPanel) },
+        { UIPanelDefine.FbNightmareWaveAddTimePanel, typeof(FbNightmareAddTimePanel) },
+        { UIPanelDefine.FbLockConditionPanel, typeof(UIFBTipsPanel) },
+        { UIPanelDefine.FbRankPanel, typeof(UIFbRankPanel) },
+        { UIPanelDefine.OrnamentBagPanel, typeof(UIOrnamentBagPanel) },
+        { UIPanelDefine.UIOrnamentPickPanel, typeof(UIOrnamentPickPanel) },
+        { UIPanelDefine.RecruitPanel, typeof(UIRecruitPanel) },
+        { UIPanelDefine.RecruitPreviewPanel, typeof(UIRecruitPreviewPanel) },
+        { UIPanelDefine.RecruitResultPanel, typeof(UIRecruitResultPanel) },
+        { UIPanelDefine.MailPanel, typeof(UIMailPanel) },
+        { UIPanelDefine.RankingOwnHeroPanel, typeof(UIRoleOwnHeroPanel) },
+        { UIPanelDefine.DailyInstance, typeof(UIDailyInstancePanel) },
+        { UIPanelDefine.DailyInstanceChoice, typeof(UIDailyInstanceChoice) },
+        { UIPanelDefine.ClimbRankingPanel, typeof(UIClimbRankingPanel) },
+        { UIPanelDefine.TreasureUIPanel, typeof(TreasureUIpanel) },
+        { UIPanelDefine.UIRetrievePanel, typeof(UIRetrievePanel) },
+        { UIPanelDefine.UIRetrieveBatchUse, typeof(UIRetrieveBatchUse) },
+        { UIPanelDefine.EquipEnhanceAndRefiningPanel, typeof(UIEquipEnhanceAndRefiningPanel) },
+        { UIPanelDefine.UITotalRankPanel, typeof(UITotalRankingPanel) },
+        { UIPanelDefine.UIGrowthFundPanel, typeof(UIGrowthFundPanel) },
+        { UIPanelDefine.UIRechargePanel, typeof(UIRechargePanel) },
+        { UIPanelDefine.RECHRGERESULTPANEL, typeof(RechargeResultPanel) },
+        { UIPanelDefine.UIMonthCardPanel, typeof(UIMonthCardPanel) },
+        { UIPanelDefine.HeroSkillBook, typeof(UIHeroSkillBookPanel) },
+        { UIPanelDefine.LevelUpNotePanel, typeof(LevelUpNotePanel) },
+        { UIPanelDefine.ActivityPanel, typeof(UIActivity) },
+        { UIPanelDefine.ChangeIconPanel, typeof(UIChangeIconPanel) },
+        { UIPanelDefine.OperationActivityPanel, typeof(UIOperationActivityPanel) },
+        { UIPanelDefine.OperationDayDetail, typeof(UIOperationDayDetail) },
+        { UIPanelDefine.OperationHappyGoPanel, typeof(UIOperationHappyGoPanel) },
+        { UIPanelDefine.OperationHappyGoMorraPanel, typeof(UIOperationHappyGoMorra) },
+        { UIPanelDefine.OperationLimitedTimeOffersPanel, typeof(UIOperationLimitedTimeOffersPanel) },
+        { UIPanelDefine.OperationTencentActivity, typeof(UITencentPrivilegeGiftPanel) },
+        { UIPanelDefine.OperationChaosBellePanel, typeof(UIOperationChaosBellePanel) },
+        { UIPanelDefine.OperationComebackRolePanel, typeof(UIOperationComebackRolePanel) },
+        { UIPanelDefine.OperationHitPlannnerResultPanel, typeof(UIHitPlannnerResultPanel) },
+        { UIPanelDefine.UIAdPanel, typeof(UIADPanel) },
+        { UIPanelDefine.UIDailyTaskPanel, typeof(UIDailyTaskPanel) },
+        { UIPanelDefine.DailyTaskBoxAwardPanel, typeof(UIDailyTaskBoxAwardPanel) },
+        { UIPanelDefine.UITeamPanel, typeof(UITeamPanel) },
+        { UIPanelDefine.UIOpenFunctionPanel, typeof(UIOpenFunctionPanel) },
+        { UIPanelDefine.UIShareFundPanel, typeof(UIShareFundPanel) },
+        { UIPanelDefine.UIShareJumpPanel, typeof(UIShareJumpPanel) },
+        { UIPanelDefine.ArtifactStrongerPanel, typeof(UIArtifactStrongerPanel) },
+        { UIPanelDefine.ArtifactRefinePanel, typeof(UIArtifactRefinePanel) },
+        { UIPanelDefine.ArtifactBagPanel, typeof(UIArtifactBagPanel) },
+        { UIPanelDefine.ArtifactInheritancePanel, typeof(UIArtifactInheritancePanel) },
+        { UIPanelDefine.ArtifactRefinePreviewPanel, typeof(UIArtifactRefinePreviewPanel) },
+        { UIPanelDefine.ArtifactSplitResultPanel, typeof(UIArtifactSplitResultPanel) },
+        { UIPanelDefine.ArtifactPreviewNextArtifactPanel, typeof(UIPreviewNextArtifactPanel) },
+        { UIPanelDefine.ArtifactAdvanceSuccessPanel, typeof(UIArtifactAdvanceSuccessPanel) },
+        { UIPanelDefine.UIBattleTutorialPanel, typeof(BattleTutorialPanel) },
+        { UIPanelDefine.ChooseServerPanel, typeof(UIChooseServerPanel) },
+        { UIPanelDefine.ProtectNoticePanel, typeof(UIProtectNoticePanel) },
+        { UIPanelDefine.UserAgreenmentPanel, typeof(UIUserAgreenmentPanel) },
+        { UIPanelDefine.UISelectAreaPanel, typeof(UISelectAreaPanel) },
+        { UIPanelDefine.UIFindPasswordpanel, typeof(UIFindPasswordpanel) },
+        { UIPanelDefine.UIBindAccountRegistpanel, typeof(UIBindAccountRegistpanel) },
+        { UIPanelDefine.UIReconnectPanel, typeof(UIReconnectPanel) },
+        { UIPanelDefine.UIGameExit, typeof(UIGameExit) },
+        { UIPanelDefine.JuheChoosePanel, typeof(JuheChoosePanel) },
+        { UIPanelDefine.ITEMPOPTIPS, typeof(UIItemDetailTipsPanel) },
+        { UIPanelDefine.UIEquipDetailPanel, typeof(UIEquipDetailPanel) },
+        { UIPanelDefine.RenamePanel, typeof(UIRenamePanel) },
+        { UIPanelDefine.ClubInfoPanel, typeof(UIClubInfoPanel) },
+        { UIPanelDefine.ClubContributePanel, typeof(UIClubContributionPanel) },
+        { UIPanelDefine.ClubBoxRewardPanel, typeof(UIClubBoxRewardPanel) },
+        { UIPanelDefine.ClubRedPacket, typeof(ClubRedPacketPanel) },
+        { UIPanelDefine.ClubFBSelectedLevelPanel, typeof(UIClubBattleSelectedPanel) },
+        { UIPanelDefine.ClubFbEntrancePanel, typeof(UIClubFbEntrancePanel) },
+        { UIPanelDefine.ClubFbPvpLineUpPanel, typeof(UIClubFbPvpLineUpPanel) },
+        { UIPanelDefine.WarHighestPVEPanel, typeof(WarhighestPveUIpanel) },
+        { UIPanelDefine.WarHighestChoosePanel, typeof(WarhighestChooseUIPanel) },
+        { UIPanelDefine.CompetitionSignUpPanel, typeof(CompetitionSignupPanel) },
+        { UIPanelDefine.CompetitionBetChooseType, typeof(CompetitionChooseBetTypePanel) },
+        { UIPanelDefine.ArmyBossUIPanel, typeof(ClubBossUIPanel) },
+        { UIPanelDefine.ArmyBossDistributeItemPanel, typeof(ClubBossPropsUIPanel) },
+        { UIPanelDefine.UIGetCashRedPacketPanel, typeof(UIRedPacketOpenCashPanel) },
+        { UIPanelDefine.UIHaremPanel, typeof(UIHaremPanel) },
+        { UIPanelDefine.UIHaremSinglePanel, typeof(UIHaremSinglePanel) },
+        { UIPanelDefine.UIHaremSleepActivityPanel, typeof(UIHaremSleepActivityPanel) },
+        { UIPanelDefine.OperationLevelRecommendedPanel, typeof(UIOperationLevelRecommendedPanel) },
+        { UIPanelDefine.OperationLevelPreferentialPanel, typeof(UIOperationLevelPreferentialPanel) },
+        { UIPanelDefine.TeamFightingMainPanel, typeof(UITeamFightingMainPanel) },
+        { UIPanelDefine.TeamFightingInstancePanel, typeof(UITeamFightingInstancePanel) },
+        { UIPanelDefine.TeamFightingCreateTeamPanel, typeof(UITeamFightingCreateTeamPanel) },
+        { UIPanelDefine.TeamFightingTeamPanel, typeof(UITeamFightingTeamPanel) },
+        { UIPanelDefine.TeamFightingDrawPanel, typeof(UITeamFightingDrawPanel) },
+        { UIPanelDefine.TeamFightingTimePanel, typeof(UITeamFightingTimePanel) },
+        { UIPanelDefine.BlueDiamondGiftBagPanel, typeof(UITencentPrivilegeGiftPanel) },
+        { UIPanelDefine.YellowDiamondDailyGiftPanel, typeof(YellowDiamondDailyGiftPanel) },
+        { UIPanelDefine.YellowDiamondNewPlayerGiftPanel, typeof(YellowDiamondNewPlayerGiftPanel) },
+        { UIPanelDefine.YellowDiamondLvUpGiftPanel, typeof(YellowDiamondLvUpGiftPanel) },
+        { UIPanelDefine.LabberMatchPanel, typeof(UILabberMatchPanel) },
+        { UIPanelDefine.LadderMatchPanelGoHigher, typeof(UILadderMatchPageDanUpAndNewOpen) },
+        { UIPanelDefine.LadderMatchPanelNewSeason, typeof(UILadderMatchPageDanUpAndNewOpen) },
+        { UIPanelDefine.MoneyTreePanel, typeof(UIMoneyTreePanel) },
+        { UIPanelDefine.BlackMarketOpenPromptPanel, typeof(UIBlackMarketOpenTipPanel) },
+        { UIPanelDefine.HeroGiftBoxPanel, typeof(HeroGiftAwardPanel) },
+        { UIPanelDefine.DailySaoDangResultPanel, typeof(UIDailySaoDangResultPanel) },
+        { UIPanelDefine.OperationGreateFeedback, typeof(UIOperationGreatFeedbackPanel) },
+        { UIPanelDefine.ChooseHeroNeedMaterialItemPanel, typeof(SelectHeroMaterialUI) },
+        { UIPanelDefine.HeroAdvancePanel, typeof(HeroAdvanceUI) },
+        { UIPanelDefine.heroHandBookPanel, typeof(HeroHandBookUI) },
+        { UIPanelDefine.EliteCopyPanel_rank, typeof(UIEliteCopyRankPanel) },
+    };
+
+    // Job: the panel manager's own load of each such path gives a panel of the class it holds.
+    [Fact]
+    public void PanelPathsLoadAsTheClassTheirPanelHolds()
+    {
+        foreach (KeyValuePair<string, Type> p in panels)
+        {
+            UIPanelCtrlBase panel = UIPanelManagerLocal.instance.GetPanel(p.Key);
+            Assert.True(panel != null, p.Key);
+            Assert.Equal(p.Value, panel.GetType());
+            UIPanelManagerLocal.instance.ClosePanel(p.Key, true);
+        }
+    }
+}
