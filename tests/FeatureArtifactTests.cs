@@ -1,0 +1,52 @@
+using UnityEngine;
+using Xunit;
+
+// Job: artifacts (tests/FeatureArtifactTests.cs): the artifacts the server's replies hand the
+// artifact data center, listed by the artifact bag.
+[Collection("Game")]
+public class FeatureArtifactTests
+{
+    static ArtifactData Artifact(long key, int id, int grade, long heroKey)
+    {
+        return new ArtifactData { artifactKey = key, artifactId = id, artifactGrade = grade, heroKey = heroKey };
+    }
+
+    // Job: the artifact list that answers a hero's wearing an artifact reaches the data center,
+    // the worn one first, and the artifact bag lists them in that order.
+    [Fact]
+    public void TheArtifactListReachesTheDataCenterAndTheArtifactBagWornFirst()
+    {
+        ServerReplies.Start();
+        ArtifactDataCenter.RemoveAllDatas();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<ArtifactTemplateVODataCenter>(
+            new ArtifactTemplateVO { artifactID = 61, artifactName = "artifact_61" },
+            new ArtifactTemplateVO { artifactID = 62, artifactName = "artifact_62" });
+        ServerReplies.Table<ArtifactGradeTemplateVODataCenter>(new ArtifactGradeTemplateVO { ID = 1, grade = 1 }, new ArtifactGradeTemplateVO { ID = 3, grade = 3 });
+
+        ArtifactCGMessage.CG_Equip_Artifact(5001, 702);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Equip_Artifact);
+        GC_Show_Artifact_List_Msg reply = new GC_Show_Artifact_List_Msg { feedback = BagDataCenter.FeedBackSuccess };
+        reply.showArtifactList.Add(Artifact(701, 61, 3, 0));
+        reply.showArtifactList.Add(Artifact(702, 62, 1, 5001));
+        ServerReplies.Answer(serial, NetMessageType.GC_Show_Artifact_List, reply.Write);
+
+        Assert.Equal(new long[] { 702, 701 }, ArtifactDataCenter.GetServerArtifactList().ConvertAll(a => a.artifactBagInfo.artifactKey));
+
+        UIArtifactBagPanel prefab = FeatureHeroTests.PanelPrefab<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
+        if (prefab.grid.transform.parent == prefab.transform)
+        {
+            FeatureHeroTests.InScrollView(prefab.grid, 800f);
+        }
+        prefab.artifactBagItem = FeatureHeroTests.Prefab<ArtifactDetailedItemCtrl>();
+        UIArtifactBagPanel panel = (UIArtifactBagPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArtifactBagPanel);
+        PlayerLoop.RunFrame();
+
+        Assert.Equal(2, panel.grid.itemObjList.Count);
+        ArtifactDetailedItemCtrl first = panel.grid.itemObjList[0].GetComponent<ArtifactDetailedItemCtrl>();
+        Assert.Equal(702, first.artifactDataInfo.artifactBagInfo.artifactKey);
+        Assert.True(first.objAlreadyEquip.activeSelf);
+        Assert.False(panel.grid.itemObjList[1].GetComponent<ArtifactDetailedItemCtrl>().objAlreadyEquip.activeSelf);
+        Assert.False(panel.emptyObj.activeSelf);
+    }
+}
