@@ -34,13 +34,9 @@ public class FeatureArtifactTests
         Assert.Equal(new long[] { 702, 701 }, ArtifactDataCenter.GetServerArtifactList().ConvertAll(a => a.artifactBagInfo.artifactKey));
 
         UIArtifactBagPanel prefab = FeatureHeroTests.PanelPrefab<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
-        if (prefab.grid.transform.parent == prefab.transform)
-        {
-            FeatureHeroTests.InScrollView(prefab.grid, 800f);
-        }
+        FeatureHeroTests.InScrollView(prefab.grid, 800f);
         prefab.artifactBagItem = FeatureHeroTests.Prefab<ArtifactDetailedItemCtrl>();
-        UIArtifactBagPanel panel = (UIArtifactBagPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArtifactBagPanel);
-        PlayerLoop.RunFrame();
+        UIArtifactBagPanel panel = FeatureHeroTests.Open<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
 
         Assert.Equal(2, panel.grid.itemObjList.Count);
         ArtifactDetailedItemCtrl first = panel.grid.itemObjList[0].GetComponent<ArtifactDetailedItemCtrl>();

@@ -17,13 +17,10 @@ public class FeatureEquipmentTests
     static HeroChooseEquimentPanel ChooserPrefab()
     {
         HeroChooseEquimentPanel prefab = FeatureHeroTests.PanelPrefab<HeroChooseEquimentPanel>(UIPanelDefine.HeroChooseEquimentPanel);
-        if (prefab.gridEquip.transform.parent == prefab.transform)
-        {
-            FeatureHeroTests.InScrollView(prefab.gridEquip, 800f);
-            FeatureHeroTests.InScrollView(prefab.gridOrnament, 800f);
-            FeatureHeroTests.InScrollView(prefab.gridArtifact, 800f);
-            FeatureHeroTests.WithStars(prefab.gameObject);
-        }
+        FeatureHeroTests.InScrollView(prefab.gridEquip, 800f);
+        FeatureHeroTests.InScrollView(prefab.gridOrnament, 800f);
+        FeatureHeroTests.InScrollView(prefab.gridArtifact, 800f);
+        FeatureHeroTests.WithStars(prefab.gameObject);
         return prefab;
     }
 
@@ -55,9 +52,8 @@ public class FeatureEquipmentTests
 
         HeroChooseEquimentPanel prefab = ChooserPrefab();
         prefab.prefabEquipmentListItem = FeatureHeroTests.Prefab<EquipmentDetailedItemCtrl>();
-        HeroChooseEquimentPanel panel = (HeroChooseEquimentPanel)UIPanelManagerLocal.instance.OpenPanel(
+        HeroChooseEquimentPanel panel = FeatureHeroTests.Open<HeroChooseEquimentPanel>(
             UIPanelDefine.HeroChooseEquimentPanel, EmEquipPosition.WUQI, null, Hero(5001, 101));
-        PlayerLoop.RunFrame();
 
         Assert.Equal("Lv.5", Assert.Single(panel.gridEquip.itemObjList).GetComponent<EquipmentDetailedItemCtrl>().lblEnhanceLev.text);
     }
@@ -86,13 +82,9 @@ public class FeatureEquipmentTests
         Assert.Equal(901, OrnamentDataCenter.GetShiPingByKey(901).OrnamentBagInfo.key);
 
         UIOrnamentBagPanel prefab = FeatureHeroTests.PanelPrefab<UIOrnamentBagPanel>(UIPanelDefine.OrnamentBagPanel);
-        if (prefab.grid.transform.parent == prefab.transform)
-        {
-            FeatureHeroTests.InScrollView(prefab.grid, 800f);
-        }
+        FeatureHeroTests.InScrollView(prefab.grid, 800f);
         prefab.prefabEquipmentListItem = FeatureHeroTests.Prefab<OrnamentDetailedItemCtrl>();
-        UIOrnamentBagPanel panel = (UIOrnamentBagPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OrnamentBagPanel);
-        PlayerLoop.RunFrame();
+        UIOrnamentBagPanel panel = FeatureHeroTests.Open<UIOrnamentBagPanel>(UIPanelDefine.OrnamentBagPanel);
 
         Assert.Equal("Lv.6", Assert.Single(panel.grid.itemObjList).GetComponent<OrnamentDetailedItemCtrl>().lblLevel.text);
         Assert.False(panel.emptyObj.activeSelf);

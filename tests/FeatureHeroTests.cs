@@ -12,6 +12,14 @@ public class FeatureHeroTests
         return Resources.Load<T>(UIPanelDefine.PathPanelPrefab + panelID);
     }
 
+    /// <summary>Opens a panel through the panel manager and runs a frame.</summary>
+    internal static T Open<T>(string panelID, params object[] args) where T : UIPanelCtrlBase
+    {
+        T panel = (T)UIPanelManagerLocal.instance.OpenPanel(panelID, args);
+        PlayerLoop.RunFrame();
+        return panel;
+    }
+
     /// <summary>Gives the prefab object the named child its panel looks up by name.</summary>
     internal static GameObject Child(GameObject parent, string name)
     {
@@ -28,6 +36,10 @@ public class FeatureHeroTests
     /// <summary>Puts a panel prefab's grid inside a scroll view with a clipping panel of that height.</summary>
     internal static void InScrollView(Component grid, float height)
     {
+        if (NGUITools.FindInParents<UIScrollView>(grid.gameObject) != null)
+        {
+            return;
+        }
         GameObject view = new GameObject(grid.name + "ScrollView");
         view.transform.SetParent(grid.transform.parent, false);
         UIPanel clip = view.AddComponent<UIPanel>();
@@ -91,8 +103,7 @@ public class FeatureHeroTests
         InScrollView(prefab.debrisListGrid, 800f);
         prefab.prefabHeroListItemCtrl = Prefab<HeroListItemCtrl>();
         WithStars(prefab.prefabHeroListItemCtrl);
-        UIHeroPanel panel = (UIHeroPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.HeroPanel);
-        PlayerLoop.RunFrame();
+        UIHeroPanel panel = Open<UIHeroPanel>(UIPanelDefine.HeroPanel);
 
         Assert.Equal(2, panel.heroListGrid.itemObjList.Count);
         HeroListItemCtrl first = panel.heroListGrid.itemObjList[0].GetComponent<HeroListItemCtrl>();
