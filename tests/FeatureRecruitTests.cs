@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+// Job: recruit (tests/FeatureRecruitTests.cs): the recruit page asks for the recruit state when it
+// opens; the reply fills the recruit data center and the page's recruit tiers.
+[Collection("Game")]
+public class FeatureRecruitTests
+{
+    static RecruitInfo Recruit(EmRecruitType id, int cycleId, long freeCdTime)
+    {
+        return new RecruitInfo { recruitId = (int)id, recruitInfoId = cycleId, freeCdTime = freeCdTime };
+    }
+
+    // Job: the recruit page's request is answered with the recruit state; the data center keeps
+    // each tier's entry and the senior tier shows its guaranteed-draw progress.
+    [Fact]
+    public void TheRecruitPageShowsTheRecruitStateItAskedFor()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        if (TimerSchedule.GetInstance() == null)
+        {
+            // Main carries the timers (the free recruit's red dot waits on one).
+            new GameObject("Main").AddComponent<TimerSchedule>();
+            PlayerLoop.RunFrame();
+        }
+        ServerReplies.Table<PubFreeTemplateVODataCenter>(
+            new PubFreeTemplateVO { ID = (int)EmRecruitType.Senior, itmeNum = 1, useDiamond = 280 },
+            new PubFreeTemplateVO { ID = (int)EmRecruitType.Senior10, itmeNum = 10, useDiamond = 2520 });
+        // The draw buttons follow the role's VIP privileges (row VIP level + 1).
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, pubRecruitItem = 1, pubRecruitDiamond = 1 });
+        ServerReplies.Table<RecruitycleTemplateVODataCenter>(new RecruitycleTemplateVO { ID = 21, willBe = "recruit_cycle_21" });
+
+        UIRecruitPanel prefab = FeatureHeroTests.PanelPrefab<UIRecruitPanel>(UIPanelDefine.RecruitPanel);
+        prefab.seniorRecruit.recruitOnceID = EmRecruitType.Senior;
+        prefab.seniorRecruit.recruitTenTimesID = EmRecruitType.Senior10;
+        // The page's twelve runes, four lit at random on each opening.
+        if (prefab.runes.Length == 0)
+        {
+            GameObject rune = FeatureHeroTests.Prefab<UIRecruitRune>();
+            prefab.runes = new UIRecruitRune[12];
+            for (int i = 0; i < prefab.runes.Length; i++)
+            {
+                prefab.runes[i] = Object.Instantiate(rune, prefab.transform).GetComponent<UIRecruitRune>();
+            }
+        }
+        UIRecruitPanel panel = FeatureHeroTests.Open<UIRecruitPanel>(UIPanelDefine.RecruitPanel);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Show_Recruit);
+
+        GC_Show_Recruit_Msg reply = new GC_Show_Recruit_Msg { feedback = BagDataCenter.FeedBackSuccess };
+        reply.recruitList.Add(Recruit(EmRecruitType.Junior, 0, 0));
+        reply.recruitList.Add(Recruit(EmRecruitType.Senior, 21, 60000));
+        reply.recruitList.Add(Recruit(EmRecruitType.Top, 0, 0));
+        ServerReplies.Answer(serial, NetMessageType.GC_Show_Recruit, reply.Write);
+
+        Assert.Equal(21, RecruitDataCenter.GetRecruitInfo((int)EmRecruitType.Senior).recruitInfoId);
+        Assert.Equal("recruit_cycle_21", panel.seniorRecruit.progressOfSurpise.text);
+        Assert.False(panel.seniorRecruit.oneTimesBtnGray.activeSelf);
+    }
+}
