@@ -6,6 +6,16 @@ using Xunit;
 [Collection("Game")]
 public class FeatureRecruitTests
 {
+    /// <summary>The timers Main carries, which the red dots of free draws and offers wait on.</summary>
+    internal static void WithTimers()
+    {
+        if (TimerSchedule.GetInstance() == null)
+        {
+            new GameObject("Main").AddComponent<TimerSchedule>();
+            PlayerLoop.RunFrame();
+        }
+    }
+
     static RecruitInfo Recruit(EmRecruitType id, int cycleId, long freeCdTime)
     {
         return new RecruitInfo { recruitId = (int)id, recruitInfoId = cycleId, freeCdTime = freeCdTime };
@@ -18,12 +28,8 @@ public class FeatureRecruitTests
     {
         ServerReplies.Start();
         DynamicDataCenter.RemoveAllData();
-        if (TimerSchedule.GetInstance() == null)
-        {
-            // Main carries the timers (the free recruit's red dot waits on one).
-            new GameObject("Main").AddComponent<TimerSchedule>();
-            PlayerLoop.RunFrame();
-        }
+        // The free recruit's red dot waits on a timer.
+        WithTimers();
         ServerReplies.Table<PubFreeTemplateVODataCenter>(
             new PubFreeTemplateVO { ID = (int)EmRecruitType.Senior, itmeNum = 1, useDiamond = 280 },
             new PubFreeTemplateVO { ID = (int)EmRecruitType.Senior10, itmeNum = 10, useDiamond = 2520 });
