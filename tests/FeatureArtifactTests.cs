@@ -45,4 +45,21 @@ public class FeatureArtifactTests
         Assert.False(panel.grid.itemObjList[1].GetComponent<ArtifactDetailedItemCtrl>().objAlreadyEquip.activeSelf);
         Assert.False(panel.emptyObj.activeSelf);
     }
+
+    // Rule (MUtils.ShowGCMessageError): a reply whose result is not a success is shown as a tip and
+    // dropped before its handler, so the artifact data center keeps what it had.
+    [Fact]
+    public void AnArtifactListWithAFailedResultIsDropped()
+    {
+        ServerReplies.Start();
+        ArtifactDataCenter.RemoveAllDatas();
+        ServerReplies.Table<ArtifactTemplateVODataCenter>(new ArtifactTemplateVO { artifactID = 61, artifactName = "artifact_61" });
+
+        ArtifactCGMessage.CG_Equip_Artifact(5001, 701);
+        GC_Show_Artifact_List_Msg reply = new GC_Show_Artifact_List_Msg { feedback = BagDataCenter.FeedBackSuccess + 1 };
+        reply.showArtifactList.Add(Artifact(701, 61, 3, 5001));
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Equip_Artifact), NetMessageType.GC_Show_Artifact_List, reply.Write);
+
+        Assert.Empty(ArtifactDataCenter.GetServerArtifactList());
+    }
 }
