@@ -136,4 +136,44 @@ public class UiTests
         picker.gameObject.SendMessage("OnDrag", new Vector2(0f, 5000f));
         Assert.Equal(9, picker.selectIndex);
     }
+
+    // Job (loop list, through the team-fighting main panel): an item per team type from the item
+    // template, today's type in the centre and the others to either side; a drag turns the loop
+    // the short way round, and on release it settles on the nearest item.
+    [Fact]
+    public void TeamTypesLoopWithTodaysInTheCentreAndADragSettlesOnAnItem()
+    {
+        ServerReplies.Start();
+        int today = (int)SystemDataCenter.GetServerDateTime().DayOfWeek;
+        string todayInTable = today == 0 ? "7" : today.ToString();
+        string otherDay = today == 1 ? "2" : "1";
+        ServerReplies.Table<TeamFightingTemplateVODataCenter>(
+            new TeamFightingTemplateVO { id = 101, teamType = 1, battleOrder = 1, openWeek = otherDay, teamNameId1 = "Team1" },
+            new TeamFightingTemplateVO { id = 201, teamType = 2, battleOrder = 1, openWeek = todayInTable, teamNameId1 = "Team2" },
+            new TeamFightingTemplateVO { id = 301, teamType = 3, battleOrder = 1, openWeek = otherDay, teamNameId1 = "Team3" });
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TeamFightingMainPanel, true);
+        FeatureHeroTests.PanelPrefab<UITeamFightingMainPanel>(UIPanelDefine.TeamFightingMainPanel).instanceItemPrefab =
+            FeatureHeroTests.Prefab<UITeamFightingMainItemCtrl>();
+
+        UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TeamFightingMainPanel);
+        UIScrollLoopCtrl loop = ((UITeamFightingMainPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.TeamFightingMainPanel)).scrollLoopCtrl;
+
+        Assert.Equal(1, loop.centerIndex);
+        Assert.True(loop.itemList[1].isCenter);
+        Assert.Equal("Team2", ((UITeamFightingMainItemCtrl)loop.itemList[1]).nameLabel.text);
+        Assert.Equal(-loop.itemWidth, loop.itemList[0].transform.localPosition.x, 1);
+        Assert.Equal(loop.itemWidth, loop.itemList[2].transform.localPosition.x, 1);
+
+        // Dragged left by 1.6 items: past the last item the loop comes round to the first.
+        loop.gameObject.SendMessage("OnPress", true);
+        loop.gameObject.SendMessage("OnDrag", new Vector2(-1.6f * loop.itemWidth, 0f));
+        Assert.Equal(0, loop.centerIndex);
+        Assert.False(loop.itemList[1].isCenter);
+        loop.gameObject.SendMessage("OnPress", false);
+        for (int i = 0; i < 60; i++)
+        {
+            PlayerLoop.RunFrame(0.05f);
+        }
+        Assert.Equal(0f, loop.itemList[0].transform.localPosition.x, 1);
+    }
 }
