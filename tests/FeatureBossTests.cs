@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -6,37 +7,6 @@ using Xunit;
 [Collection("Game")]
 public class FeatureBossTests
 {
-    // A grid in a panel works inside a scroll view, as the panels' prefabs hold it; the blank
-    // prefab of a panel has none, so the test puts one around the grid.
-    internal static UISuperGrid InScrollView(UISuperGrid grid)
-    {
-        GameObject view = new GameObject("ScrollView");
-        view.AddComponent<UIPanel>();
-        view.AddComponent<UIScrollView>();
-        view.transform.SetParent(grid.transform.parent);
-        grid.transform.SetParent(view.transform);
-        return grid;
-    }
-
-    // Some panels' prefabs are named other than the panel class they carry (the army boss panel's
-    // prefab carries ClubBossUIPanel); a prefab with no file carries only the class of its own name,
-    // so the test makes the one the manager would load: a blank prefab of the panel class, kept
-    // under the panel's path.
-    internal static T PanelPrefab<T>(string panelID) where T : UIPanelCtrlBase
-    {
-        UIPanelManagerBase manager = UIPanelManagerLocal.instance;
-        if (!manager.panelMap.ContainsKey(panelID))
-        {
-            GameObject go = (GameObject)Object.Instantiate(Resources.Load<GameObject>(typeof(T).Name), manager.transform);
-            T loaded = go.GetComponent<T>();
-            loaded._panelID = panelID;
-            loaded.uimgr = manager;
-            go.SetActive(false);
-            manager.panelMap[panelID] = loaded;
-        }
-        return (T)manager.panelMap[panelID];
-    }
-
     // Job: the world boss panel asks for the current boss on opening; the reply fills
     // WorldBossDataCenter and the panel shows the player's rank and damage and the boss's tab.
     [Fact]
@@ -48,9 +18,9 @@ public class FeatureBossTests
 
         WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
-        InScrollView(panel.gridWorldBoss);
-        InScrollView(panel.gridRank);
-        panel.prefabWorldBossItem = Resources.Load<GameObject>("WorldBossTabItemCtrl");
+        FeatureHeroTests.InScrollView(panel.gridWorldBoss, 600f);
+        FeatureHeroTests.InScrollView(panel.gridRank, 600f);
+        panel.prefabWorldBossItem = FeatureHeroTests.Prefab<WorldBossTabItemCtrl>();
 
         GC_Get_CrrBoss_Msg reply = new GC_Get_CrrBoss_Msg { code = 7, ranking = 3, hurt = 6245, openBossBattle = 1, openCdTime = 60000 };
         reply.bossRankList.Add(new BossRole { nickname = "second", ranking = 2 });
@@ -63,5 +33,91 @@ public class FeatureBossTests
         Assert.Equal("Lv.45", panel.lblBossLev.text);
         Assert.Equal(7, panel.gridWorldBoss.itemObjList[0].GetComponent<WorldBossTabItemCtrl>().bossData.code);
         Assert.Equal(2, panel.gridRank.itemInfoList.Count);
+    }
+
+    static int[] TabCodes(WorldBossUIPanel panel)
+    {
+        List<int> codes = new List<int>();
+        foreach (GameObject tab in panel.gridWorldBoss.itemObjList)
+        {
+            codes.Add(tab.GetComponent<WorldBossTabItemCtrl>().bossData.code);
+        }
+        return codes.ToArray();
+    }
+
+    // Rule (WorldBossUIPanel.ShowTabWordBossItem): the tabs are the past bosses, then the live boss;
+    // a live boss code of 0 or below adds no tab; the last tab is selected and shows its rank.
+    [Fact]
+    public void WorldBossTabsArePastBossesThenTheLiveOneAndTheLastIsShown()
+    {
+        ServerReplies.Start();
+        WorldBossDataCenter.RemoveAllData();
+        ServerReplies.Table<WorldBossTemplateVODataCenter>(
+            new WorldBossTemplateVO { ID = 5, bossNameId = "Boss_5", hp = 10000 },
+            new WorldBossTemplateVO { ID = 6, bossNameId = "Boss_6", hp = 10000 },
+            new WorldBossTemplateVO { ID = 7, bossNameId = "Boss_7", hp = 10000 });
+        WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
+        short current = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
+        FeatureHeroTests.InScrollView(panel.gridWorldBoss, 600f);
+        FeatureHeroTests.InScrollView(panel.gridRank, 600f);
+        panel.prefabWorldBossItem = FeatureHeroTests.Prefab<WorldBossTabItemCtrl>();
+
+        BossCGMessage.CG_Get_BossList();
+        short past = ServerReplies.Sent(NetMessageType.CG_Get_BossList);
+        GC_Get_BossList_Msg list = new GC_Get_BossList_Msg();
+        list.bossList.Add(new BossInfo { code = 5, ranking = 40 });
+        list.bossList.Add(new BossInfo { code = 6, ranking = 12 });
+        ServerReplies.Answer(past, NetMessageType.GC_Get_BossList, list.Write);
+        ServerReplies.Answer(current, NetMessageType.GC_Get_CrrBoss, new GC_Get_CrrBoss_Msg { code = 0 }.Write);
+
+        Assert.Equal(new[] { 5, 6 }, TabCodes(panel));
+        Assert.Equal("12", panel.lblMyRank.text);
+
+        BossCGMessage.CG_Get_CrrBoss();
+        current = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
+        ServerReplies.Answer(current, NetMessageType.GC_Get_CrrBoss, new GC_Get_CrrBoss_Msg { code = 7, ranking = 3, openBossBattle = 1 }.Write);
+
+        Assert.Equal(new[] { 5, 6, 7 }, TabCodes(panel));
+        Assert.Equal("3", panel.lblMyRank.text);
+    }
+
+    static UILabel[] Labels(Component parent, int count)
+    {
+        UILabel[] labels = new UILabel[count];
+        for (int i = 0; i < count; i++)
+        {
+            GameObject go = new GameObject("Label" + i);
+            go.transform.SetParent(parent.transform);
+            labels[i] = go.AddComponent<UILabel>();
+        }
+        return labels;
+    }
+
+    // Job: the army boss panel (its prefab carries ClubBossUIPanel) asks for the club's boss on
+    // opening; the reply fills ClubBossDataCenter and the panel shows the boss's level, the health
+    // left, the attempts left and the level strip around it.
+    [Fact]
+    public void ArmyBossReplyFillsItsDataCenterAndThePanel()
+    {
+        ServerReplies.Start();
+        StaticDataCenter.GetConstVO().armyBOSSNum = 5;
+        ServerReplies.Table<ArmyBossTemplateVODataCenter>(
+            new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 },
+            new ArmyBossTemplateVO { ID = 4, bossLv = 4, hp = 2000 });
+        ClubBossUIPanel prefab = FeatureHeroTests.PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
+        prefab.top3Ranks = Labels(prefab, 4);
+        prefab.lblLVs = Labels(prefab, 5);
+
+        ClubBossUIPanel panel = (ClubBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo);
+        GC_Get_Club_BossInfo_Msg reply = new GC_Get_Club_BossInfo_Msg { lv = 3, hp = 455, surplustimes = 2, rank = 4 };
+        ServerReplies.Answer(serial, NetMessageType.GC_Get_Club_BossInfo, reply.Write);
+
+        Assert.Equal(455, ClubBossDataCenter.clubBossInfo.hp);
+        Assert.Equal("LV.3", panel.lblBossLv.text);
+        Assert.Equal("45%", panel.lblRemainBlood.text);
+        Assert.Equal("2/5", panel.lblTodayCanFightTimes.text);
+        Assert.Equal("LV.2", panel.lblLVs[1].text);
+        Assert.Equal("LV.4", panel.lblLVs[3].text);
     }
 }

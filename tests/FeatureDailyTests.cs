@@ -1,0 +1,86 @@
+using UnityEngine;
+using Xunit;
+
+// Daily instances and the elite copy: their replies reach their data centers through NetService
+// and their panels show them (tests/FeatureDailyTests.cs).
+[Collection("Game")]
+public class FeatureDailyTests
+{
+    static UIDailyInstanceType Cell(UIDailyInstancePanel panel, int type)
+    {
+        foreach (GameObject item in panel.instanceItemGrid.itemObjList)
+        {
+            UIDailyInstanceType cell = item.GetComponent<UIDailyInstanceType>();
+            if (cell.instanceType.type == type)
+            {
+                return cell;
+            }
+        }
+        return null;
+    }
+
+    // Job: the daily instance panel (its prefab carries UIDailyInstancePanel) asks which kinds are
+    // open today; the reply fills DailyInstanceDataCenter and the panel lists the kinds, the open
+    // one enterable, and each cell asks for its attempts and shows what the reply leaves.
+    [Fact]
+    public void OpenKindsAndAttemptsRepliesFillTheDataCenterAndTheDailyInstancePanel()
+    {
+        ServerReplies.Start();
+        DailyInstanceDataCenter.openStatus = null;
+        GC_Loading_Role_Msg role = new GC_Loading_Role_Msg();
+        role.roleInfoBean.lv = 30;
+        RoleDataCenter.SetRoleInfo(role);
+        ServerReplies.Table<DailyInstanceTemplateVODataCenter>(
+            new DailyInstanceTemplateVO { ID = 1, instanceType = 2, instanceNameID1 = "Daily_Gold", openLv = 10 },
+            new DailyInstanceTemplateVO { ID = 2, instanceType = 3, instanceNameID1 = "Daily_Exp", openLv = 10 });
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, dailyInstance = 5 });
+
+        FeatureHeroTests.PanelPrefab<UIDailyInstancePanel>(UIPanelDefine.DailyInstance);
+        UIDailyInstancePanel panel = (UIDailyInstancePanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.DailyInstance);
+        FeatureHeroTests.InScrollView(panel.instanceItemGrid, 600f);
+        panel.instancePerfab = FeatureHeroTests.Prefab<UIDailyInstanceType>();
+        short serial = ServerReplies.Sent(NetMessageType.CG_WarDaily_Info);
+
+        GC_WarDaily_Info_Msg open = new GC_WarDaily_Info_Msg();
+        open.WarDailyTypes.Add(2);
+        ServerReplies.Answer(serial, NetMessageType.GC_WarDaily_Info, open.Write);
+
+        Assert.Equal(new[] { 2 }, DailyInstanceDataCenter.openStatus.WarDailyTypes);
+        Assert.Equal(2, panel.instanceItemGrid.itemObjList.Count);
+        Assert.True(Cell(panel, 2).enterObj.activeSelf);
+        Assert.False(Cell(panel, 3).enterObj.activeSelf);
+
+        serial = ServerReplies.Sent(NetMessageType.CG_WarDaily_ChallengeTimes);
+        GC_WarDaily_ChallengeTimes_Msg times = new GC_WarDaily_ChallengeTimes_Msg();
+        times.SubCustoms = new SubCustomsCountData { customsId = 2, surplusFightCount = 3 };
+        ServerReplies.Answer(serial, NetMessageType.GC_WarDaily_ChallengeTimes, times.Write);
+
+        Assert.Equal(3, DailyInstanceDataCenter.GetSubCustomsCountData(2).surplusFightCount);
+        Assert.Equal("3/5", Cell(panel, 2).times.text);
+    }
+
+    // Job: the elite copy panel asks for its floor on opening; the reply reaches the elite copy
+    // manager and the panel shows the stamina, the keys made of the key fragments and how many of
+    // the floor's cards are still face down.
+    [Fact]
+    public void EliteCopyInfoReplyFillsTheManagerAndThePanel()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, lokiTrickKey = 10 });
+        EliteCopyPanel panel = (EliteCopyPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.EliteCopyPanel);
+        short serial = ServerReplies.Sent(NetMessageType.CG_Elisitcopy_Info);
+
+        GC_Elisitcopy_Info_Msg reply = new GC_Elisitcopy_Info_Msg { checkpointId = 4, tili = 3, keyFragmentNum = 23 };
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 1, status = (int)EnumEliteCopyCardType.NullBox });
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 2, status = (int)EnumEliteCopyCardType.JokerBox });
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 3, status = (int)EnumEliteCopyCardType.NullBox });
+        ServerReplies.Answer(serial, NetMessageType.GC_Elisitcopy_Info, reply.Write);
+
+        Assert.Equal(4, Singleton<EliteCopyManager>.Instance.EliteCopyInfoData.checkpointId);
+        Assert.Equal("体力: 3", panel.tiliText.text);
+        Assert.Equal("2", panel.keysText.text);
+        Assert.Equal("3/10", panel.keysGragmentText.text);
+        Assert.Equal("2/3", panel.progressText.text);
+        Assert.True(panel.contentRoot.activeSelf);
+    }
+}

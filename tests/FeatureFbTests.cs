@@ -1,0 +1,79 @@
+using UnityEngine;
+using Xunit;
+
+// PvE levels and sweeps: the war replies reach BattleFieldDataCenter through NetService and the
+// sweep result panel shows them (tests/FeatureFbTests.cs).
+[Collection("Game")]
+public class FeatureFbTests
+{
+    // Job: a level's record comes with the level info reply to the request the level panel makes;
+    // a sweep's reply (a fast war end) raises the wave's stars there, and opens the sweep result
+    // panel, which lists one row per run.
+    [Fact]
+    public void LevelInfoAndSweepRepliesFillTheBattleFieldAndTheSweepPanel()
+    {
+        ServerReplies.Start();
+        BattleFieldDataCenter.RemoveAllDatas();
+        GC_Loading_Role_Msg role = new GC_Loading_Role_Msg();
+        role.roleInfoBean.lv = 30;
+        role.roleWarBean.maxWave = 10103;
+        RoleDataCenter.SetRoleInfo(role);
+
+        BattleFieldDataCenter.IsExistLevelInfo(101);
+        short serial = ServerReplies.Sent(NetMessageType.CG_War_Info);
+        GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
+        level.WaveInfoList.Add(new WaveInfo { waveId = 10103, star = 1 });
+        ServerReplies.Answer(serial, NetMessageType.GC_War_Info, level.Write);
+        Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).star);
+
+        FeatureHeroTests.PanelPrefab<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").resultItemPrefab = FeatureHeroTests.Prefab<FbSaoDangResultUIItem>();
+        WarCGMessage.CG_War_Sweeps(1, 10103, 2, true);
+        serial = ServerReplies.Sent(NetMessageType.CG_War_Sweeps);
+        GC_War_End_Msg end = new GC_War_End_Msg { waveId = 10103, isFast = 1, win = 1, star = 3, num = 2 };
+        for (int run = 0; run < 2; run++)
+        {
+            RewardsInfo rewards = new RewardsInfo();
+            rewards.rewardDataList.Add(new RewardData { rewardId = 1, rewardKind = (int)EItemType.Silver, rewardCount = 100 });
+            end.RewardsList.Add(rewards);
+        }
+        ServerReplies.Answer(serial, NetMessageType.GC_War_End, end.Write);
+
+        Assert.Equal(3, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).star);
+        Assert.Equal(2, BattleFieldDataCenter.getMoreStarNum);
+        FbSaoDangResultpanel panel = (FbSaoDangResultpanel)UIPanelManagerLocal.instance.TryGetPanel("City/FbSaoDangResultpanel");
+        Assert.True(panel.isUIActive);
+        PlayerLoop.RunFrame(1f);
+        Assert.Single(panel.saodangGrid.GetComponentsInChildren<FbSaoDangResultUIItem>());
+    }
+
+    // Rule (BattleFieldDataCenter.UpdateWaveInfo, UpdateLevelStarCanGetStateInfo): a wave keeps
+    // its best stars while its play count follows the server; only a wave already on record
+    // reports the stars gained, and then the level's star gifts whose tier its normal waves reach
+    // become claimable; an elite wave (51 and up) of a level not on record gets no record.
+    [Fact]
+    public void AWaveKeepsItsBestStarsAndAKnownWaveOpensTheGiftsItsStarsReach()
+    {
+        BattleFieldDataCenter.RemoveAllDatas();
+        BattleFieldDataCenter.getMoreStarNum = 0;
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10201 });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 102, levelGiftSet1 = 3, levelGiftSet2 = 6, levelGiftSet3 = 9 });
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10201, star = 2, num = 1 });
+        Assert.Equal(2, BattleFieldDataCenter.GetWaveStateInfo(102, 10201).star);
+        Assert.Equal(0, BattleFieldDataCenter.getMoreStarNum);
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10201, star = 1, num = 2 });
+        WaveInfo wave = BattleFieldDataCenter.GetWaveStateInfo(102, 10201);
+        Assert.Equal(2, wave.star);
+        Assert.Equal(2, wave.num);
+        Assert.Equal(0, BattleFieldDataCenter.getMoreStarNum);
+        Assert.All(BattleFieldDataCenter.GetLevelInfo(102).GiftInfoList, g => Assert.Equal(0, g.state));
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10201, star = 3, num = 3 });
+        Assert.Equal(1, BattleFieldDataCenter.getMoreStarNum);
+        Assert.Equal(new[] { 1, 0, 0 }, BattleFieldDataCenter.GetLevelInfo(102).GiftInfoList.ConvertAll(g => g.state));
+
+        BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10351, star = 3, num = 1 });
+        Assert.Null(BattleFieldDataCenter.GetLevelInfo(103));
+    }
+}
