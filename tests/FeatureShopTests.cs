@@ -53,5 +53,9 @@ public class FeatureShopTests
         Assert.False(panel.tabs[0].gameObject.activeSelf);
         Assert.Equal(new[] { "120", "450" }, new[] { tab.shopItemList[0].costNum.text, tab.shopItemList[1].costNum.text });
         Assert.False(tab.shopItemList[2].gameObject.activeSelf);
+
+        // Closing the shop stops the tab's timed refresh of the offers.
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UITotalShop);
+        Assert.False(tab.gameObject.activeSelf);
     }
 }
