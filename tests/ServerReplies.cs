@@ -13,15 +13,24 @@ using UnityEngine;
 static class ServerReplies
 {
     static readonly List<MsgWriter> requests = new List<MsgWriter>();
+    static NetService own;
 
     /// <summary>Sets NetService up, clears what an earlier test left in flight.</summary>
     public static void Start()
     {
         if (NetService.instance == null)
         {
-            new GameObject("NetService").AddComponent<NetService>();
+            // The one made here stays in the scene: it is the game's NetService again (a second
+            // one would run the send and receive steps twice a frame).
+            if (own == null)
+            {
+                own = new GameObject("NetService").AddComponent<NetService>();
+            }
+            NetService.instance = own;
         }
         NetService.ClearAllData();
+        // A reconnect flag an earlier test left up would hold every send.
+        UIReconnectPanel.panelIsOpen = false;
         NetService.instance.SetUrl("http://127.0.0.1:9/hr");
         requests.Clear();
         if (constantTemplateVODataCenter.GetTemplateVO(1, true) == null)
