@@ -129,6 +129,7 @@ public class PanelPrefabTests
         { UIPanelDefine.OperationActivityEquipExchangePanel, typeof(OperationActivityEquipExchangePanel) },
         { UIPanelDefine.FB_invite_PopPanel, typeof(FBInviteFriendPopUIPanel) },
         { UIPanelDefine.UIFirstRechargePanel, typeof(UIFirstRechargePanel) },
+        { UIPanelDefine.UITotalShop, typeof(UITotalShop) },
         { UIPanelDefine.GoldListRankingSelectPanel, typeof(GoldListSelectPanel) },
         { UIPanelDefine.HeroSkinChangePanel, typeof(HeroSkinChangePanel) },
         { UIPanelDefine.OperationHitPlannnerPanel, typeof(UIHitPlannnerPanel) },
