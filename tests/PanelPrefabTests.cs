@@ -130,6 +130,7 @@ public class PanelPrefabTests
         { UIPanelDefine.FB_invite_PopPanel, typeof(FBInviteFriendPopUIPanel) },
         { UIPanelDefine.UIFirstRechargePanel, typeof(UIFirstRechargePanel) },
         { UIPanelDefine.UITotalShop, typeof(UITotalShop) },
+        { UIPanelDefine.UIGameSetting, typeof(UISetting) },
         { UIPanelDefine.GoldListRankingSelectPanel, typeof(GoldListSelectPanel) },
         { UIPanelDefine.HeroSkinChangePanel, typeof(HeroSkinChangePanel) },
         { UIPanelDefine.OperationHitPlannnerPanel, typeof(UIHitPlannnerPanel) },
