@@ -131,6 +131,7 @@ public class PanelPrefabTests
         { UIPanelDefine.UIFirstRechargePanel, typeof(UIFirstRechargePanel) },
         { UIPanelDefine.UITotalShop, typeof(UITotalShop) },
         { UIPanelDefine.UIGameSetting, typeof(UISetting) },
+        { UIPanelDefine.SceneUIPanelClub, typeof(SceneUIPanel) },
         { UIPanelDefine.GoldListRankingSelectPanel, typeof(GoldListSelectPanel) },
         { UIPanelDefine.HeroSkinChangePanel, typeof(HeroSkinChangePanel) },
         { UIPanelDefine.OperationHitPlannnerPanel, typeof(UIHitPlannnerPanel) },
