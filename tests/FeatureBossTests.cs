@@ -81,6 +81,50 @@ public class FeatureBossTests
         Assert.Equal("3", panel.lblMyRank.text);
     }
 
+    // Job: the army boss panel's "add attempts" opens the buy dialog (the prefab City/UIDailyBuyChallege
+    // carries UIDailyBuyChallege) with the next purchase's price; confirming closes it and sends the
+    // purchase through the panel's SurebuyChallege.
+    [Fact]
+    public void AddAttemptsOpensTheBuyDialogWhoseConfirmSendsThePurchase()
+    {
+        ServerReplies.Start();
+        // A boss info an earlier test received would answer the panel's request at once.
+        DynamicDataCenter.RemoveAllData();
+        StaticDataCenter.GetConstVO().armyBOSSNum = 5;
+        ServerReplies.Table<ArmyBossTemplateVODataCenter>(new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 });
+        ServerReplies.Table<ArmyBossRewardTemplateVODataCenter>();
+        ServerReplies.Table<ArmyBossBuyTemplateVODataCenter>(
+            new ArmyBossBuyTemplateVO { ID = 1, buyNum = 2, price = 40 },
+            new ArmyBossBuyTemplateVO { ID = 2, buyNum = 2, price = 80 });
+        GC_Loading_Role_Msg role = new GC_Loading_Role_Msg();
+        role.roleResBean.diamond = 100;
+        RoleDataCenter.SetRoleInfo(role);
+        ClubBossUIPanel prefab = FeatureHeroTests.PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
+        prefab.top3Ranks = Labels(prefab, 4);
+        prefab.lblLVs = Labels(prefab, 5);
+        ClubBossUIPanel panel = (ClubBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
+        GC_Get_Club_BossInfo_Msg reply = new GC_Get_Club_BossInfo_Msg { lv = 3, hp = 455, surplustimes = 0, vipbuytimes = 1 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo), NetMessageType.GC_Get_Club_BossInfo, reply.Write);
+
+        panel.ClickAddFightCount();
+        UIDailyBuyChallege dialog = UIPanelManagerLocal.instance.GetPanelCtrl<UIDailyBuyChallege>(UIPanelDefine.DailyBuyChallege);
+        Assert.True(dialog.isUIActive);
+        Assert.Equal("80", dialog.priceLabel.text);
+        Assert.False(dialog.buyTimesLabel.gameObject.activeSelf);
+
+        if (UIRoot.list.Count == 0)
+        {
+            new GameObject("UI Root").AddComponent<UIRoot>();
+        }
+        dialog.OnClickSure();
+        ServerReplies.Sent(NetMessageType.CG_ClubBoss_Buy_BattleCount);
+        for (int i = 0; i < 10; i++)
+        {
+            PlayerLoop.RunFrame();
+        }
+        Assert.False(UIPanelManagerLocal.instance.IsPanelOpen(UIPanelDefine.DailyBuyChallege));
+    }
+
     static UILabel[] Labels(Component parent, int count)
     {
         UILabel[] labels = new UILabel[count];
@@ -100,6 +144,8 @@ public class FeatureBossTests
     public void ArmyBossReplyFillsItsDataCenterAndThePanel()
     {
         ServerReplies.Start();
+        // A boss info an earlier test received would answer the panel's request at once.
+        DynamicDataCenter.RemoveAllData();
         StaticDataCenter.GetConstVO().armyBOSSNum = 5;
         ServerReplies.Table<ArmyBossTemplateVODataCenter>(
             new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 },
