@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Xunit;
 
@@ -8,18 +7,13 @@ using Xunit;
 [Collection("Game")]
 public class ClubTests
 {
-    private static T Received<T>(T sent, Action<T, MsgWriter> write, Action<T, MsgReader> read) where T : new()
-    {
-        return DataCenterTests.Received(sent, write, read);
-    }
-
     private static void LoadRole(long roleKey)
     {
         GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
         msg.roleInfoBean.roleKey = roleKey;
         msg.roleInfoBean.name = "S3.Hero";
         RoleDataCenter.RemoveAllDatas();
-        RoleDataCenter.SetRoleInfo(Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
     }
 
     private static ClubHeroHelpInfo Helper(long roleKey, int castleId)
@@ -37,7 +31,7 @@ public class ClubTests
         ClubBattleDataCenter.RemoveAllData();
         GC_Club_HeroHelpList_Show_Msg all = new GC_Club_HeroHelpList_Show_Msg();
         all.clubHeroHelpInfoList.AddRange(helpers);
-        ClubBattleDataCenter.ReceiveAllHeroInfo(Received(all, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        ClubBattleDataCenter.ReceiveAllHeroInfo(DataCenterTests.Received(all, (m, w) => m.Write(w), (m, r) => m.Read(r)));
     }
 
     [Fact]
@@ -53,7 +47,7 @@ public class ClubTests
         change.castleId = 12;
         change.isComplete = ClubBattleDataCenter.BATTLE_PASSED;
         update.clubHeroHelpChangeList.Add(change);
-        ClubBattleDataCenter.ReceiveHeroUpdate(Received(update, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        ClubBattleDataCenter.ReceiveHeroUpdate(DataCenterTests.Received(update, (m, w) => m.Write(w), (m, r) => m.Read(r)));
 
         Assert.Equal(12, ClubBattleDataCenter.myCastleId);
         Assert.True(ClubBattleDataCenter.isMyBattlePassed);
@@ -73,7 +67,7 @@ public class ClubTests
         inspire.rolekey = 77;
         inspire.inspireCount = 3;
         list.clubHeroInspireInfoList.Add(inspire);
-        ClubBattleDataCenter.ReceiveBattleInspire(Received(list, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        ClubBattleDataCenter.ReceiveBattleInspire(DataCenterTests.Received(list, (m, w) => m.Write(w), (m, r) => m.Read(r)));
 
         Assert.Equal(3, ClubBattleDataCenter.GetHeroInfo(77).insprieCount);
     }
@@ -89,7 +83,7 @@ public class ClubTests
             info.num = box[1];
             msg.boxInfos.Add(info);
         }
-        ClubBossDataCenter.clubRewardInfo = Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r));
+        ClubBossDataCenter.clubRewardInfo = DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r));
 
         Assert.Equal(2, ClubBossDataCenter.GetClubBossRewardAlreadyCount(5));
         Assert.Equal(4, ClubBossDataCenter.GetClubBossRewardAlreadyCount(6));

@@ -1,19 +1,9 @@
-using System;
 using Xunit;
 
 // Jobs: the role's line-up, battle-end and horn replies reach the screens that read them.
 [Collection("Game")]
 public class GuideTests
 {
-    private static T Received<T>(T sent, Action<T, MsgWriter> write, Action<T, MsgReader> read) where T : new()
-    {
-        MsgWriter writer = new MsgWriter();
-        write(sent, writer);
-        T got = new T();
-        read(got, new MsgReader(writer.ms.ToArray()));
-        return got;
-    }
-
     private static HeroData Hero(long key)
     {
         return new HeroData { heroServerData = new HeroAttributeBean { key = key } };
@@ -26,7 +16,7 @@ public class GuideTests
         RoleDataCenter.RemoveAllDatas();
         GC_Role_PvpHero_Msg msg = new GC_Role_PvpHero_Msg();
         msg.roleHeroList.Add(new RoleHeroBean { heroKey = 7001 });
-        RoleGCHandler.GC_Role_PvpHero(Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        RoleGCHandler.GC_Role_PvpHero(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
 
         Assert.True(ArenaDataCenter.IsOnPvPFormation(Hero(7001)));
         Assert.False(ArenaDataCenter.IsOnPvPFormation(Hero(7002)));
@@ -45,7 +35,7 @@ public class GuideTests
             msg.RewardsList.Add(group);
         }
 
-        GC_War_End_Msg got = Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r));
+        GC_War_End_Msg got = DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r));
 
         Assert.Equal(2, got.RewardsList.Count);
         Assert.Equal(200, got.RewardsList[1].rewardDataList[0].rewardCount);
@@ -62,7 +52,7 @@ public class GuideTests
         msg.broadcastList.paramList.Add(new BroadcastParam { param = "Guan<3>" });
         msg.broadcastList.priority = 5;
 
-        GC_Get_Broadcast_Msg got = Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r));
+        GC_Get_Broadcast_Msg got = DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r));
 
         Assert.Equal("Horn_Player", got.broadcastList.triggerid);
         Assert.Equal("Guan<3>", got.broadcastList.paramList[0].param);
