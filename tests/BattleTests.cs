@@ -149,14 +149,6 @@ public class BattleTests : System.IDisposable
         Assert.Equal("", missing.mainAsset);
     }
 
-    // A table filled by the test: one data center component holding the rows, looked up at once.
-    static void Table<T>(params object[] rows) where T : StaticDataCenterBase
-    {
-        T center = new GameObject(typeof(T).Name).AddComponent<T>();
-        rows.CopyTo(center.CreateArray(rows.Length), 0);
-        center.Init();
-    }
-
     // What a battle test put in the scene, destroyed after each test.
     readonly List<Object> scene = new List<Object>();
 
@@ -186,7 +178,7 @@ public class BattleTests : System.IDisposable
     // monster.
     LevelManagerBattle StartBattle(MonsterTemplateVO monster, int endHP = 10, params MonsterTemplateVO[] others)
     {
-        Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
+        ServerReplies.Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
         // The factors and the constant row are kept from the first lookup; they are taken anew.
         StaticDataCenter._timeFactor = StaticDataCenter._frameFactor = StaticDataCenter._chanceFactor = 0f;
         typeof(StaticDataCenter).GetField("_constVO", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -195,14 +187,14 @@ public class BattleTests : System.IDisposable
         {
             row.model = 9501;
         }
-        Table<MonsterTemplateVODataCenter>(others.Prepend(monster).ToArray());
-        Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = "0,9101" });
-        Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", hpRatio = 100, atkRatio = 100, endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
-        Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93 });
-        Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 });
-        Table<GMTemplateVODataCenter>();
-        Table<BubbleDialogueTemplateVODataCenter>();
-        Table<InstanceMarkTemplateVODataCenter>();
+        ServerReplies.Table<MonsterTemplateVODataCenter>(others.Prepend(monster).ToArray());
+        ServerReplies.Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = "0,9101" });
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", hpRatio = 100, atkRatio = 100, endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93 });
+        ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 });
+        ServerReplies.Table<GMTemplateVODataCenter>();
+        ServerReplies.Table<BubbleDialogueTemplateVODataCenter>();
+        ServerReplies.Table<InstanceMarkTemplateVODataCenter>();
         Main.waveID = 9301;
         Main.levelID = 93;
         Main.battleType = BattleType.NORMAL_BATTLE;
@@ -354,7 +346,7 @@ public class BattleTests : System.IDisposable
     public void BuffStacksToItsLimitChangesItsAttributeWhileItLastsAndSparesImmuneBosses()
     {
         StartBattle(new MonsterTemplateVO { hp = 1000, moveSpeed = 100 }, 10, new MonsterTemplateVO { monsterID = 9102, hp = 1000, boss = 1 });
-        Table<SkillBuffTemplateVODataCenter>(new SkillBuffTemplateVO { buffId = 801, type = (int)BuffType.MoveSpeed, percentValue = 2500, interval = 500, amount = 2, stack = 2, bossImmune = 1 });
+        ServerReplies.Table<SkillBuffTemplateVODataCenter>(new SkillBuffTemplateVO { buffId = 801, type = (int)BuffType.MoveSpeed, percentValue = 2500, interval = 500, amount = 2, stack = 2, bossImmune = 1 });
         MonsterAI monster = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
         MonsterAI boss = Spawn(9102, 100);
         SkillEffectAI source = new SkillEffectAI(SkillType.Normal, false) { buffId = 801, myActor = monster, reportSkill = new WarReportSkill() };
