@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GameServerStandIn;
 using GameStart;
 using UnityEngine;
@@ -118,7 +116,7 @@ public class PlatformTests
 
         public PlatformSession(int platformType)
         {
-            int port = FreePort();
+            int port = StartTests.FreePort();
             server.Log += line => { lock (log) log.Add(line); };
             server.Start(port);
             Directory.CreateDirectory(persistent);
@@ -193,15 +191,6 @@ public class PlatformTests
             Application.platform = oldPlatform;
             Application.persistentDataPath = oldPersistent;
             DownloadManager.loginServerInfo = oldLoginServer;
-        }
-
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
     }
 }

@@ -100,7 +100,7 @@ public class StartTests
         }
     }
 
-    static int FreePort()
+    internal static int FreePort()
     {
         TcpListener l = new TcpListener(IPAddress.Loopback, 0);
         l.Start();
@@ -109,7 +109,7 @@ public class StartTests
         return port;
     }
 
-    static string RepoRoot()
+    internal static string RepoRoot()
     {
         string dir = AppContext.BaseDirectory;
         while (dir != null && !File.Exists(Path.Combine(dir, "Game.csproj")))

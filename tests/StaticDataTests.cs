@@ -28,16 +28,6 @@ public class StaticDataTests : System.IDisposable
         }
     }
 
-    static string RepoRoot()
-    {
-        string dir = System.AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Game.csproj")))
-        {
-            dir = Path.GetDirectoryName(dir);
-        }
-        return dir;
-    }
-
     static GameObject Table<T>(string name, params object[] rows) where T : StaticDataCenterBase
     {
         GameObject go = new GameObject(name);
@@ -57,7 +47,7 @@ public class StaticDataTests : System.IDisposable
     [Fact]
     public void ShippedTablesLoadAtStartAndAnswerLookups()
     {
-        Application.streamingAssetsPath = Path.Combine(RepoRoot(), "Assets", "StreamingAssets");
+        Application.streamingAssetsPath = Path.Combine(StartTests.RepoRoot(), "Assets", "StreamingAssets");
         DownloadManager manager = new GameObject("DownloadManager").AddComponent<DownloadManager>();
         // Its Start would run the whole start sequence; here only the table load is driven, with
         // the callback the start sequence hands to LoadStaticDataCenter.
