@@ -32,44 +32,36 @@ public class PlatformTests
     [Fact]
     public void QuickSdkSignInReachesTheLoginCentreWithTheSdkUser()
     {
-        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_QUICKSDK))
-        {
-            s.LogIn();
-            Assert.IsType<QuickSDKAndroidSDK>(PlatformManager.activePlatform);
-            Assert.Equal(s.UserId, QuickSDKCallbackMessage.SdkUin);
-        }
+        SignsIn<QuickSDKAndroidSDK>(PlatformManager.PLATFORM_QUICKSDK, () => QuickSDKCallbackMessage.SdkUin);
     }
 
     [Fact]
     public void YiJieSignInReachesTheLoginCentreWithTheSdkUser()
     {
-        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_YIJIE))
-        {
-            s.LogIn();
-            Assert.IsType<YiJieAndroidSDK>(PlatformManager.activePlatform);
-            Assert.Equal(s.UserId, PlatformManager.GetSDKUin());
-        }
+        SignsIn<YiJieAndroidSDK>(PlatformManager.PLATFORM_YIJIE, () => PlatformManager.GetSDKUin());
     }
 
     [Fact]
     public void MobSignInReachesTheLoginCentreWithTheSdkUser()
     {
-        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_MOB))
-        {
-            s.LogIn();
-            Assert.IsType<MobPlatform>(PlatformManager.activePlatform);
-            Assert.Equal(s.UserId, MobCallbackMessage.SdkUin);
-        }
+        SignsIn<MobPlatform>(PlatformManager.PLATFORM_MOB, () => MobCallbackMessage.SdkUin);
     }
 
     [Fact]
     public void MinoLorSignInReachesTheLoginCentreWithTheSdkUser()
     {
-        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_MINOLOR))
+        SignsIn<MinoLorPlatform>(PlatformManager.PLATFORM_MINOLOR, () => PlatformManager.GetSDKUin());
+    }
+
+    /// <summary>The account login through the platform's wrapper: the wrapper is the platform's
+    /// and the game holds the SDK's user.</summary>
+    static void SignsIn<TWrapper>(int platformType, Func<string> sdkUin)
+    {
+        using (PlatformSession s = new PlatformSession(platformType))
         {
             s.LogIn();
-            Assert.IsType<MinoLorPlatform>(PlatformManager.activePlatform);
-            Assert.Equal(s.UserId, PlatformManager.GetSDKUin());
+            Assert.IsType<TWrapper>(PlatformManager.activePlatform);
+            Assert.Equal(s.UserId, sdkUin());
         }
     }
 
