@@ -4,5 +4,5 @@
 public class AudioSoundId
 {
     // A hero levels up: the same sound the hero panel plays for a level-up.
-    public const int HERO_LVUP = 200003;
+    public const int HERO_LVUP = AudioMgr.AUDIOID_HERO_LEVELUP;
 }

@@ -1,9 +1,10 @@
 /// <summary>
-/// Function ids (as in the opened-function list RoleDataCenter keeps) named by their number.
+/// Function ids (as in the opened-function list RoleDataCenter keeps) named by their number; each
+/// is the matching EmFunctionID value.
 /// </summary>
 public class Function
 {
-    public const int FUN_11 = 11;
-    public const int FUN_35 = 35;
-    public const int FUN_103 = 103;
+    public const int FUN_11 = (int)EmFunctionID.EquipmentStrengthen;
+    public const int FUN_35 = (int)EmFunctionID.EquipmentRefine;
+    public const int FUN_103 = (int)EmFunctionID.OrnamentRefine;
 }
