@@ -39,12 +39,7 @@ public class UIOrnamentPickChoosePlayerPanel : MonoBehaviour
         {
             return;
         }
-        List<OrnamentRoleInfoItemData> roles = new List<OrnamentRoleInfoItemData>();
-        foreach (RoleInfo role in msg.grabRoleInfoList)
-        {
-            roles.Add(new OrnamentRoleInfoItemData() { data = role, ornamentChipsTemVO = chipVO });
-        }
-        roles.Sort();
+        List<OrnamentRoleInfoItemData> roles = UIOrnamentPickSuiPianPanel.GetSortedRoles(msg, chipVO);
         grid.ClearObjList(true);
         emptyObj.SetActive(roles.Count == 0);
         if (roles.Count > 0)

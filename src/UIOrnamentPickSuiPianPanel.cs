@@ -108,14 +108,23 @@ public class UIOrnamentPickSuiPianPanel : MonoBehaviour
             StopAutoGrab();
             return;
         }
+        List<OrnamentRoleInfoItemData> roles = GetSortedRoles(msg, autoChip);
+        autoStep = 3;
+        OrnamentCGMessage.CG_Grab_OrnamentsChip(roles[0].data.rolekey, autoChip.ornamentsID, GRAB_FIVE_TIMES);
+    }
+
+    /// <summary>
+    /// The players of msg holding chip, sorted by type, then level from high to low.
+    /// </summary>
+    public static List<OrnamentRoleInfoItemData> GetSortedRoles(GC_Grab_RoleInfoList_Msg msg, OrnamentsTemplateVO chip)
+    {
         List<OrnamentRoleInfoItemData> roles = new List<OrnamentRoleInfoItemData>();
         foreach (RoleInfo role in msg.grabRoleInfoList)
         {
-            roles.Add(new OrnamentRoleInfoItemData() { data = role, ornamentChipsTemVO = autoChip });
+            roles.Add(new OrnamentRoleInfoItemData() { data = role, ornamentChipsTemVO = chip });
         }
         roles.Sort();
-        autoStep = 3;
-        OrnamentCGMessage.CG_Grab_OrnamentsChip(roles[0].data.rolekey, autoChip.ornamentsID, GRAB_FIVE_TIMES);
+        return roles;
     }
 
     /// <summary>
