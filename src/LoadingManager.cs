@@ -55,7 +55,7 @@ public class LoadingManager : MonoBehaviour
         {
             return;
         }
-        StartCoroutine(Load(sceneName, true));
+        StartCoroutine(Load(sceneName));
     }
 
     public void FastLoad()
@@ -64,16 +64,12 @@ public class LoadingManager : MonoBehaviour
         {
             return;
         }
-        StartCoroutine(Load(null, false));
+        StartCoroutine(Load(null));
     }
 
     public void FastSwitch()
     {
-        if (!BeginLoad())
-        {
-            return;
-        }
-        StartCoroutine(Load(null, false));
+        FastLoad();
     }
 
     private bool BeginLoad()
@@ -88,8 +84,12 @@ public class LoadingManager : MonoBehaviour
         return true;
     }
 
-    private IEnumerator Load(string sceneName, bool showProgress)
+    /// <summary>
+    /// Only a load of another scene (sceneName set) shows its progress.
+    /// </summary>
+    private IEnumerator Load(string sceneName)
     {
+        bool showProgress = sceneName != null;
         Main.ChangeFPS(true);
         Main main = Main.GetInstance();
 
@@ -98,10 +98,7 @@ public class LoadingManager : MonoBehaviour
         if (sceneName != null)
         {
             loadingStep = 2;
-            if (showProgress)
-            {
-                UILoadingPanel.UpdateLoadingPercent(0, 40);
-            }
+            UILoadingPanel.UpdateLoadingPercent(0, 40);
             AssetBundleLoader.ClearScene();
             if (AssetBundleLoader.GetInstance() != null)
             {
