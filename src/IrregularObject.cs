@@ -21,11 +21,6 @@ public class IrregularObject : MonoBehaviour
         }
     }
 
-    static LevelManagerBase GetLevelManager()
-    {
-        return Main.GetLevelManager();
-    }
-
     public void SetLockStatus(bool locked)
     {
         isLocked = locked;
@@ -37,7 +32,7 @@ public class IrregularObject : MonoBehaviour
 
     public void OnPressEvent(bool isPress)
     {
-        LevelManagerBase manager = GetLevelManager();
+        LevelManagerBase manager = Main.GetLevelManager();
         if (manager != null && !isLocked)
         {
             manager.OnBuildingPress(this, isPress);
@@ -49,7 +44,7 @@ public class IrregularObject : MonoBehaviour
     /// </summary>
     public void OnDragEndEvent()
     {
-        LevelManagerBase manager = GetLevelManager();
+        LevelManagerBase manager = Main.GetLevelManager();
         if (manager != null)
         {
             manager.OnBuildingPress(null, true);
@@ -58,7 +53,7 @@ public class IrregularObject : MonoBehaviour
 
     public void OnClick()
     {
-        LevelManagerBase manager = GetLevelManager();
+        LevelManagerBase manager = Main.GetLevelManager();
         if (manager != null && !isLocked)
         {
             manager.OnBuildingClick();
