@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Club creation: shows the name and flag the server proposes and asks for another on refresh.
+/// Club creation: shows the name and flag the server proposes.
 /// isOpenPanel marks that the player asked to create a club, so the name reply opens this panel.
 /// </summary>
 public class ClubCreateUIPanel : UIPanelCtrlBase
@@ -11,11 +11,6 @@ public class ClubCreateUIPanel : UIPanelCtrlBase
 
     public UILabel nameLabel;
     public UILabel flagLabel;
-
-    [HideInInspector]
-    public string clubName;
-    [HideInInspector]
-    public int clubFlag;
 
     protected override void _OnOpen(params object[] obj)
     {
@@ -34,14 +29,7 @@ public class ClubCreateUIPanel : UIPanelCtrlBase
 
     public void RefreshName(string name, int flag)
     {
-        clubName = name;
-        clubFlag = flag;
         nameLabel.text = name;
         flagLabel.text = flag.ToString();
-    }
-
-    public void OnRefreshNameBtnClick()
-    {
-        ClubCGMessage.CG_ReFresh_Club_Name();
     }
 }
