@@ -111,50 +111,47 @@ public class HpSliderMgr : MonoBehaviour
         return sliderPrefabs.Count > 0 ? sliderPrefabs[0] : null;
     }
 
-    public void ShowHpSlider(GameObject owner, float value, float height, ESliderType type)
+    void Show(Dictionary<GameObject, HpSlider> slots, GameObject owner, float value, float height, ESliderType type, string name = null)
     {
-        HpSlider slider = GetSlider(hpSliders, owner, type);
-        if (slider != null)
-        {
-            slider.ShowSlider(owner, value, height);
-        }
-    }
-
-    public void ShowBossHpSlider(GameObject owner, float value, float height, string name)
-    {
-        HpSlider slider = GetSlider(hpSliders, owner, ESliderType.SliderBossHp);
+        HpSlider slider = GetSlider(slots, owner, type);
         if (slider != null)
         {
             slider.ShowSlider(owner, value, height, name);
         }
     }
 
-    public void HideBattleHpSlider(GameObject owner)
+    void Hide(Dictionary<GameObject, HpSlider> slots, GameObject owner)
     {
         HpSlider slider;
-        if (hpSliders.TryGetValue(owner, out slider) && slider != null)
+        if (slots.TryGetValue(owner, out slider) && slider != null)
         {
             slider.HideSlider();
         }
-        hpSliders.Remove(owner);
+        slots.Remove(owner);
+    }
+
+    public void ShowHpSlider(GameObject owner, float value, float height, ESliderType type)
+    {
+        Show(hpSliders, owner, value, height, type);
+    }
+
+    public void ShowBossHpSlider(GameObject owner, float value, float height, string name)
+    {
+        Show(hpSliders, owner, value, height, ESliderType.SliderBossHp, name);
+    }
+
+    public void HideBattleHpSlider(GameObject owner)
+    {
+        Hide(hpSliders, owner);
     }
 
     public void ShowCastSlider(GameObject owner, float value, float height, ESliderType type)
     {
-        HpSlider slider = GetSlider(castSliders, owner, type);
-        if (slider != null)
-        {
-            slider.ShowSlider(owner, value, height);
-        }
+        Show(castSliders, owner, value, height, type);
     }
 
     public void HideCastSlider(GameObject owner)
     {
-        HpSlider slider;
-        if (castSliders.TryGetValue(owner, out slider) && slider != null)
-        {
-            slider.HideSlider();
-        }
-        castSliders.Remove(owner);
+        Hide(castSliders, owner);
     }
 }
