@@ -773,8 +773,6 @@ public class MUtils
 
     #region notices
 
-    public const string LOG_PANEL = "Global/UILogPanel";
-
     /// <summary>
     /// A notice with one OK button.
     /// </summary>
@@ -789,7 +787,7 @@ public class MUtils
     /// </summary>
     public static void ShowNotice(string text, GameObject target, string okFunc = "", string cancelFunc = "", string okLabel = "", string cancelLabel = "")
     {
-        UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, LogPanelType.type_01, text, target, okFunc ?? string.Empty, cancelFunc, okLabel ?? string.Empty, cancelLabel ?? string.Empty);
+        UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.UILogPanel, LogPanelType.type_01, text, target, okFunc ?? string.Empty, cancelFunc, okLabel ?? string.Empty, cancelLabel ?? string.Empty);
     }
 
     /// <summary>
@@ -811,7 +809,7 @@ public class MUtils
     /// </summary>
     public static void ShowNotice(string text, Action ok, Action cancel, LogPanelType type, bool isTipBtn = false, string tipBtnType = "")
     {
-        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, type, text, null, null, null) as UILogPanel;
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.UILogPanel, type, text, null, null, null) as UILogPanel;
         if (panel != null)
         {
             panel.SetClickFunc(ok, cancel);
@@ -821,7 +819,7 @@ public class MUtils
 
     public static void ShowNotice(string text, Action ok, Action cancel, string okLabel, string cancelLabel)
     {
-        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, LogPanelType.type_01, text, null, null, null, okLabel, cancelLabel) as UILogPanel;
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.UILogPanel, LogPanelType.type_01, text, null, null, null, okLabel, cancelLabel) as UILogPanel;
         if (panel != null)
         {
             panel.SetClickFunc(ok, cancel);
@@ -833,7 +831,7 @@ public class MUtils
     /// </summary>
     public static void ShowNoticeWithoutCancel(string text, Action ok = null)
     {
-        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(LOG_PANEL, LogPanelType.type_01, text, null, null, string.Empty) as UILogPanel;
+        UILogPanel panel = UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.UILogPanel, LogPanelType.type_01, text, null, null, string.Empty) as UILogPanel;
         if (panel != null)
         {
             panel.SetClickFunc(ok, null);
