@@ -246,10 +246,7 @@ public class UIPanelManagerBase : MonoBehaviour
     /// </summary>
     public void ClearPanel(bool isDestroy)
     {
-        List<UIPanelCtrlBase> open = new List<UIPanelCtrlBase>(independentPanels);
-        open.AddRange(openStack);
-        independentPanels.Clear();
-        openStack.Clear();
+        List<UIPanelCtrlBase> open = TakeOpenPanels();
         for (int i = open.Count - 1; i >= 0; i--)
         {
             if (open[i] != null)
@@ -268,10 +265,7 @@ public class UIPanelManagerBase : MonoBehaviour
     /// </summary>
     protected void ReleaseAll()
     {
-        List<UIPanelCtrlBase> open = new List<UIPanelCtrlBase>(independentPanels);
-        open.AddRange(openStack);
-        independentPanels.Clear();
-        openStack.Clear();
+        List<UIPanelCtrlBase> open = TakeOpenPanels();
         for (int i = open.Count - 1; i >= 0; i--)
         {
             if (open[i] != null)
@@ -280,6 +274,18 @@ public class UIPanelManagerBase : MonoBehaviour
             }
         }
         DestroyAllPanels();
+    }
+
+    /// <summary>
+    /// Empties the stack and the independent list; returns the panels they held, the stacked ones last.
+    /// </summary>
+    private List<UIPanelCtrlBase> TakeOpenPanels()
+    {
+        List<UIPanelCtrlBase> open = new List<UIPanelCtrlBase>(independentPanels);
+        open.AddRange(openStack);
+        independentPanels.Clear();
+        openStack.Clear();
+        return open;
     }
 
     private void DestroyAllPanels()
