@@ -184,9 +184,7 @@ namespace GameServerStandIn
                 Account a;
                 if (!accountsByName.TryGetValue(page + "|" + sdkUin, out a))
                 {
-                    a = new Account { id = nextId++, name = sdkUin, password = sdkToken, code = Guid.NewGuid().ToString("N") };
-                    accountsByName[page + "|" + sdkUin] = a;
-                    accountsById[a.id.ToString()] = a;
+                    a = NewAccount(sdkUin, sdkToken, page + "|" + sdkUin);
                 }
                 return Success(a);
             }
@@ -217,12 +215,13 @@ namespace GameServerStandIn
             }
         }
 
-        Account NewAccount(string name, string password)
+        /// <summary>A new account, kept by key (its name when none is given) and by its id.</summary>
+        Account NewAccount(string name, string password, string key = null)
         {
             lock (sync)
             {
                 Account a = new Account { id = nextId++, name = name, password = password, code = Guid.NewGuid().ToString("N") };
-                accountsByName[name] = a;
+                accountsByName[key ?? name] = a;
                 accountsById[a.id.ToString()] = a;
                 return a;
             }
