@@ -8,12 +8,8 @@ public class UIVIPCtrl : MonoBehaviour
     public UIImageCtrl bgImage;
     public UILabel levelLabel;
 
-    [HideInInspector]
-    public int vipLevel;
-
     public void SetVIP(int level)
     {
-        vipLevel = level;
         if (levelLabel != null)
         {
             levelLabel.text = level.ToString();
