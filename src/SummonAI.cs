@@ -8,16 +8,12 @@ using UnityEngine;
 /// </summary>
 public class SummonAI : MonsterAI
 {
-    public SkillEffectTemplateVO summonEffectTemp;
-    public ActorAIBase summonActor;
     public Vector3 birthPos;
     public float lifeTime;
     private float lifeTimer;
 
     public void InitSummonData(SkillEffectTemplateVO effectTemp, Vector3 posBirth, ActorAIBase summoner)
     {
-        summonEffectTemp = effectTemp;
-        summonActor = summoner;
         birthPos = posBirth;
         lifeTime = StaticDataCenter.GetTime(effectTemp.duration);
         lifeTimer = 0f;
