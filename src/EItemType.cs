@@ -37,17 +37,9 @@ public enum EItemType
     /// </summary>
     NormalItem,
     /// <summary>
-    /// The name the artifact refine panel gives a plain bag item
-    /// </summary>
-    ResourceItem = NormalItem,
-    /// <summary>
     /// 装备/装备碎片物品
     /// </summary>
     EquipmentAndDebris, 
-    /// <summary>
-    /// The name the retrieve panels give equipment
-    /// </summary>
-    EquipMent = EquipmentAndDebris,
     /// <summary>
     /// 英雄碎片
     /// </summary>
@@ -56,10 +48,6 @@ public enum EItemType
     /// 英雄
     /// </summary>
     Hero,
-    /// <summary>
-    /// The name the retrieve panels give an owned hero
-    /// </summary>
-    HERO_OWNED = Hero,
     /// <summary>
     /// 礼包物品
     /// </summary>
@@ -174,10 +162,6 @@ public enum EItemType
     /// 英雄灵魂精华
     /// </summary>
     HeroDebrisNotSingle,
-    /// <summary>
-    /// The name the retrieve panels give the fragments of heroes of camp 1 (kind 40)
-    /// </summary>
-    Monster_Debris = HeroDebrisNotSingle,
     /// <summary>
     /// 突破材料
     /// </summary>
