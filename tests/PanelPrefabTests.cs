@@ -146,6 +146,15 @@ public class PanelPrefabTests
         { UIPanelDefine.ClubShakeDiceRankPanel, typeof(UIClubShakeCubeClubRankPage) },
         { UIPanelDefine.ClubWarMainBattlePanel, typeof(ClubWarBattleFieldPanel) },
         { UIPanelDefine.ClubWarSituationDetailsPanel, typeof(ClubWarSituationPanel) },
+        { UIPanelDefine.EquipCompoundPanel, typeof(EquipCompoundPanel) },
+        { UIPanelDefine.BestSellPanel, typeof(UIBestSellPanel) },
+        { UIPanelDefine.UIBindAccountPanel, typeof(UIBindAccountPanel) },
+        { UIPanelDefine.UIRegistAccountNoticePanel, typeof(UIRegistAccountNoticePanel) },
+        { UIPanelDefine.DirectionalRecruitPanel, typeof(UIDesignatedRecruitPanel) },
+        { UIPanelDefine.SubstitutionRecruitPanel, typeof(UIRecruitSubstitutionPanel) },
+        { UIPanelDefine.ShakeDicePanel, typeof(UIClubShakeCubePanel) },
+        { UIPanelDefine.FbNightmareWaveUIpanel, typeof(FbNightmareStationPanel) },
+        { UIPanelDefine.InviteActivePanel, typeof(InviteMainUIPanel) },
     };
 
     // Job: the panel manager's own load of each such path gives a panel of the class it holds.
