@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -64,6 +65,11 @@ public class StaticDataTests : System.IDisposable
         Assert.Same(manager.transform, StaticDataCenterMgr._instance.transform.parent);
         Assert.Equal(10000, constantTemplateVODataCenter.GetTemplateVO(1).chance);
         Assert.Equal("LoadingTips_1", LoadingTipsTemplateVODataCenter.GetTemplateVO(LoadingShowTemplateVODataCenter.GetTemplateVO(1).tipID).desID);
+        // Every data center class of the game has its table in the shipped bundle, named after it.
+        // (The four image tables are indexed for GetIconImageData without Init, so not every
+        // class gets an instance; the loaded list is what holds them all.)
+        IEnumerable<System.Type> dataCenters = typeof(StaticDataCenterBase).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(StaticDataCenterBase)) && !t.IsAbstract);
+        Assert.All(dataCenters, t => Assert.NotNull(StaticDataCenterMgr._instance.dataCenterList.Single(table => table.name == t.Name).GetComponent(t)));
     }
 
     [Fact]
