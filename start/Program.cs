@@ -45,6 +45,8 @@ namespace GameStart
         /// <summary>
         /// The player on the login screens (--login NAME PASSWORD): types the account and password
         /// on the login panel and taps login, then taps the logged-in screen to enter the game.
+        /// With a platform's settings the platform's SDK signs in and the login panel does not
+        /// open: only the logged-in screen is tapped.
         /// Returns the check for the run's end: in the main city, its load done.
         /// </summary>
         public static Func<bool> Player(string name, string password)

@@ -65,6 +65,33 @@ public class PlatformTests
         }
     }
 
+    /// <summary>The program's start with a platform's settings: the start's player signs in through
+    /// the platform's wrapper and the SDK and enters the main city as the login centre's account of
+    /// the SDK user.</summary>
+    [Fact]
+    public void TheStartSignsInThroughThePlatformAndReachesTheCity()
+    {
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
+        GameObject main = null;
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_QUICKSDK))
+        {
+            try
+            {
+                StartTests.UseShippedAssets(s.Port);
+                main = Host.LoadFirstScene(Path.Combine(StartTests.RepoRoot(), "start", "FirstScene.json"));
+                Host.Run(3000, 60, Host.Player("alice1", "secret1"));
+                Assert.Equal(GameState.GS_CITY, Main.curState);
+                Assert.IsType<QuickSDKAndroidSDK>(PlatformManager.activePlatform);
+                Assert.True(s.ServerSaw("sdkUin=" + s.UserId + "&"));
+                Assert.Equal(s.UserId, RoleDataCenter.roleInfoData.roleInfoBean.name);
+            }
+            finally
+            {
+                StartTests.CloseGame(main, oldGuide);
+            }
+        }
+    }
+
     [Fact]
     public void APurchaseTheSdkLeavesUnpaidGrantsNothing()
     {
@@ -88,40 +115,46 @@ public class PlatformTests
     }
 
     /// <summary>
-    /// The game's objects the login scene runs with (Main's object with its scripts, NetService,
-    /// LevelManagerLogin), the platform setting and an Android device, against a server stand-in.
+    /// The platform's settings (UNITY_PLATFORM Android, the platform type and SDK user) against a
+    /// server stand-in; LogIn adds the game's objects the login scene runs with (Main's object with
+    /// its scripts, NetService, LevelManagerLogin).
     /// </summary>
     sealed class PlatformSession : IDisposable
     {
         readonly GameServer server = new GameServer();
         readonly List<string> log = new List<string>();
-        readonly GameObject main;
-        readonly bool ownMain;
-        readonly MonoBehaviour[] mainScripts;
-        readonly GameObject level;
-        readonly RuntimePlatform oldPlatform = Application.platform;
+        GameObject main;
+        bool ownMain;
+        MonoBehaviour[] mainScripts;
+        GameObject level;
+        readonly string oldPlatform = Environment.GetEnvironmentVariable("UNITY_PLATFORM");
+        readonly string oldStreaming = Application.streamingAssetsPath;
         readonly string oldPersistent = Application.persistentDataPath;
         readonly string oldLoginServer = DownloadManager.loginServerInfo;
         readonly string oldUserId = PlatformSdkStandIn.UserId;
         readonly string persistent = Path.Combine(Path.GetTempPath(), "platform-test-" + Guid.NewGuid().ToString("N"));
         public readonly string UserId;
+        public readonly int Port = StartTests.FreePort();
 
         public PlatformSession(int platformType)
         {
-            int port = StartTests.FreePort();
             server.Log += line => { lock (log) log.Add(line); };
-            server.Start(port);
+            server.Start(Port);
             Directory.CreateDirectory(persistent);
             Application.persistentDataPath = persistent;
-            Application.platform = RuntimePlatform.Android;
-            DownloadManager.loginServerInfo = "http://127.0.0.1:" + port + "/";
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+            DownloadManager.loginServerInfo = "http://127.0.0.1:" + Port + "/";
             UserId = "sdk-user-" + platformType;
             PlatformSdkStandIn.UserId = UserId;
             PlatformSdkStandIn.PlatformType = platformType;
             PlatformManager.activePlatform = null;
             LevelManagerLogin.curLoginState = LoginState.LS_NONE;
             LevelManagerLogin.userID = null;
+        }
 
+        /// <summary>The account login, as the login scene's choose-login panel starts it when it opens.</summary>
+        public void LogIn()
+        {
             // A Main left by an earlier start is used as it is; else one whose start is not run.
             if (Main.GetInstance() != null)
             {
@@ -142,11 +175,7 @@ public class PlatformTests
             level.AddComponent<LevelManagerLogin>();
             PlatformManager.CreatePlatform();
             PlatformManager.InitPlatform();
-        }
 
-        /// <summary>The account login, as the login scene's choose-login panel starts it when it opens.</summary>
-        public void LogIn()
-        {
             LevelManagerLogin.GetInstance().AccountLogin();
             Host.Run(300, 15, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
             Assert.Equal(LoginState.LS_LOGIN_SUCCESS, LevelManagerLogin.curLoginState);
@@ -167,7 +196,7 @@ public class PlatformTests
             {
                 UnityEngine.Object.Destroy(main);
             }
-            else
+            else if (main != null)
             {
                 // The platform's callback scripts (and a NetService) this session added.
                 foreach (MonoBehaviour added in main.GetComponents<MonoBehaviour>().Except(mainScripts))
@@ -180,7 +209,8 @@ public class PlatformTests
             PlatformManager.platformType = PlatformManager.PLATFORM_NOPLATFORM;
             PlatformSdkStandIn.PlatformType = PlatformManager.PLATFORM_NOPLATFORM;
             PlatformSdkStandIn.UserId = oldUserId;
-            Application.platform = oldPlatform;
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", oldPlatform);
+            Application.streamingAssetsPath = oldStreaming;
             Application.persistentDataPath = oldPersistent;
             DownloadManager.loginServerInfo = oldLoginServer;
         }

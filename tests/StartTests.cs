@@ -19,7 +19,6 @@ public class StartTests
     public void TheGameStartsLogsInAndReachesTheCity()
     {
         string root = RepoRoot();
-        string streaming = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
         string oldStreaming = Application.streamingAssetsPath;
         string oldPersistent = Application.persistentDataPath;
         GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
@@ -29,15 +28,7 @@ public class StartTests
         server.Start(port);
         try
         {
-            Directory.CreateDirectory(Path.Combine(streaming, "persistent"));
-            foreach (string f in Directory.GetFiles(Path.Combine(root, "Assets", "StreamingAssets")))
-            {
-                File.Copy(f, Path.Combine(streaming, Path.GetFileName(f)));
-            }
-            string setting = Path.Combine(streaming, AssetBundlePath.SETTING_FILE);
-            File.WriteAllText(setting, File.ReadAllText(setting).Replace("127.0.0.1:" + GameServer.DefaultPort + "/", "127.0.0.1:" + port + "/"));
-            Application.streamingAssetsPath = streaming;
-            Application.persistentDataPath = Path.Combine(streaming, "persistent");
+            UseShippedAssets(port);
 
             // Splash, settings and server info, language and tables, then the login scene's login panel.
             main = Host.LoadFirstScene(Path.Combine(root, "start", "FirstScene.json"));
@@ -87,17 +78,38 @@ public class StartTests
         }
         finally
         {
-            // The game closes: the player logs out, the guide state is what it was before the
-            // server sent its own, and the game's object goes with the log handler Main hooked.
-            BeginnersGuideLogic.OnLogout();
-            BeginnersGuideLogic.guideData = oldGuide;
-            UnityEngine.Object.Destroy(main);
-            PlayerLoop.RunFrame();
-            typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            CloseGame(main, oldGuide);
             server.Stop();
             Application.streamingAssetsPath = oldStreaming;
             Application.persistentDataPath = oldPersistent;
         }
+    }
+
+    /// <summary>The shipped StreamingAssets copied to a new folder, its Setting.txt naming the
+    /// server stand-in on the port, and that folder's "persistent" as the persistent folder.</summary>
+    internal static void UseShippedAssets(int port)
+    {
+        string streaming = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(streaming, "persistent"));
+        foreach (string f in Directory.GetFiles(Path.Combine(RepoRoot(), "Assets", "StreamingAssets")))
+        {
+            File.Copy(f, Path.Combine(streaming, Path.GetFileName(f)));
+        }
+        string setting = Path.Combine(streaming, AssetBundlePath.SETTING_FILE);
+        File.WriteAllText(setting, File.ReadAllText(setting).Replace("127.0.0.1:" + GameServer.DefaultPort + "/", "127.0.0.1:" + port + "/"));
+        Application.streamingAssetsPath = streaming;
+        Application.persistentDataPath = Path.Combine(streaming, "persistent");
+    }
+
+    /// <summary>The game closes: the player logs out, the guide state is what it was before the
+    /// server sent its own, and the game's object goes with the log handler Main hooked.</summary>
+    internal static void CloseGame(GameObject main, GC_Load_Newguide_Msg oldGuide)
+    {
+        BeginnersGuideLogic.OnLogout();
+        BeginnersGuideLogic.guideData = oldGuide;
+        UnityEngine.Object.Destroy(main);
+        PlayerLoop.RunFrame();
+        typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
     internal static int FreePort()

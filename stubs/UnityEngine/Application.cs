@@ -4,6 +4,7 @@
 // UNITY_DATA_PATH (default the Assets folder of the nearest folder above the working directory
 // that has one, else ./Assets), UNITY_STREAMING_ASSETS_PATH (default dataPath/StreamingAssets),
 // UNITY_PERSISTENT_DATA_PATH (default the user's local application data folder/Game).
+// The platform too: UNITY_PLATFORM, a RuntimePlatform name (e.g. Android; default LinuxPlayer).
 using System;
 using System.IO;
 
@@ -33,6 +34,7 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         static string dataFolder, streamingFolder, persistentFolder;
+        static RuntimePlatform? platformSet;
 
         public static event LogCallback logMessageReceived;
 
@@ -43,7 +45,15 @@ namespace UnityEngine
             main(condition, stackTrace ?? Environment.StackTrace, type);
         }
 
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static RuntimePlatform platform
+        {
+            get
+            {
+                RuntimePlatform fromEnv;
+                return platformSet ?? (Enum.TryParse(FromEnv("UNITY_PLATFORM", null), out fromEnv) ? fromEnv : RuntimePlatform.LinuxPlayer);
+            }
+            set { platformSet = value; }
+        }
 
         public static bool isPlaying { get { return true; } }
 
