@@ -84,6 +84,34 @@ public class StartTests
             Assert.False(LoadingManager.IsLoading());
             Assert.Equal("tester", RoleDataCenter.roleInfoData.roleInfoBean.name);
             Assert.Equal(long.Parse(userId), RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
+
+            // A tap on a locked city building: its function's tip shows on the first scene's tips,
+            // and a flying tip rises from the fly-tip prefab.
+            ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = FunctionID.FunctionID_22, clickTips = "DailyInstance_BoughtTimes" });
+            IrregularObject building = new GameObject("CityKunLunMirror").AddComponent<IrregularObject>();
+            building.buldingName = EmBuildingName.CityKunLunMirror;
+            building.functionID = FunctionID.FunctionID_22;
+            building.OnPressEvent(true);
+            building.OnClick();
+            PopTipsCtrl tip = UIPopTipsManager.instance.popTipsCtrl;
+            Assert.True(tip.gameObject.activeInHierarchy);
+            Assert.Equal("[ffffff]" + StormLocalization.Get("DailyInstance_BoughtTimes") + "[-]", tip.noticeST.text);
+            UIPopTipsManager.PopText("flying");
+            PlayerLoop.RunFrame();
+            FlyTipsCtrl fly = UIPopTipsManager.instance.GetComponentInChildren<FlyTipsCtrl>();
+            Assert.True(fly.isActived);
+            Assert.Equal("[ffffff]flying[-]", fly.noticeST.text);
+
+            // An icon with its image row: the role's head on the city panel reaches its sprite.
+            GameObject icons = ServerReplies.Table<IconImageDataDataCenter>(new IconImageData
+            {
+                imageID = RoleDataCenter.roleInfoData.roleInfoBean.image, atlasName = "atlas_touxiang", imageName = "head_1"
+            }).gameObject;
+            StaticDataCenterMgr._instance.dataCenterList.Add(icons);
+            StaticDataCenter.InitDataMap();
+            RoleGCHandler.GC_Update_FightPower(new GC_Update_FightPower_Msg { fightPower = 100 });
+            MainCityUIPanel city = UIPanelManagerLocal.instance.GetPanelCtrl<MainCityUIPanel>(UIPanelDefine.MainCityPanel);
+            Assert.Equal("head_1", city.roleImg.uiSprite.spriteName);
         }
         finally
         {
