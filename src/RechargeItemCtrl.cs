@@ -32,10 +32,6 @@ public class RechargeItemCtrl : UISuperGridItemCtrl
     {
         rechargeItemData = (RechargeItemData)data.mDataBase;
 
-        // The template from the grid data is replaced here by the one looked up for the COMMON
-        // status, so every field read below comes from that lookup, not from the list entry.
-        rechargeItemData.chargeTempVO = ChargeDataCenter.GetChargeTemplateVOByStatus((int)EMChargeStatus.COMMON);
-
         imgIcon.SetImage(rechargeItemData.chargeTempVO.iconID);
 
         lblName.text = StormLocalization.Get(rechargeItemData.chargeTempVO.nameLangId);

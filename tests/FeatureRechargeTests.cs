@@ -18,7 +18,8 @@ public class FeatureRechargeTests
         ServerReplies.Table<ChargeStatusTemplateVODataCenter>(new ChargeStatusTemplateVO { ID = (int)EMChargeStatus.COMMON });
         ServerReplies.Table<ChargeTemplateVODataCenter>(
             new ChargeTemplateVO { ID = 1, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, nameLangId = "Charge_60", firstGive = 60, notFirstGive = 6 },
-            new ChargeTemplateVO { ID = 2, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, vipLimit = 5 });
+            new ChargeTemplateVO { ID = 2, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, vipLimit = 5 },
+            new ChargeTemplateVO { ID = 3, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, nameLangId = "Charge_300" });
         UIRechargePanel prefab = FeatureTaskTests.PanelPrefab<UIRechargePanel>(UIPanelDefine.UIRechargePanel);
         FeatureTaskTests.InScrollView(prefab.rechargeTab.gridCharge);
         prefab.rechargeTab.prefabChargeItem = Resources.Load<RechargeItemCtrl>("RechargeItem").gameObject;
@@ -37,12 +38,16 @@ public class FeatureRechargeTests
         ServerReplies.Answer(open, NetMessageType.GC_Charge_First_Double, bought.Write);
 
         Assert.Single(ChargeDataCenter.GetFirstRechargeDoubleInfo());
-        // The VIP-5 package is not offered at VIP 2; the bought one no longer shows its first bonus.
-        Assert.Single(panel.rechargeTab.gridCharge.itemObjList);
+        // The VIP-5 package is not offered at VIP 2; the bought one no longer shows its first bonus;
+        // each row shows its own package.
+        Assert.Equal(2, panel.rechargeTab.gridCharge.itemObjList.Count);
         RechargeItemCtrl item = panel.rechargeTab.gridCharge.itemObjList[0].GetComponent<RechargeItemCtrl>();
         Assert.True(item.rechargeItemData.isGet);
         Assert.False(item.objFirstRechargeTips.activeSelf);
         Assert.Equal("Charge_60", item.lblName.text);
+        RechargeItemCtrl other = panel.rechargeTab.gridCharge.itemObjList[1].GetComponent<RechargeItemCtrl>();
+        Assert.Equal(3, other.rechargeItemData.chargeTempVO.ID);
+        Assert.Equal("Charge_300", other.lblName.text);
 
         GC_Show_VipDailyGift_Msg drawn = new GC_Show_VipDailyGift_Msg { isDraw = 1 };
         ServerReplies.Answer(gift, (short)P_GC_MessageID.GC_SHOW_VIPDAILYGIFT, drawn.Write);
