@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The arena: the player's rank and power, the list of opponents, and a rank-up notice after a
-/// won challenge. isOpenningPanel is set by whoever asks for the arena data to open the panel; the
+/// The arena: the player's rank and power, the list of opponents (a row's tap challenges it), and a
+/// rank-up notice after a won challenge. isOpenningPanel is set by whoever asks for the arena data to open the panel; the
 /// data center opens it when the data arrives.
 /// </summary>
 public class ArenaPanel : UIPanelCtrlBase
@@ -43,7 +43,14 @@ public class ArenaPanel : UIPanelCtrlBase
         if (ArenaDataCenter.arenaInfoList != null)
         {
             playerGrid.SetInfoList(ArenaDataCenter.arenaInfoList, playerItemPrefab);
+            playerGrid.SetCallBackFunction(gameObject, "OnPlayerItemClick");
         }
+    }
+
+    /// <summary>A row's tap challenges its opponent.</summary>
+    public void OnPlayerItemClick(UISuperGridItemCtrl item)
+    {
+        ArenaDataCenter.Challenge(((ArenaInfo)playerGrid.itemInfoList[item.nDataIndex].mDataBase).roleKey);
     }
 
     /// <summary>Shows the places won since the last notice, once.</summary>

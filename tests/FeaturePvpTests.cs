@@ -81,6 +81,37 @@ public class FeaturePvpTests
         Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
     }
 
+    // An opponent row's tap challenges it once the energy and the formation allow; with too
+    // little energy the tap opens the energy purchase instead.
+    [Fact]
+    public void ArenaRowTapChallengesItsOpponentOrAsksForEnergy()
+    {
+        ServerReplies.Start();
+        LoadRole(4242, 8800);
+        ArenaDataCenter.RemoveAllDatas();
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.StrengthEnergyBuyPanel, true);
+        ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
+        FeatureHeroTests.InScrollView(panel.playerGrid, 600f);
+        ArenaPanel.isOpenningPanel = true;
+        AnswerArena(95);
+        GC_Arena_Embattle_Hero_Msg formation = new GC_Arena_Embattle_Hero_Msg();
+        formation.arenaEmbattleList.Add(new ArenaEmbattleInfo { heroKey = 11, heroId = 3 });
+        ArenaDataCenter.OnMyFormationDataReceived(formation);
+        StaticDataCenter.GetConstVO().energyConsumption = 2;
+
+        RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 1 });
+        UICamera.Click(panel.playerGrid.itemObjList[0]);
+        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen(UIPanelDefine.StrengthEnergyBuyPanel));
+        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Challenge_Arena));
+
+        RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 2 });
+        UICamera.Click(panel.playerGrid.itemObjList[0]);
+        ServerReplies.Sent(NetMessageType.CG_Challenge_Arena);
+        Assert.Equal(77, ArenaDataCenter.arenaInfoList[0].roleKey);
+        StaticDataCenter.GetConstVO().energyConsumption = 0;
+    }
+
     static UILabberMatchPanel LadderPanel()
     {
         ServerReplies.Start();
