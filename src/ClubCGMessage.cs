@@ -133,6 +133,15 @@ public class ClubCGMessage : CGMessage
 		msgWriter.SendPackage(needWait);
 	}
 
+	public static void CG_Create_Club(string clubName, int clubFlag, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Create_Club);
+		msgWriter.writeUTF(clubName);
+		msgWriter.writeInt(clubFlag);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
 	public static void CG_Modify_Club_Apply(int limitCond, int limitLv, int clubId, int limitVip, bool needWait = true)
 	{
 		msgWriter = ObtainWriter(NetMessageType.CG_Modify_Club_Apply);

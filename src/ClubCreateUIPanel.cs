@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Club creation: shows the name and flag the server proposes.
+/// Club creation: shows the name and flag the server proposes, asks for another on refresh, and
+/// creates the club with the name in the input (the proposed one unless the player typed another).
 /// isOpenPanel marks that the player asked to create a club, so the name reply opens this panel.
 /// </summary>
 public class ClubCreateUIPanel : UIPanelCtrlBase
@@ -11,6 +12,12 @@ public class ClubCreateUIPanel : UIPanelCtrlBase
 
     public UILabel nameLabel;
     public UILabel flagLabel;
+    public UIInput nameInput;
+
+    [HideInInspector]
+    public string clubName;
+    [HideInInspector]
+    public int clubFlag;
 
     protected override void _OnOpen(params object[] obj)
     {
@@ -29,7 +36,25 @@ public class ClubCreateUIPanel : UIPanelCtrlBase
 
     public void RefreshName(string name, int flag)
     {
+        clubName = name;
+        clubFlag = flag;
         nameLabel.text = name;
         flagLabel.text = flag.ToString();
+        nameInput.value = name;
+    }
+
+    public void OnRefreshNameBtnClick()
+    {
+        ClubCGMessage.CG_ReFresh_Club_Name();
+    }
+
+    public void OnCreateBtnClick()
+    {
+        if (string.IsNullOrEmpty(nameInput.value))
+        {
+            UIPopTipsManager.PopText(StormLocalization.Get("Rename_Null_Name"));
+            return;
+        }
+        ClubCGMessage.CG_Create_Club(nameInput.value, clubFlag);
     }
 }

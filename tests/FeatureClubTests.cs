@@ -45,6 +45,41 @@ public class FeatureClubTests
         Assert.True(panel.allClubObjLst.activeSelf);
     }
 
+    // The create button asks for a proposed name; the create panel shows it, asks for another on
+    // refresh, refuses an emptied name and creates the club with the name typed over it.
+    [Fact]
+    public void CreatePanelShowsTheProposedNameAndCreatesTheClubWithTheTypedOne()
+    {
+        ServerReplies.Start();
+        LoadRole(0);
+        ServerReplies.Table<ClubConstantTemplateVODataCenter>(new ClubConstantTemplateVO { clubConstID = 1, createLv = 30 });
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubCreateUIPanel, true);
+        UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UILogPanel, true);
+
+        ((ClubAddUIPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ClubAddUIPanel)).OnBtnCreatClubClicked();
+        GC_ReFresh_Club_Name_Msg proposed = new GC_ReFresh_Club_Name_Msg { clubName = "Dawn", clubFlag = 3 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_ReFresh_Club_Name), NetMessageType.GC_ReFresh_Club_Name, proposed.Write);
+        ClubCreateUIPanel panel = (ClubCreateUIPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubCreateUIPanel);
+        Assert.True(panel.isUIActive);
+        Assert.Equal("Dawn", panel.nameLabel.text);
+
+        panel.OnRefreshNameBtnClick();
+        GC_ReFresh_Club_Name_Msg other = new GC_ReFresh_Club_Name_Msg { clubName = "Dusk", clubFlag = 5 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_ReFresh_Club_Name), NetMessageType.GC_ReFresh_Club_Name, other.Write);
+        Assert.Equal("Dusk", panel.nameInput.value);
+        Assert.Equal("5", panel.flagLabel.text);
+
+        panel.nameInput.value = "";
+        panel.OnCreateBtnClick();
+        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Create_Club));
+
+        panel.nameInput.value = "Mine";
+        panel.OnCreateBtnClick();
+        GC_Create_Club_Msg created = new GC_Create_Club_Msg { clubId = 9 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Create_Club), NetMessageType.GC_Create_Club, created.Write);
+        Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.UILogPanel));
+    }
+
     // The war info asked for on entering the club; the main war panel shows the two clubs, the
     // player's own on the left, and the round's stage.
     [Fact]
