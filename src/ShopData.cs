@@ -1,9 +1,10 @@
 /// <summary>
 /// One shop entry: its row (tmpl), what the server says about it (mallInfo: times bought, extra
 /// times granted) and num, the purchases still open to the player. shopModel 1 has no limit,
-/// 2 a lifetime limit, 3 a daily and 4 a weekly one.
+/// 2 a lifetime limit, 3 a daily and 4 a weekly one. Shops list their entries in the order of
+/// the row's sort, or of the id where the row gives none.
 /// </summary>
-public class ShopData
+public class ShopData : System.IComparable<ShopData>
 {
 	public int id;
 	public PvPshopTemplateVO tmpl;
@@ -92,6 +93,13 @@ public class ShopData
 			total += price;
 		}
 		return total;
+	}
+
+	public int CompareTo(ShopData other)
+	{
+		int order = tmpl.sort != 0 ? tmpl.sort : id;
+		int otherOrder = other.tmpl.sort != 0 ? other.tmpl.sort : other.id;
+		return order != otherOrder ? order.CompareTo(otherOrder) : id.CompareTo(other.id);
 	}
 
 	public void Buy(int count)

@@ -11,6 +11,69 @@ public class FeatureShopTests
         return Object.Instantiate(FeatureHeroTests.Prefab<T>(), prefab.transform).GetComponent<T>();
     }
 
+    /// <summary>The shop's tabs, as its prefab lists them: gold, discount, gift.</summary>
+    static void ShopTabs()
+    {
+        UITotalShop prefab = FeatureHeroTests.PanelPrefab<UITotalShop>(UIPanelDefine.UITotalShop);
+        if (prefab.tabs.Length == 0)
+        {
+            UIPriceShopTab discount = Tab<UIPriceShopTab>(prefab);
+            for (int i = 0; i < 3; i++)
+            {
+                discount.shopItemList.Add(Object.Instantiate(FeatureHeroTests.Prefab<UIPriceShopItem>(), discount.transform).GetComponent<UIPriceShopItem>());
+            }
+            UIGoldShopTab gold = Tab<UIGoldShopTab>(prefab);
+            gold.shopItemPerfab = FeatureHeroTests.Prefab<UIShopItemDetail>();
+            UIGiftShopTab gift = Tab<UIGiftShopTab>(prefab);
+            FeatureHeroTests.InScrollView(gold.shopItemGrid, 800f);
+            FeatureHeroTests.InScrollView(gift.shopItemGrid, 800f);
+            prefab.tabs = new UIShopTab[] { gold, discount, gift };
+            prefab.tabCtrl.handleObject = prefab.gameObject;
+        }
+    }
+
+    // Job: the gold tab lists its entries in their rows' order; a cell's buy opens the purchase of
+    // a count, which with too few diamonds opens their source instead, else buys; the reply shows
+    // the cell's next price.
+    [Fact]
+    public void GoldTabListsItsEntriesInOrderAndACellBuysACount()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ShopMulBuy, true);
+        UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
+        ServerReplies.Table<PvPshopTemplateVODataCenter>(
+            new PvPshopTemplateVO { ID = 501, shopType = (int)EmShopType.Gold, sellType = (int)EItemType.Diamond, price = 10, sort = 2, shopModel = 3, purchaseQuantity = 3 },
+            new PvPshopTemplateVO { ID = 502, shopType = (int)EmShopType.Gold, sellType = (int)EItemType.Diamond, price = 10, sort = 1, shopModel = 3, purchaseQuantity = 3, isIncreasing = 1, increasingPrice = 5 });
+        GC_Show_Mall_List_Msg list = new GC_Show_Mall_List_Msg();
+        list.mallInfoList.Add(new MallInfo { shopId = 501, mallType = (int)EmShopType.Gold });
+        list.mallInfoList.Add(new MallInfo { shopId = 502, mallType = (int)EmShopType.Gold });
+        MallGCHandler.GC_Show_Mall_List(DataCenterTests.Received(list, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        ShopTabs();
+        UITotalShop shop = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 0);
+        UISuperGrid grid = ((UIGoldShopTab)shop.tabs[0]).shopItemGrid;
+        Assert.Equal(new[] { 502, 501 }, grid.itemInfoList.GetRange(0, 2).ConvertAll(i => ((ShopData)i.mDataBase).id));
+
+        UIShopItemDetail cell = grid.itemObjList[0].GetComponent<UIShopItemDetail>();
+        cell.OnBuyClick();
+        UIShopMulBuyPanel buy = (UIShopMulBuyPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ShopMulBuy);
+        buy.OnAddClick();
+        Assert.Equal("2", buy.numberLabel.text);
+        Assert.Equal("25", buy.costNum.text);
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 24;
+        buy.OnConfirmClick();
+        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen("City/MaterialOriginPanel"));
+        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Buy_Mall));
+
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 25;
+        buy.OnConfirmClick();
+        GC_Buy_Mall_Msg bought = new GC_Buy_Mall_Msg { mallInfo = new MallInfo { shopId = 502, mallType = (int)EmShopType.Gold, buyCount = 2 } };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Buy_Mall), NetMessageType.GC_Buy_Mall, bought.Write);
+        Assert.Equal("20", grid.itemObjList[0].GetComponent<UIShopItemDetail>().costNum.text);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UITotalShop);
+    }
+
     // Job: the shop opened on its discount tab sends the discount shop request; the offers of the
     // reply are kept and shown in the tab's slots, the slots past them hidden.
     [Fact]
@@ -24,22 +87,7 @@ public class FeatureShopTests
             new OnSaleShopTemplateVO { ID = 31, price = 120 },
             new OnSaleShopTemplateVO { ID = 32, price = 450 });
 
-        // The shop's tabs, as its prefab lists them: gold, discount, gift.
-        UITotalShop prefab = FeatureHeroTests.PanelPrefab<UITotalShop>(UIPanelDefine.UITotalShop);
-        if (prefab.tabs.Length == 0)
-        {
-            UIPriceShopTab discount = Tab<UIPriceShopTab>(prefab);
-            for (int i = 0; i < 3; i++)
-            {
-                discount.shopItemList.Add(Object.Instantiate(FeatureHeroTests.Prefab<UIPriceShopItem>(), discount.transform).GetComponent<UIPriceShopItem>());
-            }
-            UIGoldShopTab gold = Tab<UIGoldShopTab>(prefab);
-            UIGiftShopTab gift = Tab<UIGiftShopTab>(prefab);
-            FeatureHeroTests.InScrollView(gold.shopItemGrid, 800f);
-            FeatureHeroTests.InScrollView(gift.shopItemGrid, 800f);
-            prefab.tabs = new UIShopTab[] { gold, discount, gift };
-            prefab.tabCtrl.handleObject = prefab.gameObject;
-        }
+        ShopTabs();
         UITotalShop panel = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 1);
         short serial = ServerReplies.Sent(NetMessageType.CG_Show_SpecialPriceShop);
 
