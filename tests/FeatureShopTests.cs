@@ -74,6 +74,68 @@ public class FeatureShopTests
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UITotalShop);
     }
 
+    // Job: the black market's open tip opens the combined shop on the black market, which asks for
+    // it and lists the goods of its list reply; a buy with too few diamonds opens their source,
+    // else it is sent and its reply marks the row bought; the mystery shop tab asks for its shop.
+    [Fact]
+    public void BlackMarketListsTheGoodsItAskedForAndMarksTheBoughtOne()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        GC_Update_OpenFunction_Msg open = new GC_Update_OpenFunction_Msg();
+        open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = (int)FUN_TYPE.FUN_TPYE_MYSTERY_SHOP });
+        RoleDataCenter.OnNewFunctionOpened(open);
+        ServerReplies.Table<BlackMarketTemplateVODataCenter>(
+            new BlackMarketTemplateVO { ID = 81, itemType = (int)EItemType.Silver, itemNum = 1000, coinType = (int)EItemType.Diamond, price = 50 },
+            new BlackMarketTemplateVO { ID = 82, itemType = (int)EItemType.Silver, itemNum = 3000, coinType = (int)EItemType.Diamond, price = 120 });
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel, true);
+        UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
+        // The combined shop's ten shop tabs; the mystery page's tab bar reports to the page.
+        CombineShopPanel prefab = FeatureHeroTests.PanelPrefab<CombineShopPanel>(UIPanelDefine.CombineShopPanel);
+        UIMysteryShopPanel page = prefab.mysteryShopPanel;
+        if (prefab.rightTabCtrl.cellList.Count == 0)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                prefab.rightTabCtrl.cellList.Add(new GameObject("tab" + i).AddComponent<UITabCellCtrl>());
+                prefab.rightTabCtrl.cellList[i].transform.SetParent(prefab.rightTabCtrl.transform, false);
+            }
+            page.tabCtrl.handleObject = page.gameObject;
+            page.shopItemPerfab = FeatureHeroTests.Prefab<UIMysteryShopItem>();
+            FeatureHeroTests.InScrollView(page.shopItemGrid, 800f);
+        }
+
+        ((UIBlackMarketOpenTipPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.BlackMarketOpenPromptPanel)).OnOpenBlackMarketBtnClick();
+        GC_BlackMarketeer_List_Msg list = new GC_BlackMarketeer_List_Msg();
+        list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 81 });
+        list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 82 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_BlackMarketeer), NetMessageType.GC_BlackMarketeer_List, list.Write);
+        CombineShopPanel shop = (CombineShopPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.CombineShopPanel);
+        UISuperGrid grid = shop.mysteryShopPanel.shopItemGrid;
+        Assert.Equal(2, grid.itemObjList.Count);
+        UIMysteryShopItem row = grid.itemObjList[1].GetComponent<UIMysteryShopItem>();
+        Assert.Equal("120", row.costNum.text);
+        Assert.False(row.boughtObj.activeSelf);
+
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 100;
+        row.OnButtonClick();
+        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen("City/MaterialOriginPanel"));
+        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Buy_BlackMarketeer));
+        UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
+
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 120;
+        row.OnButtonClick();
+        GC_Buy_BlackMarketeer_Msg bought = new GC_Buy_BlackMarketeer_Msg { shopid = 82 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Buy_BlackMarketeer), NetMessageType.GC_Buy_BlackMarketeer, bought.Write);
+        Assert.True(grid.itemObjList[1].GetComponent<UIMysteryShopItem>().boughtObj.activeSelf);
+        Assert.False(grid.itemObjList[0].GetComponent<UIMysteryShopItem>().boughtObj.activeSelf);
+
+        shop.mysteryShopPanel.tabCtrl.SelectTab(0);
+        ServerReplies.Sent(NetMessageType.CG_Show_MysteryShop);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel);
+    }
+
     // Job: the shop opened on its discount tab sends the discount shop request; the offers of the
     // reply are kept and shown in the tab's slots, the slots past them hidden.
     [Fact]
