@@ -38,6 +38,7 @@ public class CompetitionMainFieldPage : MonoBehaviour
 	{
 		DynamicDataCenter.RemoveCallBack(EmDataType.Competition_Status, OnStatusChange);
 		DynamicDataCenter.RemoveCallBack(EmDataType.Competition_SignState, OnStatusChange);
+		DynamicDataCenter.RemoveCallBack(EmDataType.Competition_TodayKnockout, ShowTop8Data);
 
 		top8Ctrl.gameObject.SetActive(false);
 

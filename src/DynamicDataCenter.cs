@@ -4,23 +4,20 @@ using System.Collections.Generic;
 /// Hands server replies to the panels that wait for them, keyed by EmDataType. A panel asks with
 /// RequestData (and sends its own request message); the GC handler passes the reply to
 /// ReceiveData, which keeps it and calls every callback registered for that key. A callback
-/// registered without the lasting flag is called once and then dropped.
+/// stays, and hears each later reply, until RemoveCallBack, RemoveDataAndRelatedCallBack or
+/// RemoveAllData removes it; panels register theirs on opening and remove them on closing.
 /// </summary>
 public class DynamicDataCenter
 {
     public delegate void DataReceiveDelegate(params object[] objs);
 
-    private class CallBackInfo
-    {
-        public DataReceiveDelegate callBack;
-        public bool lasting;
-    }
-
     private static Dictionary<EmDataType, object[]> dataMap = new Dictionary<EmDataType, object[]>();
-    private static Dictionary<EmDataType, List<CallBackInfo>> callBackMap = new Dictionary<EmDataType, List<CallBackInfo>>();
+    private static Dictionary<EmDataType, List<DataReceiveDelegate>> callBackMap = new Dictionary<EmDataType, List<DataReceiveDelegate>>();
 
     /// <summary>
     /// Registers callBack for type. Data already received for type is handed over at once.
+    /// Callers pass lasting (true) for a listener they keep until they remove it, which is how
+    /// every callback is kept, so the flag changes nothing.
     /// </summary>
     public static void RequestData(EmDataType type, DataReceiveDelegate callBack, bool lasting = false)
     {
@@ -28,28 +25,20 @@ public class DynamicDataCenter
         {
             return;
         }
-        List<CallBackInfo> list;
+        List<DataReceiveDelegate> list;
         if (!callBackMap.TryGetValue(type, out list))
         {
-            list = new List<CallBackInfo>();
+            list = new List<DataReceiveDelegate>();
             callBackMap.Add(type, list);
         }
-        CallBackInfo info = list.Find(c => c.callBack == callBack);
-        if (info == null)
+        if (!list.Contains(callBack))
         {
-            info = new CallBackInfo();
-            info.callBack = callBack;
-            list.Add(info);
+            list.Add(callBack);
         }
-        info.lasting = info.lasting || lasting;
 
         object[] data;
         if (dataMap.TryGetValue(type, out data))
         {
-            if (!info.lasting)
-            {
-                list.Remove(info);
-            }
             callBack(data);
         }
     }
@@ -65,26 +54,25 @@ public class DynamicDataCenter
         }
         dataMap[type] = data;
 
-        List<CallBackInfo> list;
+        List<DataReceiveDelegate> list;
         if (!callBackMap.TryGetValue(type, out list) || list.Count == 0)
         {
             return;
         }
         // A callback may register or remove callbacks, so the loop runs over a copy.
-        CallBackInfo[] calls = list.ToArray();
-        list.RemoveAll(c => !c.lasting);
+        DataReceiveDelegate[] calls = list.ToArray();
         for (int i = 0; i < calls.Length; i++)
         {
-            calls[i].callBack(data);
+            calls[i](data);
         }
     }
 
     public static void RemoveCallBack(EmDataType type, DataReceiveDelegate callBack)
     {
-        List<CallBackInfo> list;
+        List<DataReceiveDelegate> list;
         if (callBackMap.TryGetValue(type, out list))
         {
-            list.RemoveAll(c => c.callBack == callBack);
+            list.Remove(callBack);
         }
     }
 

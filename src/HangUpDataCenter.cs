@@ -33,6 +33,7 @@ public class HangUpDataCenter
 		data.switchTime = msg.switchTime;
 		data.awardRes = msg.res;
 		data.awardItems = msg.items;
+		DynamicDataCenter.ReceiveData(EmDataType.HangUpWaveUpdate, msg);
 		DynamicDataCenter.ReceiveData(EmDataType.HangUpRefresh, msg);
 	}
 

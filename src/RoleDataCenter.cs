@@ -122,6 +122,7 @@ public class RoleDataCenter
 		{
 			openedFunctionIds.Add(bean.openFunctionId);
 		}
+		DynamicDataCenter.ReceiveData(EmDataType.NEW_FUNCTION_OPEN, msg);
 	}
 
 	public static bool IsFunctionOpened(int functionId)

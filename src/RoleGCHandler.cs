@@ -159,6 +159,7 @@ public class RoleGCHandler
     public static void GC_Get_AdvFigure(GC_Get_AdvFigure_Msg msg)
     {
         ActivitydataCenter.CurremtAdvFigureList = msg.advFigureList;
+        DynamicDataCenter.ReceiveData(EmDataType.Get_AdvFigure, msg);
     }
 
     /// <summary>

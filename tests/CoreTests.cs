@@ -58,30 +58,31 @@ public class CoreTests
         }
     }
 
-    // A callback asked for without the lasting flag hears one reply; a lasting one hears each
-    // reply until it is removed; a reply with an error code reaches neither.
+    // A callback, asked for with the lasting flag or without, hears each reply until it is
+    // removed; a reply with an error code reaches none.
     [Fact]
-    public void OneShotCallbackHearsOneReplyLastingOneHearsEachUntilRemoved()
+    public void CallbackHearsEachReplyUntilRemoved()
     {
         DynamicDataCenter.RemoveAllData();
-        int oneShot = 0;
+        int plain = 0;
         int lasting = 0;
-        DynamicDataCenter.DataReceiveDelegate lastingCallback = p => lasting++;
-        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => oneShot++);
-        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, lastingCallback, true);
+        DynamicDataCenter.DataReceiveDelegate plainCallback = p => plain++;
+        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, plainCallback);
+        DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => lasting++, true);
 
         ServerReplies(Reply(11, 1, 1));
-        Assert.Equal(0, oneShot);
+        Assert.Equal(0, plain);
         Assert.Equal(0, lasting);
 
         ServerReplies(Reply(0, 1, 1));
         ServerReplies(Reply(0, 2, 1));
-        Assert.Equal(1, oneShot);
+        Assert.Equal(2, plain);
         Assert.Equal(2, lasting);
 
-        DynamicDataCenter.RemoveCallBack(EmDataType.MYSTERY_SHOP_SHOW, lastingCallback);
+        DynamicDataCenter.RemoveCallBack(EmDataType.MYSTERY_SHOP_SHOW, plainCallback);
         ServerReplies(Reply(0, 3, 1));
-        Assert.Equal(2, lasting);
+        Assert.Equal(2, plain);
+        Assert.Equal(3, lasting);
     }
 
     // Data already received is handed to a later request at once.

@@ -11,10 +11,10 @@ public class FeatureArtifactTests
         return new ArtifactData { artifactKey = key, artifactId = id, artifactGrade = grade, heroKey = heroKey };
     }
 
-    // Job: the artifact list that answers a hero's wearing an artifact reaches the data center,
-    // the worn one first, and the artifact bag lists them in that order.
+    // Job: the artifact lists that answer a hero's wearing an artifact reach the data center, the
+    // worn one first, and the artifact bag, open the while, redraws with each: it lists the second.
     [Fact]
-    public void TheArtifactListReachesTheDataCenterAndTheArtifactBagWornFirst()
+    public void TheArtifactListsReachTheDataCenterAndTheOpenArtifactBagWornFirst()
     {
         ServerReplies.Start();
         ArtifactDataCenter.RemoveAllDatas();
@@ -23,21 +23,22 @@ public class FeatureArtifactTests
             new ArtifactTemplateVO { artifactID = 61, artifactName = "artifact_61" },
             new ArtifactTemplateVO { artifactID = 62, artifactName = "artifact_62" });
         ServerReplies.Table<ArtifactGradeTemplateVODataCenter>(new ArtifactGradeTemplateVO { ID = 1, grade = 1 }, new ArtifactGradeTemplateVO { ID = 3, grade = 3 });
-
-        ArtifactCGMessage.CG_Equip_Artifact(5001, 702);
-        short serial = ServerReplies.Sent(NetMessageType.CG_Equip_Artifact);
-        GC_Show_Artifact_List_Msg reply = new GC_Show_Artifact_List_Msg { feedback = BagDataCenter.FeedBackSuccess };
-        reply.showArtifactList.Add(Artifact(701, 61, 3, 0));
-        reply.showArtifactList.Add(Artifact(702, 62, 1, 5001));
-        ServerReplies.Answer(serial, NetMessageType.GC_Show_Artifact_List, reply.Write);
-
-        Assert.Equal(new long[] { 702, 701 }, ArtifactDataCenter.GetServerArtifactList().ConvertAll(a => a.artifactBagInfo.artifactKey));
-
         UIArtifactBagPanel prefab = FeatureHeroTests.PanelPrefab<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
         FeatureHeroTests.InScrollView(prefab.grid, 800f);
         prefab.artifactBagItem = FeatureHeroTests.Prefab<ArtifactDetailedItemCtrl>();
         UIArtifactBagPanel panel = FeatureHeroTests.Open<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
 
+        ArtifactCGMessage.CG_Equip_Artifact(5001, 701);
+        GC_Show_Artifact_List_Msg reply = new GC_Show_Artifact_List_Msg { feedback = BagDataCenter.FeedBackSuccess };
+        reply.showArtifactList.Add(Artifact(701, 61, 3, 0));
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Equip_Artifact), NetMessageType.GC_Show_Artifact_List, reply.Write);
+        Assert.Single(panel.grid.itemObjList);
+
+        ArtifactCGMessage.CG_Equip_Artifact(5001, 702);
+        reply.showArtifactList.Add(Artifact(702, 62, 1, 5001));
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Equip_Artifact), NetMessageType.GC_Show_Artifact_List, reply.Write);
+
+        Assert.Equal(new long[] { 702, 701 }, ArtifactDataCenter.GetServerArtifactList().ConvertAll(a => a.artifactBagInfo.artifactKey));
         Assert.Equal(2, panel.grid.itemObjList.Count);
         ArtifactDetailedItemCtrl first = panel.grid.itemObjList[0].GetComponent<ArtifactDetailedItemCtrl>();
         Assert.Equal(702, first.artifactDataInfo.artifactBagInfo.artifactKey);

@@ -6,11 +6,8 @@ using Xunit;
 [Collection("Game")]
 public class FeatureFbTests
 {
-    // Job: a level's record comes with the level info reply to the request the level panel makes;
-    // a sweep's reply (a fast war end) raises the wave's stars there, and opens the sweep result
-    // panel, which lists one row per run.
-    [Fact]
-    public void LevelInfoAndSweepRepliesFillTheBattleFieldAndTheSweepPanel()
+    /// <summary>Starts the server replies with a level-30 role that has reached wave 10103.</summary>
+    static void StartWithRole()
     {
         ServerReplies.Start();
         BattleFieldDataCenter.RemoveAllDatas();
@@ -18,6 +15,15 @@ public class FeatureFbTests
         role.roleInfoBean.lv = 30;
         role.roleWarBean.maxWave = 10103;
         RoleDataCenter.SetRoleInfo(role);
+    }
+
+    // Job: a level's record comes with the level info reply to the request the level panel makes;
+    // a sweep's reply (a fast war end) raises the wave's stars there, and opens the sweep result
+    // panel, which lists one row per run.
+    [Fact]
+    public void LevelInfoAndSweepRepliesFillTheBattleFieldAndTheSweepPanel()
+    {
+        StartWithRole();
 
         BattleFieldDataCenter.IsExistLevelInfo(101);
         short serial = ServerReplies.Sent(NetMessageType.CG_War_Info);
@@ -75,5 +81,42 @@ public class FeatureFbTests
 
         BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10351, star = 3, num = 1 });
         Assert.Null(BattleFieldDataCenter.GetLevelInfo(103));
+    }
+    // Job: the level panel opens on a wave and opens its wave panel, which asks for the hang-up
+    // info; the reply's idle wave becomes the wave the panel fights, with its attempts shown.
+    [Fact]
+    public void TheHangUpReplyGivesTheWavePanelTheWaveToFight()
+    {
+        StartWithRole();
+        DynamicDataCenter.RemoveAllData();
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
+        if (AssetBundleLoader.GetInstance() == null)
+        {
+            new GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
+        }
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10101, levelID = 101, rePlayTimes = 5 },
+            new BattleNormalSetVO { waveID = 10102, levelID = 101, rePlayTimes = 5 });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 101 });
+        ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1 });
+        ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
+        FbWaveDetailPanel prefab = FeatureHeroTests.PanelPrefab<FbWaveDetailPanel>(UIPanelDefine.FbWaveDetailPanel);
+        FeatureHeroTests.InScrollView(prefab.waveListGrid, 800f);
+        if (prefab.mask.GetComponent<UICustomEventTriger>() == null)
+        {
+            prefab.mask.AddComponent<UICustomEventTriger>();
+            prefab.nextChapterBtn.gameObject.AddComponent<TweenAlpha>();
+        }
+
+        FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
+        GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
+        level.WaveInfoList.Add(new WaveInfo { waveId = 10102, star = 3, num = 1 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_War_Info), NetMessageType.GC_War_Info, level.Write);
+        FbWaveDetailPanel panel = (FbWaveDetailPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.FbWaveDetailPanel);
+        Assert.True(panel.isUIActive);
+
+        GC_On_Hook_Info_Msg hangUp = new GC_On_Hook_Info_Msg { waveId = 10102 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_On_Hook_Info), NetMessageType.GC_On_Hook_Info, hangUp.Write);
+
+        Assert.Equal("4/5", panel.lblCanFightTimes.text);
     }
 }
