@@ -3,5 +3,5 @@
 /// </summary>
 public enum ActivityRewardState
 {
-    STATE_ALREADY_GIVEN = 0,
+    STATE_ALREADY_GIVEN = 1,
 }

@@ -56,6 +56,6 @@ public enum ActivityType
     QQGAME_SPECIALGIFT = 50,
     QQGAME_LEVELUP = 51,
     QQZONE_DAILY = 52,
-    QQZONE_NEWBIE = 53,
+    QQZONE_NEWBIE = 383,
     QQZONE_UPGRADE = 54,
 }

@@ -3,10 +3,10 @@
 /// </summary>
 public enum ActivtyTemplateType
 {
-    Exchange = 0,
+    Exchange = 3,
     Common = 1,
     CommonWithProgressBar = 2,
-    Daily = 3,
+    Daily = 0,
     Jump = 4,
     DailyRecharge = 5,
     GrowUpGiftBag = 6,

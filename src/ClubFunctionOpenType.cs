@@ -3,5 +3,5 @@
 /// </summary>
 public enum ClubFunctionOpenType
 {
-    Club_Fight = 0,
+    Club_Fight = (int)EmClubFunctionID.Fight,
 }

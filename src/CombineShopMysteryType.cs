@@ -3,5 +3,5 @@
 /// </summary>
 public enum CombineShopMysteryType
 {
-    BLACKMARKET = 0,
+    BLACKMARKET = 1,
 }

@@ -3,11 +3,11 @@
 /// </summary>
 public enum CombineShopType
 {
-    MINESHOP = 0,
     MYSTERSHOP = 1,
     CLUBSHOP = 2,
-    ROULETTESHOP = 3,
     SHAKEDICESHOP = 4,
-    LADDERMEDALSHOP = 5,
-    ALTARSHOP = 6,
+    ROULETTESHOP = 5,
+    MINESHOP = 6,
+    LADDERMEDALSHOP = 8,
+    ALTARSHOP = 9,
 }

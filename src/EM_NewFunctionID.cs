@@ -4,5 +4,5 @@
 public enum EM_NewFunctionID
 {
     Artifact_One = 0,
-    ArtifactRefine = 1,
+    ArtifactRefine = 35,
 }

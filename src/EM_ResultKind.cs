@@ -3,6 +3,6 @@
 /// </summary>
 public enum EM_ResultKind
 {
-    ornamentDebris = 0,
-    LadderMatchIntegral = 1,
+    ornamentDebris = (int)EItemType.ornaments,
+    LadderMatchIntegral = (int)EItemType.LadderMatchScore,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmActivityModeStyle
 {
-    EachActivityExchange = 0,
+    EachActivityExchange = 2,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmDiamondOpenType
 {
-    TYPE_MIANZHANQUAN = 0,
+    TYPE_MIANZHANQUAN = (int)EItemType.NormalItem,
 }

@@ -3,11 +3,14 @@
 /// </summary>
 public enum EmEquipAttType
 {
-    Vit = 0,
-    Agility = 1,
-    Attack = 2,
-    Def = 3,
-    Hp = 4,
-    speedAttack = 5,
-    Speed = 6,
+    Attack = 1,
+    Def = 2,
+    Hp = 3,
+    speedAttack = 11,
+    Speed = 12,
+    /// <summary>
+    /// Vit and Agility show no value, as kind 106 does in UIArtifactRefineProperty.
+    /// </summary>
+    Vit = 106,
+    Agility = 106,
 }

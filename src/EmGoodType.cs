@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmGoodType
 {
-    Gold = 0,
-    Diamond = 1,
+    Gold = (int)EItemType.Silver,
+    Diamond = (int)EItemType.Diamond,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmHeroAttriShowType
 {
-    Preview = 0,
-    Preview_Fragment = 1,
+    Preview_Fragment = 0,
+    Preview = 1,
 }

@@ -3,9 +3,9 @@
 /// </summary>
 public enum EmHeroAttribute
 {
-    attrForceAttack = 0,
-    attrMaxHp = 1,
-    attrSpeed = 2,
-    attrPhysDefence = 3,
-    attrMagDefece = 4,
+    attrForceAttack = 1,
+    attrMaxHp = 2,
+    attrSpeed = 3,
+    attrPhysDefence = 4,
+    attrMagDefece = 5,
 }

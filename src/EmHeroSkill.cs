@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmHeroSkill
 {
-    PVE = 0,
-    PVP = 1,
+    PVE = 1,
+    PVP = 2,
 }

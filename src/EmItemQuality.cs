@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmItemQuality
 {
-    Purple = 0,
+    Purple = 3,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmItemType
 {
-    EmChest = 0,
+    EmChest = (int)EItemType.GoodieBag,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmLotteryFreeType
 {
-    EmInTimeCD = 0,
-    EmRechargeCD = 1,
+    EmInTimeCD = 1,
+    EmRechargeCD = 2,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmMainfunctionID
 {
-    EmMainActive = 0,
-    EmMainGetVIP = 1,
+    EmMainActive = (int)EmFunctionID.Activity,
+    EmMainGetVIP = (int)EmFunctionID.OperationActivity,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmOpenFunctionID
 {
-    SDK_Switch = 0,
-    PayType = 1,
+    SDK_Switch = (int)EmFunctionID.JUHE_IOS_CHARGE,
+    PayType = (int)EmFunctionID.JUHE_PANEL_OPEN,
 }

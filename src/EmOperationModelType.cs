@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmOperationModelType
 {
-    Exchange = 0,
+    Exchange = (int)ActivtyTemplateType.Exchange,
 }

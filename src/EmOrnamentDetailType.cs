@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmOrnamentDetailType
 {
-    TO_UP = 0,
+    TO_UP = 3,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmOrnamentType
 {
-    Jewel = 0,
+    Jewel = (int)EmEquipPosition.JINGYANSHIPING,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmOrnamentsType
 {
-    JINGMAO = 0,
+    JINGMAO = (int)EmEquipPosition.JINGYANSHIPING,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmQualityType
 {
-    GREEN = 0,
+    GREEN = 2,
 }

@@ -4,5 +4,5 @@
 public enum EmShopModel
 {
     EmGroceryNotLimit = 1,
-    monthCard_shop = 5,
+    monthCard_shop = 2,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmSpecialPriceShopType
 {
-    ClubShop = 0,
+    ClubShop = SpecialPriceShopGCHandler.ClubSpecialShop,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum EmStrengthEnergySubType
 {
-    Strength = 0,
+    Strength = 5,
     Energy = 1,
 }

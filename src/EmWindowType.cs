@@ -3,5 +3,5 @@
 /// </summary>
 public enum EmWindowType
 {
-    Hero = 0,
+    Hero = (int)EItemType.Hero,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EnumItemType
 {
-    Material = 0,
+    Material = (int)EItemType.InstanceMaterial,
 }

@@ -3,10 +3,10 @@
 /// </summary>
 public enum EquipPropType
 {
-    GeneralAddCrit = 0,
-    GeneralAddHit = 1,
-    SpecialXImmuneAduiDamage = 2,
-    SpecialXImmuneSpellDamage = 3,
+    GeneralAddCrit = 4,
+    GeneralAddHit = 7,
+    SpecialXImmuneAduiDamage = 101,
+    SpecialXImmuneSpellDamage = 102,
     SpecialXAddSpellDamagePer = 4,
     SpecialXAddReduceCritResistPer = 5,
 }

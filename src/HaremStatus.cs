@@ -3,5 +3,5 @@
 /// </summary>
 public enum HaremStatus
 {
-    HAREM_IN_BATTLE_YES = 0,
+    HAREM_IN_BATTLE_YES = 1,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum ItemTypeEnum
 {
-    Synthese = 0,
-    HeroGiftBag = 1,
+    Synthese = (int)EItemType.SyntheseItem,
+    HeroGiftBag = (int)EItemType.HeroGiftBag,
 }

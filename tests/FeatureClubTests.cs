@@ -45,8 +45,9 @@ public class FeatureClubTests
         Assert.True(panel.allClubObjLst.activeSelf);
     }
 
-    // The war info asked for on entering the club; the main war panel shows the two clubs, the
-    // player's own on the left, and the round's stage.
+    // The war info asked for on entering the club; a running war (status 2) opens the main war
+    // panel from the club war building, showing the two clubs, the player's own on the left, and
+    // the round's stage.
     [Fact]
     public void ClubWarInfoReplyPutsTheOwnClubLeftAndThePanelShowsTheStage()
     {
@@ -54,8 +55,9 @@ public class FeatureClubTests
         LoadRole(5);
         ClubDataCenter.RemoveAllData();
         ClubWarDataCenter.RemoveAllData();
-        ClubDataCenter.clubInfo = new MyClubInfoBean { id = 5 };
+        ClubDataCenter.clubInfo = new MyClubInfoBean { id = 5, lv = 3 };
         ServerReplies.Table<ClubTemplateVODataCenter>(new ClubTemplateVO { clubLevel = 3, clubNum = 30 }, new ClubTemplateVO { clubLevel = 4, clubNum = 40 });
+        ServerReplies.Table<ClubFunctionTemplateVODataCenter>(new ClubFunctionTemplateVO { functionID = (int)EmClubFunctionID.Fight, openLv = 2 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubWarMainPanel, true);
 
         ClubfightCGMessage.CG_Show_Club_Fight_Info((int)ClubWarInfoType.WarInfomation, true);
@@ -65,7 +67,14 @@ public class FeatureClubTests
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Club_Fight_Info), NetMessageType.GC_Show_Club_Fight_Info, info.Write);
 
         Assert.True(ClubWarDataCenter.IsMyClubInMatch());
-        ClubWarMainPanel panel = (ClubWarMainPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ClubWarMainPanel);
+        LevelManagerClub club = new UnityEngine.GameObject("LevelManagerClub").AddComponent<LevelManagerClub>();
+        IrregularObject building = new UnityEngine.GameObject("ClubWar").AddComponent<IrregularObject>();
+        building.buldingName = EmBuildingName.ClubWar;
+        building.functionID = (int)EmClubFunctionID.Fight;
+        club.OnBuildingPress(building, true);
+        club.OnBuildingClick();
+        ClubWarMainPanel panel = (ClubWarMainPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubWarMainPanel);
+        Assert.True(panel != null && panel.isUIActive);
         Assert.Equal("Ours", panel.myClubNameCtrl.nameLabel.text);
         Assert.Equal("12/30", panel.myClubNameCtrl.memberNumberLabel.text);
         Assert.Equal("Rivals", panel.enemyClubNameCtrl.nameLabel.text);
