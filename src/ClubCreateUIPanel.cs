@@ -15,8 +15,6 @@ public class ClubCreateUIPanel : UIPanelCtrlBase
     public UIInput nameInput;
 
     [HideInInspector]
-    public string clubName;
-    [HideInInspector]
     public int clubFlag;
 
     protected override void _OnOpen(params object[] obj)
@@ -36,7 +34,6 @@ public class ClubCreateUIPanel : UIPanelCtrlBase
 
     public void RefreshName(string name, int flag)
     {
-        clubName = name;
         clubFlag = flag;
         nameLabel.text = name;
         flagLabel.text = flag.ToString();
