@@ -93,16 +93,6 @@ public class FeatureHeroTests
         Assert.Equal(7, (int)HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData.lv);
         Assert.Equal(2, HeroDataCenter.GetHeroListCount());
 
-        UIHeroPanel prefab = PanelPrefab<UIHeroPanel>(UIPanelDefine.HeroPanel);
-        foreach (GameObject sortBtn in new[] { prefab.SortBtnPower, prefab.SortBtnLv, prefab.SortBtnStar, prefab.SortBtnTime })
-        {
-            Child(sortBtn, "select");
-            sortBtn.AddComponent<UIButton3>();
-        }
-        InScrollView(prefab.heroListGrid, 800f);
-        InScrollView(prefab.debrisListGrid, 800f);
-        prefab.prefabHeroListItemCtrl = Prefab<HeroListItemCtrl>();
-        WithStars(prefab.prefabHeroListItemCtrl);
         UIHeroPanel panel = Open<UIHeroPanel>(UIPanelDefine.HeroPanel);
 
         Assert.Equal(2, panel.heroListGrid.itemObjList.Count);

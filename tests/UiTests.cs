@@ -95,23 +95,15 @@ public class UiTests
         Assert.Equal(3, list.itemList.Count);
     }
 
+    // Job (picker, through the team-fighting create-team panel): the wave picker shows waves 1 to 10
+    // from the shipped row prefab with wave 4 in the centre.
     [Fact]
     public void PickerCentresTheChosenRowFollowsADragAndSettlesOnARow()
     {
-        GameObject template = new GameObject("TeamFightingCreateItem");
-        UITeamFightingCreateItemCtrl itemTemplate = template.AddComponent<UITeamFightingCreateItemCtrl>();
-        itemTemplate.lblContent = Label(template, "Content");
-
-        UIScrollPickerCtrl picker = new GameObject("WavePicker").AddComponent<UIScrollPickerCtrl>();
-        picker.itemHeight = 60f;
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TeamFightingCreateTeamPanel, true);
+        UIScrollPickerCtrl picker = FeatureHeroTests.Open<UITeamFightingCreateTeamPanel>(UIPanelDefine.TeamFightingCreateTeamPanel).waveScrollPiecker;
         List<int> changes = new List<int>();
         picker.onSelectChanged = (item, index) => changes.Add(index);
-        List<string> waves = new List<string>();
-        for (int i = 1; i <= 10; i++)
-        {
-            waves.Add(i.ToString());
-        }
-        picker.Set(waves, template, 3);
         PlayerLoop.RunFrame(0.02f);
 
         Assert.Equal(3, picker.selectIndex);
@@ -124,7 +116,7 @@ public class UiTests
         picker.gameObject.SendMessage("OnDrag", new Vector2(0f, 100f));
         picker.gameObject.SendMessage("OnPress", false);
         Assert.Equal(5, picker.selectIndex);
-        Assert.Equal(new List<int> { 3, 5 }, changes);
+        Assert.Equal(new List<int> { 5 }, changes);
         Assert.False(picker.itemList[3].isSelected);
         for (int i = 0; i < 60; i++)
         {
@@ -152,8 +144,6 @@ public class UiTests
             new TeamFightingTemplateVO { id = 201, teamType = 2, battleOrder = 1, openWeek = todayInTable, teamNameId1 = "Team2" },
             new TeamFightingTemplateVO { id = 301, teamType = 3, battleOrder = 1, openWeek = otherDay, teamNameId1 = "Team3" });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TeamFightingMainPanel, true);
-        FeatureHeroTests.PanelPrefab<UITeamFightingMainPanel>(UIPanelDefine.TeamFightingMainPanel).instanceItemPrefab =
-            FeatureHeroTests.Prefab<UITeamFightingMainItemCtrl>();
 
         UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TeamFightingMainPanel);
         UIScrollLoopCtrl loop = ((UITeamFightingMainPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.TeamFightingMainPanel)).scrollLoopCtrl;
