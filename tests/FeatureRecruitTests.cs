@@ -38,19 +38,6 @@ public class FeatureRecruitTests
         ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, pubRecruitItem = 1, pubRecruitDiamond = 1 });
         ServerReplies.Table<RecruitycleTemplateVODataCenter>(new RecruitycleTemplateVO { ID = 21, willBe = "recruit_cycle_21" });
 
-        UIRecruitPanel prefab = FeatureHeroTests.PanelPrefab<UIRecruitPanel>(UIPanelDefine.RecruitPanel);
-        prefab.seniorRecruit.recruitOnceID = EmRecruitType.Senior;
-        prefab.seniorRecruit.recruitTenTimesID = EmRecruitType.Senior10;
-        // The page's twelve runes, four lit at random on each opening.
-        if (prefab.runes.Length == 0)
-        {
-            GameObject rune = FeatureHeroTests.Prefab<UIRecruitRune>();
-            prefab.runes = new UIRecruitRune[12];
-            for (int i = 0; i < prefab.runes.Length; i++)
-            {
-                prefab.runes[i] = Object.Instantiate(rune, prefab.transform).GetComponent<UIRecruitRune>();
-            }
-        }
         UIRecruitPanel panel = FeatureHeroTests.Open<UIRecruitPanel>(UIPanelDefine.RecruitPanel);
         short serial = ServerReplies.Sent(NetMessageType.CG_Show_Recruit);
 
