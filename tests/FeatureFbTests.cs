@@ -26,7 +26,6 @@ public class FeatureFbTests
         ServerReplies.Answer(serial, NetMessageType.GC_War_Info, level.Write);
         Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).star);
 
-        FeatureHeroTests.PanelPrefab<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").resultItemPrefab = FeatureHeroTests.Prefab<FbSaoDangResultUIItem>();
         WarCGMessage.CG_War_Sweeps(1, 10103, 2, true);
         serial = ServerReplies.Sent(NetMessageType.CG_War_Sweeps);
         GC_War_End_Msg end = new GC_War_End_Msg { waveId = 10103, isFast = 1, win = 1, star = 3, num = 2 };

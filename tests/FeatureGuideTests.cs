@@ -27,12 +27,6 @@ public class FeatureGuideTests
                 openArgument = 10050, finishArgument = 10050, tipText = 10000 + 31 });
         ServerReplies.Table<DialogueTemplateVODataCenter>(new DialogueTemplateVO { ID = 31, textID = "Guide_Tip_Tower" });
 
-        BeginnersGuidePanel prefab = Resources.Load<BeginnersGuidePanel>(UIPanelDefine.PathPanelPrefab + UIPanelDefine.BeginnersGuidePanel);
-        if (prefab.guidePointer.maskBg.GetComponent<BoxCollider>() == null)
-        {
-            prefab.guidePointer.maskBg.AddComponent<BoxCollider>();
-        }
-
         RoleCGMessage.CG_Loading_Role(true);
         GC_Load_Newguide_Msg state = new GC_Load_Newguide_Msg { step = 200, detailedStep = 2 };
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Loading_Role), NetMessageType.GC_Load_Newguide, state.Write);

@@ -162,7 +162,6 @@ public class FeaturePvpTests
         UILabberMatchPanel panel = LadderPanel();
         const string goHigher = "City/UILadderMatchPanel_GoHigher";
         UIPanelManagerLocal.instance.ClosePanel(goHigher, true);
-        FeatureHeroTests.PanelPrefab<UILadderMatchPageDanUpAndNewOpen>(goHigher);
 
         OpenLadder(300);
         OpenLadder(450);

@@ -6,11 +6,6 @@ using Xunit;
 [Collection("Game")]
 public class FeatureShopTests
 {
-    static T Tab<T>(UITotalShop prefab) where T : UIShopTab
-    {
-        return Object.Instantiate(FeatureHeroTests.Prefab<T>(), prefab.transform).GetComponent<T>();
-    }
-
     // Job: the shop opened on its discount tab sends the discount shop request; the offers of the
     // reply are kept and shown in the tab's slots, the slots past them hidden.
     [Fact]
@@ -24,22 +19,6 @@ public class FeatureShopTests
             new OnSaleShopTemplateVO { ID = 31, price = 120 },
             new OnSaleShopTemplateVO { ID = 32, price = 450 });
 
-        // The shop's tabs, as its prefab lists them: gold, discount, gift.
-        UITotalShop prefab = FeatureHeroTests.PanelPrefab<UITotalShop>(UIPanelDefine.UITotalShop);
-        if (prefab.tabs.Length == 0)
-        {
-            UIPriceShopTab discount = Tab<UIPriceShopTab>(prefab);
-            for (int i = 0; i < 3; i++)
-            {
-                discount.shopItemList.Add(Object.Instantiate(FeatureHeroTests.Prefab<UIPriceShopItem>(), discount.transform).GetComponent<UIPriceShopItem>());
-            }
-            UIGoldShopTab gold = Tab<UIGoldShopTab>(prefab);
-            UIGiftShopTab gift = Tab<UIGiftShopTab>(prefab);
-            FeatureHeroTests.InScrollView(gold.shopItemGrid, 800f);
-            FeatureHeroTests.InScrollView(gift.shopItemGrid, 800f);
-            prefab.tabs = new UIShopTab[] { gold, discount, gift };
-            prefab.tabCtrl.handleObject = prefab.gameObject;
-        }
         UITotalShop panel = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 1);
         short serial = ServerReplies.Sent(NetMessageType.CG_Show_SpecialPriceShop);
 

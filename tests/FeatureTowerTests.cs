@@ -36,7 +36,6 @@ public class FeatureTowerTests
     {
         ServerReplies.Start();
         WarhighestDataCenter.RemoveAllDatas();
-        FeatureHeroTests.PanelPrefab<WarhighestPveUIpanel>(UIPanelDefine.WarHighestPVEPanel);
         WarhighestPveUIpanel panel = (WarhighestPveUIpanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WarHighestPVEPanel);
         WarhighestCGMessage.CG_WarHighest_Enter(true);
         short serial = ServerReplies.Sent(NetMessageType.CG_WarHighest_Enter);
