@@ -19,7 +19,6 @@ public class StartTests
     public void TheGameStartsLogsInAndReachesTheCity()
     {
         string root = RepoRoot();
-        string streaming = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
         string oldStreaming = Application.streamingAssetsPath;
         string oldPersistent = Application.persistentDataPath;
         GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
@@ -29,15 +28,7 @@ public class StartTests
         server.Start(port);
         try
         {
-            Directory.CreateDirectory(Path.Combine(streaming, "persistent"));
-            foreach (string f in Directory.GetFiles(Path.Combine(root, "Assets", "StreamingAssets")))
-            {
-                File.Copy(f, Path.Combine(streaming, Path.GetFileName(f)));
-            }
-            string setting = Path.Combine(streaming, AssetBundlePath.SETTING_FILE);
-            File.WriteAllText(setting, File.ReadAllText(setting).Replace("127.0.0.1:" + GameServer.DefaultPort + "/", "127.0.0.1:" + port + "/"));
-            Application.streamingAssetsPath = streaming;
-            Application.persistentDataPath = Path.Combine(streaming, "persistent");
+            UseShippedAssets(port);
 
             // Splash, settings and server info, language and tables, then the login scene's login panel.
             main = Host.LoadFirstScene(Path.Combine(root, "start", "FirstScene.json"));
@@ -84,20 +75,69 @@ public class StartTests
             Assert.False(LoadingManager.IsLoading());
             Assert.Equal("tester", RoleDataCenter.roleInfoData.roleInfoBean.name);
             Assert.Equal(long.Parse(userId), RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
+
+            // A tap on a locked city building: its function's tip shows on the first scene's tips,
+            // and a flying tip rises from the fly-tip prefab.
+            ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = FunctionID.FunctionID_22, clickTips = "DailyInstance_BoughtTimes" });
+            IrregularObject building = new GameObject("CityKunLunMirror").AddComponent<IrregularObject>();
+            building.buldingName = EmBuildingName.CityKunLunMirror;
+            building.functionID = FunctionID.FunctionID_22;
+            building.OnPressEvent(true);
+            building.OnClick();
+            PopTipsCtrl tip = UIPopTipsManager.instance.popTipsCtrl;
+            Assert.True(tip.gameObject.activeInHierarchy);
+            Assert.Equal("[ffffff]" + StormLocalization.Get("DailyInstance_BoughtTimes") + "[-]", tip.noticeST.text);
+            UIPopTipsManager.PopText("flying");
+            PlayerLoop.RunFrame();
+            FlyTipsCtrl fly = UIPopTipsManager.instance.GetComponentInChildren<FlyTipsCtrl>();
+            Assert.True(fly.isActived);
+            Assert.Equal("[ffffff]flying[-]", fly.noticeST.text);
+
+            // An icon with its image row: the role's head on the city panel reaches its sprite.
+            GameObject icons = ServerReplies.Table<IconImageDataDataCenter>(new IconImageData
+            {
+                imageID = RoleDataCenter.roleInfoData.roleInfoBean.image, atlasName = "atlas_touxiang", imageName = "head_1"
+            }).gameObject;
+            StaticDataCenterMgr._instance.dataCenterList.Add(icons);
+            StaticDataCenter.InitDataMap();
+            RoleGCHandler.GC_Update_FightPower(new GC_Update_FightPower_Msg { fightPower = 100 });
+            MainCityUIPanel city = UIPanelManagerLocal.instance.GetPanelCtrl<MainCityUIPanel>(UIPanelDefine.MainCityPanel);
+            Assert.Equal("head_1", city.roleImg.uiSprite.spriteName);
         }
         finally
         {
-            // The game closes: the player logs out, the guide state is what it was before the
-            // server sent its own, and the game's object goes with the log handler Main hooked.
-            BeginnersGuideLogic.OnLogout();
-            BeginnersGuideLogic.guideData = oldGuide;
-            UnityEngine.Object.Destroy(main);
-            PlayerLoop.RunFrame();
-            typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            CloseGame(main, oldGuide);
             server.Stop();
             Application.streamingAssetsPath = oldStreaming;
             Application.persistentDataPath = oldPersistent;
         }
+    }
+
+    /// <summary>The shipped StreamingAssets copied to a new folder, its Setting.txt naming the
+    /// server stand-in on the port, and that folder's "persistent" as the persistent folder.</summary>
+    internal static void UseShippedAssets(int port)
+    {
+        string streaming = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(streaming, "persistent"));
+        foreach (string f in Directory.GetFiles(Path.Combine(RepoRoot(), "Assets", "StreamingAssets")))
+        {
+            File.Copy(f, Path.Combine(streaming, Path.GetFileName(f)));
+        }
+        string setting = Path.Combine(streaming, AssetBundlePath.SETTING_FILE);
+        File.WriteAllText(setting, File.ReadAllText(setting).Replace("127.0.0.1:" + GameServer.DefaultPort + "/", "127.0.0.1:" + port + "/"));
+        Application.streamingAssetsPath = streaming;
+        Application.persistentDataPath = Path.Combine(streaming, "persistent");
+    }
+
+    /// <summary>The game closes: the player logs out, the guide state is what it was before the
+    /// server sent its own, and the game's object goes with the log handler Main hooked.</summary>
+    internal static void CloseGame(GameObject main, GC_Load_Newguide_Msg oldGuide)
+    {
+        BeginnersGuideLogic.OnLogout();
+        BeginnersGuideLogic.guideData = oldGuide;
+        UnityEngine.Object.Destroy(main);
+        PlayerLoop.RunFrame();
+        typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
     internal static int FreePort()
