@@ -16,9 +16,6 @@ public class FeatureActivityTests
         DynamicDataCenter.RemoveAllData();
         ServerReplies.Table<FunctionTemplateVODataCenter>(
             new FunctionTemplateVO { FunctionID = 601, TypeID = 900, statusID = 1, ActivityName = "Act_Resident" });
-        UIOperationActivityPanel prefab = FeatureTaskTests.PanelPrefab<UIOperationActivityPanel>(UIPanelDefine.OperationActivityPanel);
-        FeatureTaskTests.InScrollView(prefab.activityItemGrid);
-        prefab.activityItemPerfab = Resources.Load<UIOperationItem>("OperationItem").gameObject;
 
         // The server pushes the activity list with the answer to a request in flight.
         SystemCGMessage.CG_Sys_GetTime();

@@ -33,9 +33,6 @@ public class FeatureArtifactTests
 
         Assert.Equal(new long[] { 702, 701 }, ArtifactDataCenter.GetServerArtifactList().ConvertAll(a => a.artifactBagInfo.artifactKey));
 
-        UIArtifactBagPanel prefab = FeatureHeroTests.PanelPrefab<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
-        FeatureHeroTests.InScrollView(prefab.grid, 800f);
-        prefab.artifactBagItem = FeatureHeroTests.Prefab<ArtifactDetailedItemCtrl>();
         UIArtifactBagPanel panel = FeatureHeroTests.Open<UIArtifactBagPanel>(UIPanelDefine.ArtifactBagPanel);
 
         Assert.Equal(2, panel.grid.itemObjList.Count);

@@ -18,9 +18,6 @@ public class FeatureBossTests
 
         WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
-        FeatureHeroTests.InScrollView(panel.gridWorldBoss, 600f);
-        FeatureHeroTests.InScrollView(panel.gridRank, 600f);
-        panel.prefabWorldBossItem = FeatureHeroTests.Prefab<WorldBossTabItemCtrl>();
 
         GC_Get_CrrBoss_Msg reply = new GC_Get_CrrBoss_Msg { code = 7, ranking = 3, hurt = 6245, openBossBattle = 1, openCdTime = 60000 };
         reply.bossRankList.Add(new BossRole { nickname = "second", ranking = 2 });
@@ -58,9 +55,6 @@ public class FeatureBossTests
             new WorldBossTemplateVO { ID = 7, bossNameId = "Boss_7", hp = 10000 });
         WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
         short current = ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss);
-        FeatureHeroTests.InScrollView(panel.gridWorldBoss, 600f);
-        FeatureHeroTests.InScrollView(panel.gridRank, 600f);
-        panel.prefabWorldBossItem = FeatureHeroTests.Prefab<WorldBossTabItemCtrl>();
 
         BossCGMessage.CG_Get_BossList();
         short past = ServerReplies.Sent(NetMessageType.CG_Get_BossList);
@@ -99,9 +93,6 @@ public class FeatureBossTests
         GC_Loading_Role_Msg role = new GC_Loading_Role_Msg();
         role.roleResBean.diamond = 100;
         RoleDataCenter.SetRoleInfo(role);
-        ClubBossUIPanel prefab = FeatureHeroTests.PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
-        prefab.top3Ranks = Labels(prefab, 4);
-        prefab.lblLVs = Labels(prefab, 5);
         ClubBossUIPanel panel = (ClubBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
         GC_Get_Club_BossInfo_Msg reply = new GC_Get_Club_BossInfo_Msg { lv = 3, hp = 455, surplustimes = 0, vipbuytimes = 1 };
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo), NetMessageType.GC_Get_Club_BossInfo, reply.Write);
@@ -125,18 +116,6 @@ public class FeatureBossTests
         Assert.False(UIPanelManagerLocal.instance.IsPanelOpen(UIPanelDefine.DailyBuyChallege));
     }
 
-    static UILabel[] Labels(Component parent, int count)
-    {
-        UILabel[] labels = new UILabel[count];
-        for (int i = 0; i < count; i++)
-        {
-            GameObject go = new GameObject("Label" + i);
-            go.transform.SetParent(parent.transform);
-            labels[i] = go.AddComponent<UILabel>();
-        }
-        return labels;
-    }
-
     // Job: the army boss panel (its prefab carries ClubBossUIPanel) asks for the club's boss on
     // opening; the reply fills ClubBossDataCenter and the panel shows the boss's level, the health
     // left, the attempts left and the level strip around it.
@@ -150,9 +129,6 @@ public class FeatureBossTests
         ServerReplies.Table<ArmyBossTemplateVODataCenter>(
             new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 },
             new ArmyBossTemplateVO { ID = 4, bossLv = 4, hp = 2000 });
-        ClubBossUIPanel prefab = FeatureHeroTests.PanelPrefab<ClubBossUIPanel>(UIPanelDefine.ArmyBossUIPanel);
-        prefab.top3Ranks = Labels(prefab, 4);
-        prefab.lblLVs = Labels(prefab, 5);
 
         ClubBossUIPanel panel = (ClubBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo);

@@ -15,17 +15,6 @@ public class FeatureChatTests
         // The world tab cuts typed text to the design's world-line length.
         StaticDataCenter.GetConstVO().worldoutmax = 40;
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TalkPanel, true);
-        UITalkPanel prefab = FeatureHeroTests.PanelPrefab<UITalkPanel>(UIPanelDefine.TalkPanel);
-        UseHornSlideTab tab = prefab.useHornTab;
-        FeatureHeroTests.InScrollView(tab.grid, 600f);
-        tab.itemPerfab = FeatureHeroTests.Prefab<UIUseHornItem>();
-        // The tab row reports its choice to the chat tab; its world and club cells.
-        tab.tabCtrl.handleObject = tab.gameObject;
-        foreach (string name in new[] { "World", "Club" })
-        {
-            tab.tabCtrl.cellList.Add(FeatureHeroTests.Child(tab.tabCtrl.gameObject, name).AddComponent<UITabCellCtrl>());
-        }
-
         UITalkPanel panel = (UITalkPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TalkPanel);
         PlayerLoop.RunFrame(1f);
         panel.useHornTab.inputWords.value = "hello world";

@@ -27,8 +27,6 @@ public class FeatureClubTests
         ClubDataCenter.RemoveAllData();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubAddUIPanel, true);
         ClubAddUIPanel panel = (ClubAddUIPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ClubAddUIPanel);
-        FeatureHeroTests.InScrollView(panel.allClubGrid, 600f);
-        FeatureHeroTests.InScrollView(panel.searchResultClubGrid, 600f);
 
         ClubCGMessage.CG_Get_Club_Id();
         GC_Get_Club_Id_Msg id = new GC_Get_Club_Id_Msg { clubId = 0 };

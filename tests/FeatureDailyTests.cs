@@ -35,10 +35,7 @@ public class FeatureDailyTests
             new DailyInstanceTemplateVO { ID = 2, instanceType = 3, instanceNameID1 = "Daily_Exp", openLv = 10 });
         ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, dailyInstance = 5 });
 
-        FeatureHeroTests.PanelPrefab<UIDailyInstancePanel>(UIPanelDefine.DailyInstance);
         UIDailyInstancePanel panel = (UIDailyInstancePanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.DailyInstance);
-        FeatureHeroTests.InScrollView(panel.instanceItemGrid, 600f);
-        panel.instancePerfab = FeatureHeroTests.Prefab<UIDailyInstanceType>();
         short serial = ServerReplies.Sent(NetMessageType.CG_WarDaily_Info);
 
         GC_WarDaily_Info_Msg open = new GC_WarDaily_Info_Msg();

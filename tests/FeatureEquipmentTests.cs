@@ -14,16 +14,6 @@ public class FeatureEquipmentTests
         return new HeroData { heroTmpl = tmpl, heroServerData = new HeroAttributeBean { key = key, heroId = heroId, finishFateIds = "" } };
     }
 
-    static HeroChooseEquimentPanel ChooserPrefab()
-    {
-        HeroChooseEquimentPanel prefab = FeatureHeroTests.PanelPrefab<HeroChooseEquimentPanel>(UIPanelDefine.HeroChooseEquimentPanel);
-        FeatureHeroTests.InScrollView(prefab.gridEquip, 800f);
-        FeatureHeroTests.InScrollView(prefab.gridOrnament, 800f);
-        FeatureHeroTests.InScrollView(prefab.gridArtifact, 800f);
-        FeatureHeroTests.WithStars(prefab.gameObject);
-        return prefab;
-    }
-
     // Job: a composed piece of equipment comes back as a bag update; the bag keeps it and the
     // hero's equipment picker lists it for its slot.
     [Fact]
@@ -50,8 +40,6 @@ public class FeatureEquipmentTests
 
         Assert.Equal(new long[] { 801 }, BagDataCenter.GetEquipsInBag(EmEquipPosition.WUQI).ConvertAll(e => e.equipBagInfo.key));
 
-        HeroChooseEquimentPanel prefab = ChooserPrefab();
-        prefab.prefabEquipmentListItem = FeatureHeroTests.Prefab<EquipmentDetailedItemCtrl>();
         HeroChooseEquimentPanel panel = FeatureHeroTests.Open<HeroChooseEquimentPanel>(
             UIPanelDefine.HeroChooseEquimentPanel, EmEquipPosition.WUQI, null, Hero(5001, 101));
 
@@ -81,9 +69,6 @@ public class FeatureEquipmentTests
 
         Assert.Equal(901, OrnamentDataCenter.GetShiPingByKey(901).OrnamentBagInfo.key);
 
-        UIOrnamentBagPanel prefab = FeatureHeroTests.PanelPrefab<UIOrnamentBagPanel>(UIPanelDefine.OrnamentBagPanel);
-        FeatureHeroTests.InScrollView(prefab.grid, 800f);
-        prefab.prefabEquipmentListItem = FeatureHeroTests.Prefab<OrnamentDetailedItemCtrl>();
         UIOrnamentBagPanel panel = FeatureHeroTests.Open<UIOrnamentBagPanel>(UIPanelDefine.OrnamentBagPanel);
 
         Assert.Equal("Lv.6", Assert.Single(panel.grid.itemObjList).GetComponent<OrnamentDetailedItemCtrl>().lblLevel.text);

@@ -12,10 +12,6 @@ public class FeatureMailTests
         ServerReplies.Start();
         MailDataCenter.RemoveAllDatas();
         MailDataCenter.mailList = null;
-        UIMailPanel prefab = FeatureTaskTests.PanelPrefab<UIMailPanel>(UIPanelDefine.MailPanel);
-        FeatureTaskTests.InScrollView(prefab.mailItemGrid);
-        prefab.mailItemPerfab = Resources.Load<UIMailItem>("MailItem").gameObject;
-        prefab.contentview.itemGrid.prefabAwardCtrl = FeatureTaskTests.AwardPrefab();
 
         UIMailPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.MailPanel) as UIMailPanel;
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_EmailList);

@@ -25,7 +25,6 @@ public class FeaturePvpTests
         LoadRole(4242, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
-        FeatureHeroTests.InScrollView(((ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel)).playerGrid, 600f);
 
         ArenaPanel.isOpenningPanel = true;
         ArenaDataCenter.RequestArenaList(true);
@@ -62,7 +61,6 @@ public class FeaturePvpTests
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
         ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
-        FeatureHeroTests.InScrollView(panel.playerGrid, 600f);
         ArenaPanel.isOpenningPanel = true;
 
         AnswerArena(120);
@@ -94,9 +92,7 @@ public class FeaturePvpTests
             new LadderDanTemplateVO { ladderID = 2, ladderNameID = "Silver", ladderIntegral = 200 },
             new LadderDanTemplateVO { ladderID = 3, ladderNameID = "Bronze", ladderIntegral = 0 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LabberMatchPanel, true);
-        FeatureHeroTests.PanelPrefab<UILabberMatchPanel>(UIPanelDefine.LabberMatchPanel);
         UILabberMatchPanel panel = (UILabberMatchPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.LabberMatchPanel);
-        panel.tabCtrl.handleObject = panel.gameObject;
         return panel;
     }
 

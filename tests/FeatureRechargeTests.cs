@@ -19,11 +19,6 @@ public class FeatureRechargeTests
         ServerReplies.Table<ChargeTemplateVODataCenter>(
             new ChargeTemplateVO { ID = 1, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, nameLangId = "Charge_60", firstGive = 60, notFirstGive = 6 },
             new ChargeTemplateVO { ID = 2, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, vipLimit = 5 });
-        UIRechargePanel prefab = FeatureTaskTests.PanelPrefab<UIRechargePanel>(UIPanelDefine.UIRechargePanel);
-        FeatureTaskTests.InScrollView(prefab.rechargeTab.gridCharge);
-        prefab.rechargeTab.prefabChargeItem = Resources.Load<RechargeItemCtrl>("RechargeItem").gameObject;
-        // The tab bar reports its selection to the panel above it.
-        prefab.tabCtrl.handleObject = null;
 
         // The recharge button asks for the charge state, then opens the panel.
         ChargeCGMessage.CG_Open_Charge(true);

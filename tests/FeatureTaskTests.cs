@@ -7,30 +7,6 @@ using Xunit;
 [Collection("Game")]
 public class FeatureTaskTests
 {
-    /// <summary>The panel prefab at the path carries the panel's class (the asset's name differs
-    /// from the class's) and its open animation, as the game's panel prefabs do.</summary>
-    internal static T PanelPrefab<T>(string path) where T : Component
-    {
-        Resources.Load<UIAnimManager>(UIPanelDefine.PathPanelPrefab + path);
-        return Resources.Load<T>(UIPanelDefine.PathPanelPrefab + path);
-    }
-
-    /// <summary>Puts the prefab's grid under a scroll view, where the game's list prefabs hold it.</summary>
-    internal static void InScrollView(Component grid)
-    {
-        GameObject view = new GameObject("ScrollView");
-        view.transform.SetParent(grid.transform.parent, false);
-        view.AddComponent<UIScrollView>();
-        grid.transform.SetParent(view.transform, false);
-    }
-
-    /// <summary>The reward icon prefab the reward grids copy: an award with its icon.</summary>
-    internal static GameObject AwardPrefab()
-    {
-        Resources.Load<UIIconCtrl>("AwardItem");
-        return Resources.Load<AwardCtrl>("AwardItem").gameObject;
-    }
-
     internal static void LoadRole(int lv)
     {
         GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
@@ -56,18 +32,6 @@ public class FeatureTaskTests
             new dailychestTemplateVO { id = 3, code = 90 }, new dailychestTemplateVO { id = 4, code = 120 });
         ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = 0, clickTips = "Tip" });
 
-        UIDailyTaskPanel prefab = PanelPrefab<UIDailyTaskPanel>(UIPanelDefine.UIDailyTaskPanel);
-        InScrollView(prefab.superGrid);
-        prefab.itemPerfab = Resources.Load<UIDailyTaskItem>("DailyTaskItem").gameObject;
-        if (prefab.taskBoxList.Count == 0)
-        {
-            for (int i = 0; i < 4; i++)
-            {
-                UIDailyTaskBox box = Object.Instantiate(Resources.Load<UIDailyTaskBox>("DailyTaskBox"), prefab.transform);
-                box.awardCtrl.gameObject.AddComponent<UIIconCtrl>();
-                prefab.taskBoxList.Add(box);
-            }
-        }
         UIDailyTaskPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIDailyTaskPanel) as UIDailyTaskPanel;
         short serial = ServerReplies.Sent((ushort)P_CG_MessageID.CLIENT_OPEN_PANLE);
 
@@ -97,20 +61,6 @@ public class FeatureTaskTests
         ServerReplies.Start();
         SignInLogic.RemoveAllDatas();
         ServerReplies.Table<Days7CheckinsTemplateVODataCenter>();
-        SignInPanel prefab = PanelPrefab<SignInPanel>(UIPanelDefine.SignInPanel);
-        if (prefab.days7ItemArray[0] == null)
-        {
-            for (int i = 0; i < prefab.days7ItemArray.Length; i++)
-            {
-                SignIn7DaysItemCtrl day = Object.Instantiate(Resources.Load<SignIn7DaysItemCtrl>("SignIn7DaysItem"), prefab.transform);
-                for (int j = 0; j < day.itemCtrlArray.Length; j++)
-                {
-                    day.itemCtrlArray[j] = Object.Instantiate(Resources.Load<UIIconCtrl>("SignInReward"), day.transform);
-                }
-                prefab.days7ItemArray[i] = day;
-            }
-        }
-
         SignInCGMessage.CG_Show_SignIn();
         GC_Show_SignIn_Msg reply = new GC_Show_SignIn_Msg();
         reply.signInList.Add(new SignInInfo { type = SignInLogic.SEVEN_DAY_SIGN_IN_TYPE, progress = 3, status = SignInLogic.TO_SIGN_IN_STATE });

@@ -31,10 +31,7 @@ public class FeatureTeamTests
 
         Assert.Equal(1, TeamFightingDataCenter.GetOpenNewLevelByType(1));
         // The stage panel as the team type's entry opens it; its stage items from their prefab.
-        FeatureHeroTests.PanelPrefab<UITeamFightingInstancePanel>(UIPanelDefine.TeamFightingInstancePanel);
         UITeamFightingInstancePanel panel = (UITeamFightingInstancePanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.TeamFightingInstancePanel);
-        FeatureHeroTests.InScrollView(panel.instanceGrid, 600f);
-        panel.instancePrefab = Resources.Load<UITeamFightingInstanceItemCtrl>("TeamFightingInstanceItem").gameObject;
         UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TeamFightingInstancePanel, 1);
 
         Assert.Equal("2/" + StaticDataCenter.GetConstVO().bonusNum, panel.lblReceiveAwardNum.text);
