@@ -15,13 +15,6 @@ public class UiTests
         void OnBottomTab(int tab) { tabs.Add(tab); }
     }
 
-    static UILabel Label(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go.AddComponent<UILabel>();
-    }
-
     [Fact]
     public void BottomTabBarSelectsTheClickedCellAndReportsIt()
     {
@@ -61,35 +54,35 @@ public class UiTests
         Assert.False(bar.bottomTabs[2].selectedObj.activeSelf);
     }
 
+    // Job (dynamic list, through the club war battlefield panel): the kill ranking lists a row per
+    // entry of the club war's kill counts, copied from the panel's row template.
     [Fact]
     public void DynamicListMakesARowPerEntryAndReusesThem()
     {
-        GameObject template = new GameObject("KillRankItem");
-        ClubWarKillRankItemCtrl itemTemplate = template.AddComponent<ClubWarKillRankItemCtrl>();
-        itemTemplate.nameLabel = Label(template, "Name");
-        itemTemplate.killNumLabel = Label(template, "Kills");
-
-        UIDynamicListCtrl list = new GameObject("KillRank").AddComponent<UIDynamicListCtrl>();
-        list.itemTemplate = template;
-        List<KillHeroInfo> kills = new List<KillHeroInfo>
-        {
-            new KillHeroInfo { name = "Ann", killHeroCount = 12 },
-            new KillHeroInfo { name = "Bo", killHeroCount = 7 },
-            new KillHeroInfo { name = "Cy", killHeroCount = 3 },
-        };
-        list.SetList(kills.Count, kills);
-        PlayerLoop.RunFrame(0.02f);
+        ServerReplies.Start();
+        ClubDataCenter.clubInfo = new MyClubInfoBean { id = 7 };
+        GC_Show_Club_Fight_Info_Msg war = new GC_Show_Club_Fight_Info_Msg();
+        war.groupClubInfo.Add(new ClubFightGroupClubInfo { clubId = 7, clubName = "Alpha" });
+        war.groupClubInfo.Add(new ClubFightGroupClubInfo { clubId = 8, clubName = "Beta" });
+        war.killHeroCount.Add(new KillHeroInfo { name = "Ann", killHeroCount = 12 });
+        war.killHeroCount.Add(new KillHeroInfo { name = "Bo", killHeroCount = 7 });
+        war.killHeroCount.Add(new KillHeroInfo { name = "Cy", killHeroCount = 3 });
+        ClubWarDataCenter.clubWarData = war;
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubWarMainBattlePanel, true);
+        ClubWarBattleFieldPanel panel = FeatureHeroTests.Open<ClubWarBattleFieldPanel>(UIPanelDefine.ClubWarMainBattlePanel);
+        panel.OnHeroKillLogClicked();
+        UIDynamicListCtrl list = panel.heroKillRankList;
 
         Assert.Equal(3, list.itemList.Count);
         ClubWarKillRankItemCtrl second = (ClubWarKillRankItemCtrl)list.itemList[1];
         Assert.Equal("Bo", second.nameLabel.text);
         Assert.Equal("7", second.killNumLabel.text);
-        Assert.NotSame(itemTemplate.nameLabel, second.nameLabel);
+        Assert.NotSame(list.itemTemplate.GetComponent<ClubWarKillRankItemCtrl>().nameLabel, second.nameLabel);
         Assert.True(second.transform.localPosition.y < list.itemList[0].transform.localPosition.y);
 
         // A shorter list reuses the first rows and hides the rest.
-        kills.RemoveRange(0, 2);
-        list.SetList(kills.Count, kills);
+        war.killHeroCount.RemoveRange(0, 2);
+        panel.OnHeroKillLogClicked();
         Assert.Equal("Cy", ((ClubWarKillRankItemCtrl)list.itemList[0]).nameLabel.text);
         Assert.False(list.itemList[1].gameObject.activeSelf);
         Assert.Equal(3, list.itemList.Count);
