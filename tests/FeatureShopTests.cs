@@ -6,6 +6,94 @@ using Xunit;
 [Collection("Game")]
 public class FeatureShopTests
 {
+    // Job: the gold tab lists its entries in their rows' order; a cell's buy opens the purchase of
+    // a count, which with too few diamonds opens their source instead, else buys; the reply shows
+    // the cell's next price.
+    [Fact]
+    public void GoldTabListsItsEntriesInOrderAndACellBuysACount()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ShopMulBuy, true);
+        UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
+        ServerReplies.Table<PvPshopTemplateVODataCenter>(
+            new PvPshopTemplateVO { ID = 501, shopType = (int)EmShopType.Gold, sellType = (int)EItemType.Diamond, price = 10, sort = 2, shopModel = 3, purchaseQuantity = 3 },
+            new PvPshopTemplateVO { ID = 502, shopType = (int)EmShopType.Gold, sellType = (int)EItemType.Diamond, price = 10, sort = 1, shopModel = 3, purchaseQuantity = 3, isIncreasing = 1, increasingPrice = 5 });
+        GC_Show_Mall_List_Msg list = new GC_Show_Mall_List_Msg();
+        list.mallInfoList.Add(new MallInfo { shopId = 501, mallType = (int)EmShopType.Gold });
+        list.mallInfoList.Add(new MallInfo { shopId = 502, mallType = (int)EmShopType.Gold });
+        MallGCHandler.GC_Show_Mall_List(DataCenterTests.Received(list, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        UITotalShop shop = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 0);
+        UISuperGrid grid = ((UIGoldShopTab)shop.tabs[0]).shopItemGrid;
+        Assert.Equal(new[] { 502, 501 }, grid.itemInfoList.GetRange(0, 2).ConvertAll(i => ((ShopData)i.mDataBase).id));
+
+        UIShopItemDetail cell = grid.itemObjList[0].GetComponent<UIShopItemDetail>();
+        cell.OnBuyClick();
+        UIShopMulBuyPanel buy = (UIShopMulBuyPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ShopMulBuy);
+        buy.OnAddClick();
+        Assert.Equal("2", buy.numberLabel.text);
+        Assert.Equal("25", buy.costNum.text);
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 24;
+        buy.OnConfirmClick();
+        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen("City/MaterialOriginPanel"));
+        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Buy_Mall));
+
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 25;
+        buy.OnConfirmClick();
+        GC_Buy_Mall_Msg bought = new GC_Buy_Mall_Msg { mallInfo = new MallInfo { shopId = 502, mallType = (int)EmShopType.Gold, buyCount = 2 } };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Buy_Mall), NetMessageType.GC_Buy_Mall, bought.Write);
+        Assert.Equal("20", grid.itemObjList[0].GetComponent<UIShopItemDetail>().costNum.text);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UITotalShop);
+    }
+
+    // Job: the black market's open tip opens the combined shop on the black market, which asks for
+    // it and lists the goods of its list reply; a buy with too few diamonds opens their source,
+    // else it is sent and its reply marks the row bought; the mystery shop tab asks for its shop.
+    [Fact]
+    public void BlackMarketListsTheGoodsItAskedForAndMarksTheBoughtOne()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        GC_Update_OpenFunction_Msg open = new GC_Update_OpenFunction_Msg();
+        open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = (int)FUN_TYPE.FUN_TPYE_MYSTERY_SHOP });
+        RoleDataCenter.OnNewFunctionOpened(open);
+        ServerReplies.Table<BlackMarketTemplateVODataCenter>(
+            new BlackMarketTemplateVO { ID = 81, itemType = (int)EItemType.Silver, itemNum = 1000, coinType = (int)EItemType.Diamond, price = 50 },
+            new BlackMarketTemplateVO { ID = 82, itemType = (int)EItemType.Silver, itemNum = 3000, coinType = (int)EItemType.Diamond, price = 120 });
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel, true);
+        UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
+        ((UIBlackMarketOpenTipPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.BlackMarketOpenPromptPanel)).OnOpenBlackMarketBtnClick();
+        GC_BlackMarketeer_List_Msg list = new GC_BlackMarketeer_List_Msg();
+        list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 81 });
+        list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 82 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_BlackMarketeer), NetMessageType.GC_BlackMarketeer_List, list.Write);
+        CombineShopPanel shop = (CombineShopPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.CombineShopPanel);
+        UISuperGrid grid = shop.mysteryShopPanel.shopItemGrid;
+        Assert.Equal(2, grid.itemObjList.Count);
+        UIMysteryShopItem row = grid.itemObjList[1].GetComponent<UIMysteryShopItem>();
+        Assert.Equal("120", row.costNum.text);
+        Assert.False(row.boughtObj.activeSelf);
+
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 100;
+        row.OnButtonClick();
+        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen("City/MaterialOriginPanel"));
+        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Buy_BlackMarketeer));
+        UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
+
+        RoleDataCenter.roleInfoData.roleResBean.diamond = 120;
+        row.OnButtonClick();
+        GC_Buy_BlackMarketeer_Msg bought = new GC_Buy_BlackMarketeer_Msg { shopid = 82 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Buy_BlackMarketeer), NetMessageType.GC_Buy_BlackMarketeer, bought.Write);
+        Assert.True(grid.itemObjList[1].GetComponent<UIMysteryShopItem>().boughtObj.activeSelf);
+        Assert.False(grid.itemObjList[0].GetComponent<UIMysteryShopItem>().boughtObj.activeSelf);
+
+        shop.mysteryShopPanel.tabCtrl.SelectTab(0);
+        ServerReplies.Sent(NetMessageType.CG_Show_MysteryShop);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel);
+    }
+
     // Job: the shop opened on its discount tab sends the discount shop request; the offers of the
     // reply are kept and shown in the tab's slots, the slots past them hidden.
     [Fact]
