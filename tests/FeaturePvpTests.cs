@@ -148,6 +148,9 @@ public class FeaturePvpTests
         Assert.Equal("300/500", page.lblIntegralValue.text);
         Assert.Equal("4", page.lblRemainCount.text);
         Assert.Equal("8800", page.lblFightValue.text);
+        Assert.Equal("Bo", page.enemyList[0].lblEnemyName.text);
+        Assert.True(page.enemyList[0].gameObject.activeSelf);
+        Assert.False(page.enemyList[1].gameObject.activeSelf);
     }
 
     // The competition asked for before its data came (as the task and material links ask for it)
