@@ -46,4 +46,20 @@ public class FeatureHeroTests
         Assert.Equal("3", first.labelLevel.text);
         Assert.Equal("900", first.powerValue.text);
     }
+
+    // Job: a hero's advance opens the result panel with the old and new hero; its counters end on
+    // the new values once the panel's own animation callback has run.
+    [Fact]
+    public void TheAdvanceResultPanelCountsUpToTheNewLevel()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        ServerReplies.Table<heroLimitTemplateVODataCenter>();
+        HeroAdvanceSuccessPanel panel = Open<HeroAdvanceSuccessPanel>(UIPanelDefine.HeroAdvanceSuccessPanel,
+            new HeroAttributeBean { key = 5001, heroId = 101, lv = 3, finishFateIds = "" },
+            new HeroAttributeBean { key = 5001, heroId = 101, lv = 4, finishFateIds = "" });
+
+        Assert.Equal("3", panel.labelLevel.text);
+        Assert.Equal(4, (int)panel.labelLevelTo.numValue);
+    }
 }
