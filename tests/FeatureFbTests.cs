@@ -98,13 +98,6 @@ public class FeatureFbTests
         ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 101 });
         ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1 });
         ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
-        FbWaveDetailPanel prefab = FeatureHeroTests.PanelPrefab<FbWaveDetailPanel>(UIPanelDefine.FbWaveDetailPanel);
-        FeatureHeroTests.InScrollView(prefab.waveListGrid, 800f);
-        if (prefab.mask.GetComponent<UICustomEventTriger>() == null)
-        {
-            prefab.mask.AddComponent<UICustomEventTriger>();
-            prefab.nextChapterBtn.gameObject.AddComponent<TweenAlpha>();
-        }
 
         FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
         GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
