@@ -60,4 +60,33 @@ public class FeatureArtifactTests
 
         Assert.Empty(ArtifactDataCenter.GetServerArtifactList());
     }
+
+    // Job: the strengthen panel opened on an artifact shows each of its five elements on its own
+    // bar, by the element's kind: level and experience out of the level's need.
+    [Fact]
+    public void TheStrengthenPanelShowsEachElementOnItsBar()
+    {
+        ServerReplies.Start();
+        ArtifactDataCenter.RemoveAllDatas();
+        ServerReplies.Table<ArtifactTemplateVODataCenter>(new ArtifactTemplateVO { artifactID = 61, artifactName = "artifact_61" });
+        ServerReplies.Table<ArtifactGradeTemplateVODataCenter>(new ArtifactGradeTemplateVO { ID = 3, grade = 3 });
+        ArtifactFiveLevelTemplateVO[] levels = new ArtifactFiveLevelTemplateVO[5];
+        ArtifactData artifact = Artifact(701, 61, 3, 0);
+        for (int kind = 1; kind <= 5; kind++)
+        {
+            levels[kind - 1] = new ArtifactFiveLevelTemplateVO { fiveLevel = kind, fiveType = kind, needExp = 100 };
+            artifact.StrengPropList.Add(new StrengPropData { propKind = kind, propLevel = kind, propExp = 10 * kind });
+        }
+        ServerReplies.Table<ArtifactFiveLevelTemplateVODataCenter>(levels);
+        ArtifactCGMessage.CG_Equip_Artifact(5001, 701);
+        GC_Show_Artifact_List_Msg reply = new GC_Show_Artifact_List_Msg { feedback = BagDataCenter.FeedBackSuccess };
+        reply.showArtifactList.Add(artifact);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Equip_Artifact), NetMessageType.GC_Show_Artifact_List, reply.Write);
+
+        UIArtifactStrongerPanel panel = FeatureHeroTests.Open<UIArtifactStrongerPanel>(UIPanelDefine.ArtifactStrongerPanel,
+            ArtifactDataCenter.GetServerArtifactList()[0]);
+
+        Assert.Equal("LV.2", panel.strengthenAttCtrlList[1].lblElementLevel.text);
+        Assert.Equal("50/100", panel.strengthenAttCtrlList[4].lblCurValue.text);
+    }
 }
