@@ -62,4 +62,25 @@ public class FeatureHeroTests
         Assert.Equal("3", panel.labelLevel.text);
         Assert.Equal(4, (int)panel.labelLevelTo.numValue);
     }
+
+    // Job: the hero info panel opened on a hero shows its attribute page; a tap on the equipment
+    // tab goes through the panel's tab gate, and the attribute page keeps only its left side.
+    [Fact]
+    public void ATapOnTheHeroInfoTabRowReachesThePanel()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        HeroDataCenter.EatDrug(5001, false);
+        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
+        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, finishFateIds = "" });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        UIHeroInfoPanel panel = Open<UIHeroInfoPanel>(UIPanelDefine.HeroInfoPanel, UIHeroInfoPanel.TAB_INDEX_ATTRIBUTE_PAGE, 5001L);
+        Assert.True(panel.attributePage.rightGroup.activeSelf);
+
+        UICamera.Click(panel.tabCtrl.cellList[UIHeroInfoPanel.TAB_INDEX_EQUIPMENT_PAGE].gameObject);
+
+        Assert.False(panel.attributePage.rightGroup.activeSelf);
+        Assert.True(panel.attributePage.gameObject.activeSelf);
+    }
 }
