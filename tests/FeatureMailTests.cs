@@ -30,6 +30,8 @@ public class FeatureMailTests
         Assert.Equal("Mail_Gift", first.title.text);
         Assert.True(first.fujian.activeSelf);
         Assert.Equal("Mail_Read", panel.mailItemGrid.itemObjList[1].GetComponent<UIMailItem>().title.text);
+        // The unread mail, shown first, lists its attachment.
+        Assert.Equal("100", Assert.Single(panel.contentview.itemGrid.listAwardCtrl).IconCtrl.lblNumber.text);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.MailPanel);
     }
 }
