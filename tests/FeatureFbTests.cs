@@ -32,7 +32,6 @@ public class FeatureFbTests
         ServerReplies.Answer(serial, NetMessageType.GC_War_Info, level.Write);
         Assert.Equal(1, BattleFieldDataCenter.GetWaveStateInfo(101, 10103).star);
 
-        FeatureHeroTests.PanelPrefab<FbSaoDangResultpanel>("City/FbSaoDangResultpanel").resultItemPrefab = FeatureHeroTests.Prefab<FbSaoDangResultUIItem>();
         WarCGMessage.CG_War_Sweeps(1, 10103, 2, true);
         serial = ServerReplies.Sent(NetMessageType.CG_War_Sweeps);
         GC_War_End_Msg end = new GC_War_End_Msg { waveId = 10103, isFast = 1, win = 1, star = 3, num = 2 };
@@ -99,13 +98,6 @@ public class FeatureFbTests
         ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 101 });
         ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1 });
         ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
-        FbWaveDetailPanel prefab = FeatureHeroTests.PanelPrefab<FbWaveDetailPanel>(UIPanelDefine.FbWaveDetailPanel);
-        FeatureHeroTests.InScrollView(prefab.waveListGrid, 800f);
-        if (prefab.mask.GetComponent<UICustomEventTriger>() == null)
-        {
-            prefab.mask.AddComponent<UICustomEventTriger>();
-            prefab.nextChapterBtn.gameObject.AddComponent<TweenAlpha>();
-        }
 
         FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
         GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };

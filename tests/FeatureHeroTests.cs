@@ -6,66 +6,12 @@ using Xunit;
 [Collection("Game")]
 public class FeatureHeroTests
 {
-    /// <summary>The prefab of a panel path (no file here: a blank one carrying the panel class T).</summary>
-    internal static T PanelPrefab<T>(string panelID) where T : UIPanelCtrlBase
-    {
-        return Resources.Load<T>(UIPanelDefine.PathPanelPrefab + panelID);
-    }
-
     /// <summary>Opens a panel through the panel manager and runs a frame.</summary>
     internal static T Open<T>(string panelID, params object[] args) where T : UIPanelCtrlBase
     {
         T panel = (T)UIPanelManagerLocal.instance.OpenPanel(panelID, args);
         PlayerLoop.RunFrame();
         return panel;
-    }
-
-    /// <summary>Gives the prefab object the named child its panel looks up by name.</summary>
-    internal static GameObject Child(GameObject parent, string name)
-    {
-        Transform found = parent.transform.Find(name);
-        if (found != null)
-        {
-            return found.gameObject;
-        }
-        GameObject child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
-    }
-
-    /// <summary>Puts a panel prefab's grid inside a scroll view with a clipping panel of that height.</summary>
-    internal static void InScrollView(Component grid, float height)
-    {
-        if (NGUITools.FindInParents<UIScrollView>(grid.gameObject) != null)
-        {
-            return;
-        }
-        GameObject view = new GameObject(grid.name + "ScrollView");
-        view.transform.SetParent(grid.transform.parent, false);
-        UIPanel clip = view.AddComponent<UIPanel>();
-        clip.clipping = UIDrawCall.Clipping.SoftClip;
-        clip.SetRect(0f, 0f, height, height);
-        view.AddComponent<UIScrollView>();
-        grid.transform.SetParent(view.transform, false);
-    }
-
-    /// <summary>Gives each star row of the prefab the star sprite it shows the grade with.</summary>
-    internal static void WithStars(GameObject prefab)
-    {
-        foreach (HeroStarQualityCtrl row in prefab.GetComponentsInChildren<HeroStarQualityCtrl>(true))
-        {
-            if (row.stars.Length == 0)
-            {
-                row.stars = new[] { Child(row.gameObject, "star") };
-                row.stars[0].AddComponent<UISprite>();
-            }
-        }
-    }
-
-    /// <summary>An item prefab carrying the item class T, its references holding blank children.</summary>
-    internal static GameObject Prefab<T>() where T : Component
-    {
-        return Resources.Load<T>(typeof(T).Name).gameObject;
     }
 
     // Job: a hero's level-up request is answered with the hero list; the data center keeps the
@@ -93,21 +39,48 @@ public class FeatureHeroTests
         Assert.Equal(7, (int)HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData.lv);
         Assert.Equal(2, HeroDataCenter.GetHeroListCount());
 
-        UIHeroPanel prefab = PanelPrefab<UIHeroPanel>(UIPanelDefine.HeroPanel);
-        foreach (GameObject sortBtn in new[] { prefab.SortBtnPower, prefab.SortBtnLv, prefab.SortBtnStar, prefab.SortBtnTime })
-        {
-            Child(sortBtn, "select");
-            sortBtn.AddComponent<UIButton3>();
-        }
-        InScrollView(prefab.heroListGrid, 800f);
-        InScrollView(prefab.debrisListGrid, 800f);
-        prefab.prefabHeroListItemCtrl = Prefab<HeroListItemCtrl>();
-        WithStars(prefab.prefabHeroListItemCtrl);
         UIHeroPanel panel = Open<UIHeroPanel>(UIPanelDefine.HeroPanel);
 
         Assert.Equal(2, panel.heroListGrid.itemObjList.Count);
         HeroListItemCtrl first = panel.heroListGrid.itemObjList[0].GetComponent<HeroListItemCtrl>();
         Assert.Equal("3", first.labelLevel.text);
         Assert.Equal("900", first.powerValue.text);
+    }
+
+    // Job: a hero's advance opens the result panel with the old and new hero; its counters end on
+    // the new values once the panel's own animation callback has run.
+    [Fact]
+    public void TheAdvanceResultPanelCountsUpToTheNewLevel()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        ServerReplies.Table<heroLimitTemplateVODataCenter>();
+        HeroAdvanceSuccessPanel panel = Open<HeroAdvanceSuccessPanel>(UIPanelDefine.HeroAdvanceSuccessPanel,
+            new HeroAttributeBean { key = 5001, heroId = 101, lv = 3, finishFateIds = "" },
+            new HeroAttributeBean { key = 5001, heroId = 101, lv = 4, finishFateIds = "" });
+
+        Assert.Equal("3", panel.labelLevel.text);
+        Assert.Equal(4, (int)panel.labelLevelTo.numValue);
+    }
+
+    // Job: the hero info panel opened on a hero shows its attribute page; a tap on the equipment
+    // tab goes through the panel's tab gate, and the attribute page keeps only its left side.
+    [Fact]
+    public void ATapOnTheHeroInfoTabRowReachesThePanel()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        HeroDataCenter.EatDrug(5001, false);
+        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
+        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, finishFateIds = "" });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        UIHeroInfoPanel panel = Open<UIHeroInfoPanel>(UIPanelDefine.HeroInfoPanel, UIHeroInfoPanel.TAB_INDEX_ATTRIBUTE_PAGE, 5001L);
+        Assert.True(panel.attributePage.rightGroup.activeSelf);
+
+        UICamera.Click(panel.tabCtrl.cellList[UIHeroInfoPanel.TAB_INDEX_EQUIPMENT_PAGE].gameObject);
+
+        Assert.False(panel.attributePage.rightGroup.activeSelf);
+        Assert.True(panel.attributePage.gameObject.activeSelf);
     }
 }

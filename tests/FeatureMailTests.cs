@@ -12,10 +12,6 @@ public class FeatureMailTests
         ServerReplies.Start();
         MailDataCenter.RemoveAllDatas();
         MailDataCenter.mailList = null;
-        UIMailPanel prefab = FeatureTaskTests.PanelPrefab<UIMailPanel>(UIPanelDefine.MailPanel);
-        FeatureTaskTests.InScrollView(prefab.mailItemGrid);
-        prefab.mailItemPerfab = Resources.Load<UIMailItem>("MailItem").gameObject;
-        prefab.contentview.itemGrid.prefabAwardCtrl = FeatureTaskTests.AwardPrefab();
 
         UIMailPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.MailPanel) as UIMailPanel;
         short serial = ServerReplies.Sent(NetMessageType.CG_Get_EmailList);
@@ -34,6 +30,8 @@ public class FeatureMailTests
         Assert.Equal("Mail_Gift", first.title.text);
         Assert.True(first.fujian.activeSelf);
         Assert.Equal("Mail_Read", panel.mailItemGrid.itemObjList[1].GetComponent<UIMailItem>().title.text);
+        // The unread mail, shown first, lists its attachment.
+        Assert.Equal("100", Assert.Single(panel.contentview.itemGrid.listAwardCtrl).IconCtrl.lblNumber.text);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.MailPanel);
     }
 }

@@ -25,7 +25,6 @@ public class FeaturePvpTests
         LoadRole(4242, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
-        FeatureHeroTests.InScrollView(((ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel)).playerGrid, 600f);
 
         ArenaPanel.isOpenningPanel = true;
         ArenaDataCenter.RequestArenaList(true);
@@ -62,7 +61,6 @@ public class FeaturePvpTests
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
         ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
-        FeatureHeroTests.InScrollView(panel.playerGrid, 600f);
         ArenaPanel.isOpenningPanel = true;
 
         AnswerArena(120);
@@ -92,7 +90,6 @@ public class FeaturePvpTests
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.StrengthEnergyBuyPanel, true);
         ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
-        FeatureHeroTests.InScrollView(panel.playerGrid, 600f);
         ArenaPanel.isOpenningPanel = true;
         AnswerArena(95);
         GC_Arena_Embattle_Hero_Msg formation = new GC_Arena_Embattle_Hero_Msg();
@@ -125,9 +122,7 @@ public class FeaturePvpTests
             new LadderDanTemplateVO { ladderID = 2, ladderNameID = "Silver", ladderIntegral = 200 },
             new LadderDanTemplateVO { ladderID = 3, ladderNameID = "Bronze", ladderIntegral = 0 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LabberMatchPanel, true);
-        FeatureHeroTests.PanelPrefab<UILabberMatchPanel>(UIPanelDefine.LabberMatchPanel);
         UILabberMatchPanel panel = (UILabberMatchPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.LabberMatchPanel);
-        panel.tabCtrl.handleObject = panel.gameObject;
         return panel;
     }
 
@@ -153,6 +148,9 @@ public class FeaturePvpTests
         Assert.Equal("300/500", page.lblIntegralValue.text);
         Assert.Equal("4", page.lblRemainCount.text);
         Assert.Equal("8800", page.lblFightValue.text);
+        Assert.Equal("Bo", page.enemyList[0].lblEnemyName.text);
+        Assert.True(page.enemyList[0].gameObject.activeSelf);
+        Assert.False(page.enemyList[1].gameObject.activeSelf);
     }
 
     // The competition asked for before its data came (as the task and material links ask for it)
@@ -193,7 +191,6 @@ public class FeaturePvpTests
         UILabberMatchPanel panel = LadderPanel();
         const string goHigher = "City/UILadderMatchPanel_GoHigher";
         UIPanelManagerLocal.instance.ClosePanel(goHigher, true);
-        FeatureHeroTests.PanelPrefab<UILadderMatchPageDanUpAndNewOpen>(goHigher);
 
         OpenLadder(300);
         OpenLadder(450);

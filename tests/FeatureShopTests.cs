@@ -6,32 +6,6 @@ using Xunit;
 [Collection("Game")]
 public class FeatureShopTests
 {
-    static T Tab<T>(UITotalShop prefab) where T : UIShopTab
-    {
-        return Object.Instantiate(FeatureHeroTests.Prefab<T>(), prefab.transform).GetComponent<T>();
-    }
-
-    /// <summary>The shop's tabs, as its prefab lists them: gold, discount, gift.</summary>
-    static void ShopTabs()
-    {
-        UITotalShop prefab = FeatureHeroTests.PanelPrefab<UITotalShop>(UIPanelDefine.UITotalShop);
-        if (prefab.tabs.Length == 0)
-        {
-            UIPriceShopTab discount = Tab<UIPriceShopTab>(prefab);
-            for (int i = 0; i < 3; i++)
-            {
-                discount.shopItemList.Add(Object.Instantiate(FeatureHeroTests.Prefab<UIPriceShopItem>(), discount.transform).GetComponent<UIPriceShopItem>());
-            }
-            UIGoldShopTab gold = Tab<UIGoldShopTab>(prefab);
-            gold.shopItemPerfab = FeatureHeroTests.Prefab<UIShopItemDetail>();
-            UIGiftShopTab gift = Tab<UIGiftShopTab>(prefab);
-            FeatureHeroTests.InScrollView(gold.shopItemGrid, 800f);
-            FeatureHeroTests.InScrollView(gift.shopItemGrid, 800f);
-            prefab.tabs = new UIShopTab[] { gold, discount, gift };
-            prefab.tabCtrl.handleObject = prefab.gameObject;
-        }
-    }
-
     // Job: the gold tab lists its entries in their rows' order; a cell's buy opens the purchase of
     // a count, which with too few diamonds opens their source instead, else buys; the reply shows
     // the cell's next price.
@@ -50,7 +24,6 @@ public class FeatureShopTests
         list.mallInfoList.Add(new MallInfo { shopId = 501, mallType = (int)EmShopType.Gold });
         list.mallInfoList.Add(new MallInfo { shopId = 502, mallType = (int)EmShopType.Gold });
         MallGCHandler.GC_Show_Mall_List(DataCenterTests.Received(list, (m, w) => m.Write(w), (m, r) => m.Read(r)));
-        ShopTabs();
         UITotalShop shop = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 0);
         UISuperGrid grid = ((UIGoldShopTab)shop.tabs[0]).shopItemGrid;
         Assert.Equal(new[] { 502, 501 }, grid.itemInfoList.GetRange(0, 2).ConvertAll(i => ((ShopData)i.mDataBase).id));
@@ -91,21 +64,6 @@ public class FeatureShopTests
             new BlackMarketTemplateVO { ID = 82, itemType = (int)EItemType.Silver, itemNum = 3000, coinType = (int)EItemType.Diamond, price = 120 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel, true);
         UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
-        // The combined shop's ten shop tabs; the mystery page's tab bar reports to the page.
-        CombineShopPanel prefab = FeatureHeroTests.PanelPrefab<CombineShopPanel>(UIPanelDefine.CombineShopPanel);
-        UIMysteryShopPanel page = prefab.mysteryShopPanel;
-        if (prefab.rightTabCtrl.cellList.Count == 0)
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                prefab.rightTabCtrl.cellList.Add(new GameObject("tab" + i).AddComponent<UITabCellCtrl>());
-                prefab.rightTabCtrl.cellList[i].transform.SetParent(prefab.rightTabCtrl.transform, false);
-            }
-            page.tabCtrl.handleObject = page.gameObject;
-            page.shopItemPerfab = FeatureHeroTests.Prefab<UIMysteryShopItem>();
-            FeatureHeroTests.InScrollView(page.shopItemGrid, 800f);
-        }
-
         ((UIBlackMarketOpenTipPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.BlackMarketOpenPromptPanel)).OnOpenBlackMarketBtnClick();
         GC_BlackMarketeer_List_Msg list = new GC_BlackMarketeer_List_Msg();
         list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 81 });
@@ -149,7 +107,6 @@ public class FeatureShopTests
             new OnSaleShopTemplateVO { ID = 31, price = 120 },
             new OnSaleShopTemplateVO { ID = 32, price = 450 });
 
-        ShopTabs();
         UITotalShop panel = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 1);
         short serial = ServerReplies.Sent(NetMessageType.CG_Show_SpecialPriceShop);
 

@@ -15,13 +15,6 @@ public class UiTests
         void OnBottomTab(int tab) { tabs.Add(tab); }
     }
 
-    static UILabel Label(GameObject parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go.AddComponent<UILabel>();
-    }
-
     [Fact]
     public void BottomTabBarSelectsTheClickedCellAndReportsIt()
     {
@@ -61,57 +54,49 @@ public class UiTests
         Assert.False(bar.bottomTabs[2].selectedObj.activeSelf);
     }
 
+    // Job (dynamic list, through the club war battlefield panel): the kill ranking lists a row per
+    // entry of the club war's kill counts, copied from the panel's row template.
     [Fact]
     public void DynamicListMakesARowPerEntryAndReusesThem()
     {
-        GameObject template = new GameObject("KillRankItem");
-        ClubWarKillRankItemCtrl itemTemplate = template.AddComponent<ClubWarKillRankItemCtrl>();
-        itemTemplate.nameLabel = Label(template, "Name");
-        itemTemplate.killNumLabel = Label(template, "Kills");
-
-        UIDynamicListCtrl list = new GameObject("KillRank").AddComponent<UIDynamicListCtrl>();
-        list.itemTemplate = template;
-        List<KillHeroInfo> kills = new List<KillHeroInfo>
-        {
-            new KillHeroInfo { name = "Ann", killHeroCount = 12 },
-            new KillHeroInfo { name = "Bo", killHeroCount = 7 },
-            new KillHeroInfo { name = "Cy", killHeroCount = 3 },
-        };
-        list.SetList(kills.Count, kills);
-        PlayerLoop.RunFrame(0.02f);
+        ServerReplies.Start();
+        ClubDataCenter.clubInfo = new MyClubInfoBean { id = 7 };
+        GC_Show_Club_Fight_Info_Msg war = new GC_Show_Club_Fight_Info_Msg();
+        war.groupClubInfo.Add(new ClubFightGroupClubInfo { clubId = 7, clubName = "Alpha" });
+        war.groupClubInfo.Add(new ClubFightGroupClubInfo { clubId = 8, clubName = "Beta" });
+        war.killHeroCount.Add(new KillHeroInfo { name = "Ann", killHeroCount = 12 });
+        war.killHeroCount.Add(new KillHeroInfo { name = "Bo", killHeroCount = 7 });
+        war.killHeroCount.Add(new KillHeroInfo { name = "Cy", killHeroCount = 3 });
+        ClubWarDataCenter.clubWarData = war;
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubWarMainBattlePanel, true);
+        ClubWarBattleFieldPanel panel = FeatureHeroTests.Open<ClubWarBattleFieldPanel>(UIPanelDefine.ClubWarMainBattlePanel);
+        panel.OnHeroKillLogClicked();
+        UIDynamicListCtrl list = panel.heroKillRankList;
 
         Assert.Equal(3, list.itemList.Count);
         ClubWarKillRankItemCtrl second = (ClubWarKillRankItemCtrl)list.itemList[1];
         Assert.Equal("Bo", second.nameLabel.text);
         Assert.Equal("7", second.killNumLabel.text);
-        Assert.NotSame(itemTemplate.nameLabel, second.nameLabel);
+        Assert.NotSame(list.itemTemplate.GetComponent<ClubWarKillRankItemCtrl>().nameLabel, second.nameLabel);
         Assert.True(second.transform.localPosition.y < list.itemList[0].transform.localPosition.y);
 
         // A shorter list reuses the first rows and hides the rest.
-        kills.RemoveRange(0, 2);
-        list.SetList(kills.Count, kills);
+        war.killHeroCount.RemoveRange(0, 2);
+        panel.OnHeroKillLogClicked();
         Assert.Equal("Cy", ((ClubWarKillRankItemCtrl)list.itemList[0]).nameLabel.text);
         Assert.False(list.itemList[1].gameObject.activeSelf);
         Assert.Equal(3, list.itemList.Count);
     }
 
+    // Job (picker, through the team-fighting create-team panel): the wave picker shows waves 1 to 10
+    // from the shipped row prefab with wave 4 in the centre.
     [Fact]
     public void PickerCentresTheChosenRowFollowsADragAndSettlesOnARow()
     {
-        GameObject template = new GameObject("TeamFightingCreateItem");
-        UITeamFightingCreateItemCtrl itemTemplate = template.AddComponent<UITeamFightingCreateItemCtrl>();
-        itemTemplate.lblContent = Label(template, "Content");
-
-        UIScrollPickerCtrl picker = new GameObject("WavePicker").AddComponent<UIScrollPickerCtrl>();
-        picker.itemHeight = 60f;
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TeamFightingCreateTeamPanel, true);
+        UIScrollPickerCtrl picker = FeatureHeroTests.Open<UITeamFightingCreateTeamPanel>(UIPanelDefine.TeamFightingCreateTeamPanel).waveScrollPiecker;
         List<int> changes = new List<int>();
         picker.onSelectChanged = (item, index) => changes.Add(index);
-        List<string> waves = new List<string>();
-        for (int i = 1; i <= 10; i++)
-        {
-            waves.Add(i.ToString());
-        }
-        picker.Set(waves, template, 3);
         PlayerLoop.RunFrame(0.02f);
 
         Assert.Equal(3, picker.selectIndex);
@@ -124,7 +109,7 @@ public class UiTests
         picker.gameObject.SendMessage("OnDrag", new Vector2(0f, 100f));
         picker.gameObject.SendMessage("OnPress", false);
         Assert.Equal(5, picker.selectIndex);
-        Assert.Equal(new List<int> { 3, 5 }, changes);
+        Assert.Equal(new List<int> { 5 }, changes);
         Assert.False(picker.itemList[3].isSelected);
         for (int i = 0; i < 60; i++)
         {
@@ -152,8 +137,6 @@ public class UiTests
             new TeamFightingTemplateVO { id = 201, teamType = 2, battleOrder = 1, openWeek = todayInTable, teamNameId1 = "Team2" },
             new TeamFightingTemplateVO { id = 301, teamType = 3, battleOrder = 1, openWeek = otherDay, teamNameId1 = "Team3" });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TeamFightingMainPanel, true);
-        FeatureHeroTests.PanelPrefab<UITeamFightingMainPanel>(UIPanelDefine.TeamFightingMainPanel).instanceItemPrefab =
-            FeatureHeroTests.Prefab<UITeamFightingMainItemCtrl>();
 
         UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TeamFightingMainPanel);
         UIScrollLoopCtrl loop = ((UITeamFightingMainPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.TeamFightingMainPanel)).scrollLoopCtrl;
