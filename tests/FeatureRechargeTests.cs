@@ -15,11 +15,11 @@ public class FeatureRechargeTests
         DynamicDataCenter.RemoveAllData();
         FeatureTaskTests.LoadRole(20);
         RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 2;
-        ServerReplies.Table<ChargeStatusTemplateVODataCenter>(new ChargeStatusTemplateVO { ID = (int)EMChargeStatus.COMMON });
+        ServerReplies.Table<ChargeStatusTemplateVODataCenter>(new ChargeStatusTemplateVO { ID = 0 });
         ServerReplies.Table<ChargeTemplateVODataCenter>(
-            new ChargeTemplateVO { ID = 1, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, nameLangId = "Charge_60", firstGive = 60, notFirstGive = 6 },
-            new ChargeTemplateVO { ID = 2, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, vipLimit = 5 },
-            new ChargeTemplateVO { ID = 3, platform = DownloadManager.AppId, statusID = (int)EMChargeStatus.COMMON, nameLangId = "Charge_300" });
+            new ChargeTemplateVO { ID = 1, platform = DownloadManager.AppId, statusID = 0, nameLangId = "Charge_60", firstGive = 60, notFirstGive = 6 },
+            new ChargeTemplateVO { ID = 2, platform = DownloadManager.AppId, statusID = 0, vipLimit = 5 },
+            new ChargeTemplateVO { ID = 3, platform = DownloadManager.AppId, statusID = 0, nameLangId = "Charge_300" });
         // The recharge button asks for the charge state, then opens the panel.
         ChargeCGMessage.CG_Open_Charge(true);
         short open = ServerReplies.Sent(NetMessageType.CG_Open_Charge);
@@ -28,7 +28,7 @@ public class FeatureRechargeTests
         Assert.Equal("D_Function_recharge", panel.titleSprite.text);
 
         GC_Charge_First_Double_Msg bought = new GC_Charge_First_Double_Msg();
-        bought.chargeFirstDoubleList.Add(new ChargeFirstDoubleInfo { chargeId = (int)EMChargeStatus.COMMON });
+        bought.chargeFirstDoubleList.Add(new ChargeFirstDoubleInfo { chargeId = 0 });
         ServerReplies.Answer(open, NetMessageType.GC_Charge_First_Double, bought.Write);
 
         Assert.Single(ChargeDataCenter.GetFirstRechargeDoubleInfo());

@@ -1,7 +1,0 @@
-/// <summary>
-/// Kinds named by RechargeItemCtrl.cs.
-/// </summary>
-public enum EMChargeStatus
-{
-    COMMON = 0,
-}
