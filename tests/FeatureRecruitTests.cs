@@ -6,12 +6,13 @@ using Xunit;
 [Collection("Game")]
 public class FeatureRecruitTests
 {
-    /// <summary>The timers Main carries, which the red dots of free draws and offers wait on.</summary>
+    /// <summary>The timers Main carries, which the red dots of free draws and offers wait on; on an
+    /// object not named Main, which the platform SDK's callbacks look up by that name.</summary>
     internal static void WithTimers()
     {
         if (TimerSchedule.GetInstance() == null)
         {
-            new GameObject("Main").AddComponent<TimerSchedule>();
+            new GameObject("TimerSchedule").AddComponent<TimerSchedule>();
             PlayerLoop.RunFrame();
         }
     }
@@ -50,5 +51,6 @@ public class FeatureRecruitTests
         Assert.Equal(21, RecruitDataCenter.GetRecruitInfo((int)EmRecruitType.Senior).recruitInfoId);
         Assert.Equal("recruit_cycle_21", panel.seniorRecruit.progressOfSurpise.text);
         Assert.False(panel.seniorRecruit.oneTimesBtnGray.activeSelf);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RecruitPanel);
     }
 }
