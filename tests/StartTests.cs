@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -24,6 +25,8 @@ public class StartTests
         GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
         GameServer server = new GameServer();
         GameObject main = null;
+        IrregularObject building = null;
+        GameObject icons = null;
         int port = FreePort();
         server.Start(port);
         try
@@ -79,7 +82,7 @@ public class StartTests
             // A tap on a locked city building: its function's tip shows on the first scene's tips,
             // and a flying tip rises from the fly-tip prefab.
             ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = FunctionID.FunctionID_22, clickTips = "DailyInstance_BoughtTimes" });
-            IrregularObject building = new GameObject("CityKunLunMirror").AddComponent<IrregularObject>();
+            building = new GameObject("CityKunLunMirror").AddComponent<IrregularObject>();
             building.buldingName = EmBuildingName.CityKunLunMirror;
             building.functionID = FunctionID.FunctionID_22;
             building.OnPressEvent(true);
@@ -87,14 +90,14 @@ public class StartTests
             PopTipsCtrl tip = UIPopTipsManager.instance.popTipsCtrl;
             Assert.True(tip.gameObject.activeInHierarchy);
             Assert.Equal("[ffffff]" + StormLocalization.Get("DailyInstance_BoughtTimes") + "[-]", tip.noticeST.text);
+            // Tips popped before (by other tests, with no tips in the scene) fly first, one a frame.
             UIPopTipsManager.PopText("flying");
-            PlayerLoop.RunFrame();
-            FlyTipsCtrl fly = UIPopTipsManager.instance.GetComponentInChildren<FlyTipsCtrl>();
-            Assert.True(fly.isActived);
-            Assert.Equal("[ffffff]flying[-]", fly.noticeST.text);
+            Func<bool> flying = () => UIPopTipsManager.instance.GetComponentsInChildren<FlyTipsCtrl>().Any(f => f.isActived && f.noticeST.text == "[ffffff]flying[-]");
+            Host.Run(200, 20, flying);
+            Assert.True(flying());
 
             // An icon with its image row: the role's head on the city panel reaches its sprite.
-            GameObject icons = ServerReplies.Table<IconImageDataDataCenter>(new IconImageData
+            icons = ServerReplies.Table<IconImageDataDataCenter>(new IconImageData
             {
                 imageID = RoleDataCenter.roleInfoData.roleInfoBean.image, atlasName = "atlas_touxiang", imageName = "head_1"
             }).gameObject;
@@ -106,6 +109,14 @@ public class StartTests
         }
         finally
         {
+            // The icon table and the building this test added go; the image index is the
+            // shipped tables' again.
+            if (icons != null && StaticDataCenterMgr._instance.dataCenterList.Remove(icons))
+            {
+                StaticDataCenter.InitDataMap();
+            }
+            UnityEngine.Object.Destroy(icons);
+            UnityEngine.Object.Destroy(building);
             CloseGame(main, oldGuide);
             server.Stop();
             Application.streamingAssetsPath = oldStreaming;
@@ -130,13 +141,15 @@ public class StartTests
     }
 
     /// <summary>The game closes: the player logs out, the guide state is what it was before the
-    /// server sent its own, and the game's object goes with the log handler Main hooked.</summary>
+    /// server sent its own, and the game's object goes with the log handler Main hooked and the
+    /// flying tips' turn (a tip cut off in flight would hold the next game's tips).</summary>
     internal static void CloseGame(GameObject main, GC_Load_Newguide_Msg oldGuide)
     {
         BeginnersGuideLogic.OnLogout();
         BeginnersGuideLogic.guideData = oldGuide;
         UnityEngine.Object.Destroy(main);
         PlayerLoop.RunFrame();
+        UIPopTipsManager.CheckNext();
         typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
     }
 
