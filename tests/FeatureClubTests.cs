@@ -104,17 +104,26 @@ public class FeatureClubTests
         IrregularObject building = new UnityEngine.GameObject("ClubWar").AddComponent<IrregularObject>();
         building.buldingName = EmBuildingName.ClubWar;
         building.functionID = (int)EmClubFunctionID.Fight;
-        club.OnBuildingPress(building, true);
-        club.OnBuildingClick();
-        ClubWarMainPanel panel = (ClubWarMainPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubWarMainPanel);
-        Assert.True(panel != null && panel.isUIActive);
-        Assert.Equal("Ours", panel.myClubNameCtrl.nameLabel.text);
-        Assert.Equal("12/30", panel.myClubNameCtrl.memberNumberLabel.text);
-        Assert.Equal("Rivals", panel.enemyClubNameCtrl.nameLabel.text);
-        Assert.Equal(StormLocalization.Get("ClubWar_Stage2") + StormLocalization.Get("ClubWar_Preparing"), panel.statusLabel.text);
-        Assert.True(panel.preparingGroup.activeSelf);
-        Assert.True(panel.clubFormationBtn.activeSelf);
-        // The opened panel asks for both clubs' member lists.
-        ServerReplies.Sent(NetMessageType.CG_Club_Fight_Member_Info);
+        try
+        {
+            club.OnBuildingPress(building, true);
+            club.OnBuildingClick();
+            ClubWarMainPanel panel = (ClubWarMainPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubWarMainPanel);
+            Assert.True(panel != null && panel.isUIActive);
+            Assert.Equal("Ours", panel.myClubNameCtrl.nameLabel.text);
+            Assert.Equal("12/30", panel.myClubNameCtrl.memberNumberLabel.text);
+            Assert.Equal("Rivals", panel.enemyClubNameCtrl.nameLabel.text);
+            Assert.Equal(StormLocalization.Get("ClubWar_Stage2") + StormLocalization.Get("ClubWar_Preparing"), panel.statusLabel.text);
+            Assert.True(panel.preparingGroup.activeSelf);
+            Assert.True(panel.clubFormationBtn.activeSelf);
+            // The opened panel asks for both clubs' member lists.
+            ServerReplies.Sent(NetMessageType.CG_Club_Fight_Member_Info);
+        }
+        finally
+        {
+            // The club scene's manager (LevelManagerClub.instance) and building go with the test.
+            UnityEngine.Object.Destroy(club.gameObject);
+            UnityEngine.Object.Destroy(building.gameObject);
+        }
     }
 }

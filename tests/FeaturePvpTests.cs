@@ -95,18 +95,24 @@ public class FeaturePvpTests
         GC_Arena_Embattle_Hero_Msg formation = new GC_Arena_Embattle_Hero_Msg();
         formation.arenaEmbattleList.Add(new ArenaEmbattleInfo { heroKey = 11, heroId = 3 });
         ArenaDataCenter.OnMyFormationDataReceived(formation);
+        int oldConsumption = StaticDataCenter.GetConstVO().energyConsumption;
         StaticDataCenter.GetConstVO().energyConsumption = 2;
+        try
+        {
+            RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 1 });
+            UICamera.Click(panel.playerGrid.itemObjList[0]);
+            Assert.True(UIPanelManagerLocal.instance.IsPanelOpen(UIPanelDefine.StrengthEnergyBuyPanel));
+            Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Challenge_Arena));
 
-        RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 1 });
-        UICamera.Click(panel.playerGrid.itemObjList[0]);
-        Assert.True(UIPanelManagerLocal.instance.IsPanelOpen(UIPanelDefine.StrengthEnergyBuyPanel));
-        Assert.Throws<System.InvalidOperationException>(() => ServerReplies.Sent(NetMessageType.CG_Challenge_Arena));
-
-        RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 2 });
-        UICamera.Click(panel.playerGrid.itemObjList[0]);
-        ServerReplies.Sent(NetMessageType.CG_Challenge_Arena);
-        Assert.Equal(77, ArenaDataCenter.arenaInfoList[0].roleKey);
-        StaticDataCenter.GetConstVO().energyConsumption = 0;
+            RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 2 });
+            UICamera.Click(panel.playerGrid.itemObjList[0]);
+            ServerReplies.Sent(NetMessageType.CG_Challenge_Arena);
+            Assert.Equal(77, ArenaDataCenter.arenaInfoList[0].roleKey);
+        }
+        finally
+        {
+            StaticDataCenter.GetConstVO().energyConsumption = oldConsumption;
+        }
     }
 
     static UILabberMatchPanel LadderPanel()
