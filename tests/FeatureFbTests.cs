@@ -81,6 +81,7 @@ public class FeatureFbTests
         BattleFieldDataCenter.UpdateWaveInfo(new GC_War_End_Msg { waveId = 10351, star = 3, num = 1 });
         Assert.Null(BattleFieldDataCenter.GetLevelInfo(103));
     }
+
     // Job: the level panel opens on a wave and opens its wave panel, which asks for the hang-up
     // info; the reply's idle wave becomes the wave the panel fights, with its attempts shown.
     [Fact]
@@ -88,6 +89,7 @@ public class FeatureFbTests
     {
         StartWithRole();
         DynamicDataCenter.RemoveAllData();
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
         LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
         if (AssetBundleLoader.GetInstance() == null)
         {
@@ -99,16 +101,26 @@ public class FeatureFbTests
         ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1 });
         ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
 
-        FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
-        GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
-        level.WaveInfoList.Add(new WaveInfo { waveId = 10102, star = 3, num = 1 });
-        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_War_Info), NetMessageType.GC_War_Info, level.Write);
-        FbWaveDetailPanel panel = (FbWaveDetailPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.FbWaveDetailPanel);
-        Assert.True(panel.isUIActive);
+        try
+        {
+            FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
+            GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
+            level.WaveInfoList.Add(new WaveInfo { waveId = 10102, star = 3, num = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_War_Info), NetMessageType.GC_War_Info, level.Write);
+            FbWaveDetailPanel panel = (FbWaveDetailPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.FbWaveDetailPanel);
+            Assert.True(panel.isUIActive);
 
-        GC_On_Hook_Info_Msg hangUp = new GC_On_Hook_Info_Msg { waveId = 10102 };
-        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_On_Hook_Info), NetMessageType.GC_On_Hook_Info, hangUp.Write);
+            GC_On_Hook_Info_Msg hangUp = new GC_On_Hook_Info_Msg { waveId = 10102 };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_On_Hook_Info), NetMessageType.GC_On_Hook_Info, hangUp.Write);
 
-        Assert.Equal("4/5", panel.lblCanFightTimes.text);
+            Assert.Equal("4/5", panel.lblCanFightTimes.text);
+        }
+        finally
+        {
+            // The two panels stop listening to later hang-up and war replies; the server is put back.
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbWaveDetailPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIFbLevelPanel);
+            LevelManagerLogin.curSlectedGameServer = oldServer;
+        }
     }
 }

@@ -82,5 +82,6 @@ public class FeatureHeroTests
 
         Assert.False(panel.attributePage.rightGroup.activeSelf);
         Assert.True(panel.attributePage.gameObject.activeSelf);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroInfoPanel);
     }
 }
