@@ -73,6 +73,9 @@ public class FeatureClubTests
 
         panel.nameInput.value = "Mine";
         panel.OnCreateBtnClick();
+        MsgReader create = ServerReplies.Body(NetMessageType.CG_Create_Club);
+        Assert.Equal("Mine", create.readUTF());
+        Assert.Equal(5, create.readInt());
         GC_Create_Club_Msg created = new GC_Create_Club_Msg { clubId = 9 };
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Create_Club), NetMessageType.GC_Create_Club, created.Write);
         Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.UILogPanel));

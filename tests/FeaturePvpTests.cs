@@ -106,8 +106,9 @@ public class FeaturePvpTests
 
             RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 2 });
             UICamera.Click(panel.playerGrid.itemObjList[0]);
-            ServerReplies.Sent(NetMessageType.CG_Challenge_Arena);
-            Assert.Equal(77, ArenaDataCenter.arenaInfoList[0].roleKey);
+            CG_Challenge_Arena_Msg challenge = new CG_Challenge_Arena_Msg();
+            challenge.Read(ServerReplies.Body(NetMessageType.CG_Challenge_Arena));
+            Assert.Equal(77L, challenge.roleKey);
         }
         finally
         {

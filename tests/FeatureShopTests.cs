@@ -41,6 +41,9 @@ public class FeatureShopTests
 
         RoleDataCenter.roleInfoData.roleResBean.diamond = 25;
         buy.OnConfirmClick();
+        CG_Buy_Mall_Msg request = new CG_Buy_Mall_Msg();
+        request.Read(ServerReplies.Body(NetMessageType.CG_Buy_Mall));
+        Assert.Equal(new[] { (int)EmShopType.Gold, 502, 2 }, new[] { request.mallType, request.shopId, request.count });
         GC_Buy_Mall_Msg bought = new GC_Buy_Mall_Msg { mallInfo = new MallInfo { shopId = 502, mallType = (int)EmShopType.Gold, buyCount = 2 } };
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Buy_Mall), NetMessageType.GC_Buy_Mall, bought.Write);
         Assert.Equal("20", grid.itemObjList[0].GetComponent<UIShopItemDetail>().costNum.text);
@@ -84,6 +87,9 @@ public class FeatureShopTests
 
         RoleDataCenter.roleInfoData.roleResBean.diamond = 120;
         row.OnButtonClick();
+        CG_Buy_BlackMarketeer_Msg request = new CG_Buy_BlackMarketeer_Msg();
+        request.Read(ServerReplies.Body(NetMessageType.CG_Buy_BlackMarketeer));
+        Assert.Equal(82, request.shopId);
         GC_Buy_BlackMarketeer_Msg bought = new GC_Buy_BlackMarketeer_Msg { shopid = 82 };
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Buy_BlackMarketeer), NetMessageType.GC_Buy_BlackMarketeer, bought.Write);
         Assert.True(grid.itemObjList[1].GetComponent<UIMysteryShopItem>().boughtObj.activeSelf);

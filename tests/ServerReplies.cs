@@ -50,11 +50,24 @@ static class ServerReplies
     /// <summary>The serial of the last request sent with this message id; fails when none was sent.</summary>
     public static short Sent(int messageId)
     {
+        return Last(messageId).serialID;
+    }
+
+    /// <summary>The fields of the last request sent with this message id, read past its header.</summary>
+    public static MsgReader Body(int messageId)
+    {
+        MsgReader body = new MsgReader(Last(messageId).ms.ToArray());
+        body.readBytes(MsgWriter.HEADER_LENGTH);
+        return body;
+    }
+
+    static MsgWriter Last(int messageId)
+    {
         for (int i = requests.Count - 1; i >= 0; i--)
         {
             if (requests[i].messageID == messageId)
             {
-                return requests[i].serialID;
+                return requests[i];
             }
         }
         throw new InvalidOperationException("the game sent no request " + messageId);
