@@ -7,15 +7,6 @@ using Xunit;
 [Collection("Game")]
 public class ClubTests
 {
-    private static void LoadRole(long roleKey)
-    {
-        GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
-        msg.roleInfoBean.roleKey = roleKey;
-        msg.roleInfoBean.name = "S3.Hero";
-        RoleDataCenter.RemoveAllDatas();
-        RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
-    }
-
     private static ClubHeroHelpInfo Helper(long roleKey, int castleId)
     {
         ClubHeroHelpInfo info = new ClubHeroHelpInfo();
@@ -37,7 +28,7 @@ public class ClubTests
     [Fact]
     public void HeroUpdateMovesTheHelperToItsNewCastleAndMarksThePlayersOwnPass()
     {
-        LoadRole(4242);
+        FeatureTaskTests.LoadRole(0);
         LoadHelpers(Helper(4242, 11), Helper(77, 11));
         Assert.Equal(2, ClubBattleDataCenter.GetCastleHeroList(11).Count);
 
@@ -59,7 +50,7 @@ public class ClubTests
     [Fact]
     public void InspireListSetsTheCountOfEachKnownHelper()
     {
-        LoadRole(4242);
+        FeatureTaskTests.LoadRole(0);
         LoadHelpers(Helper(77, 11));
 
         GC_Club_Battle_InspireList_Msg list = new GC_Club_Battle_InspireList_Msg();

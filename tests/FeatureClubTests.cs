@@ -6,24 +6,13 @@ using Xunit;
 [Collection("Game")]
 public class FeatureClubTests
 {
-    static void LoadRole(int clubId)
-    {
-        GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
-        msg.roleInfoBean.roleKey = 4242;
-        msg.roleInfoBean.name = "S3.Hero";
-        msg.roleInfoBean.lv = 40;
-        msg.roleInfoBean.clubId = clubId;
-        RoleDataCenter.RemoveAllDatas();
-        RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
-    }
-
     // A player with no club asks for its club (the task and material links do) and gets the club
     // list page by page.
     [Fact]
     public void PlayerWithNoClubGetsTheAddPanelWithTheClubListPage()
     {
         ServerReplies.Start();
-        LoadRole(0);
+        FeatureTaskTests.LoadRole(40, clubId: 0);
         ClubDataCenter.RemoveAllData();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubAddUIPanel, true);
         ClubAddUIPanel panel = (ClubAddUIPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ClubAddUIPanel);
@@ -49,7 +38,7 @@ public class FeatureClubTests
     public void CreatePanelShowsTheProposedNameAndCreatesTheClubWithTheTypedOne()
     {
         ServerReplies.Start();
-        LoadRole(0);
+        FeatureTaskTests.LoadRole(40, clubId: 0);
         ServerReplies.Table<ClubConstantTemplateVODataCenter>(new ClubConstantTemplateVO { clubConstID = 1, createLv = 30 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubCreateUIPanel, true);
         UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UILogPanel, true);
@@ -88,7 +77,7 @@ public class FeatureClubTests
     public void ClubWarInfoReplyPutsTheOwnClubLeftAndThePanelShowsTheStage()
     {
         ServerReplies.Start();
-        LoadRole(5);
+        FeatureTaskTests.LoadRole(40, clubId: 5);
         ClubDataCenter.RemoveAllData();
         ClubWarDataCenter.RemoveAllData();
         ClubDataCenter.clubInfo = new MyClubInfoBean { id = 5, lv = 3 };

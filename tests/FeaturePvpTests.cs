@@ -7,22 +7,11 @@ using Xunit;
 [Collection("Game")]
 public class FeaturePvpTests
 {
-    internal static void LoadRole(long roleKey, int fightPower)
-    {
-        GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
-        msg.roleInfoBean.roleKey = roleKey;
-        msg.roleInfoBean.name = "S3.Hero";
-        msg.roleInfoBean.lv = 40;
-        msg.roleInfoBean.fightpower = fightPower;
-        RoleDataCenter.RemoveAllDatas();
-        RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
-    }
-
     [Fact]
     public void ArenaReplyFillsTheArenaAndThePanelShowsTheRank()
     {
         ServerReplies.Start();
-        LoadRole(4242, 8800);
+        FeatureTaskTests.LoadRole(40, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
 
@@ -57,7 +46,7 @@ public class FeaturePvpTests
     public void ArenaShowsThePlacesWonOnceAndNoneForTheFirstRankOrALoss()
     {
         ServerReplies.Start();
-        LoadRole(4242, 8800);
+        FeatureTaskTests.LoadRole(40, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
         ArenaPanel panel = (ArenaPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ArenaPanel);
@@ -85,7 +74,7 @@ public class FeaturePvpTests
     public void ArenaRowTapChallengesItsOpponentOrAsksForEnergy()
     {
         ServerReplies.Start();
-        LoadRole(4242, 8800);
+        FeatureTaskTests.LoadRole(40, 8800);
         ArenaDataCenter.RemoveAllDatas();
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.StrengthEnergyBuyPanel, true);
@@ -119,7 +108,7 @@ public class FeaturePvpTests
     static UILabberMatchPanel LadderPanel()
     {
         ServerReplies.Start();
-        LoadRole(4242, 8800);
+        FeatureTaskTests.LoadRole(40, 8800);
         LadderDataCenter.RemoveAllDatas();
         ServerReplies.Table<RankRewardTemplateVODataCenter>();
         ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, ladderResetNub = 5 });
@@ -166,7 +155,7 @@ public class FeaturePvpTests
     public void CompetitionRepliesOpenTheAskedPanelOnTheSignUpStage()
     {
         ServerReplies.Start();
-        LoadRole(4242, 8800);
+        FeatureTaskTests.LoadRole(40, 8800);
         CompetitionDataCenter.mainMsg = null;
         CompetitionDataCenter.contestStatus = null;
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CompetitionPanel, true);

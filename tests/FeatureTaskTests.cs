@@ -7,14 +7,17 @@ using Xunit;
 [Collection("Game")]
 public class FeatureTaskTests
 {
-    internal static void LoadRole(int lv)
+    /// <summary>The role 4242 "S3.Hero", loaded through the role reply's own read.</summary>
+    internal static void LoadRole(int lv, int fightPower = 0, int clubId = 0)
     {
         GC_Loading_Role_Msg msg = new GC_Loading_Role_Msg();
         msg.roleInfoBean.roleKey = 4242;
         msg.roleInfoBean.name = "S3.Hero";
         msg.roleInfoBean.lv = lv;
+        msg.roleInfoBean.fightpower = fightPower;
+        msg.roleInfoBean.clubId = clubId;
         RoleDataCenter.RemoveAllDatas();
-        RoleDataCenter.SetRoleInfo(msg);
+        RoleDataCenter.SetRoleInfo(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
     }
 
     [Fact]
