@@ -176,7 +176,7 @@ public class RoleDataCenter
 		isFightOverOpenBlackMarket = false;
 		if (IsFunctionOpened(FunctionOpenDefine.FunID_BlackMarket) && !FunctionOpenMgr.CheckFunctionOffByGM(FunctionOpenDefine.FunID_BlackMarket))
 		{
-			UIPanelManagerLocal.instance.OpenPanel("City/UIBlackMarketOpenTipPanel");
+			UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.BlackMarketOpenPromptPanel);
 		}
 	}
 

@@ -50,9 +50,10 @@ public class FeatureShopTests
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UITotalShop);
     }
 
-    // Job: the black market's open tip opens the combined shop on the black market, which asks for
-    // it and lists the goods of its list reply; a buy with too few diamonds opens their source,
-    // else it is sent and its reply marks the row bought; the mystery shop tab asks for its shop.
+    // Job: the black market opened by a battle shows its open tip back in the city; the tip opens
+    // the combined shop on the black market, which asks for it and lists the goods of its list
+    // reply; a buy with too few diamonds opens their source, else it is sent and its reply marks
+    // the row bought; the mystery shop tab asks for its shop.
     [Fact]
     public void BlackMarketListsTheGoodsItAskedForAndMarksTheBoughtOne()
     {
@@ -61,13 +62,16 @@ public class FeatureShopTests
         FeatureTaskTests.LoadRole(20);
         GC_Update_OpenFunction_Msg open = new GC_Update_OpenFunction_Msg();
         open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = (int)FUN_TYPE.FUN_TPYE_MYSTERY_SHOP });
+        open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = FunctionOpenDefine.FunID_BlackMarket });
         RoleDataCenter.OnNewFunctionOpened(open);
         ServerReplies.Table<BlackMarketTemplateVODataCenter>(
             new BlackMarketTemplateVO { ID = 81, itemType = (int)EItemType.Silver, itemNum = 1000, coinType = (int)EItemType.Diamond, price = 50 },
             new BlackMarketTemplateVO { ID = 82, itemType = (int)EItemType.Silver, itemNum = 3000, coinType = (int)EItemType.Diamond, price = 120 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel, true);
         UIPanelManagerLocal.instance.ClosePanel("City/MaterialOriginPanel", true);
-        ((UIBlackMarketOpenTipPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.BlackMarketOpenPromptPanel)).OnOpenBlackMarketBtnClick();
+        RoleDataCenter.isFightOverOpenBlackMarket = true;
+        RoleDataCenter.CheckIsShowBlackMarket();
+        ((UIBlackMarketOpenTipPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.BlackMarketOpenPromptPanel)).OnOpenBlackMarketBtnClick();
         GC_BlackMarketeer_List_Msg list = new GC_BlackMarketeer_List_Msg();
         list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 81 });
         list.BlackMarketeerInfoList.Add(new BlackMarketeerInfo { shopId = 82 });
