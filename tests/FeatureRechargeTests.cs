@@ -48,4 +48,46 @@ public class FeatureRechargeTests
         Assert.True(ChargeDataCenter.hasGetDailyVipGifBag);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRechargePanel);
     }
+
+    // Job: the recharge-back packets ask for their days; the reply shows a packet a day of the
+    // event, with each reached day's diamonds, and the total.
+    [Fact]
+    public void TheRechargeBackPacketsShowEachDaysDiamonds()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        try
+        {
+            UIRedPacket_backmoney panel = FeatureHeroTests.Open<UIRedPacket_backmoney>(UIPanelDefine.UIRedPacket_backmoney);
+            GC_GET_RECHARGE_GIFT_DATA_Msg days = new GC_GET_RECHARGE_GIFT_DATA_Msg { afterDay = 2, lastTime = 86400, day = 3 };
+            days.beanList.Add(new RechargeGiftbean { day = 2, diamond = 200 });
+            days.beanList.Add(new RechargeGiftbean { day = 1, diamond = 100 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_GET_RECHARGE_GIFT_DATA), NetMessageType.GC_GET_RECHARGE_GIFT_DATA, days.Write);
+            Assert.Equal(new[] { "100", "200", "0" }, panel.AlldayList.FindAll(d => d.gameObject.activeSelf).ConvertAll(d => d.rewardNum.text).ToArray());
+            Assert.Equal("300", panel.rewardLabel.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRedPacket_backmoney, true);
+        }
+    }
+
+    // Job: the level recommendation shows its level row's rewards in its reward icons.
+    [Fact]
+    public void TheLevelRecommendationShowsItsLevelsRewards()
+    {
+        ServerReplies.Start();
+        FeatureTaskTests.LoadRole(20);
+        ServerReplies.Table<LevelRecommendTemplateVODataCenter>(new LevelRecommendTemplateVO { level = 20, chargeID = 2,
+            itemType = (int)EItemType.Diamond, itemNum = 100, itemType2 = (int)EItemType.Silver, itemNum2 = 5000 });
+        try
+        {
+            UIOperationLevelRecommendedPanel panel = FeatureHeroTests.Open<UIOperationLevelRecommendedPanel>(UIPanelDefine.OperationLevelRecommendedPanel);
+            Assert.Equal(new[] { "100", "5000" }, System.Array.ConvertAll(System.Array.FindAll(panel.iconCtrls, i => i.gameObject.activeSelf), i => i.lblNumber.text));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationLevelRecommendedPanel, true);
+        }
+    }
 }
