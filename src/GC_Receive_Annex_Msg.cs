@@ -7,7 +7,7 @@ public class GC_Receive_Annex_Msg
 {
 	public int feedback;
 	public long key;
-	public List<int> rewardDataList = new List<int>();
+	public List<RewardData> rewardDataList = new List<RewardData>();
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -22,8 +22,8 @@ public class GC_Receive_Annex_Msg
 		int rewardDataList_length = reader.readInt();
 		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList_length; i_rewardDataList++)
 		{
-			int v_rewardDataList = default(int);
-			v_rewardDataList = reader.readInt();
+			RewardData v_rewardDataList = new RewardData();
+			v_rewardDataList.Read(reader);
 			rewardDataList.Add(v_rewardDataList);
 		}
 		optionalSize = reader.readShort();
@@ -40,7 +40,7 @@ public class GC_Receive_Annex_Msg
 		writer.writeInt(rewardDataList.Count);
 		for (int i_rewardDataList = 0; i_rewardDataList < rewardDataList.Count; i_rewardDataList++)
 		{
-			writer.writeInt(rewardDataList[i_rewardDataList]);
+			rewardDataList[i_rewardDataList].Write(writer);
 		}
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{

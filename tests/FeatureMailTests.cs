@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // Mail and chat (tests/FeatureMailTests.cs): the mail panel asks for the mail list, the server's
-// reply fills the mail data and the panel lists it.
+// reply fills the mail data and the panel lists it; a claimed attachment shows in the reward panel.
 [Collection("Game")]
 public class FeatureMailTests
 {
@@ -32,6 +32,16 @@ public class FeatureMailTests
         Assert.Equal("Mail_Read", panel.mailItemGrid.itemObjList[1].GetComponent<UIMailItem>().title.text);
         // The unread mail, shown first, lists its attachment.
         Assert.Equal("100", Assert.Single(panel.contentview.itemGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+
+        // Claiming it: the reply's rewards show in the reward panel.
+        panel.contentview.OnAnnexClick();
+        GC_Receive_Annex_Msg claimed = new GC_Receive_Annex_Msg { feedback = BagDataCenter.FeedBackSuccess, key = 12 };
+        claimed.rewardDataList.Add(new RewardData { rewardKind = 2, rewardCount = 100 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Receive_Annex), NetMessageType.GC_Receive_Annex, claimed.Write);
+        CommonRewardPanel reward = UIPanelManagerGlobal.instance.TryGetPanel(UIPanelDefine.CommonRewardPanel) as CommonRewardPanel;
+        Assert.True(reward.isUIActive);
+        Assert.Equal("100", Assert.Single(reward.awardCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
+        UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.MailPanel);
     }
 }
