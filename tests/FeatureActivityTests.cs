@@ -3,7 +3,9 @@ using Xunit;
 
 // Operation activities (tests/FeatureActivityTests.cs): the activity list the server pushes and the
 // resident activities the activity button asks for fill the activity data; the resident reply
-// opens the activity panel, whose list shows both, and its daily gift state is kept.
+// opens the activity panel, whose list shows both, and its daily gift state is kept; a tapped
+// activity lists its conditions. The offer, roulette, golden egg, happy go and chaos belle panels
+// show their replies in their shipped layout and act on them.
 [Collection("Game")]
 public class FeatureActivityTests
 {
@@ -20,7 +22,7 @@ public class FeatureActivityTests
         // The server pushes the activity list with the answer to a request in flight.
         SystemCGMessage.CG_Sys_GetTime();
         GC_Show_Activity_Msg pushed = new GC_Show_Activity_Msg();
-        pushed.activityList.Add(new ActivityList { activityId = 7, activityType = 300, activityName = "Act_Pushed", operType = 1, activityKind = 1 });
+        pushed.activityList.Add(new ActivityList { activityId = 7, activityType = 300, activityName = "Act_Pushed", operType = 1, activityKind = 1, modelType = (int)ActivtyTemplateType.Common });
         ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Show_Activity, pushed.Write);
 
         // The activity button asks for the resident activities; their reply opens the panel.
@@ -42,6 +44,238 @@ public class FeatureActivityTests
         GC_Show_Activity_Box_Msg box = new GC_Show_Activity_Box_Msg { box_state = 1 };
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Activity_Box), NetMessageType.GC_Show_Activity_Box, box.Write);
         Assert.True(OperationActivityDataCenter.hasGetDailyGift);
+
+        // A tap on the pushed activity asks for its detail; the common template lists its
+        // conditions, the reached one with its claim button.
+        UICamera.Click(panel.activityItemGrid.itemObjList[0]);
+        GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 7, endTime = 1800000000000L };
+        ActivityItemBean reached = new ActivityItemBean { activityItemId = 1, progress = "1#1", rewardState = 1 };
+        reached.itemRewardList.Add(new RewardData { rewardKind = 2, rewardCount = 50 });
+        detail.activityItemBeanList.Add(reached);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+        UIOperationConditionItem row = ((UIOperationActivityTemplateCommon)panel.activityCommon).conditionGrid.itemObjList[0].GetComponent<UIOperationConditionItem>();
+        Assert.True(row.rewardBtn.gameObject.activeSelf);
+        Assert.Equal("50", Assert.Single(row.gridCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationActivityPanel);
+    }
+
+    // The server pushes an activity with the answer to a request in flight.
+    static void PushActivity(int id, ActivityType type)
+    {
+        SystemCGMessage.CG_Sys_GetTime();
+        GC_Show_Activity_Msg pushed = new GC_Show_Activity_Msg();
+        pushed.activityList.Add(new ActivityList { activityId = id, activityType = (int)type, type = (int)type, operType = 1, activityKind = 1, endTime = 1800000000000L });
+        ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Show_Activity, pushed.Write);
+    }
+
+    static void Frames(int count, float seconds)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            PlayerLoop.RunFrame(seconds);
+        }
+    }
+
+    static RewardData Diamonds(int count)
+    {
+        return new RewardData { rewardKind = 2, rewardCount = count };
+    }
+
+    // Best sell shows the offer's rewards and its claim reply shows them in the reward panel; the
+    // huge award shows its first tier's rewards and the price of its charge row.
+    [Fact]
+    public void OfferPanelsShowTheirRewards()
+    {
+        ServerReplies.Start();
+        try
+        {
+            ServerReplies.Table<SaleListDataCenter>(new SaleList { saleID = 7, itemType1 = 2, itemNum1 = 300 });
+            SystemCGMessage.CG_Sys_GetTime();
+            GC_Get_SeckillCharge_Msg offer = new GC_Get_SeckillCharge_Msg { seckillid = 7, surplustime = 3600000, status = UIBestSellPanel.COMPLETED };
+            ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Get_SeckillCharge, offer.Write);
+            UIBestSellPanel bestSell = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.BestSellPanel) as UIBestSellPanel;
+            Assert.Equal("300", Assert.Single(bestSell.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+            bestSell.OnBtnGetRewardClicked();
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_SeckillReward), NetMessageType.GC_Get_SeckillReward, new GC_Get_SeckillReward_Msg().Write);
+            CommonRewardPanel reward = UIPanelManagerGlobal.instance.TryGetPanel(UIPanelDefine.CommonRewardPanel) as CommonRewardPanel;
+            Assert.Equal("300", Assert.Single(reward.awardCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
+
+            ServerReplies.Table<ChargeStatusTemplateVODataCenter>(new ChargeStatusTemplateVO { ID = 21 });
+            ServerReplies.Table<ChargeTemplateVODataCenter>(new ChargeTemplateVO { ID = 21, statusID = 21, platform = DownloadManager.AppId, chargeRmb = 30 });
+            UIOperationActivityHugeAwardArrive huge = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationHugeAwardArrivePanel) as UIOperationActivityHugeAwardArrive;
+            GC_Show_Favorable_Data_Msg tiers = new GC_Show_Favorable_Data_Msg { lastTime = -1, rechargeId = 21, day = 2 };
+            tiers.list1.Add(Diamonds(500));
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Favorable_Data), NetMessageType.GC_Show_Favorable_Data, tiers.Write);
+            Assert.Equal("500", Assert.Single(huge.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+            Assert.Equal("NormalCharge30Money", huge.lblBuyPrice.text);
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BestSellPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationHugeAwardArrivePanel);
+        }
+    }
+
+    // The limited-time offer's boxes show the detail's gifts, the first one to buy selected; a
+    // tapped reached gift is claimed.
+    [Fact]
+    public void LimitedTimeOfferBoxesShowTheGiftsAndClaimTheSelectedOne()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        PushActivity(81, ActivityType.LIMITTIMEOFFER);
+        UIOperationLimitedTimeOffersPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationLimitedTimeOffersPanel) as UIOperationLimitedTimeOffersPanel;
+        try
+        {
+            GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 81, endTime = 1800000000000L };
+            detail.activityItemBeanList.Add(new ActivityItemBean { activityItemId = 1, progress = "300#1000", rewardState = 1 });
+            detail.activityItemBeanList.Add(new ActivityItemBean { activityItemId = 2, progress = "300#3000", rewardState = 0 });
+            ActivityCGMessage.CG_Show_ActivityDetail(81, true);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+            Assert.True(panel.boxList[1].selectStatus.activeSelf);
+            Assert.True(panel.buyObj.activeSelf);
+
+            panel.boxList[0].OnBoxClick();
+            Assert.True(panel.canReceiveObj.activeSelf);
+            panel.OnReceiveBtnClick();
+            MsgReader claim = ServerReplies.Body(NetMessageType.CG_Get_ActivityReward);
+            Assert.Equal(81, claim.readInt());
+            Assert.Equal(1, claim.readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationLimitedTimeOffersPanel);
+        }
+    }
+
+    // The roulette's slots show the wheel's list; a free spin's reply turns the wheel and then
+    // shows the won reward.
+    [Fact]
+    public void RouletteSpinStopsOnTheWonSlotAndShowsTheReward()
+    {
+        ServerReplies.Start();
+        RoulettePanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.RoulettePanel) as RoulettePanel;
+        try
+        {
+            GC_Show_TurnTable_Msg wheel = new GC_Show_TurnTable_Msg { poolDiamond = 10000, freeTime = 3600000 };
+            wheel.rewardItemDataList.Add(new RewardItemData { rewardKind = 2, rewardCount = 100 });
+            wheel.rewardItemDataList.Add(new RewardItemData { rewardKind = 2, rewardCount = 250 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_TurnTable), NetMessageType.GC_Show_TurnTable, wheel.Write);
+            Assert.Equal("2.5%", panel.rewardIcons[1].lblNumber.text);
+
+            panel.ClickOneTime();
+            GC_Play_TurnTable_Msg won = new GC_Play_TurnTable_Msg { poolDiamond = 9750, trurnTableScore = 1, freeTime = 3600000 };
+            won.rewardItemDataList.Add(new RewardItemData { rewardKind = 2, rewardCount = 250 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Play_TurnTable), NetMessageType.GC_Play_TurnTable, won.Write);
+            Frames(60, 0.1f);
+            RoulettleRewardPanel result = UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.RoulettleRewardPanel) as RoulettleRewardPanel;
+            Assert.True(result.isUIActive);
+            Assert.Equal("250", Assert.Single(result.awardCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RoulettleRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RoulettePanel);
+        }
+    }
+
+    // The six eggs show the server's egg state, a broken one with what it gave; a tap on a whole
+    // egg hits it.
+    [Fact]
+    public void GoldenEggsShowTheirStateAndAWholeOneIsHit()
+    {
+        ServerReplies.Start();
+        UIGoldenEggPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationGoldenEggPanel) as UIGoldenEggPanel;
+        try
+        {
+            GC_Show_Egg_Data_Msg eggs = new GC_Show_Egg_Data_Msg { integralMax = 100, lastTime = 3600000 };
+            eggs.eggList.Add(new EggBean { seat = 2, itemType = 2, itemNum = 30 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Egg_Data), NetMessageType.GC_Show_Egg_Data, eggs.Write);
+            Assert.Equal(6, panel.goldenEggCtrlList.Count);
+            Assert.True(panel.goldenEggCtrlList[0].fullEggObj.activeSelf);
+            Assert.True(panel.goldenEggCtrlList[1].brokenEggObj.activeSelf);
+            Assert.Equal("30", panel.goldenEggCtrlList[1].awardCtrl.IconCtrl.lblNumber.text);
+
+            UICamera.Click(panel.goldenEggCtrlList[0].gameObject);
+            Frames(8, 0.1f);
+            Assert.Equal(1, ServerReplies.Body(NetMessageType.CG_Egg_Frenzy).readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationGoldenEggPanel);
+        }
+    }
+
+    // Happy go lays the round's cells on the road; a throw rolls the die and moves the token that
+    // many cells, to the reward of the cell it lands on.
+    [Fact]
+    public void HappyGoThrowMovesTheTokenToTheRewardOfItsCell()
+    {
+        ServerReplies.Start();
+        int oldFreeTimes = StaticDataCenter.GetConstVO().happyGOFreeTime;
+        StaticDataCenter.GetConstVO().happyGOFreeTime = 1;
+        HappyGoTemplateVO[] road = new HappyGoTemplateVO[UIOperationHappyGoGameCtrl.MAX_ROAD_CELL_COUNT];
+        for (int n = 1; n <= road.Length; n++)
+        {
+            road[n - 1] = new HappyGoTemplateVO { ID = n, level = 1, number = n, roadType = (int)EmHappyGoGameRoadCellType.Item, itemType = 2, itemNum = n };
+        }
+        ServerReplies.Table<HappyGoTemplateVODataCenter>(road);
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101" });
+        PushActivity(77, ActivityType.HAPPYGO);
+        UIOperationHappyGoPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationHappyGoPanel) as UIOperationHappyGoPanel;
+        try
+        {
+            GC_Show_HappyGo_ActivityDetail_Msg detail = new GC_Show_HappyGo_ActivityDetail_Msg { activityId = 77, endTime = 1800000000000L, gridId = 2, heroId = 101 };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_HappyGo_ActivityDetail, detail.Write);
+            UIOperationHappyGoGameCtrl game = panel.gameCtrl;
+            Assert.Equal("16", game.roadCellArray[15].itemCtrl.lblNumber.text);
+
+            game.OnPlayBtnClicked();
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_HappyGo_Dice), NetMessageType.GC_HappyGo_Dice, new GC_HappyGo_Dice_Msg { stepNum = 3 }.Write);
+            Frames(80, 0.05f);
+            Assert.Equal(5, game.moveObject.pos);
+            CommonRewardPanel reward = UIPanelManagerGlobal.instance.TryGetPanel(UIPanelDefine.CommonRewardPanel) as CommonRewardPanel;
+            Assert.Equal("5", Assert.Single(reward.awardCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            StaticDataCenter.GetConstVO().happyGOFreeTime = oldFreeTimes;
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationHappyGoPanel);
+        }
+    }
+
+    // The chaos belle rows show the charge and spend rewards; a reached box picked and claimed is
+    // marked claimed.
+    [Fact]
+    public void ChaosBelleBoxesShowTheRewardsAndAReachedOneIsClaimed()
+    {
+        ServerReplies.Start();
+        UIOperationChaosBellePanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationChaosBellePanel) as UIOperationChaosBellePanel;
+        try
+        {
+            GC_Show_Belles_Msg belles = new GC_Show_Belles_Msg { recharge = 150 };
+            belles.list.Add(new BellesAwardInfo { id = 1, recharge = 100 });
+            belles.list.Add(new BellesAwardInfo { id = 2, recharge = 300 });
+            belles.list.Add(new BellesAwardInfo { id = 3, cost = 200 });
+            belles.list.Add(new BellesAwardInfo { id = 4, recharge = 500, cost = 500 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Belles), NetMessageType.GC_Show_Belles, belles.Write);
+            Assert.True(panel.leftBoxList[0].openObj.activeSelf);
+            Assert.False(panel.leftBoxList[1].openObj.activeSelf);
+            Assert.Equal(3, panel.rightBoxList[0].bellesAwardInfo.id);
+
+            UICamera.Click(panel.leftBoxList[0].gameObject);
+            Assert.True(panel.receiveBtn.isEnabled);
+            panel.OnReceiveBtnClick();
+            GC_Get_Belles_Award_Msg claimed = new GC_Get_Belles_Award_Msg { feedback = BagDataCenter.FeedBackSuccess, id = 1 };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Belles_Award), NetMessageType.GC_Get_Belles_Award, claimed.Write);
+            Assert.True(panel.leftBoxList[0].alreadyObj.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationChaosBellePanel);
+        }
     }
 }
