@@ -8,7 +8,8 @@ using Xunit;
 public class FeatureBossTests
 {
     // Job: the world boss panel asks for the current boss on opening; the reply fills
-    // WorldBossDataCenter and the panel shows the player's rank and damage and the boss's tab.
+    // WorldBossDataCenter and the panel, which stays open, shows the player's rank and damage, the
+    // boss's tab and the rank rows.
     [Fact]
     public void WorldBossReplyFillsItsDataCenterAndThePanel()
     {
@@ -30,6 +31,9 @@ public class FeatureBossTests
         Assert.Equal("Lv.45", panel.lblBossLev.text);
         Assert.Equal(7, panel.gridWorldBoss.itemObjList[0].GetComponent<WorldBossTabItemCtrl>().bossData.code);
         Assert.Equal(2, panel.gridRank.itemInfoList.Count);
+        Assert.Equal("first", panel.gridRank.itemObjList[0].GetComponent<WorldBossRankItemCtrl>().lblName.text);
+        // The double-damage countdown and window hide their own groups, not the panel.
+        Assert.True(panel.gameObject.activeSelf);
     }
 
     static int[] TabCodes(WorldBossUIPanel panel)
@@ -118,7 +122,7 @@ public class FeatureBossTests
 
     // Job: the army boss panel (its prefab carries ClubBossUIPanel) asks for the club's boss on
     // opening; the reply fills ClubBossDataCenter and the panel shows the boss's level, the health
-    // left, the attempts left and the level strip around it.
+    // left, the attempts left and the level strip around it; a tap on the boss challenges it.
     [Fact]
     public void ArmyBossReplyFillsItsDataCenterAndThePanel()
     {
@@ -141,5 +145,17 @@ public class FeatureBossTests
         Assert.Equal("2/5", panel.lblTodayCanFightTimes.text);
         Assert.Equal("LV.2", panel.lblLVs[1].text);
         Assert.Equal("LV.4", panel.lblLVs[3].text);
+
+        // A tap on the boss model (the prefab's dragClubBoss1) challenges the boss.
+        EmPVPType pvpType = PvpDataCenter.pvpType;
+        try
+        {
+            UICamera.Click(panel.dragClubBoss1.gameObject);
+            Assert.Equal(3, ServerReplies.Body(NetMessageType.CG_ClubBoss_battle).readInt());
+        }
+        finally
+        {
+            PvpDataCenter.pvpType = pvpType;
+        }
     }
 }
