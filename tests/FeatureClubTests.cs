@@ -1,13 +1,13 @@
 using Xunit;
 
-// Club jobs (club, club war): the request goes out through its CG message, the server's reply
-// comes back through NetService to its handler, fills the club data, and the panel opened through
-// the panel manager shows it.
+// Club jobs (club, club war, contribution, dice, notice): the request goes out through its CG
+// message, the server's reply comes back through NetService to its handler, fills the club data,
+// and the panel opened through the panel manager shows it.
 [Collection("Game")]
 public class FeatureClubTests
 {
     // A player with no club asks for its club (the task and material links do) and gets the club
-    // list page by page.
+    // list page by page; a typed name is searched for.
     [Fact]
     public void PlayerWithNoClubGetsTheAddPanelWithTheClubListPage()
     {
@@ -30,6 +30,18 @@ public class FeatureClubTests
         Assert.Equal(2, panel.allClubGrid.itemObjList.Count);
         Assert.Equal("Alpha", ((ClubInfoBean)panel.allClubGrid.itemInfoList[0].mDataBase).clubName);
         Assert.True(panel.allClubObjLst.activeSelf);
+
+        // A typed name (the search field's label shows it) is searched for.
+        try
+        {
+            panel.inputSearchTxt.value = "Al";
+            panel.OnBtnSearchClubClicked();
+            Assert.Equal("Al", ServerReplies.Body(NetMessageType.CG_Search_Club).readUTF());
+        }
+        finally
+        {
+            panel.inputSearchTxt.value = "";
+        }
     }
 
     // The create button asks for a proposed name; the create panel shows it, asks for another on
@@ -72,7 +84,7 @@ public class FeatureClubTests
 
     // The war info asked for on entering the club; a running war (status 2) opens the main war
     // panel from the club war building, showing the two clubs, the player's own on the left, and
-    // the round's stage.
+    // the round's stage; its match query shows the bracket and the last champion.
     [Fact]
     public void ClubWarInfoReplyPutsTheOwnClubLeftAndThePanelShowsTheStage()
     {
@@ -110,10 +122,105 @@ public class FeatureClubTests
             Assert.True(panel.clubFormationBtn.activeSelf);
             // The opened panel asks for both clubs' member lists.
             ServerReplies.Sent(NetMessageType.CG_Club_Fight_Member_Info);
+
+            // The match query's reply opens the bracket with the last champion's name.
+            panel.OnQueryTheMatchBtnClicked();
+            GC_Club_Fight_Match_Info_Msg match = new GC_Club_Fight_Match_Info_Msg { clubName = "Champs" };
+            match.matchInfos.Add(new MatchInfo { round = 1, groupId = 1, clubId1 = 5, clubName1 = "Ours", clubFlag1 = "1", clubId2 = 9, clubName2 = "Rivals", clubFlag2 = "2" });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Club_Fight_Match_Info), NetMessageType.GC_Club_Fight_Match_Info, match.Write);
+            ClubWarQueryTheMatchPanel query = (ClubWarQueryTheMatchPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubWarQueryTheMatchPanel);
+            Assert.Equal("Champs", query.lastChampionNameCtrl.nameLabel.text);
+            Assert.Equal("Rivals", query.round1NodeCtrlArray[1].clubNameLabel.text);
         }
         finally
         {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubWarQueryTheMatchPanel, true);
             // The club scene's manager (LevelManagerClub.instance) and building go with the test.
+            UnityEngine.Object.Destroy(club.gameObject);
+            UnityEngine.Object.Destroy(building.gameObject);
+        }
+    }
+
+    // The contribution building asks for the state; the reply opens the contribution panel with a
+    // row a donation kind (the done ones marked) and the club's score; a row's tap donates.
+    [Fact]
+    public void ContributionStateShowsTheDonationRowsAndARowDonates()
+    {
+        ServerReplies.Start();
+        FeatureTaskTests.LoadRole(40, clubId: 5);
+        ClubDataCenter.RemoveAllData();
+        ClubDataCenter.clubInfo = new MyClubInfoBean { id = 5, lv = 3 };
+        ServerReplies.Table<ClubTemplateVODataCenter>(new ClubTemplateVO { clubLevel = 3, clubNum = 30 });
+        ServerReplies.Table<OfferTemplateVODataCenter>(
+            new OfferTemplateVO { offerID = 1, itemType = (int)EItemType.Silver },
+            new OfferTemplateVO { offerID = 2, itemType = (int)EItemType.Diamond, itemNum = 50 });
+        ServerReplies.Table<ClubScoreTemplateVODataCenter>(new ClubScoreTemplateVO { scoreID = 1, scoreGrade = 100 });
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubContributePanel, true);
+        try
+        {
+            ClubCGMessage.CG_Get_Contribute_State(5);
+            GC_Get_Contribute_State_Msg state = new GC_Get_Contribute_State_Msg { clubScore = 120 };
+            state.contributeIdList.Add(2);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Contribute_State), NetMessageType.GC_Get_Contribute_State, state.Write);
+            UIClubContributionPanel panel = (UIClubContributionPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubContributePanel);
+            Assert.Equal("120", panel.lblClubScore.text);
+            Assert.True(panel.contributeItems[0].costBtn.activeSelf);
+            Assert.True(panel.contributeItems[1].alreadyBtn.activeSelf);
+            Assert.Equal("100", panel.scoreBoxes[0].numLabel.text);
+
+            panel.contributeItems[0].OnContributeBtnClick();
+            Assert.Equal(1, ServerReplies.Body(NetMessageType.CG_Contribution).readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubContributePanel, true);
+        }
+    }
+
+    // A roll's result on the dice panel (its shipped prefab; opening it needs the first scene's
+    // model stage) shows the dice won and the roll's reward.
+    [Fact]
+    public void DiceRollShowsTheDiceWonAndTheRollsReward()
+    {
+        ServerReplies.Table<ClubDodHeroTemplateVODataCenter>(
+            new ClubDodHeroTemplateVO { numid = 1, rewardType1 = 1, rewardID1 = 1, rewardNum1 = 100 },
+            new ClubDodHeroTemplateVO { numid = 2, rewardType1 = 1, rewardID1 = 1, rewardNum1 = 500, rewardType2 = 2, rewardID2 = 2, rewardNum2 = 10 });
+        ClubShakeDiceDataCenter.SetShakeDiceInfo(new GC_Club_Enter_Dice_Msg { gameStatus = 1, imageCount = 1 });
+        UIClubShakeCubePanel panel = (UIClubShakeCubePanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.ShakeDicePanel);
+        try
+        {
+            panel.ShowShakeResultBegin(false, true);
+            UnityEngine.PlayerLoop.RunFrame();
+            Assert.Equal("dice6", panel.shakeCubeResult.shakeCubeResultLst[5].uiSprite.spriteName);
+            Assert.True(panel.objResultAwardLst.activeSelf);
+            Assert.Equal("10", panel.shakeResultAwardLst[1].IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            ClubShakeDiceDataCenter.RemoveAllData();
+        }
+    }
+
+    // The notice building shows the club's notice on the club scene's UI panel.
+    [Fact]
+    public void NoticeBuildingShowsTheClubsNoticeOnTheSceneUIPanel()
+    {
+        FeatureTaskTests.LoadRole(40, clubId: 5);
+        ClubDataCenter.RemoveAllData();
+        ClubDataCenter.noticeInfo = new NoticeInfoBean { notice = "Welcome" };
+        ClubNoticeCtrl notice = UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.SceneUIPanelClub).GetComponentInChildren<ClubNoticeCtrl>(true);
+        LevelManagerClub club = new UnityEngine.GameObject("LevelManagerClub").AddComponent<LevelManagerClub>();
+        IrregularObject building = new UnityEngine.GameObject("ClubNotice").AddComponent<IrregularObject>();
+        building.buldingName = EmBuildingName.ClubNotice;
+        try
+        {
+            club.OnBuildingPress(building, true);
+            club.OnBuildingClick();
+            Assert.True(notice.noticeRoot.activeSelf);
+            Assert.Equal("Welcome", notice.noticeLabel.text);
+        }
+        finally
+        {
             UnityEngine.Object.Destroy(club.gameObject);
             UnityEngine.Object.Destroy(building.gameObject);
         }
