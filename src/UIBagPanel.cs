@@ -23,6 +23,21 @@ public class UIBagPanel : UIPanelCtrlBase
     {
         HideAllDetail();
         tabCtrl.SelectTab(TAB_EQUIP);
+        DynamicDataCenter.RequestData(EmDataType.EQUIP_IN_SLOT, OnBagUpdated, true);
+        DynamicDataCenter.RequestData(EmDataType.ITEM_IN_SLOT, OnBagUpdated, true);
+        DynamicDataCenter.RequestData(EmDataType.FRAGMENT_IN_SLOT, OnBagUpdated, true);
+    }
+
+    protected override void _OnClose()
+    {
+        DynamicDataCenter.RemoveCallBack(EmDataType.EQUIP_IN_SLOT, OnBagUpdated);
+        DynamicDataCenter.RemoveCallBack(EmDataType.ITEM_IN_SLOT, OnBagUpdated);
+        DynamicDataCenter.RemoveCallBack(EmDataType.FRAGMENT_IN_SLOT, OnBagUpdated);
+    }
+
+    void OnBagUpdated(params object[] objs)
+    {
+        OnTabSelected(tabCtrl.curSelect);
     }
 
     public void OnTabSelected(int select)
