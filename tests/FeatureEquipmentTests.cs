@@ -74,4 +74,84 @@ public class FeatureEquipmentTests
         Assert.Equal("Lv.6", Assert.Single(panel.grid.itemObjList).GetComponent<OrnamentDetailedItemCtrl>().lblLevel.text);
         Assert.False(panel.emptyObj.activeSelf);
     }
+
+    // Job: the bag open on its equipment tab follows the bag's replies: a piece added by the
+    // server shows without a tap; the third cell of its tab row opens the fragment tab.
+    [Fact]
+    public void TheOpenBagFollowsTheBagsRepliesOnItsThreeTabs()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<EquipTemplateVODataCenter>(new EquipTemplateVO { equipID = 3101, nameID = "equip_3101", grade = 2, equipType = (int)EmEquipPosition.WUQI });
+        ServerReplies.Table<SuitTemplateVODataCenter>();
+        UIBagPanel panel = FeatureHeroTests.Open<UIBagPanel>(UIPanelDefine.BagPanel);
+        try
+        {
+            Assert.Empty(panel.itemGrid.itemObjList);
+            EquipCGMessage.CG_Compose_Equip(3101, 1);
+            GC_UpDate_EquipBagInfo_List_Msg reply = new GC_UpDate_EquipBagInfo_List_Msg
+            {
+                feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Equip, statusType = BagDataCenter.UpdateAdd,
+            };
+            reply.updateEquipBagList.Add(new EquipBagInfo { key = 801, equipId = 3101, lv = 5, count = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Compose_Equip), NetMessageType.GC_UpDate_EquipBagInfo_List, reply.Write);
+
+            Assert.Single(panel.itemGrid.itemObjList);
+
+            UICamera.Click(panel.tabCtrl.cellList[UIBagPanel.TAB_FRAGMENT].gameObject);
+
+            Assert.Equal(UIBagPanel.TAB_FRAGMENT, panel.tabCtrl.curSelect);
+            Assert.Empty(panel.itemGrid.itemObjList);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+        }
+    }
+
+    // Job: the ornament enhance page's auto-add fills its material slots with the low-grade
+    // ornaments off heroes; the enhance then sends the target and those materials.
+    [Fact]
+    public void TheOrnamentEnhanceSendsTheAutoAddedMaterials()
+    {
+        ServerReplies.Start();
+        OrnamentDataCenter.RemoveAllDatas();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<OrnamentsTemplateVODataCenter>(
+            new OrnamentsTemplateVO { ornamentsID = 4101, nameID = "orn_4101", grade = 3, equipType = 1 },
+            new OrnamentsTemplateVO { ornamentsID = 4102, nameID = "orn_4102", grade = 1, equipType = 2 });
+        ServerReplies.Table<OrnamentsUpTemplateVODataCenter>(new OrnamentsUpTemplateVO { ID = 302, grade = 3, lv = 2, exp = 10, LimitLv = 1 });
+        ServerReplies.Table<OrnamentsRefineTemplateVODataCenter>();
+        OrnamentCGMessage.CG_Unsnatch_Ornaments(5001, 601);
+        GC_UpDate_OrnamentsInfo_List_Msg reply = new GC_UpDate_OrnamentsInfo_List_Msg { feedback = OrnamentDataCenter.FeedBackSuccess, statusType = OrnamentDataCenter.UpdateAdd };
+        reply.updateOrnamentsList.Add(new OrnamentsInfo { key = 601, itemId = 4101, lv = 1 });
+        reply.updateOrnamentsList.Add(new OrnamentsInfo { key = 602, itemId = 4102, lv = 1 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Unsnatch_Ornaments), NetMessageType.GC_UpDate_OrnamentsInfo_List, reply.Write);
+        constantTemplateVO constant = StaticDataCenter.GetConstVO();
+        int upperLimit = constant.upperLimit;
+        constant.upperLimit = 10;
+        var lv = RoleDataCenter.roleInfoData.roleInfoBean.lv;
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
+        try
+        {
+            OrnamentStrengthPanel page = FeatureHeroTests.Open<OrnamentStrengthAndRefiningPanel>(UIPanelDefine.OrnamentStrengthAndRefiningPanel,
+                OrnamentDataCenter.GetShiPingByKey(601), 0).strengthPanel;
+            page.OnAutoAddClicked();
+            page.OnQiangHuaClicked();
+            PlayerLoop.RunFrame(OrnamentStrengthPanel.DelaySendMsgToServerTime);
+            PlayerLoop.RunFrame();
+
+            MsgReader sent = ServerReplies.Body(NetMessageType.CG_Streng_Ornaments);
+            Assert.Equal(601, sent.readLong());
+            Assert.Equal(1, sent.readInt());
+            Assert.Equal(602, sent.readLong());
+        }
+        finally
+        {
+            constant.upperLimit = upperLimit;
+            RoleDataCenter.roleInfoData.roleInfoBean.lv = lv;
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OrnamentStrengthAndRefiningPanel);
+        }
+    }
 }

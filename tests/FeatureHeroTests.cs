@@ -71,10 +71,7 @@ public class FeatureHeroTests
         ServerReplies.Start();
         HeroDataCenter.Clear();
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
-        HeroDataCenter.EatDrug(5001, false);
-        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
-        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, finishFateIds = "" });
-        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, finishFateIds = "" });
         UIHeroInfoPanel panel = Open<UIHeroInfoPanel>(UIPanelDefine.HeroInfoPanel, UIHeroInfoPanel.TAB_INDEX_ATTRIBUTE_PAGE, 5001L);
         Assert.True(panel.attributePage.rightGroup.activeSelf);
 
@@ -83,5 +80,94 @@ public class FeatureHeroTests
         Assert.False(panel.attributePage.rightGroup.activeSelf);
         Assert.True(panel.attributePage.gameObject.activeSelf);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroInfoPanel);
+    }
+
+    /// <summary>Answers a level-up request with these heroes (the formation's red dot reads the
+    /// open slots of the role's level).</summary>
+    static void HeroListReply(params HeroAttributeBean[] heroes)
+    {
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = RoleDataCenter.roleInfoData.roleInfoBean.lv, pvpPlayer = 4 });
+        HeroDataCenter.EatDrug(heroes[0].key, false);
+        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
+        reply.showHeroDetailedList.AddRange(heroes);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+    }
+
+    // Job: a hero's level-up reply comes while its info panel is open; the panel's stat-change
+    // animation plays, the data centre keeps the new level and the panel's power counter rolls
+    // to the new power.
+    [Fact]
+    public void TheLevelUpReplyReachesTheOpenHeroInfoPanel()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" });
+        UIHeroInfoPanel panel = Open<UIHeroInfoPanel>(UIPanelDefine.HeroInfoPanel, UIHeroInfoPanel.TAB_INDEX_ATTRIBUTE_PAGE, 5001L);
+        try
+        {
+            HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, lv = 8, fightPower = 350, attack = 80, finishFateIds = "" });
+            for (int i = 0; i < 40; i++) PlayerLoop.RunFrame();
+
+            Assert.Equal(8, (int)HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData.lv);
+            Assert.Equal("350", panel.attributePage.powerValue.GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroInfoPanel);
+        }
+    }
+
+    // Job: a hero's star-up opens the result panel with the old and the new hero, each portrait
+    // showing its star grade.
+    [Fact]
+    public void TheStarUpResultPanelShowsTheNewStarGrade()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 },
+            new HeroTemplateVO { heroID = 201, nameType = "hero_101", star = 4 });
+        ServerReplies.Table<heroLimitTemplateVODataCenter>();
+        try
+        {
+            HeroUpgradeSucessPanel panel = Open<HeroUpgradeSucessPanel>(UIPanelDefine.HeroUpgradeSuccessPanel,
+                new HeroAttributeBean { key = 5001, heroId = 101, lv = 10, finishFateIds = "" },
+                new HeroAttributeBean { key = 5001, heroId = 201, lv = 10, finishFateIds = "" }, (VoidDelegate)null);
+
+            Assert.Equal("herostar_04", panel.newHeroPortrait.heroStar.stars[0].GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroUpgradeSuccessPanel);
+        }
+    }
+
+    // Job: the hero split page's auto-add puts the heroes below the split star into its slots, and
+    // the split asks the server what they give.
+    [Fact]
+    public void TheHeroSplitFillsItsSlotsAndAsksWhatTheyGive()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 103, nameType = "hero_103", star = 3 });
+        HeroListReply(new HeroAttributeBean { key = 5003, heroId = 103, lv = 1, finishFateIds = "" });
+        constantTemplateVO constant = constantTemplateVODataCenter.GetTemplateVO(1);
+        int star = constant.resolveHeroStar;
+        constant.resolveHeroStar = 4;
+        try
+        {
+            UIRetrieveHeroSplitPanel page = Open<UIRetrievePanel>(UIPanelDefine.UIRetrievePanel).heroPanel;
+            page.OnAddBtnClick();
+            Assert.Equal(5003, page.useList[0].itemInfo.key);
+
+            page.OnDoBtnClick();
+
+            ServerReplies.Sent(NetMessageType.CG_Smelter_Show_Decompose);
+        }
+        finally
+        {
+            constant.resolveHeroStar = star;
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRetrievePanel);
+        }
     }
 }

@@ -53,4 +53,27 @@ public class FeatureRecruitTests
         Assert.False(panel.seniorRecruit.oneTimesBtnGray.activeSelf);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RecruitPanel);
     }
+
+    // Job: the recruit reply opens the result panel; its slots show the recruited heroes in
+    // order, each with its star grade.
+    [Fact]
+    public void TheRecruitResultPanelShowsTheRecruitedHeroes()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 102, nameType = "hero_102", star = 4 },
+            new HeroTemplateVO { heroID = 103, nameType = "hero_103", star = 3 });
+        GC_Hero_Recruit_Msg msg = new GC_Hero_Recruit_Msg { feedback = BagDataCenter.FeedBackSuccess };
+        msg.recruitHeroList.Add(new RecruitHeroInfo { isFragment = 1, heroId = 102 });
+        msg.recruitHeroList.Add(new RecruitHeroInfo { isFragment = 1, heroId = 103 });
+        try
+        {
+            UIRecruitResultPanel panel = FeatureHeroTests.Open<UIRecruitResultPanel>(UIPanelDefine.RecruitResultPanel, msg, false);
+
+            Assert.Equal(new[] { "herostar_04", "herostar_03" }, panel.showItemCtrl.gridItemList.GetRange(0, 2).ConvertAll(x => x.star.spriteName));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RecruitResultPanel);
+        }
+    }
 }
