@@ -48,7 +48,76 @@ public class FeatureFbTests
         FbSaoDangResultpanel panel = (FbSaoDangResultpanel)UIPanelManagerLocal.instance.TryGetPanel("City/FbSaoDangResultpanel");
         Assert.True(panel.isUIActive);
         PlayerLoop.RunFrame(1f);
-        Assert.Single(panel.saodangGrid.GetComponentsInChildren<FbSaoDangResultUIItem>());
+        FbSaoDangResultUIItem row = Assert.Single(panel.saodangGrid.GetComponentsInChildren<FbSaoDangResultUIItem>());
+        Assert.Equal("100", row.awardCtrlArray[0].lblNumber.text);
+    }
+
+    // Job: the fight button's line-up panel shows the line-up's open and locked slots over the
+    // role's heroes; a tap on a hero puts it in the line-up, whose power the panel then shows.
+    [Fact]
+    public void TheLineUpPanelListsTheHeroesAndATapPutsOneInTheLineUp()
+    {
+        StartWithRole();
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 30, pvpPlayer = 4 });
+        GC_HeroDetailedList_Show_Msg heroes = new GC_HeroDetailedList_Show_Msg { isInit = 1 };
+        heroes.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" });
+        HeroDataCenter.OnHeroDetailedListReceived(heroes);
+        // The saved line-up is kept per server and role.
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
+        CommonFormationPanel panel = (CommonFormationPanel)UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.BattleFormationPanel, "NormalBattle");
+        try
+        {
+            Assert.Equal(8, panel.upFormationGrid.itemInfoCount);
+            UICamera.Click(Assert.Single(panel.downFormationGrid.itemObjList));
+            Assert.Equal("300", panel.totalPowerLbl.text);
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.BattleFormationPanel);
+            LevelManagerLogin.curSlectedGameServer = oldServer;
+        }
+    }
+
+    // Job: a won level's end reply opens the result panel: its stars play, its slot counts up to
+    // the silver won, then the back button shows.
+    [Fact]
+    public void TheLevelResultPanelCountsTheRewardUpAndShowsTheBackButton()
+    {
+        BattleType oldType = Main.battleType;
+        Main.battleType = BattleType.NORMAL_BATTLE;
+        GC_War_End_Msg end = new GC_War_End_Msg { waveId = 10101, win = 1, star = 3, num = 1 };
+        RewardsInfo rewards = new RewardsInfo();
+        rewards.rewardDataList.Add(new RewardData { rewardId = 1, rewardKind = (int)EItemType.Silver, rewardCount = 300 });
+        end.RewardsList.Add(rewards);
+        // The panel plays its music through the audio manager and releases the level manager through
+        // Main (the first scene's objects): made here, Main idle and only when no earlier test left one.
+        Object audio = Object.Instantiate(Resources.Load("AudioMgr"));
+        GameObject ownMain = null;
+        if (Main.GetInstance() == null)
+        {
+            ownMain = new GameObject("Main");
+            ownMain.AddComponent<Main>().enabled = false;
+        }
+        try
+        {
+            FbJieSuanWinUIPanel win = FeatureHeroTests.Open<FbJieSuanUIpanel>(UIPanelDefine.FbJieSuanUIpanel, end).winPanel;
+            for (int frame = 0; frame < 100 && !win.backBtnAnimation.gameObject.activeSelf; frame++)
+            {
+                PlayerLoop.RunFrame(0.1f);
+            }
+            Assert.True(win.backBtnAnimation.gameObject.activeSelf);
+            Assert.Equal("300", win.awardCtrlArray[0].lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbJieSuanUIpanel);
+            Main.battleType = oldType;
+            Object.Destroy(ownMain);
+            Object.Destroy(audio);
+        }
     }
 
     // Rule (BattleFieldDataCenter.UpdateWaveInfo, UpdateLevelStarCanGetStateInfo): a wave keeps
