@@ -47,6 +47,38 @@ public class FeatureHeroTests
         Assert.Equal("900", first.powerValue.text);
     }
 
+    // Job: a hero composed from fragments comes back in the hero list; the compose panel opens and,
+    // its card effect played, shows the new hero's card.
+    [Fact]
+    public void AComposedHeroShowsOnTheComposePanelsCard()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        FeatureRecruitTests.WithTimers();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 103, nameType = "hero_103", star = 3 });
+        // A role past the first guide steps, which show no new hero.
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
+        BeginnersGuideLogic.guideData = new GC_Load_Newguide_Msg { step = 200 };
+
+        HeroDataCenter.CompoundHero(10300, 7001, 1);
+        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
+        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5003, heroId = 103, lv = 1, finishFateIds = "" });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Compose_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        UIHeroComposePanel panel = (UIHeroComposePanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.UIHeroComposePanel);
+        try
+        {
+            PlayerLoop.RunFrame(0.3f);
+            Assert.True(panel.heroGo.activeSelf);
+            Assert.EndsWith("hero_103[-]", panel.heroGo.GetComponent<UIRecruitShowHero>().namelabel.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIHeroComposePanel);
+            HeroDataCenter.compoundedHeroId = 0;
+            BeginnersGuideLogic.guideData = oldGuide;
+        }
+    }
+
     // Job: a hero's advance opens the result panel with the old and new hero; its counters end on
     // the new values once the panel's own animation callback has run.
     [Fact]
