@@ -46,6 +46,40 @@ public class FeatureEquipmentTests
         Assert.Equal("Lv.5", Assert.Single(panel.gridEquip.itemObjList).GetComponent<EquipmentDetailedItemCtrl>().lblEnhanceLev.text);
     }
 
+    // Job: the compound panel's first tab lists the weapons three lower pieces make; with seven
+    // lower pieces in the bag, the player's pick and tap on compound send the two compounds they allow.
+    [Fact]
+    public void TheCompoundPanelSendsTheCompoundOfThePickedPiece()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<EquipTemplateVODataCenter>(
+            new EquipTemplateVO { equipID = 3101, nameID = "equip_3101", equipType = (int)EmEquipPosition.WUQI, evolveID = 3102, spendMoney = 500 },
+            new EquipTemplateVO { equipID = 3102, nameID = "equip_3102", equipType = (int)EmEquipPosition.WUQI, originalID = 3101, order = 1 });
+        GC_Show_EquipBagInfo_List_Msg bag = new GC_Show_EquipBagInfo_List_Msg { feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Equip };
+        bag.showEquipBagList.Add(new EquipBagInfo { key = 801, equipId = 3101, lv = 1, count = 7 });
+        BagDataCenter.ReceiveEquipInBag(bag);
+        long oldGold = RoleDataCenter.roleInfoData.roleResBean.gold;
+        RoleDataCenter.roleInfoData.roleResBean.gold = 5000;
+        EquipCompoundPanel panel = FeatureHeroTests.Open<EquipCompoundPanel>(UIPanelDefine.EquipCompoundPanel);
+        try
+        {
+            UICamera.Click(Assert.Single(panel.equipGrid.itemObjList));
+            panel.CompoundClick();
+            PlayerLoop.RunFrame(1.1f);
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_Compose_Equip);
+            Assert.Equal(3101, request.readInt());
+            Assert.Equal(2, request.readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.EquipCompoundPanel);
+            RoleDataCenter.roleInfoData.roleResBean.gold = oldGold;
+        }
+    }
+
     // Job: an ornament taken off a hero comes back to the bag as an ornament update; the ornament
     // data center keeps it and the ornament bag lists it, but not the experience ornaments.
     [Fact]
