@@ -53,4 +53,43 @@ public class FeatureRecruitTests
         Assert.False(panel.seniorRecruit.oneTimesBtnGray.activeSelf);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RecruitPanel);
     }
+
+    // Job: the treasure hall shows a draw slot per lottery of the lottery reply; the one-draw tap of
+    // the lottery with a free draw left sends its draw once the drop effect has played.
+    [Fact]
+    public void TheTreasureHallShowsItsLotteriesAndAFreeDrawSendsTheDraw()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<LotteryTemplateVODataCenter>(
+            new LotteryTemplateVO { ID = 1, treasureName = "treasure_1", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_DAILY_FREE, freeNum = 1, isDiamond = 1 },
+            new LotteryTemplateVO { ID = 2, treasureName = "treasure_2", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_CD_FREE, isDiamond = 1 });
+        ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
+        ServerReplies.Table<luckyValueTemplateVODataCenter>();
+        // One free lucky-item refresh (row VIP level + 1), none used: no paid refresh to price.
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
+        LotteryCGMessage.CG_Show_Lottery();
+        GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1 };
+        reply.lotteryList.Add(new LotteryInfo { id = 1, leftTimes = 1 });
+        reply.lotteryList.Add(new LotteryInfo { id = 2, freeCdTime = 60000 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Lottery), NetMessageType.GC_Show_Lottery, reply.Write);
+
+        TreasureUIpanel panel = FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
+        try
+        {
+            TreasureItemCtrl free = panel.treasureItemCollection.Find(t => t.treasureItemData.treasureInfo.id == 1);
+            Assert.Equal("treasure_1", free.lblName.text);
+            free.TreasureOneTimes();
+            PlayerLoop.RunFrame(1.1f);
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_Lottery);
+            Assert.Equal(1, request.readInt());
+            Assert.Equal(1, request.readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+        }
+    }
 }
