@@ -4,8 +4,9 @@ using Xunit;
 // Operation activities (tests/FeatureActivityTests.cs): the activity list the server pushes and the
 // resident activities the activity button asks for fill the activity data; the resident reply
 // opens the activity panel, whose list shows both, and its daily gift state is kept; a tapped
-// activity lists its conditions. The offer, roulette, golden egg, happy go and chaos belle panels
-// show their replies in their shipped layout and act on them.
+// activity lists its conditions, exchanges or gifts. The offer, roulette, golden egg, happy go,
+// chaos belle, ranking and mine detail panels show their replies in their shipped layout and act
+// on them.
 [Collection("Game")]
 public class FeatureActivityTests
 {
@@ -57,6 +58,92 @@ public class FeatureActivityTests
         Assert.True(row.rewardBtn.gameObject.activeSelf);
         Assert.Equal("50", Assert.Single(row.gridCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationActivityPanel);
+    }
+
+    // Job: a tapped exchange activity lists its exchanges in its own template; a tapped month and
+    // week gift activity (a resident one) lists its gifts with their rewards.
+    [Fact]
+    public void TappedExchangeAndGiftActivitiesListTheirRows()
+    {
+        ServerReplies.Start();
+        OperationActivityDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<FunctionTemplateVODataCenter>(new FunctionTemplateVO { FunctionID = 602, TypeID = 901, statusID = (int)ActivtyTemplateType.MonthAndWeekGiftBag });
+        ServerReplies.Table<GiftsTemplateVODataCenter>(new GiftsTemplateVO { ID = 72, itemType1 = (int)EItemType.Diamond, itemNum1 = 30, Limit = 2 });
+        try
+        {
+            SystemCGMessage.CG_Sys_GetTime();
+            GC_Show_Activity_Msg pushed = new GC_Show_Activity_Msg();
+            pushed.activityList.Add(new ActivityList { activityId = 8, activityType = 300, operType = 1, activityKind = 1, modelType = (int)ActivtyTemplateType.Exchange });
+            ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Show_Activity, pushed.Write);
+            OperationActivityDataCenter.RequestOperationActivityStaticData();
+            GC_Resident_Info_Msg resident = new GC_Resident_Info_Msg();
+            resident.functionIdList.Add(602);
+            resident.endTime.Add(1800000000000L);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Resident_Info), NetMessageType.GC_Resident_Info, resident.Write);
+            UIOperationActivityPanel panel = UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.OperationActivityPanel) as UIOperationActivityPanel;
+
+            UICamera.Click(panel.activityItemGrid.itemObjList[0]);
+            GC_Show_ExchangeDetail_Msg exchange = new GC_Show_ExchangeDetail_Msg { activityId = 8, endTime = 1800000000000L };
+            ExchangeActivityItemBean item = new ExchangeActivityItemBean { itemId = 1, canExchangeTimes = 3 };
+            item.beforeConsumeList.Add(new RewardData { rewardKind = (int)EItemType.Diamond, rewardCount = 100 });
+            item.afterConsumeList.Add(new RewardData { rewardKind = (int)EItemType.Diamond, rewardCount = 80 });
+            item.itemRewardList.Add(new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = 5 });
+            exchange.exchangeActivityItemList.Add(item);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ExchangeDetail, exchange.Write);
+            UIOperationActivityExchangeItem row = ((UIOperationActivityTemplateExchange)panel.activityShop).conditionGrid.itemObjList[0].GetComponent<UIOperationActivityExchangeItem>();
+            Assert.Equal("80", row.newCostNum.text);
+
+            UICamera.Click(panel.activityItemGrid.itemObjList[1]);
+            GC_Resident_Activity_Msg gifts = new GC_Resident_Activity_Msg { activityId = 901, endTime = 1800000000000L };
+            gifts.activityGiftBeanList.Add(new ActivityGiftBean { id = 72, surplusTime = 3600000 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Resident_Activity), NetMessageType.GC_Resident_Activity, gifts.Write);
+            OperationConditionMonthAndWeekItem gift = ((UIOperationMonthAndWeekPanel)panel.activityMonthAndWeekGiftBag).itemsGrid.itemObjList[0].GetComponent<OperationConditionMonthAndWeekItem>();
+            Assert.Equal("30", Assert.Single(gift.gridCtrl.listAwardCtrl).IconCtrl.lblNumber.text);
+            Assert.True(gift.buyBtn.isEnabled);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationActivityPanel, true);
+            OperationActivityDataCenter.RemoveAllData();
+            ServerReplies.Table<FunctionTemplateVODataCenter>();
+            ServerReplies.Table<GiftsTemplateVODataCenter>();
+        }
+    }
+
+    // Job: a mine's detail lists its helpers; the player, one of them, can give up helping.
+    [Fact]
+    public void AMineDetailListsItsHelpersAndAHelperCanGiveUp()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        ServerReplies.Table<mineTemplateVODataCenter>(new mineTemplateVO { ID = 101, areaid = 1, tab = 1, position = 1, costtype = 2, costnum = 10 });
+        ServerReplies.Table<coinTemplateVODataCenter>(new coinTemplateVO { ID = 2 });
+        ServerReplies.Table<produceTemplateVODataCenter>(new produceTemplateVO { ID = 1 });
+        ServerReplies.Table<mineClubAddTemplateVODataCenter>();
+        try
+        {
+            // The mine page the player comes from, then the mine's detail.
+            MineCGMessage.CG_Tab_Data(1, 1);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Tab_Data), NetMessageType.GC_Tab_Data, new GC_Tab_Data_Msg { tab = 1, areaId = 1, clubName = "", clubFlag = "" }.Write);
+            GrabMineDetailPanel panel = FeatureHeroTests.Open<GrabMineDetailPanel>(UIPanelDefine.GrabMineDetailPanel, 101);
+            GC_Mine_Data_Msg mine = new GC_Mine_Data_Msg { uid = 9001, name = "Alpha", clubFlag = "", mineId = 101, time = 1800 };
+            mine.helperList.Add(new HelperData { name = "Helper", uid = 9002 });
+            mine.helperList.Add(new HelperData { name = "S3.Hero", uid = 4242, outPut = 7 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Mine_Data), NetMessageType.GC_Mine_Data, mine.Write);
+            Assert.Equal(new[] { "Helper", "S3.Hero" }, panel.grabHelperList.FindAll(h => h.gameObject.activeSelf).ConvertAll(h => h.nameLabel.text).ToArray());
+            Assert.True(panel.cancelBtn.activeSelf);
+            panel.OnCancelBtnClick();
+            panel.OnResultLogSureBtnClick();
+            Assert.Equal(101, ServerReplies.Body(NetMessageType.CG_Mine_Helper_GiveUp).readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.GrabMineDetailPanel, true);
+            GrabMineDataCenter.CurrentMineMsg = null;
+            ServerReplies.Table<coinTemplateVODataCenter>();
+        }
     }
 
     // The server pushes an activity with the answer to a request in flight.
@@ -308,10 +395,11 @@ public class FeatureActivityTests
         }
     }
 
-    // Job: the power ranking lists the ranking it asked for; a row whose rank has a reward range
-    // in the activity's detail shows those rewards.
+    // Job: the power and level rankings list the ranking they asked for; a row whose rank has a
+    // reward range in the activity's detail shows those rewards; a reached power milestone shows
+    // its chest.
     [Fact]
-    public void ThePowerRankingRowsShowTheRewardsOfTheirRank()
+    public void TheRankingRowsShowTheRewardsOfTheirRank()
     {
         ServerReplies.Start();
         OperationActivityDataCenter.RemoveAllData();
@@ -320,21 +408,43 @@ public class FeatureActivityTests
         {
             PushActivity(51, ActivityType.RANK_POWER);
             PowerRankPanel panel = FeatureHeroTests.Open<PowerRankPanel>(UIPanelDefine.PowerRankPanel);
-            GC_Show_Rank_Msg rank = new GC_Show_Rank_Msg { rankType = (int)ERankingType.PowerRanking };
-            rank.rankInfoList.Add(new RankInfo { rank = 1, name = "Top", fightPower = 9000 });
-            rank.rankInfoList.Add(new RankInfo { rank = 2, name = "Next", fightPower = 8000 });
-            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Rank), NetMessageType.GC_Show_Rank, rank.Write);
-            GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 51, endTime = 1800000000000L };
-            detail.activityItemBeanList.Add(Bean(5101, "1#1", 100, 1000));
-            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+            AnswerRankingAndRewards(ERankingType.PowerRanking, 51);
             PowerRankItemDetail first = panel.rankGrid.itemObjList[0].GetComponent<PowerRankItemDetail>();
             Assert.Equal(new[] { "100", "1000" }, first.rewardsIcon.ConvertAll(i => i.lblNumber.text).ToArray());
             Assert.Empty(panel.rankGrid.itemObjList[1].GetComponent<PowerRankItemDetail>().rewardsIcon);
+            // The reached milestone's chest stands on the bar, ready to claim; the spare one hides.
+            Assert.Equal("100", panel.taskBoxList[0].numLabel.text);
+            Assert.True(panel.taskBoxList[0].readyEffect.gameObject.activeSelf);
+            Assert.False(panel.taskBoxList[1].gameObject.activeSelf);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.PowerRankPanel, true);
+
+            PushActivity(52, ActivityType.RANK_LEVEL);
+            LevelRankPanel level = FeatureHeroTests.Open<LevelRankPanel>(UIPanelDefine.LevelRankPanel);
+            AnswerRankingAndRewards(ERankingType.LevelRanking, 52);
+            LevelRankItemDetail top = level.rankGrid.itemObjList[0].GetComponent<LevelRankItemDetail>();
+            Assert.Equal(new[] { "100", "1000" }, top.rewardsIcon.ConvertAll(i => i.lblNumber.text).ToArray());
         }
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.PowerRankPanel, true);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LevelRankPanel, true);
             OperationActivityDataCenter.RemoveAllData();
         }
+    }
+
+    // The ranking reply (ranks 1 and 2), then the activity's detail: rank 1 is rewarded and a
+    // milestone is reached.
+    static void AnswerRankingAndRewards(ERankingType type, int activityId)
+    {
+        GC_Show_Rank_Msg rank = new GC_Show_Rank_Msg { rankType = (int)type };
+        rank.rankInfoList.Add(new RankInfo { rank = 1, name = "Top", lv = 30, fightPower = 9000 });
+        rank.rankInfoList.Add(new RankInfo { rank = 2, name = "Next", lv = 20, fightPower = 8000 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Rank), NetMessageType.GC_Show_Rank, rank.Write);
+        GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = activityId, endTime = 1800000000000L };
+        detail.activityItemBeanList.Add(Bean(activityId * 100 + 1, "1#1", 100, 1000));
+        ActivityItemBean milestone = Bean(activityId * 100 + 2, "100:120", 5, 50);
+        milestone.rewardState = 1;
+        detail.activityItemBeanList.Add(milestone);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
     }
 }
