@@ -202,4 +202,36 @@ public class FeatureHeroTests
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRetrievePanel);
         }
     }
+    // Job: another player's line-up opens on the server's reply; its first hero shows with its
+    // owner's level cap and its fate, and the equipment the server sends for it fills its slot.
+    [Fact]
+    public void AnotherPlayersHeroShowsWithItsEquipment()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3, storyID = "301" });
+        ServerReplies.Table<StoryTemplateVODataCenter>(new StoryTemplateVO { ID = 301, storyNameID = "story_301" });
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 20, pvpPlayer = 4 });
+        ServerReplies.Table<EquipTemplateVODataCenter>(new EquipTemplateVO { equipID = 3201, equipType = (int)EmEquipPosition.TOUKUI });
+        OtherPlayerDataCenter.RequireOtherPlayInfo(9);
+        GC_Show_RoleHero_Msg reply = new GC_Show_RoleHero_Msg();
+        reply.arenaInfo.roleKey = 9;
+        reply.arenaInfo.lv = 20;
+        reply.arenaInfo.arenaHeroList.Add(new ArenaHeroInfo { key = 6001, heroId = 101, lv = 12, pvpbattle = 1 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_RoleHero), NetMessageType.GC_Show_RoleHero, reply.Write);
+        FormationOthersPanel panel = FormationOthersPanel.instance;
+        try
+        {
+            Assert.Equal("12/20", panel.heroAttributeCtrl.labelLevel.text);
+            Assert.EndsWith("story_301[-]", ((FateSimpleItemCtrl)panel.heroAttributeCtrl.fateList.itemList[0]).textLabel.text);
+            GC_Get_Equipment_Ornaments_Msg equips = new GC_Get_Equipment_Ornaments_Msg { herokey = 6001 };
+            equips.heroEquipInfoList.Add(new HeroEquipInfo { templateId = 3201, type = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Select_RoleHero), NetMessageType.GC_Get_Equipment_Ornaments, equips.Write);
+
+            Assert.Equal(3201, panel.heroAttributeCtrl.equipSlotInHero[1].equipInfo.templateId);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FormationOthersPanel);
+        }
+    }
 }
