@@ -396,4 +396,54 @@ public class BattleTests : System.IDisposable
         Assert.Same(ahead, chooser.attackTarget);
         Assert.NotSame(behind, chooser.attackTarget);
     }
+
+    // Job (UIBattlePanel.OnItemClick, ChangeHeroSkillUI, BattleUISkillCtrl): a hero sent to a tower
+    // in the fight gets its name tag and its skill button on the battle panel's skill bar; dragging
+    // the button casts the hero's active skill, which the war report counts.
+    [Fact]
+    public void AHeroSentInTheFightShowsItsSkillButtonWhichCastsTheSkill()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", model = 9501 });
+        FeatureHeroTests.HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, hp = 500, finishFateIds = "" });
+        ServerReplies.Table<HeroSkillTemplateVODataCenter>(new HeroSkillTemplateVO { heroID = 101, skill1 = 7001 });
+        ServerReplies.Table<SkillTemplateVODataCenter>(new SkillTemplateVO { skillId = 7001, cooldown = 5000, effectId1 = 7101, targetId1 = 7201 });
+        ServerReplies.Table<SkillEffectTemplateVODataCenter>(new SkillEffectTemplateVO { effectId = 7101 });
+        ServerReplies.Table<SkillTargetTemplateVODataCenter>(new SkillTargetTemplateVO { targetId = 7201 });
+        ServerReplies.Table<SkillControlTemplateVODataCenter>(new SkillControlTemplateVO { skillId = 7001 });
+        StartBattle(new MonsterTemplateVO { moveSpeed = 10, hp = 1000, range = 100 });
+        // The cast's screen effect (17) beside the level's death effect.
+        ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 },
+            new EffectTemplateVO { effectID = 17, release = "jineng", bindRelease = "Ground", totalLen = 1000 });
+        // The UI camera the hero's name tag and the operation menu follow the hero through (the
+        // engine scene's).
+        GameObject uiCamera = new GameObject("UI Camera");
+        scene.Add(uiCamera);
+        uiCamera.AddComponent<Camera>();
+        uiCamera.AddComponent<UICamera>();
+        TowerCtrl tower = LevelManagerBattle.towerCtrlList[0];
+        long roleKey = RoleDataCenter.roleInfoData.roleInfoBean.roleKey;
+        RoleDataCenter.roleInfoData.roleInfoBean.roleKey = 77;
+        try
+        {
+            // Taps: the empty tower, then the hero in the battle panel's hero list.
+            tower.OnMouseClickEvent();
+            LevelManagerBattle.battlePanel.OnItemClick(new TowerHeroData { roleKey = 77, heroTemp = HeroTemplateVODataCenter.GetTemplateVO(101), heroBean = HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData });
+        }
+        finally
+        {
+            RoleDataCenter.roleInfoData.roleInfoBean.roleKey = roleKey;
+        }
+        for (int frame = 0; frame < 10 && !tower.myHero.isInited; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        BattleUISkillCtrl button = LevelManagerBattle.battlePanel.skillTable[0];
+        Assert.True(button.gameObject.activeInHierarchy);
+        Assert.Equal(BattleUISkillCtrl.CAST_STATE_OK, button.castState);
+        UICamera.Drag(button.gameObject, new Vector2(0, 200));
+
+        Assert.Equal(1, WaveRecord.instance.warReportUser.ds);
+    }
 }

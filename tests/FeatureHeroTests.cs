@@ -116,7 +116,7 @@ public class FeatureHeroTests
 
     /// <summary>Answers a level-up request with these heroes (the formation's red dot reads the
     /// open slots of the role's level).</summary>
-    static void HeroListReply(params HeroAttributeBean[] heroes)
+    internal static void HeroListReply(params HeroAttributeBean[] heroes)
     {
         ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = RoleDataCenter.roleInfoData.roleInfoBean.lv, pvpPlayer = 4 });
         HeroDataCenter.EatDrug(heroes[0].key, false);
