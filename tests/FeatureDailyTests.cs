@@ -57,8 +57,9 @@ public class FeatureDailyTests
     }
 
     // Job: the elite copy panel asks for its floor on opening; the reply reaches the elite copy
-    // manager and the panel shows the stamina, the keys made of the key fragments and how many of
-    // the floor's cards are still face down.
+    // manager and the panel shows the stamina, the keys made of the key fragments, how many of
+    // the floor's cards are still face down and the cards themselves; a card's open reply turns
+    // that card over.
     [Fact]
     public void EliteCopyInfoReplyFillsTheManagerAndThePanel()
     {
@@ -79,5 +80,17 @@ public class FeatureDailyTests
         Assert.Equal("3/10", panel.keysGragmentText.text);
         Assert.Equal("2/3", panel.progressText.text);
         Assert.True(panel.contentRoot.activeSelf);
+        EliteCopyCardsCtrl first = panel.cardSpGrid.GetChild(0).GetComponent<EliteCopyCardsCtrl>();
+        Assert.Equal("jingying_paimian05_img(1)", panel.cardSpGrid.GetChild(1).GetComponent<EliteCopyCardsCtrl>().iconImg.spriteName);
+
+        ElisitcopyCGMessage.CG_Elisitcopy_open(1);
+        GC_Elisitcopy_open_Msg open = new GC_Elisitcopy_open_Msg { checkpointId = 4, tili = 2, keyFragmentNum = 23 };
+        open.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 1, status = (int)EnumEliteCopyCardType.Box });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Elisitcopy_open), NetMessageType.GC_Elisitcopy_open, open.Write);
+
+        Assert.Equal((int)EnumEliteCopyCardType.Box, first.cardData.status);
+        Assert.Equal("jingying_paimian01_img(1)", first.iconImg.spriteName);
+        Assert.Equal("1/3", panel.progressText.text);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.EliteCopyPanel);
     }
 }
