@@ -135,9 +135,11 @@ public class FeatureHeroTests
         HeroDataCenter.Clear();
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
         HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" });
-        UIHeroInfoPanel panel = Open<UIHeroInfoPanel>(UIPanelDefine.HeroInfoPanel, UIHeroInfoPanel.TAB_INDEX_ATTRIBUTE_PAGE, 5001L);
+        // The hero's skill row: the attribute page sets its three PvE and three PvP skill slots.
+        ServerReplies.Table<HeroSkillTemplateVODataCenter>(new HeroSkillTemplateVO { heroID = 101 });
         try
         {
+            UIHeroInfoPanel panel = Open<UIHeroInfoPanel>(UIPanelDefine.HeroInfoPanel, UIHeroInfoPanel.TAB_INDEX_ATTRIBUTE_PAGE, 5001L);
             HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, lv = 8, fightPower = 350, attack = 80, finishFateIds = "" });
             for (int i = 0; i < 40; i++) PlayerLoop.RunFrame();
 
@@ -147,6 +149,7 @@ public class FeatureHeroTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroInfoPanel);
+            ServerReplies.Table<HeroSkillTemplateVODataCenter>();
         }
     }
 
