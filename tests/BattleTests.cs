@@ -404,6 +404,8 @@ public class BattleTests : System.IDisposable
     public void AHeroSentInTheFightShowsItsSkillButtonWhichCastsTheSkill()
     {
         ServerReplies.Start();
+        // A hero with no artifact: no artifact model to load beside its own.
+        ArtifactDataCenter.RemoveAllDatas();
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", model = 9501 });
         FeatureHeroTests.HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, hp = 500, finishFateIds = "" });
         ServerReplies.Table<HeroSkillTemplateVODataCenter>(new HeroSkillTemplateVO { heroID = 101, skill1 = 7001 });
@@ -429,21 +431,26 @@ public class BattleTests : System.IDisposable
             // Taps: the empty tower, then the hero in the battle panel's hero list.
             tower.OnMouseClickEvent();
             LevelManagerBattle.battlePanel.OnItemClick(new TowerHeroData { roleKey = 77, heroTemp = HeroTemplateVODataCenter.GetTemplateVO(101), heroBean = HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData });
+            for (int frame = 0; frame < 10 && !tower.myHero.isInited; frame++)
+            {
+                PlayerLoop.RunFrame(0.1f);
+            }
+
+            BattleUISkillCtrl button = LevelManagerBattle.battlePanel.skillTable[0];
+            Assert.True(button.gameObject.activeInHierarchy);
+            Assert.Equal(BattleUISkillCtrl.CAST_STATE_OK, button.castState);
+            UICamera.Drag(button.gameObject, new Vector2(0, 200));
+
+            Assert.Equal(1, WaveRecord.instance.warReportUser.ds);
         }
         finally
         {
+            // The hero and its skill rows go: the hero screens read hero 101's too.
             RoleDataCenter.roleInfoData.roleInfoBean.roleKey = roleKey;
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+            ServerReplies.Table<HeroSkillTemplateVODataCenter>();
+            ServerReplies.Table<SkillTemplateVODataCenter>();
         }
-        for (int frame = 0; frame < 10 && !tower.myHero.isInited; frame++)
-        {
-            PlayerLoop.RunFrame(0.1f);
-        }
-
-        BattleUISkillCtrl button = LevelManagerBattle.battlePanel.skillTable[0];
-        Assert.True(button.gameObject.activeInHierarchy);
-        Assert.Equal(BattleUISkillCtrl.CAST_STATE_OK, button.castState);
-        UICamera.Drag(button.gameObject, new Vector2(0, 200));
-
-        Assert.Equal(1, WaveRecord.instance.warReportUser.ds);
     }
 }

@@ -142,7 +142,9 @@ public class FeatureActivityTests
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.GrabMineDetailPanel, true);
             GrabMineDataCenter.CurrentMineMsg = null;
+            ServerReplies.Table<mineTemplateVODataCenter>();
             ServerReplies.Table<coinTemplateVODataCenter>();
+            ServerReplies.Table<produceTemplateVODataCenter>();
         }
     }
 
@@ -201,6 +203,9 @@ public class FeatureActivityTests
             UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BestSellPanel);
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationHugeAwardArrivePanel);
+            ServerReplies.Table<SaleListDataCenter>();
+            ServerReplies.Table<ChargeStatusTemplateVODataCenter>();
+            ServerReplies.Table<ChargeTemplateVODataCenter>();
         }
     }
 
@@ -233,6 +238,7 @@ public class FeatureActivityTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationLimitedTimeOffersPanel);
+            OperationActivityDataCenter.RemoveAllData();
         }
     }
 
@@ -330,6 +336,9 @@ public class FeatureActivityTests
             StaticDataCenter.GetConstVO().happyGOFreeTime = oldFreeTimes;
             UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationHappyGoPanel);
+            OperationActivityDataCenter.RemoveAllData();
+            ServerReplies.Table<HappyGoTemplateVODataCenter>();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
 
@@ -361,6 +370,8 @@ public class FeatureActivityTests
         }
         finally
         {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationChaosBellePanel);
         }
     }
 

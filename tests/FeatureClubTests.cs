@@ -174,6 +174,10 @@ public class FeatureClubTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubContributePanel, true);
+            ClubDataCenter.RemoveAllData();
+            ServerReplies.Table<ClubTemplateVODataCenter>();
+            ServerReplies.Table<OfferTemplateVODataCenter>();
+            ServerReplies.Table<ClubScoreTemplateVODataCenter>();
         }
     }
 
@@ -198,6 +202,7 @@ public class FeatureClubTests
         finally
         {
             ClubShakeDiceDataCenter.RemoveAllData();
+            ServerReplies.Table<ClubDodHeroTemplateVODataCenter>();
         }
     }
 
@@ -221,6 +226,7 @@ public class FeatureClubTests
         }
         finally
         {
+            ClubDataCenter.RemoveAllData();
             UnityEngine.Object.Destroy(club.gameObject);
             UnityEngine.Object.Destroy(building.gameObject);
         }

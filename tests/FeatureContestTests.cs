@@ -38,6 +38,8 @@ public class FeatureContestTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel("City/BettingPanel", true);
+            ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+            ServerReplies.Table<mammonTemplateVODataCenter>();
         }
     }
 
@@ -120,6 +122,9 @@ public class FeatureContestTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.GrabMinePanle, true);
+            ServerReplies.Table<mineTemplateVODataCenter>();
+            ServerReplies.Table<produceTemplateVODataCenter>();
+            ServerReplies.Table<mineClubAddTemplateVODataCenter>();
         }
     }
 }

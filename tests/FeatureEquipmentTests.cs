@@ -77,6 +77,8 @@ public class FeatureEquipmentTests
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.EquipCompoundPanel);
             RoleDataCenter.roleInfoData.roleResBean.gold = oldGold;
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<EquipTemplateVODataCenter>();
         }
     }
 
@@ -141,6 +143,8 @@ public class FeatureEquipmentTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<EquipTemplateVODataCenter>();
         }
     }
 
@@ -186,6 +190,9 @@ public class FeatureEquipmentTests
             constant.upperLimit = upperLimit;
             RoleDataCenter.roleInfoData.roleInfoBean.lv = lv;
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OrnamentStrengthAndRefiningPanel);
+            OrnamentDataCenter.RemoveAllDatas();
+            ServerReplies.Table<OrnamentsTemplateVODataCenter>();
+            ServerReplies.Table<OrnamentsUpTemplateVODataCenter>();
         }
     }
 }

@@ -78,6 +78,8 @@ public class FeatureFbTests
         {
             UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.BattleFormationPanel);
             LevelManagerLogin.curSlectedGameServer = oldServer;
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
 

@@ -76,6 +76,8 @@ public class FeatureHeroTests
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIHeroComposePanel);
             HeroDataCenter.compoundedHeroId = 0;
             BeginnersGuideLogic.guideData = oldGuide;
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
 
@@ -149,6 +151,8 @@ public class FeatureHeroTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroInfoPanel);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
             ServerReplies.Table<HeroSkillTemplateVODataCenter>();
         }
     }
@@ -173,6 +177,7 @@ public class FeatureHeroTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroUpgradeSuccessPanel);
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
 
@@ -203,8 +208,11 @@ public class FeatureHeroTests
         {
             constant.resolveHeroStar = star;
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRetrievePanel);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
+
     // Job: another player's line-up opens on the server's reply; its first hero shows with its
     // owner's level cap and its fate, and the equipment the server sends for it fills its slot.
     [Fact]
@@ -235,6 +243,9 @@ public class FeatureHeroTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FormationOthersPanel);
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+            ServerReplies.Table<StoryTemplateVODataCenter>();
+            ServerReplies.Table<EquipTemplateVODataCenter>();
         }
     }
 }

@@ -88,6 +88,7 @@ public class FeatureRechargeTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationLevelRecommendedPanel, true);
+            ServerReplies.Table<LevelRecommendTemplateVODataCenter>();
         }
     }
 }

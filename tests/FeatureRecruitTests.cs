@@ -74,6 +74,7 @@ public class FeatureRecruitTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.RecruitResultPanel);
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
 
@@ -90,6 +91,7 @@ public class FeatureRecruitTests
         ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
         ServerReplies.Table<luckyValueTemplateVODataCenter>();
         // One free lucky-item refresh (row VIP level + 1), none used: no paid refresh to price.
+        int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
         RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
         ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
         LotteryCGMessage.CG_Show_Lottery();
@@ -113,6 +115,10 @@ public class FeatureRecruitTests
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
+            ServerReplies.Table<LotteryTemplateVODataCenter>();
+            ServerReplies.Table<luckyPropsTemplateVODataCenter>();
+            ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
         }
     }
 }
