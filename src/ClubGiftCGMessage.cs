@@ -14,4 +14,33 @@ public class ClubGiftCGMessage : CGMessage
 		msgWriter.writeShort(0);
 		msgWriter.SendPackage(needWait);
 	}
+
+	public static void CG_GetClubGift(int clubId, long giftKey, int clubGiftType, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_GetClubGift);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeLong(giftKey);
+		msgWriter.writeInt(clubGiftType);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	public static void CG_Show_RoleSendGiftRank(int clubId, int rankType, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Show_RoleSendGiftRank);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeInt(rankType);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	public static void CG_Show_GiftRewardInfo(int clubId, long giftKey, int clubGiftType, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Show_GiftRewardInfo);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeLong(giftKey);
+		msgWriter.writeInt(clubGiftType);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
 }
