@@ -231,4 +231,98 @@ public class FeatureClubTests
             UnityEngine.Object.Destroy(building.gameObject);
         }
     }
+
+    // The red envelope building opens the red packet panel, which shows the packets and counts the
+    // server pushes; a packet's pick picks it (its reply plays the pick), the send button lists the
+    // packet kinds by level and a kind's tap sends one (its reply shows the kind's reward and
+    // closes the list); a packet's record button and the rank buttons open their replies' lists.
+    [Fact]
+    public void RedPacketPanelShowsThePacketsAndPicksSendsAndRanks()
+    {
+        ServerReplies.Start();
+        FeatureTaskTests.LoadRole(40, clubId: 5);
+        ClubRedPacketDataCenter.RemoveAllData();
+        ServerReplies.Table<ClubFeeTemplateVODataCenter>(
+            new ClubFeeTemplateVO { feeID = 1, feeType = 1, feeLevel = 2, feeNum = 10, rewardType1 = (int)EItemType.Silver, rewardNum1 = 50 },
+            new ClubFeeTemplateVO { feeID = 2, feeType = 1, feeLevel = 1, feeNum = 5 });
+        if (StaticDataCenter.GetClubConstVO() == null)
+        {
+            ServerReplies.Table<ClubConstantTemplateVODataCenter>(new ClubConstantTemplateVO { clubConstID = 1 });
+        }
+        ClubConstantTemplateVO consts = StaticDataCenter.GetClubConstVO();
+        consts.sendFeeLimit = 2;
+        consts.getFeeLimit = 3;
+        consts.feeMsgNum = 20;
+        LevelManagerClub club = new UnityEngine.GameObject("LevelManagerClub").AddComponent<LevelManagerClub>();
+        IrregularObject building = new UnityEngine.GameObject("ClubRedEnvelope").AddComponent<IrregularObject>();
+        building.buldingName = EmBuildingName.ClubRedEnvelope;
+        try
+        {
+            club.OnBuildingPress(building, true);
+            club.OnBuildingClick();
+            ClubRedPacketPanel panel = (ClubRedPacketPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubRedPacket);
+            // The server pushes the packets with the answer to a request in flight.
+            SystemCGMessage.CG_Sys_GetTime();
+            GC_Load_Club_Gift_Info_Msg info = new GC_Load_Club_Gift_Info_Msg { sendTimes = 1, getTimes = 2 };
+            info.roleGiftInfoList.Add(new RoleGiftInfoBean { giftId = 1, giftState = 1, useNum = 3, giftKey = 77 });
+            info.myGiftInfoList.Add(new MyGiftInfoBean { giftRoleName = "Bo", itemType = (int)EItemType.Diamond, itemCount = 20 });
+            info.clubGiftInfoList.Add(new ClubGiftInfoBean { giftKey = 88 });
+            ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Load_Club_Gift_Info, info.Write);
+            Assert.Equal("1/2", panel.lblSendTimes.text);
+            ClubRedPacketItem packet = Assert.Single(panel.roleGiftGrid.itemObjList).GetComponent<ClubRedPacketItem>();
+            Assert.Equal("7/10", packet.lblNum.text);
+            Assert.Equal("Bo", Assert.Single(panel.myGiftGrid.itemObjList).GetComponent<ClubRedPacketRecordItem>().lblRoleName.text);
+            Assert.Single(panel.clubGiftGrid.itemObjList);
+
+            packet.OnBtnPickClick();
+            MsgReader pick = ServerReplies.Body(NetMessageType.CG_GetClubGift);
+            Assert.Equal(new long[] { 5, 77, 1 }, new long[] { pick.readInt(), pick.readLong(), pick.readInt() });
+            GC_GetClubGift_Msg picked = new GC_GetClubGift_Msg { getTimes = 3, reward = new RewardData { rewardKind = (int)EItemType.Diamond, rewardCount = 20 } };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_GetClubGift), NetMessageType.GC_GetClubGift, picked.Write);
+            Assert.True(panel.pickAnimObj.activeSelf);
+            Assert.Equal("3/3", panel.lblGetTimes.text);
+
+            panel.OnBtnSendClick();
+            ClubRedPacketSendChoosePanel choose = (ClubRedPacketSendChoosePanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubRedPacketSendChoosePanel);
+            ClubRedPacketSendChooseItem[] kinds = choose.grid.GetComponentsInChildren<ClubRedPacketSendChooseItem>();
+            Assert.Equal(new[] { 2, 1 }, System.Array.ConvertAll(kinds, k => k.clubFeeTempData.feeID));
+            UICamera.Click(kinds[1].gameObject);
+            MsgReader send = ServerReplies.Body(NetMessageType.CG_SendClubGift);
+            Assert.Equal(new[] { 5, 1 }, new[] { send.readInt(), send.readInt() });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_SendClubGift), NetMessageType.GC_SendClubGift, new GC_SendClubGift_Msg { sendTimes = 2 }.Write);
+            Assert.False(choose.isUIActive);
+            Assert.Equal(50, Assert.Single(CommonRewardPanel.rewardList).rewardCount);
+            Assert.Equal("2/2", panel.lblSendTimes.text);
+
+            packet.OnBtnRecordClick();
+            MsgReader record = ServerReplies.Body(NetMessageType.CG_Show_GiftRewardInfo);
+            Assert.Equal(new long[] { 5, 77, 1 }, new long[] { record.readInt(), record.readLong(), record.readInt() });
+            GC_Show_GiftRewardInfo_Msg picks = new GC_Show_GiftRewardInfo_Msg();
+            picks.clubGiftRewardList.Add(new ClubGiftRewardBean());
+            picks.clubGiftRewardList.Add(new ClubGiftRewardBean());
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_GiftRewardInfo), NetMessageType.GC_Show_GiftRewardInfo, picks.Write);
+            Assert.Equal(2, ((ClubRPRankPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubRPPickRankListPanel)).grid.itemObjList.Count);
+            panel.OnBtnPickRankClick();
+            MsgReader rank = ServerReplies.Body(NetMessageType.CG_Show_RoleSendGiftRank);
+            Assert.Equal(new[] { 5, (int)ClubRedPacketSortType.GetSort }, new[] { rank.readInt(), rank.readInt() });
+            GC_Show_RoleSendGiftRank_Msg pickers = new GC_Show_RoleSendGiftRank_Msg { rankType = (int)ClubRedPacketSortType.GetSort };
+            pickers.clubGiftRankList.Add(new ClubGiftRankBean());
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_RoleSendGiftRank), NetMessageType.GC_Show_RoleSendGiftRank, pickers.Write);
+            Assert.Single(((ClubRPRankPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubRPPickTotalRankPanel)).grid.itemObjList);
+        }
+        finally
+        {
+            foreach (string path in new[] { UIPanelDefine.ClubRedPacket, UIPanelDefine.ClubRedPacketSendChoosePanel, UIPanelDefine.ClubRPPickRankListPanel, UIPanelDefine.ClubRPPickTotalRankPanel })
+            {
+                UIPanelManagerLocal.instance.ClosePanel(path, true);
+            }
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
+            CommonRewardPanel.Clear();
+            ClubRedPacketDataCenter.RemoveAllData();
+            consts.sendFeeLimit = consts.getFeeLimit = consts.feeMsgNum = 0;
+            ServerReplies.Table<ClubFeeTemplateVODataCenter>();
+            UnityEngine.Object.Destroy(club.gameObject);
+            UnityEngine.Object.Destroy(building.gameObject);
+        }
+    }
 }
