@@ -148,6 +148,46 @@ public class FeatureEquipmentTests
         }
     }
 
+    // Job: the equipment list (the city's equipment button) lists the bag's pieces in the bag's
+    // order; a piece's strengthen opens the enhance panel on that piece.
+    [Fact]
+    public void TheEquipmentListShowsTheBagsPiecesAndAPiecesStrengthenOpensItsEnhance()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<EquipTemplateVODataCenter>(
+            new EquipTemplateVO { equipID = 3101, nameID = "equip_3101", grade = 2, equipType = (int)EmEquipPosition.WUQI },
+            new EquipTemplateVO { equipID = 3201, nameID = "equip_3201", grade = 1, equipType = (int)EmEquipPosition.TOUKUI });
+        ServerReplies.Table<SuitTemplateVODataCenter>();
+        GC_Update_OpenFunction_Msg open = new GC_Update_OpenFunction_Msg();
+        open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = 11 });
+        RoleDataCenter.OnNewFunctionOpened(open);
+        EquipListPanel panel = FeatureHeroTests.Open<EquipListPanel>("City/EquipListPanel");
+        try
+        {
+            BagInfoCGMessage.CG_Show_BagInfo_List(BagDataCenter.Equip);
+            GC_Show_EquipBagInfo_List_Msg bag = new GC_Show_EquipBagInfo_List_Msg { feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Equip };
+            bag.showEquipBagList.Add(new EquipBagInfo { key = 802, equipId = 3201, lv = 2, count = 1 });
+            bag.showEquipBagList.Add(new EquipBagInfo { key = 801, equipId = 3101, lv = 5, count = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_BagInfo_List), NetMessageType.GC_Show_EquipBagInfo_List, bag.Write);
+
+            EquipListItemCtrl first = panel.grid.itemObjList[0].GetComponent<EquipListItemCtrl>();
+            Assert.Equal(new[] { "Lv.5", "Lv.2" }, panel.grid.itemObjList.ConvertAll(o => o.GetComponent<EquipListItemCtrl>().lblLevel.text));
+            first.OnBtnStrengthClicked();
+            PlayerLoop.RunFrame();
+
+            Assert.Contains("equip_3101", UIEquipEnhanceAndRefiningPanel.instance.enquipAttPanel.lblEquipAndHeroName.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.EquipEnhanceAndRefiningPanel);
+            UIPanelManagerLocal.instance.ClosePanel("City/EquipListPanel");
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<EquipTemplateVODataCenter>();
+        }
+    }
+
     // Job: the ornament enhance page's auto-add fills its material slots with the low-grade
     // ornaments off heroes; the enhance then sends the target and those materials.
     [Fact]
