@@ -1,10 +1,13 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A SellBagInfo record as it travels inside messages: its fields in wire order, then the optional trailer.
+/// A bag entry sold in a batch sale (its bag key and the count sold) as it travels inside messages:
+/// its fields in wire order, then the optional trailer.
 /// </summary>
 public class SellBagInfo
 {
+	public long key;
+	public int count;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -14,6 +17,8 @@ public class SellBagInfo
 
 	public void Read(MsgReader reader)
 	{
+		key = reader.readLong();
+		count = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -23,6 +28,8 @@ public class SellBagInfo
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeLong(key);
+		writer.writeInt(count);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

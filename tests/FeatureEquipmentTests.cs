@@ -188,6 +188,54 @@ public class FeatureEquipmentTests
         }
     }
 
+    /// <summary>Opens the bag, answers a bag request with these items and taps the first on the
+    /// item tab.</summary>
+    static UIBagPanel BagWithItem(params ItemBagInfo[] items)
+    {
+        UIBagPanel panel = FeatureHeroTests.Open<UIBagPanel>(UIPanelDefine.BagPanel);
+        BagInfoCGMessage.CG_Show_BagInfo_List(BagDataCenter.Item);
+        GC_Show_ItemBagInfo_List_Msg bag = new GC_Show_ItemBagInfo_List_Msg { feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Item };
+        bag.showItemBagList.AddRange(items);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_BagInfo_List), NetMessageType.GC_Show_ItemBagInfo_List, bag.Write);
+        UICamera.Click(panel.tabCtrl.cellList[UIBagPanel.TAB_ITEM].gameObject);
+        UICamera.Click(panel.itemGrid.itemObjList[0]);
+        return panel;
+    }
+
+    // Job: an item's sell in the bag's detail opens the sale of a count, up to the count owned,
+    // with what it sells for; the confirm sends the batch sale of that count of the item.
+    [Fact]
+    public void TheBagsSellSendsTheBatchSaleOfTheChosenCount()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<ItemTemplateVODataCenter>(new ItemTemplateVO { itmeID = 1001, nameID = "item_1001", isSale = 1, recyclingPrice = 30 });
+        UIBagPanel panel = BagWithItem(new ItemBagInfo { key = 9001, itemId = 1001, count = 2 });
+        try
+        {
+            panel.detailTab.OnSellClick();
+            UIBagMulSell sell = (UIBagMulSell)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.BagMulSell);
+            sell.OnAddClick();
+            sell.OnAddClick();
+            Assert.Equal(new[] { "2", "60" }, new[] { sell.numberLabel.text, sell.costNum.text });
+            sell.OnConfirmClick();
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_BatchSell_BagInfo);
+            Assert.Equal(1, request.readInt());
+            SellBagInfo sold = new SellBagInfo();
+            sold.Read(request);
+            Assert.Equal((9001L, 2), (sold.key, sold.count));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagMulSell);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<ItemTemplateVODataCenter>();
+        }
+    }
+
     // Job: the ornament enhance page's auto-add fills its material slots with the low-grade
     // ornaments off heroes; the enhance then sends the target and those materials.
     [Fact]
