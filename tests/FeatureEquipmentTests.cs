@@ -236,6 +236,39 @@ public class FeatureEquipmentTests
         }
     }
 
+    // Job: a synthesis item's use in the bag, with its synthetic count owned, opens the synthesis
+    // showing the item it makes and its cost; the confirm uses the item.
+    [Fact]
+    public void TheBagsUseOfASynthesisItemShowsWhatItMakesAndUsesIt()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<ItemTemplateVODataCenter>(
+            new ItemTemplateVO { itmeID = 1101, nameID = "item_1101", type = (int)ItemTypeEnum.Synthese, use = 1, synthetic = 3, syntheticID = 1102 },
+            new ItemTemplateVO { itmeID = 1102, nameID = "item_1102" });
+        UIBagPanel panel = BagWithItem(new ItemBagInfo { key = 9101, itemId = 1101, count = 3 });
+        try
+        {
+            panel.detailTab.onUseClick();
+            UISynthesePanel synthese = (UISynthesePanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.UISynthesePanel);
+            Assert.EndsWith("item_1102[-]", synthese.nameLabel.text);
+            Assert.Equal("3/3", synthese.costLabel.text);
+            synthese.OnConfirmClick();
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_UseItem_BagInfo);
+            Assert.Equal(9101, request.readLong());
+            Assert.Equal(1, request.readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UISynthesePanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<ItemTemplateVODataCenter>();
+        }
+    }
+
     // Job: the ornament enhance page's auto-add fills its material slots with the low-grade
     // ornaments off heroes; the enhance then sends the target and those materials.
     [Fact]
