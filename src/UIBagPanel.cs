@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The bag: a tab each for equipment, items and fragments, the grid of the tab's entries
-/// (UIBagItemDetail), and the detail tab of the entry clicked. HideAllDetail closes the detail,
-/// which the detail tab's buttons do before they act.
+/// The bag: a tab each for equipment, items and fragments (equipment fragments, then hero
+/// fragments), the grid of the tab's entries (UIBagItemDetail), and the detail tab of the entry
+/// clicked. HideAllDetail closes the detail, which the detail tab's buttons do before they act.
 /// </summary>
 public class UIBagPanel : UIPanelCtrlBase
 {
@@ -26,6 +26,7 @@ public class UIBagPanel : UIPanelCtrlBase
         DynamicDataCenter.RequestData(EmDataType.EQUIP_IN_SLOT, OnBagUpdated, true);
         DynamicDataCenter.RequestData(EmDataType.ITEM_IN_SLOT, OnBagUpdated, true);
         DynamicDataCenter.RequestData(EmDataType.FRAGMENT_IN_SLOT, OnBagUpdated, true);
+        DynamicDataCenter.RequestData(EmDataType.HERO_DEBRIS_DATA_LIST, OnBagUpdated, true);
     }
 
     protected override void _OnClose()
@@ -33,6 +34,7 @@ public class UIBagPanel : UIPanelCtrlBase
         DynamicDataCenter.RemoveCallBack(EmDataType.EQUIP_IN_SLOT, OnBagUpdated);
         DynamicDataCenter.RemoveCallBack(EmDataType.ITEM_IN_SLOT, OnBagUpdated);
         DynamicDataCenter.RemoveCallBack(EmDataType.FRAGMENT_IN_SLOT, OnBagUpdated);
+        DynamicDataCenter.RemoveCallBack(EmDataType.HERO_DEBRIS_DATA_LIST, OnBagUpdated);
     }
 
     void OnBagUpdated(params object[] objs)
@@ -55,6 +57,7 @@ public class UIBagPanel : UIPanelCtrlBase
         else
         {
             shownList.AddRange(BagDataCenter.GetFragmentInBag().ConvertAll(e => (object)e));
+            shownList.AddRange(HeroDataCenter.GetHeroDebrisData().ConvertAll(e => (object)e));
         }
         itemGrid.SetInfoList(shownList, itemPrefab, false, true);
         itemGrid.SetCallBackFunction(gameObject, "OnItemClicked");

@@ -269,6 +269,42 @@ public class FeatureEquipmentTests
         }
     }
 
+    // Job: the hero fragments of the server's list show on the bag's fragment tab beside the
+    // equipment fragments; a fragment's use with one set owned composes its hero.
+    [Fact]
+    public void TheBagsFragmentTabListsHeroFragmentsAndComposesOne()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        HeroDataCenter.Clear();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<HeroFragmentTemplateVODataCenter>(new HeroFragmentTemplateVO { heroID = 10300, nameID = "fragment_10300", synthesis = 20 });
+        UIBagPanel panel = FeatureHeroTests.Open<UIBagPanel>(UIPanelDefine.BagPanel);
+        try
+        {
+            UICamera.Click(panel.tabCtrl.cellList[UIBagPanel.TAB_FRAGMENT].gameObject);
+            HeronewCGMessage.CG_HeroFragment_ShowList();
+            GC_HeroFragment_ShowList_Msg list = new GC_HeroFragment_ShowList_Msg { feedback = BagDataCenter.FeedBackSuccess };
+            list.showHeroFragmentList.Add(new HeroFragmentMsgBean { key = 7001, heroFragmentId = 10300, count = 25 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_HeroFragment_ShowList), NetMessageType.GC_HeroFragment_ShowList, list.Write);
+
+            UICamera.Click(Assert.Single(panel.itemGrid.itemObjList));
+            Assert.EndsWith("fragment_10300[-]", panel.detailTab.nameLable.text);
+            panel.detailTab.onUseClick();
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_Compose_HeroInfo);
+            Assert.Equal(1, request.readInt());
+            Assert.Equal(7001, request.readLong());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            HeroDataCenter.compoundedHeroId = 0;
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroFragmentTemplateVODataCenter>();
+        }
+    }
+
     // Job: the ornament enhance page's auto-add fills its material slots with the low-grade
     // ornaments off heroes; the enhance then sends the target and those materials.
     [Fact]
