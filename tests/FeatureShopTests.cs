@@ -104,8 +104,9 @@ public class FeatureShopTests
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.CombineShopPanel);
     }
 
-    // Job: the shop opened on its discount tab sends the discount shop request; the offers of the
-    // reply are kept and shown in the tab's slots, the slots past them hidden.
+    // Job: the shop opened as the city's shop button opens it shows its first tab; a tap on the
+    // tab row's discount cell sends the discount shop request; the offers of the reply are kept
+    // and shown in the tab's slots, the slots past them hidden.
     [Fact]
     public void TheShopsDiscountTabShowsTheOffersItAskedFor()
     {
@@ -117,7 +118,8 @@ public class FeatureShopTests
             new OnSaleShopTemplateVO { ID = 31, price = 120 },
             new OnSaleShopTemplateVO { ID = 32, price = 450 });
 
-        UITotalShop panel = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop, 1);
+        UITotalShop panel = FeatureHeroTests.Open<UITotalShop>(UIPanelDefine.UITotalShop);
+        UICamera.Click(panel.tabCtrl.cellList[1].gameObject);
         short serial = ServerReplies.Sent(NetMessageType.CG_Show_SpecialPriceShop);
 
         GC_Show_SpecialPriceShop_Msg reply = new GC_Show_SpecialPriceShop_Msg { feedback = BagDataCenter.FeedBackSuccess, shopType = 1, reFreshcdTime = 60000 };
