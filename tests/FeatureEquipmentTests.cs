@@ -148,6 +148,163 @@ public class FeatureEquipmentTests
         }
     }
 
+    // Job: the equipment list (the city's equipment button) lists the bag's pieces in the bag's
+    // order; a piece's strengthen opens the enhance panel on that piece.
+    [Fact]
+    public void TheEquipmentListShowsTheBagsPiecesAndAPiecesStrengthenOpensItsEnhance()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<EquipTemplateVODataCenter>(
+            new EquipTemplateVO { equipID = 3101, nameID = "equip_3101", grade = 2, equipType = (int)EmEquipPosition.WUQI },
+            new EquipTemplateVO { equipID = 3201, nameID = "equip_3201", grade = 1, equipType = (int)EmEquipPosition.TOUKUI });
+        ServerReplies.Table<SuitTemplateVODataCenter>();
+        GC_Update_OpenFunction_Msg open = new GC_Update_OpenFunction_Msg();
+        open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = 11 });
+        RoleDataCenter.OnNewFunctionOpened(open);
+        EquipListPanel panel = FeatureHeroTests.Open<EquipListPanel>("City/EquipListPanel");
+        try
+        {
+            BagInfoCGMessage.CG_Show_BagInfo_List(BagDataCenter.Equip);
+            GC_Show_EquipBagInfo_List_Msg bag = new GC_Show_EquipBagInfo_List_Msg { feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Equip };
+            bag.showEquipBagList.Add(new EquipBagInfo { key = 802, equipId = 3201, lv = 2, count = 1 });
+            bag.showEquipBagList.Add(new EquipBagInfo { key = 801, equipId = 3101, lv = 5, count = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_BagInfo_List), NetMessageType.GC_Show_EquipBagInfo_List, bag.Write);
+
+            EquipListItemCtrl first = panel.grid.itemObjList[0].GetComponent<EquipListItemCtrl>();
+            Assert.Equal(new[] { "Lv.5", "Lv.2" }, panel.grid.itemObjList.ConvertAll(o => o.GetComponent<EquipListItemCtrl>().lblLevel.text));
+            first.OnBtnStrengthClicked();
+            PlayerLoop.RunFrame();
+
+            Assert.Contains("equip_3101", UIEquipEnhanceAndRefiningPanel.instance.enquipAttPanel.lblEquipAndHeroName.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.EquipEnhanceAndRefiningPanel);
+            UIPanelManagerLocal.instance.ClosePanel("City/EquipListPanel");
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<EquipTemplateVODataCenter>();
+        }
+    }
+
+    /// <summary>Opens the bag, answers a bag request with these items and taps the first on the
+    /// item tab.</summary>
+    static UIBagPanel BagWithItem(params ItemBagInfo[] items)
+    {
+        UIBagPanel panel = FeatureHeroTests.Open<UIBagPanel>(UIPanelDefine.BagPanel);
+        BagInfoCGMessage.CG_Show_BagInfo_List(BagDataCenter.Item);
+        GC_Show_ItemBagInfo_List_Msg bag = new GC_Show_ItemBagInfo_List_Msg { feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Item };
+        bag.showItemBagList.AddRange(items);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_BagInfo_List), NetMessageType.GC_Show_ItemBagInfo_List, bag.Write);
+        UICamera.Click(panel.tabCtrl.cellList[UIBagPanel.TAB_ITEM].gameObject);
+        UICamera.Click(panel.itemGrid.itemObjList[0]);
+        return panel;
+    }
+
+    // Job: an item's sell in the bag's detail opens the sale of a count, up to the count owned,
+    // with what it sells for; the confirm sends the batch sale of that count of the item.
+    [Fact]
+    public void TheBagsSellSendsTheBatchSaleOfTheChosenCount()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<ItemTemplateVODataCenter>(new ItemTemplateVO { itmeID = 1001, nameID = "item_1001", isSale = 1, recyclingPrice = 30 });
+        UIBagPanel panel = BagWithItem(new ItemBagInfo { key = 9001, itemId = 1001, count = 2 });
+        try
+        {
+            panel.detailTab.OnSellClick();
+            UIBagMulSell sell = (UIBagMulSell)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.BagMulSell);
+            sell.OnAddClick();
+            sell.OnAddClick();
+            Assert.Equal(new[] { "2", "60" }, new[] { sell.numberLabel.text, sell.costNum.text });
+            sell.OnConfirmClick();
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_BatchSell_BagInfo);
+            Assert.Equal(1, request.readInt());
+            SellBagInfo sold = new SellBagInfo();
+            sold.Read(request);
+            Assert.Equal((9001L, 2), (sold.key, sold.count));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagMulSell);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<ItemTemplateVODataCenter>();
+        }
+    }
+
+    // Job: a synthesis item's use in the bag, with its synthetic count owned, opens the synthesis
+    // showing the item it makes and its cost; the confirm uses the item.
+    [Fact]
+    public void TheBagsUseOfASynthesisItemShowsWhatItMakesAndUsesIt()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<ItemTemplateVODataCenter>(
+            new ItemTemplateVO { itmeID = 1101, nameID = "item_1101", type = (int)ItemTypeEnum.Synthese, use = 1, synthetic = 3, syntheticID = 1102 },
+            new ItemTemplateVO { itmeID = 1102, nameID = "item_1102" });
+        UIBagPanel panel = BagWithItem(new ItemBagInfo { key = 9101, itemId = 1101, count = 3 });
+        try
+        {
+            panel.detailTab.onUseClick();
+            UISynthesePanel synthese = (UISynthesePanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.UISynthesePanel);
+            Assert.EndsWith("item_1102[-]", synthese.nameLabel.text);
+            Assert.Equal("3/3", synthese.costLabel.text);
+            synthese.OnConfirmClick();
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_UseItem_BagInfo);
+            Assert.Equal(9101, request.readLong());
+            Assert.Equal(1, request.readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UISynthesePanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            BagDataCenter.RemoveAllData();
+            ServerReplies.Table<ItemTemplateVODataCenter>();
+        }
+    }
+
+    // Job: the hero fragments of the server's list show on the bag's fragment tab beside the
+    // equipment fragments; a fragment's use with one set owned composes its hero.
+    [Fact]
+    public void TheBagsFragmentTabListsHeroFragmentsAndComposesOne()
+    {
+        ServerReplies.Start();
+        BagDataCenter.RemoveAllData();
+        HeroDataCenter.Clear();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<HeroFragmentTemplateVODataCenter>(new HeroFragmentTemplateVO { heroID = 10300, nameID = "fragment_10300", synthesis = 20 });
+        UIBagPanel panel = FeatureHeroTests.Open<UIBagPanel>(UIPanelDefine.BagPanel);
+        try
+        {
+            UICamera.Click(panel.tabCtrl.cellList[UIBagPanel.TAB_FRAGMENT].gameObject);
+            HeronewCGMessage.CG_HeroFragment_ShowList();
+            GC_HeroFragment_ShowList_Msg list = new GC_HeroFragment_ShowList_Msg { feedback = BagDataCenter.FeedBackSuccess };
+            list.showHeroFragmentList.Add(new HeroFragmentMsgBean { key = 7001, heroFragmentId = 10300, count = 25 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_HeroFragment_ShowList), NetMessageType.GC_HeroFragment_ShowList, list.Write);
+
+            UICamera.Click(Assert.Single(panel.itemGrid.itemObjList));
+            Assert.EndsWith("fragment_10300[-]", panel.detailTab.nameLable.text);
+            panel.detailTab.onUseClick();
+
+            MsgReader request = ServerReplies.Body(NetMessageType.CG_Compose_HeroInfo);
+            Assert.Equal(1, request.readInt());
+            Assert.Equal(7001, request.readLong());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.BagPanel);
+            HeroDataCenter.compoundedHeroId = 0;
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroFragmentTemplateVODataCenter>();
+        }
+    }
+
     // Job: the ornament enhance page's auto-add fills its material slots with the low-grade
     // ornaments off heroes; the enhance then sends the target and those materials.
     [Fact]
