@@ -17,6 +17,18 @@ public class FeatureFbTests
         RoleDataCenter.SetRoleInfo(role);
     }
 
+    /// <summary>Gives the role hero 5001 (hero 101, power 300); its level's row opens four PvP and
+    /// four hang-up slots. The caller clears the heroes and the hero table.</summary>
+    static void GiveHero()
+    {
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 30, pvpPlayer = 4, Idleteam = 4 });
+        GC_HeroDetailedList_Show_Msg heroes = new GC_HeroDetailedList_Show_Msg { isInit = 1 };
+        heroes.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" });
+        HeroDataCenter.OnHeroDetailedListReceived(heroes);
+    }
+
     // Job: a level's record comes with the level info reply to the request the level panel makes;
     // a sweep's reply (a fast war end) raises the wave's stars there, and opens the sweep result
     // panel, which lists one row per run.
@@ -58,12 +70,7 @@ public class FeatureFbTests
     public void TheLineUpPanelListsTheHeroesAndATapPutsOneInTheLineUp()
     {
         StartWithRole();
-        HeroDataCenter.Clear();
-        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
-        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 30, pvpPlayer = 4 });
-        GC_HeroDetailedList_Show_Msg heroes = new GC_HeroDetailedList_Show_Msg { isInit = 1 };
-        heroes.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" });
-        HeroDataCenter.OnHeroDetailedListReceived(heroes);
+        GiveHero();
         // The saved line-up is kept per server and role.
         GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
         LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
@@ -153,45 +160,155 @@ public class FeatureFbTests
         Assert.Null(BattleFieldDataCenter.GetLevelInfo(103));
     }
 
-    // Job: the level panel opens on a wave and opens its wave panel, which asks for the hang-up
-    // info; the reply's idle wave becomes the wave the panel fights, with its attempts shown.
-    [Fact]
-    public void TheHangUpReplyGivesTheWavePanelTheWaveToFight()
+    /// <summary>
+    /// The level panel opened on wave 10101 of level 101 (waves 10101 and 10102), its level info
+    /// reply, which opens the wave panel, and the wave panel's hang-up reply (idle wave 10102).
+    /// The caller closes the two panels (CloseLevelPanels).
+    /// </summary>
+    static FbWaveDetailPanel OpenLevelPanel()
     {
         StartWithRole();
         DynamicDataCenter.RemoveAllData();
-        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
-        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
         if (AssetBundleLoader.GetInstance() == null)
         {
             new GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
         }
-        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10101, levelID = 101, rePlayTimes = 5 },
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10101, levelID = 101, rePlayTimes = 5, money = 40, powerCast = 6, spoils = "7" },
             new BattleNormalSetVO { waveID = 10102, levelID = 101, rePlayTimes = 5 });
         ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 101 });
         ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1 });
         ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
 
+        FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
+        GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
+        level.WaveInfoList.Add(new WaveInfo { waveId = 10102, star = 3, num = 1 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_War_Info), NetMessageType.GC_War_Info, level.Write);
+        GC_On_Hook_Info_Msg hangUp = new GC_On_Hook_Info_Msg { waveId = 10102 };
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_On_Hook_Info), NetMessageType.GC_On_Hook_Info, hangUp.Write);
+        return (FbWaveDetailPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.FbWaveDetailPanel);
+    }
+
+    /// <summary>The two panels stop listening to later hang-up and war replies.</summary>
+    static void CloseLevelPanels()
+    {
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbWaveDetailPanel);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIFbLevelPanel);
+    }
+
+    // Job: the level panel opens on a wave and opens its wave panel, which asks for the hang-up
+    // info; the reply's idle wave becomes the wave the panel fights, with its attempts shown.
+    [Fact]
+    public void TheHangUpReplyGivesTheWavePanelTheWaveToFight()
+    {
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
         try
         {
-            FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10101);
-            GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
-            level.WaveInfoList.Add(new WaveInfo { waveId = 10102, star = 3, num = 1 });
-            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_War_Info), NetMessageType.GC_War_Info, level.Write);
-            FbWaveDetailPanel panel = (FbWaveDetailPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.FbWaveDetailPanel);
+            FbWaveDetailPanel panel = OpenLevelPanel();
             Assert.True(panel.isUIActive);
-
-            GC_On_Hook_Info_Msg hangUp = new GC_On_Hook_Info_Msg { waveId = 10102 };
-            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_On_Hook_Info), NetMessageType.GC_On_Hook_Info, hangUp.Write);
-
             Assert.Equal("4/5", panel.lblCanFightTimes.text);
         }
         finally
         {
-            // The two panels stop listening to later hang-up and war replies; the server is put back.
-            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbWaveDetailPanel);
-            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIFbLevelPanel);
+            CloseLevelPanels();
             LevelManagerLogin.curSlectedGameServer = oldServer;
+        }
+    }
+
+    // Job: a tap on a wave of the level map (its mark) that is not the idle wave opens the wave's
+    // drops: its silver, the experience its stamina cost gives at the player's level, its spoils.
+    [Fact]
+    public void AWaveTapOnTheLevelMapShowsTheWaveDrops()
+    {
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
+        ServerReplies.Table<BattleSpoilsTemplateVODataCenter>(new BattleSpoilsTemplateVO { spoilsID = 7, item1Type = (int)EItemType.Diamond, item1Count = 5 });
+        GameObject node = new GameObject("FbLevelItemMark");
+        try
+        {
+            OpenLevelPanel();
+            // The level map is an engine scene (not shipped): its wave mark is made as the map sets it.
+            FbLevelItemMark mark = node.AddComponent<FbLevelItemMark>();
+            mark.SetBattleNormalSetVO(10101);
+            mark.OnBtnOpenClicked();
+
+            FbWaveDetailAwardpanel awards = (FbWaveDetailAwardpanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.FbWaveDetailAwardpanel);
+            Assert.True(awards.isUIActive);
+            Assert.Equal(new[] { "40", "180", "5" }, awards.awardGrid.listAwardCtrl.ConvertAll(a => a.IconCtrl.lblNumber.text));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbWaveDetailAwardpanel);
+            CloseLevelPanels();
+            Object.Destroy(node);
+            LevelManagerLogin.curSlectedGameServer = oldServer;
+            ServerReplies.Table<BattleSpoilsTemplateVODataCenter>();
+        }
+    }
+
+    // Job: the wave panel's formation button opens the hang-up line-up (the formation panel's
+    // dungeon prefab): twelve slots, the role's heroes below; a tapped hero saved goes to the
+    // server as the hang-up line-up (battle array 1).
+    [Fact]
+    public void TheWavePanelsFormationSavesTheHangUpLineUp()
+    {
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
+        GiveHero();
+        try
+        {
+            OpenLevelPanel().OnFormationClicked();
+            CommonFormationPanel panel = (CommonFormationPanel)UIPanelManagerGlobal.instance.TryGetPanel(UIPanelDefine.UICommonFormationPanel);
+            Assert.True(panel.isFbFomationPanel);
+            Assert.Equal(12, panel.upFormationGrid.itemInfoCount);
+            UICamera.Click(Assert.Single(panel.downFormationGrid.itemObjList));
+            panel.OnSaveFormation();
+
+            MsgReader lineUp = ServerReplies.Body(NetMessageType.CG_Change_Battle_Array);
+            Assert.Equal(1, lineUp.readInt());
+            Assert.Equal(1, lineUp.readInt());
+            Assert.Equal(5001L, lineUp.readLong());
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UICommonFormationPanel);
+            CloseLevelPanels();
+            CommonFormation.ClearFormation(CommonFormation.HangUpFormationTag);
+            LevelManagerLogin.curSlectedGameServer = oldServer;
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
+
+    // Job: the nightmare station panel's station button lists the role's heroes; a tapped hero is
+    // sent to station on the panel's wave, and the station reply shows it there with its income.
+    [Fact]
+    public void AHeroPickedForTheNightmareStationIsSentToItsWave()
+    {
+        StartWithRole();
+        GiveHero();
+        try
+        {
+            FbNightmareStationPanel panel = FeatureHeroTests.Open<FbNightmareStationPanel>(UIPanelDefine.FbNightmareWaveUIpanel, 10351);
+            panel.OnClickSeletedHeroToStation();
+            ChooseHeroFbNightmareWavePanel choose = (ChooseHeroFbNightmareWavePanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ChooseHeroFbNightmareWavePanel);
+            UICamera.Click(Assert.Single(choose.heroGrid.itemObjList));
+
+            MsgReader station = ServerReplies.Body(NetMessageType.CG_StationedInfo);
+            Assert.Equal(10351, station.readInt());
+            Assert.Equal(5001L, station.readLong());
+            Assert.False(choose.isUIActive);
+            GC_Update_StationedInfo_Msg reply = new GC_Update_StationedInfo_Msg { waveId = 10351, stationedHerokey = 5001, stationedIncome = 20 };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_StationedInfo), NetMessageType.GC_Update_StationedInfo, reply.Write);
+            Assert.False(panel.goNoHero.activeSelf);
+            Assert.Equal("20%", panel.lblCurAddGet.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ChooseHeroFbNightmareWavePanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbNightmareWaveUIpanel);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
 }
