@@ -19,7 +19,7 @@ public class FeaturePvpTests
         ArenaDataCenter.RequestArenaList(true);
         short serial = ServerReplies.Sent(NetMessageType.CG_Show_Arena);
         GC_Show_Arena_Msg reply = new GC_Show_Arena_Msg { rank = 95, arenaLv = 2, clubFlag = "" };
-        reply.arenaInfoList.Add(new ArenaInfo { roleKey = 77, rank = 94, name = "Bo", clubFlag = "" });
+        reply.arenaInfoList.Add(new ArenaInfo { roleKey = 77, rank = 94, name = "Bo", fightPower = 9100, clubFlag = "" });
         ServerReplies.Answer(serial, NetMessageType.GC_Show_Arena, reply.Write);
 
         Assert.Equal(95, ArenaDataCenter.GetMyRank());
@@ -27,9 +27,11 @@ public class FeaturePvpTests
         Assert.True(panel.isUIActive);
         Assert.Equal("95", panel.rankLabel.text);
         Assert.Equal("8800", panel.powerLabel.text);
-        // The opponent and the player, best rank first.
+        // The opponent and the player, best rank first; a row shows its name, rank and power.
         Assert.Equal(2, panel.playerGrid.itemObjList.Count);
         Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
+        ArenaPlayerItemCtrl row = panel.playerGrid.itemObjList[0].GetComponent<ArenaPlayerItemCtrl>();
+        Assert.Equal(new[] { "Bo", "94", "9100" }, new[] { row.nameLabel.text, row.rankLabel.text, row.powerLabel.text });
     }
 
     static void AnswerArena(int rank)
@@ -68,10 +70,8 @@ public class FeaturePvpTests
         Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
     }
 
-    // An opponent row's tap challenges it once the energy and the formation allow; with too
-    // little energy the tap opens the energy purchase instead.
-    [Fact]
-    public void ArenaRowTapChallengesItsOpponentOrAsksForEnergy()
+    /// <summary>The arena opened on rank 95 with opponent 77, and the player's arena line-up.</summary>
+    static ArenaPanel OpenArenaWithLineUp()
     {
         ServerReplies.Start();
         FeatureTaskTests.LoadRole(40, 8800);
@@ -84,6 +84,15 @@ public class FeaturePvpTests
         GC_Arena_Embattle_Hero_Msg formation = new GC_Arena_Embattle_Hero_Msg();
         formation.arenaEmbattleList.Add(new ArenaEmbattleInfo { heroKey = 11, heroId = 3 });
         ArenaDataCenter.OnMyFormationDataReceived(formation);
+        return panel;
+    }
+
+    // An opponent row's tap challenges it once the energy and the formation allow; with too
+    // little energy the tap opens the energy purchase instead.
+    [Fact]
+    public void ArenaRowTapChallengesItsOpponentOrAsksForEnergy()
+    {
+        ArenaPanel panel = OpenArenaWithLineUp();
         int oldConsumption = StaticDataCenter.GetConstVO().energyConsumption;
         StaticDataCenter.GetConstVO().energyConsumption = 2;
         try
@@ -102,6 +111,37 @@ public class FeaturePvpTests
         finally
         {
             StaticDataCenter.GetConstVO().energyConsumption = oldConsumption;
+        }
+    }
+
+    // Job: an opponent row's five-times button challenges it five times over; the reply (a grab
+    // result of status Challege) opens the five-times result panel with its result and rewards.
+    [Fact]
+    public void ArenaFiveTimesChallengeShowsItsResultAndRewards()
+    {
+        ArenaPanel panel = OpenArenaWithLineUp();
+        RoleDataCenter.UpdateRoleStrengthEnergyInfo(new PhysicalInfo { energy = 2 });
+        try
+        {
+            panel.playerGrid.itemObjList[0].GetComponent<ArenaPlayerItemCtrl>().OnChallengeFiveTimesClick();
+            CG_Challenge_Arena_Sweep_Msg sweep = new CG_Challenge_Arena_Sweep_Msg();
+            sweep.Read(ServerReplies.Body(NetMessageType.CG_Challenge_Arena_Sweep));
+            Assert.Equal(77L, sweep.roleKey);
+
+            GC_Grab_Result_Msg reply = new GC_Grab_Result_Msg { status = (int)PvpReportStatus.Challege, result = 4 };
+            RewardsList rewards = new RewardsList();
+            rewards.rewardDataList.Add(new RewardData { rewardKind = (int)EItemType.Silver, rewardCount = 120 });
+            reply.rewardsList.Add(rewards);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Challenge_Arena_Sweep), NetMessageType.GC_Grab_Result, reply.Write);
+
+            ArenaChallenge5TimesResultpanel result = (ArenaChallenge5TimesResultpanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ArenaChallenge5TimesResultpanel);
+            Assert.True(result.isUIActive);
+            Assert.Equal("4", result.resultLabel.text);
+            Assert.Equal("120", Assert.Single(result.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaChallenge5TimesResultpanel);
         }
     }
 
