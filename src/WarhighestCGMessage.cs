@@ -34,4 +34,11 @@ public class WarhighestCGMessage : CGMessage
 		msgWriter.writeShort(0);
 		msgWriter.SendPackage(needWait);
 	}
+
+	public static void CG_WarHighest_Rank(bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_WarHighest_Rank);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
 }

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 /// </summary>
 public class WarhighestRankBean
 {
+	public int rank;
+	public string name;
+	public int score;
 	public short optionalSize;
 	public byte[] optionalData;
 
@@ -14,6 +17,9 @@ public class WarhighestRankBean
 
 	public void Read(MsgReader reader)
 	{
+		rank = reader.readInt();
+		name = reader.readUTF();
+		score = reader.readInt();
 		optionalSize = reader.readShort();
 		if (optionalSize > 0)
 		{
@@ -23,6 +29,9 @@ public class WarhighestRankBean
 
 	public void Write(MsgWriter writer)
 	{
+		writer.writeInt(rank);
+		writer.writeUTF(name);
+		writer.writeInt(score);
 		if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);

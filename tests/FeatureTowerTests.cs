@@ -47,4 +47,36 @@ public class FeatureTowerTests
         Assert.Equal("1250", panel.totalScore.text);
         Assert.Equal("4", panel.roleInfoCtrl.rankNumLable.text);
     }
+
+    // Job: the war-highest panel's ranking button opens the ranking, which asks for it; the reply's
+    // rows fill the personal tab and the player's own rank shows on the other tab.
+    [Fact]
+    public void TheWarHighestRankingListsTheRankReplyAndThePlayersRank()
+    {
+        ServerReplies.Start();
+        WarhighestDataCenter.RemoveAllDatas();
+        WarhighestPveUIpanel pve = (WarhighestPveUIpanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WarHighestPVEPanel);
+        try
+        {
+            pve.OnBtnViewRankPanelClicked();
+            WarHighestRankingPanel panel = (WarHighestRankingPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.WarHighestRankingPanel);
+            GC_WarHighest_Rank_Msg reply = new GC_WarHighest_Rank_Msg { rank = 4 };
+            reply.warhighestRank.Add(new WarhighestRankBean { rank = 1, name = "Bo", score = 2400 });
+            reply.warhighestRank.Add(new WarhighestRankBean { rank = 2, name = "Cy", score = 1900 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_WarHighest_Rank), NetMessageType.GC_WarHighest_Rank, reply.Write);
+
+            WarhighestRankItemCtrl first = panel.rankGrid.itemObjList[0].GetComponent<WarhighestRankItemCtrl>();
+            Assert.Equal(new[] { "1", "Bo", "2400" }, new[] { first.rankLabel.text, first.nameLabel.text, first.scoreLabel.text });
+            Assert.Equal(2, panel.rankGrid.itemInfoCount);
+            Assert.True(panel.rankPage.activeSelf);
+            UICamera.Click(panel.tabCtrl.cellList[(int)EWarHighestRankingType.Reward].gameObject);
+            Assert.True(panel.myRankPage.activeSelf);
+            Assert.Equal("4", panel.myRankLabel.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.WarHighestRankingPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.WarHighestPVEPanel);
+        }
+    }
 }
