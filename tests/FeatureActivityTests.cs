@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -5,8 +6,8 @@ using Xunit;
 // resident activities the activity button asks for fill the activity data; the resident reply
 // opens the activity panel, whose list shows both, and its daily gift state is kept; a tapped
 // activity lists its conditions, exchanges or gifts. The offer, roulette, golden egg, happy go,
-// chaos belle, ranking and mine detail panels show their replies in their shipped layout and act
-// on them.
+// chaos belle, ranking, mine detail, worship and stage gift panels show their replies in their
+// shipped layout and act on them.
 [Collection("Game")]
 public class FeatureActivityTests
 {
@@ -440,6 +441,92 @@ public class FeatureActivityTests
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.PowerRankPanel, true);
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LevelRankPanel, true);
             OperationActivityDataCenter.RemoveAllData();
+        }
+    }
+
+    // Job: the money tips' collect-coins button opens the worship panel, which asks for its data;
+    // the replies show the worships used and left and the ballots newest first, and its worship
+    // button worships and shows the gold it gave.
+    [Fact]
+    public void TheWorshipPanelShowsItsRepliesAndItsButtonWorships()
+    {
+        ServerReplies.Start();
+        FeatureTaskTests.LoadRole(30);
+        GC_Load_OpenFunction_Msg open = new GC_Load_OpenFunction_Msg();
+        open.openFunctionList.Add(new OpenFunctionBean { openFunctionId = (int)EmFunction.Impress });
+        RoleDataCenter.OnOpenedFunctionDataReceived(DataCenterTests.Received(open, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, impress = 5 });
+        try
+        {
+            UIMoneyTipsPanel.ShowPanel(ENoticType.CoinLess, 0, false);
+            UIMoneyTipsPanel tips = (UIMoneyTipsPanel)UIPanelManagerGlobal.instance.TryGetPanel("Global/UIMoneyTipsPanel");
+            UICamera.Click(tips.okButton.gameObject);
+            ImpressPanel panel = (ImpressPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ImpressPanel);
+            Assert.True(panel.isUIActive);
+            // It asks for the ranks too (their reply carries nothing the panel shows).
+            ServerReplies.Sent(NetMessageType.CG_Show_Ranks);
+
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Worship), NetMessageType.GC_Show_Worship,
+                new GC_Show_Worship_Msg { feedback = 1000, useWorship = 2, canBallot = 1 }.Write);
+            GC_Show_Ballot_Msg ballots = new GC_Show_Ballot_Msg { feedback = 1000, canBallot = 1 };
+            ballots.BallotsList.Add(new BallotBean { time = 1700000000000L, lv = 10 });
+            ballots.BallotsList.Add(new BallotBean { time = 1700000600000L, lv = 20 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Ballot), NetMessageType.GC_Show_Ballot, ballots.Write);
+            Assert.Equal("2", panel.lblUseWorship.text);
+            Assert.Equal("3", panel.lblLeftWorship.text);
+            Assert.True(panel.btnBallot.isEnabled);
+            Assert.Equal(new[] { "20", "10" }, panel.ballotGrid.itemObjList.ConvertAll(o => o.GetComponent<ImpressBallotItem>().lblLv.text).ToArray());
+
+            UICamera.Click(panel.transform.Find("btnWorship").gameObject);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Worship), NetMessageType.GC_Worship,
+                new GC_Worship_Msg { feedback = 1000, goldCount = 800 }.Write);
+            Assert.Equal("800", panel.lblWorshipGold.text);
+            Assert.Equal("3", panel.lblUseWorship.text);
+            Assert.Equal("2", panel.lblLeftWorship.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ImpressPanel, true);
+            ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+        }
+    }
+
+    // Job: the stage gift button opens its panel, which asks for the gifts; the reply shows them in
+    // order, bought before the one on sale, with the activity's start and end, and the buy button
+    // buys the one on sale through its charge.
+    [Fact]
+    public void TheStageGiftPanelShowsTheGiftsAndBuysTheOneOnSale()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<ChargeStatusTemplateVODataCenter>(new ChargeStatusTemplateVO { ID = 31 });
+        ServerReplies.Table<ChargeTemplateVODataCenter>(new ChargeTemplateVO { ID = 31, statusID = 31, platform = DownloadManager.AppId });
+        try
+        {
+            UIOperationSecondsKillPanel panel = (UIOperationSecondsKillPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationSecondsKillPanel, new object[0]);
+            Assert.Equal(1, ServerReplies.Body(NetMessageType.CG_Show_SeckillGift).readInt());
+            GC_Show_SeckillGift_Detail_Msg gifts = new GC_Show_SeckillGift_Detail_Msg { feedback = 1000, startTime = 1700000000000L, endTime = 1700086400000L, charge = 31, activityItemId = 2 };
+            gifts.seckillGifList.Add(new SeckillGiftInfo { id = 1 });
+            gifts.seckillGifList.Add(new SeckillGiftInfo { id = 2 });
+            gifts.seckillGifList.Add(new SeckillGiftInfo { id = 3 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_SeckillGift), NetMessageType.GC_Show_SeckillGift_Detail, gifts.Write);
+
+            List<UIOperationSecondsKillItem> rows = panel.giftGrid.itemObjList.ConvertAll(o => o.GetComponent<UIOperationSecondsKillItem>());
+            Assert.Equal(new[] { "1", "2", "3" }, rows.ConvertAll(r => r.lblIndex.text).ToArray());
+            Assert.Equal(new[] { true, false, false }, rows.ConvertAll(r => r.boughtMark.activeSelf).ToArray());
+            Assert.Equal(new[] { false, true, false }, rows.ConvertAll(r => r.onSaleMark.activeSelf).ToArray());
+            Assert.Equal(MUtils.GetTimeFormat(1700086400000L, true, true, true, true, true, false), panel.lblEndTime.text);
+
+            UICamera.Click(panel.btnBuy.gameObject);
+            Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.JuheChoosePanel));
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.JuheChoosePanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationSecondsKillPanel, true);
+            OperationActivityDataCenter.RemoveAllData();
+            ServerReplies.Table<ChargeStatusTemplateVODataCenter>();
+            ServerReplies.Table<ChargeTemplateVODataCenter>();
         }
     }
 
