@@ -15,6 +15,15 @@ public class ChargefeeCGMessage : CGMessage
 		msgWriter.SendPackage(needWait);
 	}
 
+	public static void CG_Rob_ChargeFee(long giftKey, int chargeFeeOper, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Rob_ChargeFee);
+		msgWriter.writeLong(giftKey);
+		msgWriter.writeInt(chargeFeeOper);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
 	public static void CG_FeeLv_Info(bool needWait = true)
 	{
 		msgWriter = ObtainWriter(NetMessageType.CG_FeeLv_Info);

@@ -2,7 +2,8 @@ using UnityEngine;
 using Xunit;
 
 // Mail and chat (tests/FeatureChatTests.cs): the chat panel sends a world-channel line, the
-// server hands the line back, the chat data files it and the panel's world tab lists it.
+// server hands the line back, the chat data files it and the panel's world tab lists it; a red
+// packet in the world chat opens and is robbed.
 [Collection("Game")]
 public class FeatureChatTests
 {
@@ -37,5 +38,53 @@ public class FeatureChatTests
         Assert.True(item.mine.gameObject.activeSelf);
         Assert.Equal("hello world", item.mine.contentLabel.text);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TalkPanel, true);
+    }
+
+    // Job: a red packet another player put in the world chat, tapped, asks for its state; the reply
+    // opens the packet with its sender and state, its open button asks to rob that packet, and the
+    // rob reply opens the result for it.
+    [Fact]
+    public void ATappedRedPacketOpensAndItsOpenButtonRobsIt()
+    {
+        ServerReplies.Start();
+        SystemDataCenter.RemoveAllDatas();
+        FeatureTaskTests.LoadRole(30);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TalkPanel, true);
+        UITalkPanel talk = (UITalkPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TalkPanel);
+        try
+        {
+            SystemCGMessage.CG_Sys_GetTime();
+            GC_WorldOut_Content_Msg line = new GC_WorldOut_Content_Msg();
+            line.worldOut.uid = 5151;
+            line.worldOut.name = "Giver";
+            line.worldOut.giftKey = 77;
+            ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), (short)P_GC_MessageID.GC_WORLD_CONTENT, line.Write);
+            PlayerLoop.RunFrame(1f);
+            talk.useHornTab.grid.itemObjList[0].GetComponent<UIUseHornItem>().other.OnRedPacketClicked();
+            Assert.Equal(77, ServerReplies.Body(NetMessageType.CG_Show_ChargeFee).readLong());
+
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ChargeFee), NetMessageType.GC_Show_ChargeFee,
+                new GC_Show_ChargeFee_Msg { feedback = 1000, chargeFeeRobState = 0 }.Write);
+            UIRedPacketOpenPanel packet = (UIRedPacketOpenPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.UIGetRedPacketPanel);
+            Assert.Equal("Giver", packet.lblRoleName.text);
+            Assert.Equal("RedPacket_RobState0", packet.lblRobState.text);
+
+            UICamera.Click(packet.transform.Find("btnOpen").gameObject);
+            MsgReader rob = ServerReplies.Body(NetMessageType.CG_Rob_ChargeFee);
+            Assert.Equal(77, rob.readLong());
+            Assert.Equal(0, rob.readInt());
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Rob_ChargeFee), NetMessageType.GC_Rob_ChargeFee,
+                new GC_Rob_ChargeFee_Msg { feedback = 1000, chargeFeeCount = 10, robCount = 10 }.Write);
+            UIRedPacketResultPanel result = (UIRedPacketResultPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.UIRedPacketDetailPanel);
+            Assert.True(result.isUIActive);
+            Assert.Equal("Giver", result.lblRoleName.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRedPacketDetailPanel, true);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIGetRedPacketPanel, true);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TalkPanel, true);
+            SystemDataCenter.RemoveAllDatas();
+        }
     }
 }
