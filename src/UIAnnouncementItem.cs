@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Collapsible row of the announcement list: the title bar with the announcement's title and a
-/// mark for its kind, and its text below; contentHeight follows the text.
+/// mark for its kind, and its text below with its picture when it has one (textureID above 0);
+/// contentHeight follows the text.
 /// </summary>
 public class UIAnnouncementItem : UICollapsibleListItemCtrlBase
 {
@@ -11,6 +12,7 @@ public class UIAnnouncementItem : UICollapsibleListItemCtrlBase
     public UILabel infoLabel;
     public GameObject hotMark;
     public GameObject newMark;
+    public UITextureCtrl noticeTexture;
 
     [HideInInspector]
     public NoticeInfo noticeInfo;
@@ -28,6 +30,11 @@ public class UIAnnouncementItem : UICollapsibleListItemCtrlBase
         if (newMark != null)
         {
             newMark.SetActive(noticeInfo.type == NoticeType.NEW);
+        }
+        noticeTexture.gameObject.SetActive(noticeInfo.textureID > 0);
+        if (noticeInfo.textureID > 0)
+        {
+            noticeTexture.SetTexture(noticeInfo.textureID);
         }
         contentHeight = infoLabel.height;
     }

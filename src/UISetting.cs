@@ -508,6 +508,17 @@ public class UISetting : UIPanelCtrlBase
 				'|'
 			});
 		}
+		List<NoticeInfo> list = ParseNotices(array);
+		this.contentList.Set(list.Count, list, 0, true, true);
+		this.contentList.SetCallBackFunction(base.gameObject, "OnItemClicked");
+	}
+
+	/// <summary>
+	/// The notices of the entries (each its title, text, then optionally index, type and picture id),
+	/// highest index first.
+	/// </summary>
+	public static List<NoticeInfo> ParseNotices(string[] array)
+	{
 		List<NoticeInfo> list = new List<NoticeInfo>();
 		for (int j = 0; j < array.Length; j++)
 		{
@@ -539,8 +550,7 @@ public class UISetting : UIPanelCtrlBase
 		}
 		// Shows the highest index first.
 		list = list.OrderBy((NoticeInfo x) => x.index).Reverse<NoticeInfo>().ToList<NoticeInfo>();
-		this.contentList.Set(list.Count, list, 0, true, true);
-		this.contentList.SetCallBackFunction(base.gameObject, "OnItemClicked");
+		return list;
 	}
 
 	/// <summary>

@@ -3,7 +3,8 @@ using UnityEngine;
 using Xunit;
 
 // The game's own UI controls (tests/UiTests.cs): tabs, lists and pickers, each through a
-// first-commit panel or item that uses it, run in the engine stand-in's player loop.
+// first-commit panel or item that uses it, run in the engine stand-in's player loop; the common
+// tip and the announcement list.
 [Collection("Game")]
 public class UiTests
 {
@@ -158,5 +159,46 @@ public class UiTests
             PlayerLoop.RunFrame(0.05f);
         }
         Assert.Equal(0f, loop.itemList[0].transform.localPosition.x, 1);
+    }
+
+    // Job: a tip opened with a text and a position (as the money bar opens it) shows the text
+    // there, and a tap closes it.
+    [Fact]
+    public void ACommonTipShowsItsTextWhereItIsOpenedAndATapClosesIt()
+    {
+        Vector3 at = new Vector3(0.5f, -0.25f, 0f);
+        UICommonTipsPanel tips = (UICommonTipsPanel)UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.UICommonTips, "Coin_Tips", at);
+        Assert.Equal("Coin_Tips", tips.lblTips.text);
+        Assert.Equal(at, tips.transform.position);
+        UICamera.Click(tips.gameObject);
+        Assert.False(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.UICommonTips));
+    }
+
+    // Job (collapsible list, through the announcement): the login's notice text lists its notices
+    // highest index first, the first one open, a notice with a picture showing it.
+    [Fact]
+    public void TheAnnouncementListsItsNoticesWithTheirPictures()
+    {
+        ServerReplies.Table<TextureDataDataCenter>(new TextureData { textureID = 7, textureName = "Notice_Picture" });
+        if (AssetBundleLoader.GetInstance() == null)
+        {
+            new GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
+        }
+        try
+        {
+            UIAnnouncementPanel panel = (UIAnnouncementPanel)UIPanelManagerGlobal.instance.OpenPanel(UIPanelDefine.Announcement, "Notice_Old&Text_Old&1|Notice_New&Text_New&2&0&7");
+            List<UIAnnouncementItem> rows = panel.contentList.itemList.ConvertAll(i => (UIAnnouncementItem)i);
+            Assert.Equal(new[] { "Notice_New", "Notice_Old" }, rows.ConvertAll(r => r.titleLabel.text).ToArray());
+            Assert.Equal("Text_New", rows[0].infoLabel.text);
+            Assert.False(rows[0].isCollapsed);
+            Assert.True(rows[0].noticeTexture.gameObject.activeSelf);
+            Assert.Equal(7, rows[0].noticeTexture.myTextureId);
+            Assert.False(rows[1].noticeTexture.gameObject.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.Announcement, true);
+            ServerReplies.Table<TextureDataDataCenter>();
+        }
     }
 }
