@@ -101,6 +101,13 @@ public class ClubCGMessage : CGMessage
 		msgWriter.SendPackage(needWait);
 	}
 
+	public static void CG_Show_ChipData(bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Show_ChipData);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
 	public static void CG_Modify_Club_Affiche(string affiche, int clubId, bool needWait = true)
 	{
 		msgWriter = ObtainWriter(NetMessageType.CG_Modify_Club_Affiche);
@@ -180,6 +187,44 @@ public class ClubCGMessage : CGMessage
 		msgWriter = ObtainWriter(NetMessageType.CG_Accept_Apply);
 		msgWriter.writeLong(uid);
 		msgWriter.writeInt(clubId);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	public static void CG_Evict_Club(long uid, int clubId, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Evict_Club);
+		msgWriter.writeLong(uid);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	/// <summary>No CG message class: the fields of CG_Evict_Club, the member request before it.</summary>
+	public static void CG_Abdicate_Club(long uid, int clubId, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Abdicate_Club);
+		msgWriter.writeLong(uid);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	/// <summary>No CG message class: the fields of CG_Cancle_ViceLead, the request after it.</summary>
+	public static void CG_Appoint_ViceLead(int clubId, long uid, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Appoint_ViceLead);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeLong(uid);
+		msgWriter.writeShort(0);
+		msgWriter.SendPackage(needWait);
+	}
+
+	public static void CG_Cancle_ViceLead(int clubId, long uid, bool needWait = true)
+	{
+		msgWriter = ObtainWriter(NetMessageType.CG_Cancle_ViceLead);
+		msgWriter.writeInt(clubId);
+		msgWriter.writeLong(uid);
 		msgWriter.writeShort(0);
 		msgWriter.SendPackage(needWait);
 	}
