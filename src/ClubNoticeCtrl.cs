@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The notice board of the club scene: ShowNotice opens it with the club's notice, or the default
-/// text when the club has none.
+/// text when the club has none; the close button hides it.
 /// </summary>
 public class ClubNoticeCtrl : MonoBehaviour
 {
@@ -34,5 +34,10 @@ public class ClubNoticeCtrl : MonoBehaviour
         string notice = ClubDataCenter.noticeInfo == null ? null : ClubDataCenter.noticeInfo.notice;
         instance.noticeLabel.text = string.IsNullOrEmpty(notice) ? StormLocalization.Get("ClubNotice_Default") : notice;
         instance.noticeRoot.SetActive(true);
+    }
+
+    public void OnCloseClick()
+    {
+        noticeRoot.SetActive(false);
     }
 }

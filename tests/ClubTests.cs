@@ -5,7 +5,7 @@ using Xunit;
 // Jobs: the club data centers keep what the club replies hand them (helper heroes per castle,
 // inspire counts, boss reward counts) and answer the club screens from that. Each reply goes
 // through its own Write and Read, as the network layer passes it. Then the club screens opened as
-// their openers open them: member detail, club battle castles, donation.
+// their openers open them: member detail, club battle castles, donation, the club's affiche.
 [Collection("Game")]
 public class ClubTests
 {
@@ -302,6 +302,50 @@ public class ClubTests
             Main.curState = state;
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubDonationChooseHeroPanel, true);
             LeaveDonation();
+            ServerReplies.Table<ClubConstantTemplateVODataCenter>();
+        }
+    }
+
+    // Club info, detail page: it shows the club's affiche; a job allowed to change it gets the edit
+    // button, whose input sends the typed affiche; the page shows the one the server then sends.
+    [Fact]
+    public void LeaderEditsTheAfficheFromTheDetailPage()
+    {
+        ServerReplies.Start();
+        FeatureTaskTests.LoadRole(40, clubId: 5);
+        ClubDataCenter.RemoveAllData();
+        ServerReplies.Table<JobTemplateVODataCenter>(new JobTemplateVO { jobID = 1, notice = 1 });
+        ServerReplies.Table<ClubConstantTemplateVODataCenter>(new ClubConstantTemplateVO { clubConstID = 1 });
+        ClubConstantTemplateVO constants = StaticDataCenter.GetClubConstVO();
+        int noticeCount = constants.noticeCount;
+        constants.noticeCount = 40;
+        GC_Load_Club_Info_Msg club = new GC_Load_Club_Info_Msg { clubInfo = new MyClubInfoBean { id = 5 }, myInfo = new MyInfoBean { title = 1 } };
+        club.noticeInfo.affiche = "At 8";
+        ClubGCHandler.GC_Load_Club_Info(club);
+        try
+        {
+            UIClubInfoDetailPage page = ((UIClubInfoPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ClubInfoPanel)).detailPage;
+            Assert.Equal("At 8", page.afficheLabel.text);
+            Assert.True(page.editAfficheBtn.activeSelf);
+
+            page.OnEditAfficheBtnClick();
+            ClubInputNoticePanel input = (ClubInputNoticePanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.ClubInputNoticePanel);
+            input.inputNotice.value = "At 9";
+            input.OnModifyOkBtnClicked();
+            MsgReader modify = ServerReplies.Body(NetMessageType.CG_Modify_Club_Affiche);
+            Assert.Equal("At 9", modify.readUTF());
+            Assert.Equal(5, modify.readInt());
+            GC_Update_Club_Notice_Info_Msg notice = new GC_Update_Club_Notice_Info_Msg { noticeInfo = new NoticeInfoBean { affiche = "At 9", notice = "" } };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Modify_Club_Affiche), NetMessageType.GC_Update_Club_Notice_Info, notice.Write);
+            Assert.Equal("At 9", page.afficheLabel.text);
+        }
+        finally
+        {
+            constants.noticeCount = noticeCount;
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubInputNoticePanel, true);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ClubInfoPanel, true);
+            ClubDataCenter.RemoveAllData();
+            ServerReplies.Table<JobTemplateVODataCenter>();
             ServerReplies.Table<ClubConstantTemplateVODataCenter>();
         }
     }

@@ -206,7 +206,7 @@ public class FeatureClubTests
         }
     }
 
-    // The notice building shows the club's notice on the club scene's UI panel.
+    // The notice building shows the club's notice on the club scene's UI panel; its close hides it.
     [Fact]
     public void NoticeBuildingShowsTheClubsNoticeOnTheSceneUIPanel()
     {
@@ -223,6 +223,8 @@ public class FeatureClubTests
             club.OnBuildingClick();
             Assert.True(notice.noticeRoot.activeSelf);
             Assert.Equal("Welcome", notice.noticeLabel.text);
+            notice.OnCloseClick();
+            Assert.False(notice.noticeRoot.activeSelf);
         }
         finally
         {
