@@ -7,9 +7,9 @@ using UnityEngine;
 /// loaded, e.g. the city's arena) or FastSwitch (login and city, which share the "City" scene).
 /// Each creates the level manager of the new state, drops the old one (DestroyLevelManager keeps a
 /// manager the two states share), lists a new scene's marks, has the manager set up the level and
-/// load its files and monsters, starts the level, waits until it reports StartLevelOver, then
-/// opens the panel Main.SetChangeScenePanel left pending. Only one load runs at a time: a second
-/// call while loading is refused.
+/// load its files, monsters and line-up heroes, starts the level, waits until it reports
+/// StartLevelOver, then opens the panel Main.SetChangeScenePanel left pending. Only one load runs
+/// at a time: a second call while loading is refused.
 /// </summary>
 public class LoadingManager : MonoBehaviour
 {
@@ -135,6 +135,12 @@ public class LoadingManager : MonoBehaviour
                 levelInfo.BeginLoadMarkAssets();
             }
             level.PreLoadMonsters();
+            // The line-up's heroes, with force as a restart loads them; a PvP level loads one hero
+            // of each side a call, so the loader calls until it reports done.
+            while (!level.PreLoadInHeros(true))
+            {
+                yield return null;
+            }
             level.LoadSoundFile();
             level.StartLevel();
 

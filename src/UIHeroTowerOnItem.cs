@@ -88,6 +88,8 @@ public class UIHeroTowerOnItem : MonoBehaviour
 	void Awake()
 	{
 		UIEventListener.Get(gameObject).onClick		= OnClickItem;
+		UIEventListener.Get(gameObject).onDrag		= OnDragItem;
+		UIEventListener.Get(gameObject).onDragEnd	= OnDragItemEnd;
 	}
 	
 	//点击事件

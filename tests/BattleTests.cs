@@ -168,14 +168,15 @@ public class BattleTests : System.IDisposable
         }
         PlayerLoop.RunFrame();
         Main.waveID = Main.levelID = 0;
+        Main.levelManager = null;
     }
 
     // A battle level as the scene bundle and the loader make it: one path of three points, an end
     // point at its end, one empty tower; wave 9301 sends monster 9101 (the given row) down the path
     // once; the other rows are for monsters a test puts on the path itself. Every monster has a
-    // model the mark table lacks, so it takes the field without one. The manager takes the loader's
-    // steps and the fight is started as the fight button does; the wave's first frames spawn the
-    // monster.
+    // model the mark table lacks, so it takes the field without one. The loader sets the level up
+    // on the manager of the battle state (the scene is there already, as for a fast load) and the
+    // fight is started as the fight button does; the wave's first frames spawn the monster.
     LevelManagerBattle StartBattle(MonsterTemplateVO monster, int endHP = 10, params MonsterTemplateVO[] others)
     {
         ServerReplies.Table<constantTemplateVODataCenter>(new constantTemplateVO { id = 1, time = 1000, frameRate = 30, chance = 10000, critChance = 10000, parryChance = 10000, dodge = 10000, resGrowthRate = 1000 });
@@ -190,7 +191,7 @@ public class BattleTests : System.IDisposable
         ServerReplies.Table<MonsterTemplateVODataCenter>(others.Prepend(monster).ToArray());
         ServerReplies.Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = "0,9101" });
         ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", hpRatio = 100, atkRatio = 100, endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
-        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93 });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93, soundID2 = new int[] { 0 } });
         ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 });
         ServerReplies.Table<GMTemplateVODataCenter>();
         ServerReplies.Table<BubbleDialogueTemplateVODataCenter>();
@@ -247,11 +248,12 @@ public class BattleTests : System.IDisposable
 
         LevelManagerBattle manager = new GameObject("LevelManager").AddComponent<LevelManagerBattle>();
         scene.Add(manager.gameObject);
-        manager.InitializeLevel();
-        manager.InitLevelAttData();
-        manager.GetMainFilesToBeDownload();
-        manager.PreLoadMonsters();
-        manager.StartLevel();
+        Main.levelManager = manager;
+        LoadingManager.GetInstance().FastLoad();
+        for (int frame = 0; frame < 10 && LoadingManager.IsLoading(); frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
         LevelManagerBattle.battlePanel.StartFight();
         for (int frame = 0; frame < 5 && LevelManagerBattle.GetMonsterList().Count == 0; frame++)
         {
@@ -397,8 +399,9 @@ public class BattleTests : System.IDisposable
         Assert.NotSame(behind, chooser.attackTarget);
     }
 
-    // Job (UIBattlePanel.OnItemClick, ChangeHeroSkillUI, BattleUISkillCtrl): a hero sent to a tower
-    // in the fight gets its name tag and its skill button on the battle panel's skill bar; dragging
+    // Job (UIBattleHeroList, UIBattlePanel.OnItemClick, ChangeHeroSkillUI, BattleUISkillCtrl): the
+    // line-up's hero, sent from its slot of the hero list to the tower tapped in the fight, leaves
+    // the list and gets its name tag and its skill button on the battle panel's skill bar; dragging
     // the button casts the hero's active skill, which the war report counts.
     [Fact]
     public void AHeroSentInTheFightShowsItsSkillButtonWhichCastsTheSkill()
@@ -408,29 +411,38 @@ public class BattleTests : System.IDisposable
         ArtifactDataCenter.RemoveAllDatas();
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", model = 9501 });
         FeatureHeroTests.HeroListReply(new HeroAttributeBean { key = 5001, heroId = 101, hp = 500, finishFateIds = "" });
+        GC_Arena_Embattle_Hero_Msg formation = new GC_Arena_Embattle_Hero_Msg();
+        formation.arenaEmbattleList.Add(new ArenaEmbattleInfo { heroKey = 5001, heroId = 101 });
+        ArenaDataCenter.OnMyFormationDataReceived(formation);
         ServerReplies.Table<HeroSkillTemplateVODataCenter>(new HeroSkillTemplateVO { heroID = 101, skill1 = 7001 });
         ServerReplies.Table<SkillTemplateVODataCenter>(new SkillTemplateVO { skillId = 7001, cooldown = 5000, effectId1 = 7101, targetId1 = 7201 });
         ServerReplies.Table<SkillEffectTemplateVODataCenter>(new SkillEffectTemplateVO { effectId = 7101 });
         ServerReplies.Table<SkillTargetTemplateVODataCenter>(new SkillTargetTemplateVO { targetId = 7201 });
         ServerReplies.Table<SkillControlTemplateVODataCenter>(new SkillControlTemplateVO { skillId = 7001 });
+        // The player's own hero, which the battle lists from the line-up.
+        long roleKey = RoleDataCenter.roleInfoData.roleInfoBean.roleKey;
+        RoleDataCenter.roleInfoData.roleInfoBean.roleKey = 77;
         StartBattle(new MonsterTemplateVO { moveSpeed = 10, hp = 1000, range = 100 });
         // The cast's screen effect (17) beside the level's death effect.
         ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 },
             new EffectTemplateVO { effectID = 17, release = "jineng", bindRelease = "Ground", totalLen = 1000 });
         // The UI camera the hero's name tag and the operation menu follow the hero through (the
-        // engine scene's).
+        // first scene's, under Main).
         GameObject uiCamera = new GameObject("UI Camera");
         scene.Add(uiCamera);
         uiCamera.AddComponent<Camera>();
         uiCamera.AddComponent<UICamera>();
         TowerCtrl tower = LevelManagerBattle.towerCtrlList[0];
-        long roleKey = RoleDataCenter.roleInfoData.roleInfoBean.roleKey;
-        RoleDataCenter.roleInfoData.roleInfoBean.roleKey = 77;
         try
         {
-            // Taps: the empty tower, then the hero in the battle panel's hero list.
+            // Taps: the empty tower, then the hero's slot in the hero list it shows.
             tower.OnMouseClickEvent();
-            LevelManagerBattle.battlePanel.OnItemClick(new TowerHeroData { roleKey = 77, heroTemp = HeroTemplateVODataCenter.GetTemplateVO(101), heroBean = HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData });
+            PlayerLoop.RunFrame(0.1f);
+            UIHeroTowerOnItem slot = LevelManagerBattle.battlePanel.heroList.heroGrid.GetComponentInChildren<UIHeroTowerOnItem>();
+            UICamera.Click(slot.gameObject);
+            Assert.False(slot.gameObject.activeSelf);
+            // The panel brings the skill bar back on its next frame.
+            PlayerLoop.RunFrame(0.1f);
             for (int frame = 0; frame < 10 && !tower.myHero.isInited; frame++)
             {
                 PlayerLoop.RunFrame(0.1f);
@@ -447,6 +459,7 @@ public class BattleTests : System.IDisposable
         {
             // The hero and its skill rows go: the hero screens read hero 101's too.
             RoleDataCenter.roleInfoData.roleInfoBean.roleKey = roleKey;
+            ArenaDataCenter.RemoveAllDatas();
             HeroDataCenter.Clear();
             ServerReplies.Table<HeroTemplateVODataCenter>();
             ServerReplies.Table<HeroSkillTemplateVODataCenter>();

@@ -1,5 +1,6 @@
 // Replaces NGUI's UIEventListener: a script put on an object so that code can hook its UI events
-// (onClick, onPress, onDrag) with delegates instead of writing a script with OnClick, OnPress, ...
+// (onClick, onPress, onDrag, onDragEnd) with delegates instead of writing a script with OnClick,
+// OnPress, ...
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
@@ -11,12 +12,15 @@ public class UIEventListener : MonoBehaviour
     public VoidDelegate onClick;
     public BoolDelegate onPress;
     public VectorDelegate onDrag;
+    public VoidDelegate onDragEnd;
 
     void OnClick() { if (onClick != null) onClick(gameObject); }
 
     void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
 
     void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
+
+    void OnDragEnd() { if (onDragEnd != null) onDragEnd(gameObject); }
 
     /// <summary>The object's listener, added when it has none.</summary>
     public static UIEventListener Get(GameObject go)
