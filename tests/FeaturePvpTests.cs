@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -202,5 +203,68 @@ public class FeaturePvpTests
         OpenLadder(100);
         Assert.False(UIPanelManagerLocal.instance.IsPanelOpen(goHigher));
         Assert.Equal("Bronze", panel.lmMainPage.lblDanName1.text);
+    }
+
+    // Job (LevelManagerPVP, PvpActorAI, PvpPetAI): a fight the loader sets up, one hero a side and
+    // a god beast on the left: after the start screen both heroes run to their places, the god
+    // beast plays its birth and, when that ends, the first round starts.
+    [Fact]
+    public void APvpRoundStartsWhenTheGodBeastOfASideEndsItsBirth()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 3, nameType = "hero_3", model = 9501 }, new HeroTemplateVO { heroID = 4, nameType = "hero_4", model = 9501 });
+        ServerReplies.Table<HeroSkillTemplateVODataCenter>(new HeroSkillTemplateVO { heroID = 3 }, new HeroSkillTemplateVO { heroID = 4 });
+        ServerReplies.Table<PetTemplateVODataCenter>(new PetTemplateVO { ID = 7, sacredName = "Qilin", model = 9501 });
+        ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = (int)EmOpenFunctionType.Battle_Skip });
+        PvpDataCenter.leftInfo = new PvpPlayerInfo { name = "Al", godBeast = new RolePet { petId = 7 } };
+        PvpDataCenter.leftInfo.heroBeanList.Add(new HeroBean { heroKey = 11, heroId = 3, baseHp = 100 });
+        PvpDataCenter.rightInfo = new PvpPlayerInfo { name = "Bo", godBeast = new RolePet() };
+        PvpDataCenter.rightInfo.heroBeanList.Add(new HeroBean { heroKey = 91, heroId = 4, baseHp = 100 });
+        PVPBattleInfo battle = new PVPBattleInfo();
+        battle.roundInfoList.Add(new PVPRoundInfo { round = 1, attackType = LevelManagerPVP.IS_INIT_ROUND });
+        PvpDataCenter.pvpBattleList = new List<PVPBattleInfo> { battle };
+        // The PvP scene's marks (an engine scene, not shipped): each side's hero and helper places,
+        // the left god beast's place.
+        GameObject level = new GameObject("Level");
+        LevelInfo info = level.AddComponent<LevelInfo>();
+        foreach (int id in new[] { 1, -1, 50, 51, -50, -51, LevelManagerPVP.PET_TOWER_MARK_ID })
+        {
+            GameObject mark = new GameObject("Tower" + id);
+            mark.transform.SetParent(level.transform);
+            mark.transform.position = new Vector3(id * 10, 0, 0);
+            mark.AddComponent<TowerMark>().id = id;
+        }
+        info.InitMark();
+        LevelManagerPVP manager = new GameObject("LevelManager").AddComponent<LevelManagerPVP>();
+        Object audio = Object.Instantiate(Resources.Load("AudioMgr"));
+        try
+        {
+            Main.levelManager = manager;
+            LoadingManager.GetInstance().FastLoad();
+            for (int frame = 0; frame < 10 && LoadingManager.IsLoading(); frame++)
+            {
+                PlayerLoop.RunFrame(0.1f);
+            }
+            manager.StartScreen();
+            for (int frame = 0; frame < 100 && manager.state != LevelManagerPVP.STATE_IN_BATTLE; frame++)
+            {
+                PlayerLoop.RunFrame(0.1f);
+            }
+
+            Assert.Equal(LevelManagerPVP.STATE_IN_BATTLE, manager.state);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel("Battle/PvpPanel");
+            Main.levelManager = null;
+            Object.Destroy(manager.gameObject);
+            Object.Destroy(level);
+            Object.Destroy(audio);
+            PvpDataCenter.RemoveAllDatas();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+            ServerReplies.Table<HeroSkillTemplateVODataCenter>();
+            ServerReplies.Table<PetTemplateVODataCenter>();
+            ServerReplies.Table<NewFunctionTemplateVODataCenter>();
+        }
     }
 }
