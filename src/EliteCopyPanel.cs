@@ -204,8 +204,8 @@ public class EliteCopyPanel : UIPanelCtrlBase
     private void InitCopyCard(List<CheckpointBoxBean> boxBeans)
     {
         InitUIData();
-        // progress starts at the card count and drops for each card that is no longer NullBox, so
-        // it counts cards still face down. Example: 20 cards with 6 revealed gives "14/20".
+        // progress starts at the card count and drops for each card that is no longer Unopened,
+        // so it counts cards still face down. Example: 20 cards with 6 revealed gives "14/20".
         progress = boxBeans.Count;
         allBeans = boxBeans.Count;
         for (int i = 0; i < boxBeans.Count; i++)
@@ -218,7 +218,7 @@ public class EliteCopyPanel : UIPanelCtrlBase
                     cardObjDic[Singleton<EliteCopyManager>.Instance.EliteCopyInfoData.checkpointBoxBean[i].boxId];
                 cardCtrl.SetInfo(boxBeans[i]);
             }
-            if (boxBeans[i].status != (int)EnumEliteCopyCardType.NullBox)
+            if (boxBeans[i].status != (int)EnumEliteCopyCardType.Unopened)
             {
                 progress--;
             }
@@ -322,7 +322,7 @@ public class EliteCopyPanel : UIPanelCtrlBase
         curryClickCard = para as EliteCopyCardsCtrl;
         // Only face-down cards send an open request; revealed Boss or EliteMonster cards reopen
         // the preview, and other revealed cards do nothing.
-        if (curryClickCard.cardData.status == (int)EnumEliteCopyCardType.NullBox)
+        if (curryClickCard.cardData.status == (int)EnumEliteCopyCardType.Unopened)
         {
             ElisitcopyCGMessage.CG_Elisitcopy_open(curryClickCard.cardData.boxId);
         }
@@ -430,7 +430,7 @@ public class EliteCopyPanel : UIPanelCtrlBase
         }
         
 
-        if (bean.status != (int)EnumEliteCopyCardType.NullBox)
+        if (bean.status != (int)EnumEliteCopyCardType.Unopened)
         {
             progress--;
         }

@@ -58,8 +58,8 @@ public class FeatureDailyTests
 
     // Job: the elite copy panel asks for its floor on opening; the reply reaches the elite copy
     // manager and the panel shows the stamina, the keys made of the key fragments, how many of
-    // the floor's cards are still face down and the cards themselves; a card's open reply turns
-    // that card over.
+    // the floor's cards are still face down and the cards themselves; a face-down card's tap asks
+    // to open its box and the open reply turns that card over.
     [Fact]
     public void EliteCopyInfoReplyFillsTheManagerAndThePanel()
     {
@@ -69,9 +69,9 @@ public class FeatureDailyTests
         short serial = ServerReplies.Sent(NetMessageType.CG_Elisitcopy_Info);
 
         GC_Elisitcopy_Info_Msg reply = new GC_Elisitcopy_Info_Msg { checkpointId = 4, tili = 3, keyFragmentNum = 23 };
-        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 1, status = (int)EnumEliteCopyCardType.NullBox });
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 1, status = (int)EnumEliteCopyCardType.Unopened });
         reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 2, status = (int)EnumEliteCopyCardType.JokerBox });
-        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 3, status = (int)EnumEliteCopyCardType.NullBox });
+        reply.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 3, status = (int)EnumEliteCopyCardType.Unopened });
         ServerReplies.Answer(serial, NetMessageType.GC_Elisitcopy_Info, reply.Write);
 
         Assert.Equal(4, Singleton<EliteCopyManager>.Instance.EliteCopyInfoData.checkpointId);
@@ -83,7 +83,10 @@ public class FeatureDailyTests
         EliteCopyCardsCtrl first = panel.cardSpGrid.GetChild(0).GetComponent<EliteCopyCardsCtrl>();
         Assert.Equal("jingying_paimian05_img(1)", panel.cardSpGrid.GetChild(1).GetComponent<EliteCopyCardsCtrl>().iconImg.spriteName);
 
-        ElisitcopyCGMessage.CG_Elisitcopy_open(1);
+        first.OnClickCard();
+        CG_Elisitcopy_open_Msg request = new CG_Elisitcopy_open_Msg();
+        request.Read(ServerReplies.Body(NetMessageType.CG_Elisitcopy_open));
+        Assert.Equal(1, request.boxIndex);
         GC_Elisitcopy_open_Msg open = new GC_Elisitcopy_open_Msg { checkpointId = 4, tili = 2, keyFragmentNum = 23 };
         open.checkpointBoxBean.Add(new CheckpointBoxBean { boxId = 1, status = (int)EnumEliteCopyCardType.Box });
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Elisitcopy_open), NetMessageType.GC_Elisitcopy_open, open.Write);
