@@ -26,6 +26,7 @@ public class RoleDataCenter
 	/// <summary>Set when a battle update raises maxWaveEssence (a new special wave).</summary>
 	public static bool isNewSpecialWaveOpened;
 	public static bool isNewSpecialWaveOpenedNoticePlay;
+	/// <summary>Set when the elite levels' function opens; the level map plays its open effect and clears it.</summary>
 	public static bool isSpecialWaveFunctionOpened;
 	/// <summary>The black market has goods (from its red point) and its function is open.</summary>
 	public static bool isOpenBlackMarket;
@@ -121,6 +122,10 @@ public class RoleDataCenter
 		foreach (OpenFunctionBean bean in msg.openFunctionList)
 		{
 			openedFunctionIds.Add(bean.openFunctionId);
+			if (bean.openFunctionId == (int)EmFunctionID.EmFuncBattleSpecial)
+			{
+				isSpecialWaveFunctionOpened = true;
+			}
 		}
 		DynamicDataCenter.ReceiveData(EmDataType.NEW_FUNCTION_OPEN, msg);
 	}
