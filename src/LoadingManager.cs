@@ -5,8 +5,8 @@ using UnityEngine;
 /// Switches the game from one scene state to the next. Main sets the new state and then calls
 /// StartLoad (another scene: the scene bundle is loaded), FastLoad (a state on the scene already
 /// loaded, e.g. the city's arena) or FastSwitch (login and city, which share the "City" scene).
-/// Each creates the level manager of the new state, drops the old one (DestroyLevelManager keeps a
-/// manager the two states share), lists a new scene's marks, has the manager set up the level and
+/// Each creates the level manager of the new state and drops the old one (DestroyLevelManager keeps
+/// a manager the two states share) before a new scene's bundle loads, then lists its marks, has the manager set up the level and
 /// load its files, monsters and line-up heroes, starts the level, waits until it reports
 /// StartLevelOver, then opens the panel Main.SetChangeScenePanel left pending. Only one load runs
 /// at a time: a second call while loading is refused.
@@ -94,6 +94,13 @@ public class LoadingManager : MonoBehaviour
         Main main = Main.GetInstance();
 
         loadingStep = 1;
+        // The new state's manager is made before the scene loads: a caller of StartLoad may use it
+        // at once (Main.StartPvpBattleScene has LevelManagerPVP show its start screen).
+        if (main != null && main.levelManagerGo != null)
+        {
+            main.CreateLevelManager();
+            main.DestroyLevelManager();
+        }
 
         if (sceneName != null)
         {
@@ -111,11 +118,6 @@ public class LoadingManager : MonoBehaviour
         if (showProgress)
         {
             UILoadingPanel.UpdateLoadingPercent(40, 80);
-        }
-        if (main != null && main.levelManagerGo != null)
-        {
-            main.CreateLevelManager();
-            main.DestroyLevelManager();
         }
         LevelManagerBase level = Main.GetLevelManager();
         if (level != null)

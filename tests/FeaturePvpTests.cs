@@ -245,9 +245,10 @@ public class FeaturePvpTests
         Assert.Equal("Bronze", panel.lmMainPage.lblDanName1.text);
     }
 
-    // Job (LevelManagerPVP, PvpActorAI, PvpPetAI): a fight the loader sets up, one hero a side and
-    // a god beast on the left: after the start screen both heroes run to their places, the god
-    // beast plays its birth and, when that ends, the first round starts.
+    // Job (Main.StartPvpBattleScene, LevelManagerPVP, PvpActorAI, PvpPetAI): a fight the game
+    // starts and the loader sets up, one hero a side and a god beast on the left: after the start
+    // screen both heroes run to their places, the god beast plays its birth and, when that ends,
+    // the first round starts.
     [Fact]
     public void APvpRoundStartsWhenTheGodBeastOfASideEndsItsBirth()
     {
@@ -274,30 +275,35 @@ public class FeaturePvpTests
             mark.transform.position = new Vector3(id * 10, 0, 0);
             mark.AddComponent<TowerMark>().id = id;
         }
-        info.InitMark();
-        LevelManagerPVP manager = new GameObject("LevelManager").AddComponent<LevelManagerPVP>();
+        // Main without its start (no splash): only its scene switch runs.
+        Main main = new GameObject("Main").AddComponent<Main>();
+        main.enabled = false;
+        main.levelManagerGo = new GameObject("LevelManager");
+        if (AssetBundleLoader.GetInstance() == null)
+        {
+            new GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
+        }
+        GameState oldState = Main.curState;
+        EBattleGameMode oldMode = Main.gameMode;
         Object audio = Object.Instantiate(Resources.Load("AudioMgr"));
         try
         {
-            Main.levelManager = manager;
-            LoadingManager.GetInstance().FastLoad();
-            for (int frame = 0; frame < 10 && LoadingManager.IsLoading(); frame++)
-            {
-                PlayerLoop.RunFrame(0.1f);
-            }
-            manager.StartScreen();
-            for (int frame = 0; frame < 100 && manager.state != LevelManagerPVP.STATE_IN_BATTLE; frame++)
+            Main.StartPvpBattleScene();
+            for (int frame = 0; frame < 100 && LevelManagerPVP.instance?.state != LevelManagerPVP.STATE_IN_BATTLE; frame++)
             {
                 PlayerLoop.RunFrame(0.1f);
             }
 
-            Assert.Equal(LevelManagerPVP.STATE_IN_BATTLE, manager.state);
+            Assert.Equal(LevelManagerPVP.STATE_IN_BATTLE, LevelManagerPVP.instance.state);
         }
         finally
         {
             UIPanelManagerLocal.instance.ClosePanel("Battle/PvpPanel");
             Main.levelManager = null;
-            Object.Destroy(manager.gameObject);
+            Main.curState = Main.prevState = oldState;
+            Main.gameMode = oldMode;
+            Object.Destroy(main.levelManagerGo);
+            Object.Destroy(main.gameObject);
             Object.Destroy(level);
             Object.Destroy(audio);
             PvpDataCenter.RemoveAllDatas();
@@ -305,6 +311,8 @@ public class FeaturePvpTests
             ServerReplies.Table<HeroSkillTemplateVODataCenter>();
             ServerReplies.Table<PetTemplateVODataCenter>();
             ServerReplies.Table<NewFunctionTemplateVODataCenter>();
+            // Main and the loader on it go at the frame's end, before another test's load.
+            PlayerLoop.RunFrame(0.1f);
         }
     }
 }
