@@ -16,10 +16,13 @@ public class ClubRedPacketSendChoosePanel : UIPanelCtrlBase
     {
         StaticDataCenter.GetClubFeeTemplateVOByType(ref feeList, (int)ClubFeeTemplateVO.FEETYPE.COMMONTYPE);
         feeList.Sort(ClubRedPacketDataCenter.RedPackageSortFunc);
-        // Rows of an earlier opening go before this opening's are added.
+        // Rows of an earlier opening go before this opening's are added; they leave the grid at
+        // once, as Destroy takes effect only at the frame's end and the grid would still count them.
         for (int i = grid.transform.childCount - 1; i >= 0; i--)
         {
-            Destroy(grid.transform.GetChild(i).gameObject);
+            Transform row = grid.transform.GetChild(i);
+            row.parent = null;
+            Destroy(row.gameObject);
         }
         foreach (ClubFeeTemplateVO feeVO in feeList)
         {
