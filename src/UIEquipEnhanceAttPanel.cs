@@ -48,6 +48,7 @@ public class UIEquipEnhanceAttPanel : MonoBehaviour
             curEquipIndex--;
             equipDataInfo = dataInfoList[curEquipIndex];
             UpdateChangeEquipButtonState();
+            attAnimation.Stop();
             SetEquipInfo();
         }
     }
@@ -59,6 +60,7 @@ public class UIEquipEnhanceAttPanel : MonoBehaviour
             curEquipIndex++;
             equipDataInfo = dataInfoList[curEquipIndex];
             UpdateChangeEquipButtonState();
+            attAnimation.Stop();
             SetEquipInfo();
         }
     }
@@ -178,8 +180,12 @@ public class UIEquipEnhanceAttPanel : MonoBehaviour
         string[] names = GetMainAttNames();
         lblAtt1Name.text = names[0];
         lblAtt2Name.text = names[1];
-        int[] values = GetMainAttValues(equipDataInfo.equipBagInfo.lv);
-        attAnimation.ShowValue(equipDataInfo.equipBagInfo.lv, values[0], values[1], 0, 0, 0);
+        // A strengthen's gains play first (OnEquimentChanged runs just before the bag's push).
+        if (!attAnimation.IsPlaying())
+        {
+            int[] values = GetMainAttValues(equipDataInfo.equipBagInfo.lv);
+            attAnimation.ShowValue(equipDataInfo.equipBagInfo.lv, values[0], values[1], 0, 0, 0);
+        }
     }
 
     /// <summary>

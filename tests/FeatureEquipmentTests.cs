@@ -149,7 +149,8 @@ public class FeatureEquipmentTests
     }
 
     // Job: the equipment list (the city's equipment button) lists the bag's pieces in the bag's
-    // order; a piece's strengthen opens the enhance panel on that piece.
+    // order; a piece's strengthen opens the enhance panel on that piece, whose strengthen plays
+    // the level gain.
     [Fact]
     public void TheEquipmentListShowsTheBagsPiecesAndAPiecesStrengthenOpensItsEnhance()
     {
@@ -177,7 +178,16 @@ public class FeatureEquipmentTests
             first.OnBtnStrengthClicked();
             PlayerLoop.RunFrame();
 
-            Assert.Contains("equip_3101", UIEquipEnhanceAndRefiningPanel.instance.enquipAttPanel.lblEquipAndHeroName.text);
+            UIEquipEnhanceAttPanel att = UIEquipEnhanceAndRefiningPanel.instance.enquipAttPanel;
+            Assert.Contains("equip_3101", att.lblEquipAndHeroName.text);
+
+            // The strengthen's bag update plays the level gain; the bag's push after it leaves it showing.
+            att.OnStrengthenBtnClicked();
+            GC_UpDate_EquipBagInfo_List_Msg up = new GC_UpDate_EquipBagInfo_List_Msg { feedback = BagDataCenter.FeedBackSuccess, bagType = BagDataCenter.Equip, statusType = BagDataCenter.UpdateModify };
+            up.updateEquipBagList.Add(new EquipBagInfo { key = 801, equipId = 3101, lv = 6, count = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Streng_Equip), NetMessageType.GC_UpDate_EquipBagInfo_List, up.Write);
+            Assert.True(att.attAnimation.LvLabel.gameObject.activeSelf);
+            Assert.Equal("+ 1", att.attAnimation.LvLabel.text);
         }
         finally
         {
