@@ -22,6 +22,10 @@ public class ClubDonationChooseHeroPanel : UIPanelCtrlBase
 
     void OnDebrisDataReceived(params object[] paras)
     {
+        if (paras.Length <= 0)
+        {
+            return;
+        }
         GC_Show_ChipData_Msg msg = (GC_Show_ChipData_Msg)paras[0];
         debrisGrid.SetInfoList(msg.chipList, debrisItem);
         debrisGrid.SetCallBackFunction(gameObject, "OnDebrisItemClick");

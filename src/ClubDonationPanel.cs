@@ -27,6 +27,10 @@ public class ClubDonationPanel : UIPanelCtrlBase
 
     void OnMainDataReceived(params object[] paras)
     {
+        if (paras.Length <= 0)
+        {
+            return;
+        }
         GC_Show_DonateData_Msg msg = (GC_Show_DonateData_Msg)paras[0];
         requestGrid.SetInfoList(msg.requestList, requestItem);
         receiveGrid.SetInfoList(msg.nameList, receiveItem);

@@ -15,9 +15,11 @@ public class DynamicDataCenter
     private static Dictionary<EmDataType, List<DataReceiveDelegate>> callBackMap = new Dictionary<EmDataType, List<DataReceiveDelegate>>();
 
     /// <summary>
-    /// Registers callBack for type. Data already received for type is handed over at once.
-    /// Callers pass lasting (true) for a listener they keep until they remove it, which is how
-    /// every callback is kept, so the flag changes nothing.
+    /// Registers callBack for type. Once data has been received for type, callBack is called at
+    /// once with no arguments: it draws from what the data centers hold, and a reply kept from
+    /// before (a challenge, a buy) is not handed over again as if it had just come. Callers pass
+    /// lasting (true) for a listener they keep until they remove it, which is how every callback
+    /// is kept, so the flag changes nothing.
     /// </summary>
     public static void RequestData(EmDataType type, DataReceiveDelegate callBack, bool lasting = false)
     {
@@ -36,10 +38,9 @@ public class DynamicDataCenter
             list.Add(callBack);
         }
 
-        object[] data;
-        if (dataMap.TryGetValue(type, out data))
+        if (dataMap.ContainsKey(type))
         {
-            callBack(data);
+            callBack();
         }
     }
 

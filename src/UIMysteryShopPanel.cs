@@ -51,6 +51,10 @@ public class UIMysteryShopPanel : MonoBehaviour
     /// <summary>Shows the list reply of the selected shop; the other shop's is left alone.</summary>
     public void ShopListUpdata(params object[] paras)
     {
+        if (paras.Length <= 0)
+        {
+            return;
+        }
         GC_MysteryShop_List_Msg mystery = paras[0] as GC_MysteryShop_List_Msg;
         GC_BlackMarketeer_List_Msg blackMarket = paras[0] as GC_BlackMarketeer_List_Msg;
         if (curSelectIndex == 0 && mystery != null)
@@ -76,6 +80,10 @@ public class UIMysteryShopPanel : MonoBehaviour
     /// <summary>Marks the bought row of the selected shop.</summary>
     public void ShopBuyUpdata(params object[] paras)
     {
+        if (paras.Length <= 0)
+        {
+            return;
+        }
         GC_Buy_MysteryShop_Msg mystery = paras[0] as GC_Buy_MysteryShop_Msg;
         GC_Buy_BlackMarketeer_Msg blackMarket = paras[0] as GC_Buy_BlackMarketeer_Msg;
         foreach (MysteryCommonShopItem item in shopItems)

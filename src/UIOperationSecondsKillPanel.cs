@@ -4,8 +4,8 @@ using UnityEngine;
 /// 阶段礼包 (stage gift): the gifts of the stage gift reply (GC_Show_SeckillGift_Detail_Msg) in
 /// their order, each marked bought, on sale or still to come, and the activity's start and end.
 /// The gift on sale (activityItemId, while isGet is 0) is bought by the charge whose status is the
-/// reply's charge. It shows the reply held, opened without one it asks for it; later replies
-/// refresh it.
+/// reply's charge. Opened with a reply it shows it, opened without one it asks for it; later
+/// replies refresh it.
 /// </summary>
 public class UIOperationSecondsKillPanel : UIPanelCtrlBase
 {
@@ -21,7 +21,11 @@ public class UIOperationSecondsKillPanel : UIPanelCtrlBase
     {
         base._OnOpen(obj);
         DynamicDataCenter.RequestData(EmDataType.OperationStageGift, ShowGifts, true);
-        if (obj.Length == 0)
+        if (obj.Length > 0)
+        {
+            ShowGifts(obj);
+        }
+        else
         {
             ActivityCGMessage.CG_Show_SeckillGift(1);
         }
@@ -35,6 +39,10 @@ public class UIOperationSecondsKillPanel : UIPanelCtrlBase
 
     private void ShowGifts(params object[] paras)
     {
+        if (paras.Length <= 0)
+        {
+            return;
+        }
         giftMsg = (GC_Show_SeckillGift_Detail_Msg)paras[0];
         lblStartTime.text = MUtils.GetTimeFormat(giftMsg.startTime, true, true, true, true, true, false);
         lblEndTime.text = MUtils.GetTimeFormat(giftMsg.endTime, true, true, true, true, true, false);

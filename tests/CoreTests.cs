@@ -85,15 +85,17 @@ public class CoreTests
         Assert.Equal(3, lasting);
     }
 
-    // Data already received is handed to a later request at once.
+    // Once data has come, a later request is called at once to draw from it, but the kept reply
+    // is not handed over again as if it had just come (a daily challenge's reply would start
+    // another fight).
     [Fact]
-    public void RequestAfterTheReplyGetsTheKeptData()
+    public void RequestAfterTheReplyIsCalledWithoutTheKeptReply()
     {
         DynamicDataCenter.RemoveAllData();
         ServerReplies(Reply(0, 5, 9));
         object[] got = null;
         DynamicDataCenter.RequestData(EmDataType.MYSTERY_SHOP_SHOW, p => got = p);
-        Assert.Equal(5, ((GC_Show_BlackMarketeer_Msg)got[0]).refreshTimes);
+        Assert.Empty(got);
 
         DynamicDataCenter.RemoveDataAndRelatedCallBack(EmDataType.MYSTERY_SHOP_SHOW);
         got = null;
