@@ -47,6 +47,32 @@ public class FeatureHeroTests
         Assert.Equal("900", first.powerValue.text);
     }
 
+    // Job: the creation array (the hero panel's handbook button) opens on the catalogue; its
+    // compound tab lists the recipes and turns their red points on.
+    [Fact]
+    public void TheCreationArraysCompoundTabTurnsItsRecipesOn()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<formulaTemplateVODataCenter>();
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 10, pvpPlayer = 4 });
+        UIHeroPanel heroes = Open<UIHeroPanel>(UIPanelDefine.HeroPanel);
+        heroes.OnClickHandBookBtn();
+        HeroCompoundPanel panel = (HeroCompoundPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.heroCompoundPanel);
+        try
+        {
+            Assert.Equal((int)EnumCompoundPanelFunc.FuncHandBook, panel.funcTabCtrl.curSelect);
+            UICamera.Click(panel.funcTabCtrl.cellList[(int)EnumCompoundPanelFunc.FuncCompound].gameObject);
+            Assert.True(Singleton<UIRedPointHeroCompoundManager>.Instance.HeroCompoundRedPointOffOn);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.heroCompoundPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroPanel);
+            Singleton<UIRedPointHeroCompoundManager>.Instance.HeroCompoundRedPointOffOn = false;
+        }
+    }
+
     // Job: a hero composed from fragments comes back in the hero list; the compose panel opens and,
     // its card effect played, shows the new hero's card.
     [Fact]
