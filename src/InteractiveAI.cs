@@ -35,6 +35,9 @@ public class InteractiveAI : ActorAIBase
         skillAI.InitSkillData(this);
         buffManager.InitBuffMgr(this);
         ChangeState(ActorStatus.Idle);
+        // Its model is the mark's, already made, so no model load ends in InitAtt: it runs here,
+        // and with it the object's updates.
+        InitAtt();
     }
 
     public override void StartBattle()

@@ -292,6 +292,28 @@ public class BattleTests : System.IDisposable
         Assert.Empty(LevelManagerBattle.GetMonsterList());
     }
 
+    // Rule (InteractiveAI): an interactive object the level makes from its mark (InitAtt starts
+    // its updates) is ready when the fight starts and goes off once a monster comes within its
+    // cast range.
+    [Fact]
+    public void AnInteractiveObjectGoesOffWhenAMonsterComesInRange()
+    {
+        ServerReplies.Table<SceneInteractiveTemplateVODataCenter>(new SceneInteractiveTemplateVO { sceneID = 9601, castRange = 200, triggerTimes = 1, effectLastTime = 1000 });
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, range = 100 });
+        GameObject obj = new GameObject("Interactive");
+        scene.Add(obj);
+        obj.transform.position = new Vector3(500, 0, 0);
+        InteractiveAI ai = obj.AddComponent<InteractiveAI>();
+        ai.Init(9601);
+        ai.StartBattle();
+        for (int frame = 0; frame < 40 && ai.curState == ActorStatus.TriggerReady; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        Assert.Equal(ActorStatus.TriggerCast, ai.curState);
+    }
+
     // Rule (EndPointAI.PlayOnHurt, MonsterAI.MoveOver): a monster that reaches the end takes its
     // damage off the hearts; hearts never go below 0, and the end point falling loses the battle.
     [Fact]
