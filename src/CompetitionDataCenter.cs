@@ -19,7 +19,6 @@ public class CompetitionDataCenter
 	public static List<ContestBattleInfo> histroyEliminateInfoList = new List<ContestBattleInfo>();
 	public static List<ContestRoleInfo> betRoleInfoList = new List<ContestRoleInfo>();
 	/// <summary>Bets placed today, as each GC_Contest_Betting confirmed them.</summary>
-	public static List<ContestBetting> myBettingList = new List<ContestBetting>();
 	/// <summary>Bets used today.</summary>
 	public static int bettingCount;
 	/// <summary>The last bet reply was a success (feedback 1000).</summary>
@@ -149,25 +148,28 @@ public class CompetitionDataCenter
 		BetRoleSuccess = msg.feedback == 1000;
 		if (BetRoleSuccess)
 		{
-			myBettingList.Add(msg.betting);
 			bettingCount = msg.bettingCount;
 		}
 		DynamicDataCenter.ReceiveData(EmDataType.Competition_BetStatus, msg);
 	}
 
-	/// <summary>What the player has bet on one role today: bet type 2 in diamonds, type 1 in coins.</summary>
+	/// <summary>What the player has bet on one role, from the role's bets in the signup list (as its
+	/// row shows them; a bet asks for the list again): bet type 2 in diamonds, type 1 in coins.</summary>
 	public static void GetMyBetOnOneRole(long roleKey, out int diamond, out int coin)
 	{
 		diamond = 0;
 		coin = 0;
-		foreach (ContestBetting bet in myBettingList)
+		foreach (ContestRoleInfo role in betRoleInfoList)
 		{
-			if (bet.bettingUid != roleKey)
+			if (role.roleKey != roleKey)
 				continue;
-			if (bet.bettype == 2)
-				diamond += bet.bettingCount;
-			else if (bet.bettype == 1)
-				coin += bet.bettingCount;
+			foreach (ContestBetting bet in role.betting)
+			{
+				if (bet.bettype == 2)
+					diamond += bet.bettingCount;
+				else if (bet.bettype == 1)
+					coin += bet.bettingCount;
+			}
 		}
 	}
 

@@ -198,10 +198,16 @@ public class DataCenterTests
     [Fact]
     public void BetsOnOneRoleAddUpPerCurrencyAndOnlyConfirmedOnesCount()
     {
-        CompetitionDataCenter.myBettingList.Clear();
-        CompetitionDataCenter.ReceiveBettingState(new GC_Contest_Betting_Msg { feedback = 1000, bettingCount = 1, betting = new ContestBetting { bettingUid = 9, bettype = 2, bettingCount = 1 } });
-        CompetitionDataCenter.ReceiveBettingState(new GC_Contest_Betting_Msg { feedback = 1000, bettingCount = 2, betting = new ContestBetting { bettingUid = 9, bettype = 2, bettingCount = 1 } });
-        CompetitionDataCenter.ReceiveBettingState(new GC_Contest_Betting_Msg { feedback = 1000, bettingCount = 3, betting = new ContestBetting { bettingUid = 9, bettype = 1, bettingCount = 1 } });
+        GC_Get_SignupRoleList_Msg list = new GC_Get_SignupRoleList_Msg { bettingCount = 3 };
+        ContestRoleInfo role = new ContestRoleInfo { roleKey = 9 };
+        role.betting.Add(new ContestBetting { bettingUid = 9, bettype = 2, bettingCount = 1 });
+        role.betting.Add(new ContestBetting { bettingUid = 9, bettype = 2, bettingCount = 1 });
+        role.betting.Add(new ContestBetting { bettingUid = 9, bettype = 1, bettingCount = 1 });
+        ContestRoleInfo other = new ContestRoleInfo { roleKey = 8 };
+        other.betting.Add(new ContestBetting { bettingUid = 8, bettype = 1, bettingCount = 4 });
+        list.signupRoleInfo.Add(other);
+        list.signupRoleInfo.Add(role);
+        CompetitionDataCenter.ReceiveBettingList(list);
         CompetitionDataCenter.ReceiveBettingState(new GC_Contest_Betting_Msg { feedback = 1, bettingCount = 9, betting = new ContestBetting { bettingUid = 9, bettype = 1, bettingCount = 5 } });
 
         CompetitionDataCenter.GetMyBetOnOneRole(9, out int diamond, out int coin);
