@@ -2,38 +2,51 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// A projectile flying straight. A normal attack follows its target and hurts it on arrival. A
-/// skill shot flies to its end point and hurts the enemies it passes within its radius: a
-/// penetrating shot every one of them up to the skill's target count, any other shot only the
-/// first, where it stops; a shot that met nobody hurts its target at the end.
+/// A projectile flying straight; one with no target flies along the attacker's facing turned by
+/// its angle. A normal attack follows its target and hurts it on arrival. A penetrating or
+/// multi-shot skill shot hurts the enemies it passes within its radius: a penetrating shot every
+/// one of them up to the skill's target count, a multi-shot only the first, where it stops; a
+/// shot that met nobody hurts its target at the end. Any other skill shot hurts nobody: its skill
+/// does once the shot has stopped.
 /// </summary>
 public class AttackLineAI : AttackAIBase
 {
     private bool hitOnWay;
+    private bool hurts;
 
     public override bool InitAI(ActorAIBase attackFrom, EffectData effect, ActorAIBase attackTo, SkillEffectAI seAI)
     {
-        hitOnWay = false;
         base.InitAI(attackFrom, effect, attackTo, seAI);
-        if (skillType != SkillType.Normal && skillEffectAI != null)
-        {
-            GetTargetList(null);
-        }
-        myTransform.LookAt(posTo);
+        InitShot();
         return true;
     }
 
     public override bool InitAI(ActorAIBase attackFrom, EffectData effect, Vector3 direction, SkillEffectAI seAI)
     {
-        hitOnWay = false;
         actorTo = null;
         base.InitAI(attackFrom, effect, direction, seAI);
-        if (skillEffectAI != null)
+        InitShot();
+        return true;
+    }
+
+    void InitShot()
+    {
+        hitOnWay = false;
+        hurts = specialEffect == SkillSpecialEffect.Penetrate || specialEffect == SkillSpecialEffect.MultiShot;
+        if (hurts)
         {
             GetTargetList(null);
         }
         myTransform.LookAt(posTo);
-        return true;
+    }
+
+    public override void SetDefaultRot(float angle)
+    {
+        base.SetDefaultRot(angle);
+        if (actorTo == null)
+        {
+            InitAI(actorFrom, effectData, Quaternion.Euler(0, angle, 0) * actorFrom.myTransform.forward, skillEffectAI);
+        }
     }
 
     public override bool Move()
@@ -45,7 +58,7 @@ public class AttackLineAI : AttackAIBase
         myTransform.position = Vector3.MoveTowards(myTransform.position, posTo, Time.deltaTime * moveSpeed);
         myTransform.LookAt(posTo);
 
-        if (skillType != SkillType.Normal && skillEffectAI != null && canDamageList != null)
+        if (hurts)
         {
             return HitOnWay();
         }
@@ -91,7 +104,7 @@ public class AttackLineAI : AttackAIBase
             }
             return;
         }
-        if (!hitOnWay && skillEffectAI != null && actorTo != null && actorTo.IsAvaliable())
+        if (hurts && !hitOnWay && actorTo != null && actorTo.IsAvaliable())
         {
             skillEffectAI.CalculateSkillDamage(actorTo);
         }

@@ -421,6 +421,75 @@ public class BattleTests : System.IDisposable
         Assert.NotSame(behind, chooser.attackTarget);
     }
 
+    // A battle whose wave monster stands still at the path's start, with monsters 9103 at the
+    // given path distances and, put in after them so they are up when it first acts, a monster
+    // 9102 turned to the player's side at (1000, 0, 400) on the path's second leg, facing away
+    // from the road, whose passive skill 7301 goes off (once in 5 s) as soon as its target row
+    // finds what it needs, shooting bullets (effect 7401, 2000 units a second, 150 wide) that
+    // hurt by 37 as the row tells.
+    MonsterAI SkillShooter(SkillTargetTemplateVO target, params float[] othersAt)
+    {
+        target.targetId = 7201;
+        target.castRange = (int)SkillRangeType.Circle;
+        target.castRadius = 150;
+        ServerReplies.Table<SkillTemplateVODataCenter>(new SkillTemplateVO { skillId = 7301, cooldown = 5000, triggerId1 = 7501, effectId = 7401, effectId1 = 7101, targetId1 = 7201 });
+        ServerReplies.Table<SkillTriggerTemplateVODataCenter>(new SkillTriggerTemplateVO { triggerId = 7501, condition = (int)SkillTriggerConditions.AttackTime });
+        ServerReplies.Table<SkillEffectTemplateVODataCenter>(new SkillEffectTemplateVO { effectId = 7101, type = (int)SkillEffectPoint.Damage, numberValue = 37, amount = 1 });
+        ServerReplies.Table<SkillTargetTemplateVODataCenter>(target);
+        ServerReplies.Table<SkillControlTemplateVODataCenter>(new SkillControlTemplateVO { skillId = 7301 });
+        StartBattle(new MonsterTemplateVO { hp = 1000 }, 10, new MonsterTemplateVO { monsterID = 9102, hp = 1000, skill2 = 7301 },
+            new MonsterTemplateVO { monsterID = 9103, hp = 1000 });
+        ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 },
+            new EffectTemplateVO { effectID = 7401, release = "", flight = "feidan", bindFlight = "Ground", placement = "", flySpeed = 2000, totalLen = 3000 });
+        foreach (float at in othersAt)
+        {
+            Spawn(9103, at);
+        }
+        MonsterAI shooter = Spawn(9102, 1400);
+        LevelManagerBattle.ChangeTeam(shooter, true);
+        shooter.transform.rotation = Quaternion.LookRotation(Vector3.left);
+        return shooter;
+    }
+
+    // Rule (SkillEffectAI.UpdateFlyEffect): a skill shot with no special effect carries the skill
+    // to its target and the skill's damage phase then hurts the target, once; the bullet itself
+    // hurts nobody.
+    [Fact]
+    public void APlainSkillShotHurtsItsTargetOnce()
+    {
+        MonsterAI shooter = SkillShooter(new SkillTargetTemplateVO { targetType = (int)SkillTargetType.Target, castCenter = (int)SkillRangeCenter.target });
+        MonsterAI target = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
+        shooter.SetAttackTarget(target);
+        for (int frame = 0; frame < 10; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        Assert.Equal(1, shooter.skillAI.passiveSkill1.report.castCount);
+        Assert.Equal(1000 - 37, (long)target.actorInfo.curHp);
+    }
+
+    // Rule (SkillEffectAI.ProcessMultiShot, EffectData.ShootBullet): a multi-shot's bullets leave
+    // along the shooter's facing turned by their angles (3 shots over 180 degrees: -90, 0, 90, so
+    // two fly along the road both ways), each hurting the first enemy on its way; the wave's
+    // monster at the path's start is on none of them.
+    [Fact]
+    public void AMultiShotsBulletsFlyApartAlongTheirAngles()
+    {
+        MonsterAI shooter = SkillShooter(new SkillTargetTemplateVO { targetType = (int)SkillTargetType.NoTarget, castCenter = (int)SkillRangeCenter.mine,
+            specialEffect = (int)SkillSpecialEffect.MultiShot, targetNum = 3, castAngle = 180 }, 1100, 1700);
+        List<ActorAIBase> monsters = LevelManagerBattle.GetMonsterList();
+        ActorAIBase start = monsters[0], before = monsters[1], after = monsters[2];
+        for (int frame = 0; frame < 10; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        Assert.Equal(1000 - 37, (long)before.actorInfo.curHp);
+        Assert.Equal(1000 - 37, (long)after.actorInfo.curHp);
+        Assert.Equal(1000, (long)start.actorInfo.curHp);
+    }
+
     // Job (UIBattleHeroList, UIBattlePanel.OnItemClick, ChangeHeroSkillUI, BattleUISkillCtrl): the
     // line-up's hero, sent from its slot of the hero list to the tower tapped in the fight, leaves
     // the list and gets its name tag and its skill button on the battle panel's skill bar; dragging
