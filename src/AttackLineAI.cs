@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// A projectile flying straight; one with no target flies along the attacker's facing turned by
-/// its angle. A normal attack follows its target and hurts it on arrival. A penetrating or
+/// A projectile flying straight; a multi-shot's bullet (no target) flies along the attacker's
+/// facing turned by its angle. A normal attack follows its target and hurts it on arrival. A penetrating or
 /// multi-shot skill shot hurts the enemies it passes within its radius: a penetrating shot every
 /// one of them up to the skill's target count, a multi-shot only the first, where it stops; a
 /// shot that met nobody hurts its target at the end. Any other skill shot hurts nobody: its skill
@@ -43,7 +43,7 @@ public class AttackLineAI : AttackAIBase
     public override void SetDefaultRot(float angle)
     {
         base.SetDefaultRot(angle);
-        if (actorTo == null)
+        if (actorTo == null && specialEffect == SkillSpecialEffect.MultiShot)
         {
             InitAI(actorFrom, effectData, Quaternion.Euler(0, angle, 0) * actorFrom.myTransform.forward, skillEffectAI);
         }
