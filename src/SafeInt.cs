@@ -3,7 +3,7 @@
 /// writes as an int.
 /// </summary>
 [System.Serializable]
-public struct SafeInt
+public struct SafeInt : System.IComparable<SafeInt>
 {
     private const int MASK_SEED = 0x5A3C96E1;
 
@@ -39,6 +39,14 @@ public struct SafeInt
     public static SafeInt operator --(SafeInt safe)
     {
         return new SafeInt(safe.Value - 1);
+    }
+
+    /// <summary>
+    /// Compares the plain values, so lists sort by a SafeInt key (hero level).
+    /// </summary>
+    public int CompareTo(SafeInt other)
+    {
+        return Value.CompareTo(other.Value);
     }
 
     public override string ToString()

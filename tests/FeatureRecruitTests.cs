@@ -121,4 +121,38 @@ public class FeatureRecruitTests
             ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
         }
     }
+
+    // Job: the directional swap's hero list (its left box) lists the four- and five-star heroes,
+    // ordered by lock, star and then level, highest first.
+    [Fact]
+    public void TheSwapListsTheFourStarHeroesByLevel()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 401, nameType = "hero_401", star = 4 },
+            new HeroTemplateVO { heroID = 402, nameType = "hero_402", star = 4 });
+        ServerReplies.Table<formulaTemplateVODataCenter>();
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 10, pvpPlayer = 4 });
+        HeroDataCenter.EatDrug(5001, false);
+        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
+        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 401, lv = 10, finishFateIds = "" });
+        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5002, heroId = 402, lv = 20, finishFateIds = "" });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        // Loaded as its opener loads it (its open shows the model stage of the first scene, which
+        // tests don't have); the hero list follows the hero data as it does when open.
+        UIRecruitSubstitutionPanel panel = (UIRecruitSubstitutionPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.SubstitutionRecruitPanel);
+        try
+        {
+            panel.OnLeftBoxClick();
+
+            Assert.Equal(new long[] { 5002, 5001 }, panel.heroIconList.itemObjList.ConvertAll(o => o.GetComponent<HeroIconCtr>().hero.heroServerData.key));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.SubstitutionRecruitPanel, true);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
 }
