@@ -14,6 +14,19 @@ public class FeatureHeroTests
         return panel;
     }
 
+    /// <summary>A hero's level-up request (hero 5001) answered with the hero list of these heroes.</summary>
+    internal static void LevelUpAnsweredWith(params HeroAttributeBean[] heroes)
+    {
+        ServerReplies.Table<formulaTemplateVODataCenter>();
+        // The formation's red dot reads the open slots of the role's level.
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 10, pvpPlayer = 4 });
+        HeroDataCenter.EatDrug(5001, false);
+        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
+        reply.showHeroDetailedList.AddRange(heroes);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+    }
+
     // Job: a hero's level-up request is answered with the hero list; the data center keeps the
     // heroes and the hero panel lists them.
     [Fact]
@@ -24,17 +37,8 @@ public class FeatureHeroTests
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 },
             new HeroTemplateVO { heroID = 102, nameType = "hero_102", star = 4 });
 
-        ServerReplies.Table<formulaTemplateVODataCenter>();
-        // The formation's red dot reads the open slots of the role's level.
-        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
-        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 10, pvpPlayer = 4 });
-
-        HeroDataCenter.EatDrug(5001, false);
-        short serial = ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo);
-        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
-        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" });
-        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5002, heroId = 102, lv = 3, fightPower = 900, finishFateIds = "" });
-        ServerReplies.Answer(serial, NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        LevelUpAnsweredWith(new HeroAttributeBean { key = 5001, heroId = 101, lv = 7, fightPower = 300, finishFateIds = "" },
+            new HeroAttributeBean { key = 5002, heroId = 102, lv = 3, fightPower = 900, finishFateIds = "" });
 
         Assert.Equal(7, (int)HeroDataCenter.GetHeroDataByHeroKey(5001).heroServerData.lv);
         Assert.Equal(2, HeroDataCenter.GetHeroListCount());

@@ -131,14 +131,8 @@ public class FeatureRecruitTests
         HeroDataCenter.Clear();
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 401, nameType = "hero_401", star = 4 },
             new HeroTemplateVO { heroID = 402, nameType = "hero_402", star = 4 });
-        ServerReplies.Table<formulaTemplateVODataCenter>();
-        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
-        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 10, pvpPlayer = 4 });
-        HeroDataCenter.EatDrug(5001, false);
-        GC_HeroDetailedList_Show_Msg reply = new GC_HeroDetailedList_Show_Msg();
-        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5001, heroId = 401, lv = 10, finishFateIds = "" });
-        reply.showHeroDetailedList.Add(new HeroAttributeBean { key = 5002, heroId = 402, lv = 20, finishFateIds = "" });
-        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_LevelUp_HeroInfo), NetMessageType.GC_HeroDetailedList_Show, reply.Write);
+        FeatureHeroTests.LevelUpAnsweredWith(new HeroAttributeBean { key = 5001, heroId = 401, lv = 10, finishFateIds = "" },
+            new HeroAttributeBean { key = 5002, heroId = 402, lv = 20, finishFateIds = "" });
         // Loaded as its opener loads it (its open shows the model stage of the first scene, which
         // tests don't have); the hero list follows the hero data as it does when open.
         UIRecruitSubstitutionPanel panel = (UIRecruitSubstitutionPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.SubstitutionRecruitPanel);
