@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// A building of the city scene that the player touches: a press, then a click, on its collider
-/// calls the level manager's function for the building. A locked building shows its lock object
-/// and does not answer.
+/// (InputManager's OnPressEvent and OnMouseClickEvent, or the overlay's) calls the level manager's
+/// function for the building. A locked building (its function not open) shows its lock object; a
+/// tap on it still reaches the manager, which shows the function's tip.
 /// </summary>
 public class IrregularObject : MonoBehaviour
 {
@@ -33,7 +34,7 @@ public class IrregularObject : MonoBehaviour
     public void OnPressEvent(bool isPress)
     {
         LevelManagerBase manager = Main.GetLevelManager();
-        if (manager != null && !isLocked)
+        if (manager != null)
         {
             manager.OnBuildingPress(this, isPress);
         }
@@ -54,9 +55,14 @@ public class IrregularObject : MonoBehaviour
     public void OnClick()
     {
         LevelManagerBase manager = Main.GetLevelManager();
-        if (manager != null && !isLocked)
+        if (manager != null)
         {
             manager.OnBuildingClick();
         }
+    }
+
+    public void OnMouseClickEvent()
+    {
+        OnClick();
     }
 }

@@ -79,14 +79,16 @@ public class StartTests
             Assert.Equal("tester", RoleDataCenter.roleInfoData.roleInfoBean.name);
             Assert.Equal(long.Parse(userId), RoleDataCenter.roleInfoData.roleInfoBean.roleKey);
 
-            // A tap on a locked city building: its function's tip shows on the first scene's tips,
-            // and a flying tip rises from the fly-tip prefab.
+            // A tap on a city building locked while its function is closed (as the scene's touch
+            // sends it): the function's tip shows on the first scene's tips, and a flying tip rises
+            // from the fly-tip prefab.
             ServerReplies.Table<NewFunctionTemplateVODataCenter>(new NewFunctionTemplateVO { ID = FunctionID.FunctionID_22, clickTips = "DailyInstance_BoughtTimes" });
             building = new GameObject("CityKunLunMirror").AddComponent<IrregularObject>();
             building.buldingName = EmBuildingName.CityKunLunMirror;
             building.functionID = FunctionID.FunctionID_22;
+            building.SetLockStatus(true);
             building.OnPressEvent(true);
-            building.OnClick();
+            building.OnMouseClickEvent();
             PopTipsCtrl tip = UIPopTipsManager.instance.popTipsCtrl;
             Assert.True(tip.gameObject.activeInHierarchy);
             Assert.Equal("[ffffff]" + StormLocalization.Get("DailyInstance_BoughtTimes") + "[-]", tip.noticeST.text);
