@@ -15,7 +15,7 @@ public class MUtils
     /// <summary>
     /// Total normal-battle stars before and after the last battle; the level map animates the change.
     /// </summary>
-    public static int starNumBefore = 0;
+    public static int starNumBefore = -1;
     public static int starNumAfter = 0;
 
     /// <summary>
