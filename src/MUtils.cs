@@ -670,15 +670,23 @@ public class MUtils
 
     /// <summary>
     /// Puts the icon named after attrKey (an attribute language key such as "EquipRefineType3")
-    /// in front of the widget on go.
+    /// in front of the widget on go; an empty key hides it (the panels clear a row so).
     /// </summary>
     public static void AddAttrIcon(GameObject go, string attrKey)
     {
-        if (go == null || string.IsNullOrEmpty(attrKey))
+        if (go == null)
         {
             return;
         }
         Transform iconTrans = go.transform.Find("attrIcon");
+        if (string.IsNullOrEmpty(attrKey))
+        {
+            if (iconTrans != null)
+            {
+                iconTrans.gameObject.SetActive(false);
+            }
+            return;
+        }
         UISprite icon = iconTrans != null ? iconTrans.GetComponent<UISprite>() : null;
         if (icon == null)
         {
@@ -694,6 +702,7 @@ public class MUtils
         icon.height = 24;
         icon.transform.localPosition = new Vector3(left - 16f, 0f, 0f);
         icon.spriteName = "icon_" + attrKey;
+        icon.gameObject.SetActive(true);
     }
 
     #endregion
