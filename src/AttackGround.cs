@@ -1,19 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// A shot that lands on the ground at its target: on landing it hurts every enemy within the
-/// skill's radius of the landing point, then the effect stays for its duration.
+/// A shot that lands on the ground where its skill placed it (the skill's point): on landing it
+/// hurts every enemy within the skill's radius of the landing point, then the effect stays for its
+/// duration.
 /// </summary>
 public class AttackGround : AttackAIBase
 {
     public override bool InitAI(ActorAIBase attackFrom, EffectData effect, ActorAIBase attackTo, SkillEffectAI seAI)
     {
         base.InitAI(attackFrom, effect, attackTo, seAI);
-        if (attackTo != null)
-        {
-            posTo = attackTo.myTransform.position;
-        }
-        myTransform.LookAt(posTo);
+        posTo = myTransform.position;
         return true;
     }
 

@@ -67,4 +67,23 @@ public class SummonAI : MonsterAI
     {
         ChangeState(ActorStatus.Move);
     }
+
+    /// <summary>
+    /// It walks no path: an enemy weighs it by plain distance, as any hero-side actor.
+    /// </summary>
+    public override int GetDistanceOnPath(ActorAIBase target)
+    {
+        return (int)(target.myTransform.position - myTransform.position).magnitude;
+    }
+
+    /// <summary>
+    /// Its death is no enemy killed: it only disappears.
+    /// </summary>
+    protected override void UpdateDie()
+    {
+        if (stateTimer >= stateDuration)
+        {
+            ChangeState(ActorStatus.Disappear);
+        }
+    }
 }
