@@ -451,6 +451,34 @@ public class BattleTests : System.IDisposable
         return shooter;
     }
 
+    // Rule (LevelManagerBattle.CreateSummon, SummonAI): a hero's summon on the road is a target
+    // for a melee monster (it walks no path: the monster weighs it by plain distance), and its
+    // death counts no enemy killed.
+    [Fact]
+    public void AMeleeMonsterFightsASummonWhoseDeathIsNoKill()
+    {
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, attack = 50, range = 100, warning = 400, monsterType = (int)ActorType.MeleePhy, target = 3 }, 10,
+            new MonsterTemplateVO { monsterID = 9102, hp = 1000 }, new MonsterTemplateVO { monsterID = 9103, hp = 40, taunt = 1 });
+        MonsterAI summoner = Spawn(9102, 1400);
+        LevelManagerBattle.ChangeTeam(summoner, true);
+        LevelManagerBattle.instance.CreateSummon(new SkillEffectTemplateVO { attribute = 9103 }, new Vector3(500, 0, 0), summoner);
+        SummonAI summon = (SummonAI)LevelManagerBattle.GetHeroList().Find(a => a is SummonAI);
+        MonsterAI monster = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
+        for (int frame = 0; frame < 10 && monster.attackTarget == null; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+        Assert.Same(summon, monster.attackTarget);
+
+        summon.CalculateAttackDamage(monster, 0);
+        for (int frame = 0; frame < 30 && summon.curState != ActorStatus.Disappear; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+        Assert.Equal(ActorStatus.Disappear, summon.curState);
+        Assert.Equal(0, (int)LevelManagerBattle.instance.enemyKilledNum);
+    }
+
     // Rule (SkillEffectAI.UpdateFlyEffect): a skill shot with no special effect carries the skill
     // to its target and the skill's damage phase then hurts the target, once; the bullet itself
     // hurts nobody.
