@@ -123,24 +123,28 @@ public class FeatureRecruitTests
     }
 
     // Job: the directional swap's hero list (its left box) lists the four- and five-star heroes,
-    // ordered by lock, star and then level, highest first.
+    // ordered by lock, star and then level, highest first; a faction tab keeps that faction's.
     [Fact]
     public void TheSwapListsTheFourStarHeroesByLevel()
     {
         ServerReplies.Start();
         HeroDataCenter.Clear();
-        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 401, nameType = "hero_401", star = 4 },
-            new HeroTemplateVO { heroID = 402, nameType = "hero_402", star = 4 });
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 401, nameType = "hero_401", star = 4, campType = 1 },
+            new HeroTemplateVO { heroID = 402, nameType = "hero_402", star = 4, campType = 2 });
         FeatureHeroTests.LevelUpAnsweredWith(new HeroAttributeBean { key = 5001, heroId = 401, lv = 10, finishFateIds = "" },
             new HeroAttributeBean { key = 5002, heroId = 402, lv = 20, finishFateIds = "" });
-        // Loaded as its opener loads it (its open shows the model stage of the first scene, which
-        // tests don't have); the hero list follows the hero data as it does when open.
+        // Loaded and shown without its open, which shows the model stage of the first scene (tests
+        // don't have it); the hero list follows the hero data as it does when open.
         UIRecruitSubstitutionPanel panel = (UIRecruitSubstitutionPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.SubstitutionRecruitPanel);
         try
         {
+            panel.gameObject.SetActive(true);
             panel.OnLeftBoxClick();
 
             Assert.Equal(new long[] { 5002, 5001 }, panel.heroIconList.itemObjList.ConvertAll(o => o.GetComponent<HeroIconCtr>().hero.heroServerData.key));
+            UICamera.Click(panel.downTab.cellList[1].gameObject);
+            Assert.Equal(1, panel.heroIconList.itemInfoCount);
+            Assert.Equal(5002, panel.heroIconList.itemObjList[0].GetComponent<HeroIconCtr>().hero.heroServerData.key);
         }
         finally
         {
