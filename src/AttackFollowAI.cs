@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A beam (laser) from the attacker to its target: it hits at once, then stays on the target,
-/// following both, for the effect's duration.
+/// following both and hitting again at the attacker's attack interval, while the attacker keeps
+/// that target.
 /// </summary>
 public class AttackFollowAI : AttackAIBase
 {
@@ -40,7 +41,17 @@ public class AttackFollowAI : AttackAIBase
 
     public override void StopMove()
     {
-        if (actorTo == null || !actorTo.IsAvaliable())
+        Hurt();
+    }
+
+    /// <summary>
+    /// Hurts the target, and again after each of the attacker's attack intervals while the
+    /// attacker keeps this target (its later attacks on it fire no new beam:
+    /// ActorAIBase.PlayAttackEffect); the beam goes once the target is gone or another is taken.
+    /// </summary>
+    void Hurt()
+    {
+        if (actorTo == null || !actorTo.IsAvaliable() || actorFrom == null || !actorFrom.IsAvaliable() || actorFrom.attackTarget != actorTo)
         {
             Release();
             return;
@@ -49,18 +60,7 @@ public class AttackFollowAI : AttackAIBase
         {
             actorTo.CalculateAttackDamage(actorFrom, effectData.GetEffectId());
         }
-        else if (skillEffectAI != null)
-        {
-            skillEffectAI.CalculateSkillDamage(actorTo);
-        }
-        if (effectData != null && effectData.duration > 0)
-        {
-            SetWait(effectData.duration);
-        }
-        else
-        {
-            Release();
-        }
+        SetWait(actorFrom.actorInfo.attackCd);
     }
 
     void LateUpdate()
@@ -73,6 +73,6 @@ public class AttackFollowAI : AttackAIBase
 
     public override void StopWait()
     {
-        Release();
+        Hurt();
     }
 }

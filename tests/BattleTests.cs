@@ -479,6 +479,29 @@ public class BattleTests : System.IDisposable
         Assert.Equal(0, (int)LevelManagerBattle.instance.enemyKilledNum);
     }
 
+    // Rule (ActorAIBase.PlayAttackEffect, AttackFollowAI): an attack of fly type 5 fires one beam
+    // per target; the beam hurts the target at once and again at each attack interval while the
+    // attacker keeps that target.
+    [Fact]
+    public void ABeamHurtsItsTargetAtEachAttackIntervalWhileItIsKept()
+    {
+        StartBattle(new MonsterTemplateVO { hp = 1000 }, 10, new MonsterTemplateVO { monsterID = 9102, hp = 1000, attack = 30 });
+        ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 },
+            new EffectTemplateVO { effectID = 7402, release = "", flight = "jiguang", bindFlight = "Ground", placement = "", flyType = 5 });
+        MonsterAI target = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
+        MonsterAI shooter = Spawn(9102, 1400);
+        LevelManagerBattle.ChangeTeam(shooter, true);
+        shooter.actorInfo.attackCd = 1f;
+        shooter.SetAttackTarget(target);
+        EffectController.PlayEffect(7402, shooter, EffectPlayType.FLIGHT).ShootBullet(shooter, target, null, 0);
+        for (int frame = 0; frame < 25; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        Assert.Equal(1000 - 3 * 30, (long)target.actorInfo.curHp);
+    }
+
     // Rule (SkillEffectAI.UpdateFlyEffect): a skill shot with no special effect carries the skill
     // to its target and the skill's damage phase then hurts the target, once; the bullet itself
     // hurts nobody.
