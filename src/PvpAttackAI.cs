@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A PVP projectile: it flies to its target's hurt point and ends there. The damage of a PVP
-/// battle comes from the round data the server sends, so the shot only shows the attack.
+/// battle comes from the round data the server sends: on arrival the attacker shows it
+/// (PvpActorAI.ShowAttackDamage, which its attack leaves to the impact), and the round goes on.
 /// </summary>
 public class PvpAttackAI : AttackAIBase
 {
@@ -31,6 +32,8 @@ public class PvpAttackAI : AttackAIBase
 
     public override void StopMove()
     {
+        int effectId = effectData.GetEffectId();
         Release();
+        ((PvpActorAI)actorFrom).ShowAttackDamage(effectId);
     }
 }
