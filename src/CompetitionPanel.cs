@@ -11,6 +11,8 @@ public class CompetitionPanel : UIPanelCtrlBase
 
     protected override void _OnOpen(params object[] obj)
     {
+        // The bet panel's return opens this again over the page its bet button hid.
+        mainFieldPage.gameObject.SetActive(true);
         mainFieldPage.OnOpen();
     }
 
