@@ -89,4 +89,23 @@ public class FeatureArtifactTests
         Assert.Equal("LV.2", panel.strengthenAttCtrlList[1].lblElementLevel.text);
         Assert.Equal("50/100", panel.strengthenAttCtrlList[4].lblCurValue.text);
     }
+
+    // Job: an artifact's split (its detail's split button) shows what it gives; the confirm sends
+    // the split, and its reply closes the panel with the success tip.
+    [Fact]
+    public void TheSplitShowsItsRewardsAndItsReplyTheSuccessTip()
+    {
+        ServerReplies.Start();
+        ArtifactDataInfo artifact = new ArtifactDataInfo { artifactBagInfo = Artifact(703, 61, 3, 0) };
+        UIArtifactSplitResultPanel panel = FeatureHeroTests.Open<UIArtifactSplitResultPanel>(UIPanelDefine.ArtifactSplitResultPanel, artifact);
+        GC_Resolve_Show_Artifact_Msg show = new GC_Resolve_Show_Artifact_Msg();
+        show.rewardDatas.Add(new RewardData { rewardId = 1, rewardKind = (int)EItemType.Silver, rewardCount = 300 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Resolve_Show_Artifact), NetMessageType.GC_Resolve_Show_Artifact, show.Write);
+
+        panel.OnConfirmClick();
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Resolve_Artifact), NetMessageType.GC_Resolve_Artifact, new GC_Resolve_Artifact_Msg().Write);
+
+        Assert.False(panel.isUIActive);
+        Assert.NotNull(panel.GetComponentInChildren<UIEquipEnhanceSuccessTips>(true));
+    }
 }
