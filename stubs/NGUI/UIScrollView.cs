@@ -184,7 +184,7 @@ public class UIScrollView : MonoBehaviour
     }
 
     /// <summary>A scroll by delta steps, each a scrollWheelFactor of the view: positive moves the
-    /// content right (or up), then the content is kept within bounds.</summary>
+    /// content left (or down), then the content is kept within bounds.</summary>
     public void Scroll(float delta)
     {
         if (!enabled || !gameObject.activeInHierarchy || delta == 0f) return;
@@ -192,7 +192,7 @@ public class UIScrollView : MonoBehaviour
         Vector2 min, max;
         GetViewArea(out min, out max);
         Vector3 step = new Vector3((max.x - min.x) * delta * scrollWheelFactor, (max.y - min.y) * delta * scrollWheelFactor, 0f);
-        MoveRelative(OnAxes(step));
+        MoveRelative(OnAxes(-step));
         if (restrictWithinPanel) RestrictWithinBounds(true);
     }
 }

@@ -157,7 +157,8 @@ public abstract class UITweener : MonoBehaviour
 
     public void RemoveOnFinished(EventDelegate del) { EventDelegate.Remove(onFinished, del); }
 
-    /// <summary>The object's tween of that kind (added when missing), set to play once forward from the start.</summary>
+    /// <summary>The object's tween of that kind (added when missing), set to play once forward from the
+    /// start with no finish callbacks left from before.</summary>
     public static T Begin<T>(GameObject go, float duration) where T : UITweener
     {
         T comp = go.GetComponent<T>();
@@ -170,6 +171,7 @@ public abstract class UITweener : MonoBehaviour
         comp.style = Style.Once;
         comp.eventReceiver = null;
         comp.callWhenFinished = null;
+        comp.onFinished.Clear();
         comp.enabled = true;
         return comp;
     }
