@@ -108,4 +108,27 @@ public class FeatureArtifactTests
         Assert.False(panel.isUIActive);
         Assert.NotNull(panel.GetComponentInChildren<UIEquipEnhanceSuccessTips>(true));
     }
+
+    // Job: an artifact's inheritance preview sends the inheritance, and its reply shows the
+    // success tip.
+    [Fact]
+    public void TheInheritanceReplyShowsTheSuccessTip()
+    {
+        ServerReplies.Start();
+        ArtifactDataInfo from = new ArtifactDataInfo { artifactBagInfo = Artifact(704, 61, 3, 0) };
+        ArtifactDataInfo to = new ArtifactDataInfo { artifactBagInfo = Artifact(705, 61, 3, 0) };
+        UIArtifactInheritancePreview panel = FeatureHeroTests.Open<UIArtifactInheritancePreview>(UIPanelDefine.ArtifactInheritancePreview, from, to, 0);
+        try
+        {
+            panel.OnClickInheritance();
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Transmit_Artifact), NetMessageType.GC_Transmit_Artifact, new GC_Transmit_Artifact_Msg().Write);
+
+            Assert.NotNull(panel.GetComponentInChildren<UIEquipEnhanceSuccessTips>(true));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArtifactInheritancePreview);
+            ArtifactDataCenter.isInheritance = false;
+        }
+    }
 }
