@@ -545,4 +545,33 @@ public class FeatureActivityTests
         detail.activityItemBeanList.Add(milestone);
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
     }
+
+    // Job: the hero gift panel's boxes take the gift reply's boxes; a tap on a box shows its rewards.
+    [Fact]
+    public void ATapOnAHeroGiftBoxShowsItsRewards()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        HeroGiftUIPanel panel = FeatureHeroTests.Open<HeroGiftUIPanel>(UIPanelDefine.HeroGiftUIPanel);
+        GC_Show_Hero_Gift_Data_Msg gifts = new GC_Show_Hero_Gift_Data_Msg { lastTime = 60000 };
+        for (int id = 1; id <= 6; id++)
+        {
+            HeroGiftBean gift = new HeroGiftBean { id = id };
+            gift.rewardList.Add(new RewardData { rewardId = 1, rewardKind = (int)EItemType.Silver, rewardCount = 100 * id });
+            gifts.list.Add(gift);
+        }
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Hero_Gift_Data), NetMessageType.GC_Show_Hero_Gift_Data, gifts.Write);
+        try
+        {
+            panel.heroGiftBoxCtrlList[1].HeroGiftClick();
+
+            HeroGiftAwardPanel award = (HeroGiftAwardPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.HeroGiftBoxPanel);
+            Assert.Equal("200", Assert.Single(award.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroGiftBoxPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroGiftUIPanel);
+        }
+    }
 }

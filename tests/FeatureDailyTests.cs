@@ -96,4 +96,29 @@ public class FeatureDailyTests
         Assert.Equal("1/3", panel.progressText.text);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.EliteCopyPanel);
     }
+
+    // Job: a daily instance's sweep reply (a fast war end of a daily wave) opens the sweep result
+    // panel, which shows the run's row with its rewards.
+    [Fact]
+    public void TheSweepReplyShowsTheRunsRowWithItsRewards()
+    {
+        ServerReplies.Start();
+        WarDailyCGMessage.CG_WarDaily_Sweeps(25, 1, true);
+        GC_War_End_Msg end = new GC_War_End_Msg { waveId = 1000025, isFast = 1, win = 1, num = 1 };
+        RewardsInfo rewards = new RewardsInfo();
+        rewards.rewardDataList.Add(new RewardData { rewardId = 1, rewardKind = (int)EItemType.Silver, rewardCount = 100 });
+        end.RewardsList.Add(rewards);
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_WarDaily_Sweeps), NetMessageType.GC_War_End, end.Write);
+
+        UIDailySaoDangResultPanel panel = (UIDailySaoDangResultPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.DailySaoDangResultPanel);
+        try
+        {
+            UIDailySaoDangResultItem row = Assert.Single(panel.saodangGrid.GetComponentsInChildren<UIDailySaoDangResultItem>());
+            Assert.Equal("100", Assert.Single(row.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.DailySaoDangResultPanel);
+        }
+    }
 }

@@ -91,4 +91,28 @@ public class FeatureRechargeTests
             ServerReplies.Table<LevelRecommendTemplateVODataCenter>();
         }
     }
+
+    // Job: the first recharge panel shows the first recharge gift's contents.
+    [Fact]
+    public void TheFirstRechargePanelShowsTheGiftsContents()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        int oldGift = StaticDataCenter.GetConstVO().firstRecharge;
+        StaticDataCenter.GetConstVO().firstRecharge = 9001;
+        ServerReplies.Table<ItemTemplateVODataCenter>(new ItemTemplateVO { itmeID = 9001, useID = 31 });
+        ServerReplies.Table<giftTemplateVODataCenter>(new giftTemplateVO { giftID = 31, itmeType1 = (int)EItemType.Silver, itmeID1 = 1, number1 = 500 });
+        try
+        {
+            UIFirstRechargePanel panel = FeatureHeroTests.Open<UIFirstRechargePanel>(UIPanelDefine.UIFirstRechargePanel);
+            Assert.Equal("500", Assert.Single(panel.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIFirstRechargePanel, true);
+            StaticDataCenter.GetConstVO().firstRecharge = oldGift;
+            ServerReplies.Table<ItemTemplateVODataCenter>();
+            ServerReplies.Table<giftTemplateVODataCenter>();
+        }
+    }
 }

@@ -56,6 +56,37 @@ public class FeatureTaskTests
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIDailyTaskPanel);
     }
 
+    // Job: a tap on a daily task box shows the box's rewards, with the claim button for a box
+    // whose points are reached.
+    [Fact]
+    public void ATapOnADailyTaskBoxShowsItsRewards()
+    {
+        ServerReplies.Start();
+        DailyTaskDatacenter.RemoveAllData();
+        LoadRole(20);
+        ServerReplies.Table<dailytaskTemplateVODataCenter>();
+        ServerReplies.Table<dailyrewardTemplateVODataCenter>();
+        ServerReplies.Table<dailychestTemplateVODataCenter>(
+            new dailychestTemplateVO { id = 1, code = 30, type1 = (int)EItemType.Silver, id1 = 1, num1 = 800 }, new dailychestTemplateVO { id = 2, code = 60 },
+            new dailychestTemplateVO { id = 3, code = 90 }, new dailychestTemplateVO { id = 4, code = 120 });
+        UIDailyTaskPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIDailyTaskPanel) as UIDailyTaskPanel;
+        GC_DailyTask_List_Msg reply = new GC_DailyTask_List_Msg { integral = 40, boxids = "" };
+        ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.CLIENT_OPEN_PANLE), (short)P_GC_MessageID.GC_DAILYTASK_LIST, reply.Write);
+        try
+        {
+            panel.taskBoxList[0].OnBoxClick();
+
+            UIDailyTaskBoxAwardPanel award = (UIDailyTaskBoxAwardPanel)UIPanelManagerLocal.instance.TryGetPanel(UIPanelDefine.DailyTaskBoxAwardPanel);
+            Assert.Equal("800", Assert.Single(award.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+            Assert.True(award.btnGetAward.gameObject.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.DailyTaskBoxAwardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIDailyTaskPanel);
+        }
+    }
+
     // The city asks for the sign-in state on entering; the reply is what the sign-in panel's 7-day
     // page shows: signed days, today's sign button, tomorrow's mark.
     [Fact]
