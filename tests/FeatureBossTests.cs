@@ -36,6 +36,37 @@ public class FeatureBossTests
         Assert.True(panel.gameObject.activeSelf);
     }
 
+    // Job: the world boss panel's reward button opens its reward page, one row a rank band from the
+    // reward table, each row showing the band's rewards.
+    [Fact]
+    public void WorldBossRewardPageListsTheRewardsOfEachRankBand()
+    {
+        ServerReplies.Start();
+        WorldBossDataCenter.RemoveAllData();
+        ServerReplies.Table<WorldBossTemplateVODataCenter>(new WorldBossTemplateVO { ID = 7, bossLv = 45, bossNameId = "Boss_7", hp = 10000 });
+        ServerReplies.Table<WorldBossRewardTemplateVODataCenter>(
+            new WorldBossRewardTemplateVO { ID = 1, topLimit = 1, lowerLimit = 1, itemType1 = 2, itemNum1 = 500 },
+            new WorldBossRewardTemplateVO { ID = 4, topLimit = 4, lowerLimit = 10, itemType1 = 2, itemNum1 = 100, itemType2 = 2, itemNum2 = 7 });
+        WorldBossUIPanel panel = (WorldBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.WorldBossUIPanel);
+        try
+        {
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_CrrBoss), NetMessageType.GC_Get_CrrBoss, new GC_Get_CrrBoss_Msg { code = 7, openBossBattle = 1 }.Write);
+
+            panel.OnHarmRankBtnClicked();
+
+            Assert.True(panel.awardPanel.gameObject.activeSelf);
+            List<GameObject> rows = panel.awardPanel.gridAward.itemObjList;
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("500", Assert.Single(rows[0].GetComponent<WorldBossAwardItemCtrl>().awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+            Assert.Equal(new[] { "100", "7" }, rows[1].GetComponent<WorldBossAwardItemCtrl>().awardGrid.listAwardCtrl.ConvertAll(a => a.IconCtrl.lblNumber.text));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.WorldBossUIPanel);
+            ServerReplies.Table<WorldBossRewardTemplateVODataCenter>();
+        }
+    }
+
     static int[] TabCodes(WorldBossUIPanel panel)
     {
         List<int> codes = new List<int>();

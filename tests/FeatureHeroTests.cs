@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -238,6 +239,37 @@ public class FeatureHeroTests
         {
             constant.resolveHeroStar = star;
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRetrievePanel);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
+
+    // Job: the awakening's material picker lists the owned heroes of the grade asked for, each row
+    // showing its hero and ticked when the hero is already picked.
+    [Fact]
+    public void TheAwakeningMaterialPickerListsTheHeroesOfTheGrade()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<formulaTemplateVODataCenter>();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 103, nameType = "hero_103", star = 3 },
+            new HeroTemplateVO { heroID = 104, nameType = "hero_104", star = 4 });
+        HeroListReply(new HeroAttributeBean { key = 5003, heroId = 103, lv = 6, fightPower = 420, finishFateIds = "" },
+            new HeroAttributeBean { key = 5004, heroId = 104, lv = 1, finishFateIds = "" });
+        try
+        {
+            List<RewardItemData> picked = new List<RewardItemData> { new RewardItemData { rewardId = 103, rewardKind = 11 } };
+            UIAwakeChoosePanel panel = Open<UIAwakeChoosePanel>(UIPanelDefine.UIAwakeChoosePanel, 3, picked, 1, new List<int>());
+
+            UIAwakeChooseHeroItemCtrl row = Assert.Single(panel.heroListGrid.itemObjList).GetComponent<UIAwakeChooseHeroItemCtrl>();
+            Assert.Equal("LV.6", row.labelLevel.text);
+            Assert.Equal("420", row.powerValue.text);
+            Assert.True(row.checkToggle.value);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIAwakeChoosePanel);
             HeroDataCenter.Clear();
             ServerReplies.Table<HeroTemplateVODataCenter>();
         }

@@ -245,6 +245,32 @@ public class FeaturePvpTests
         Assert.Equal("Bronze", panel.lmMainPage.lblDanName1.text);
     }
 
+    // Job: the tier-up notice shows the jump rewards of the tier reached beside those of the next.
+    [Fact]
+    public void LadderTierUpNoticeShowsTheJumpRewardsOfTheTierAndTheNext()
+    {
+        UILabberMatchPanel panel = LadderPanel();
+        const string goHigher = "City/UILadderMatchPanel_GoHigher";
+        UIPanelManagerLocal.instance.ClosePanel(goHigher, true);
+        ServerReplies.Table<RankRewardTemplateVODataCenter>(
+            new RankRewardTemplateVO { ladderRewardID = 1, rewardType = (int)EmLadderMatchRewardType.JumpDanReward, rewardConditions = 2, rewardType1 = 2, rewardNum1 = 30 },
+            new RankRewardTemplateVO { ladderRewardID = 2, rewardType = (int)EmLadderMatchRewardType.JumpDanReward, rewardConditions = 1, rewardType1 = 2, rewardNum1 = 50 });
+        try
+        {
+            OpenLadder(100);
+            OpenLadder(300);
+
+            UILadderMatchPageDanUpAndNewOpen notice = (UILadderMatchPageDanUpAndNewOpen)UIPanelManagerLocal.instance.TryGetPanel(goHigher);
+            Assert.Equal("30", Assert.Single(notice.curDanAwards.listAwardCtrl).IconCtrl.lblNumber.text);
+            Assert.Equal("50", Assert.Single(notice.nextDanAwards.listAwardCtrl).IconCtrl.lblNumber.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(goHigher);
+            ServerReplies.Table<RankRewardTemplateVODataCenter>();
+        }
+    }
+
     // Job (Main.StartPvpBattleScene, LevelManagerPVP, PvpActorAI, PvpPetAI): a fight the game
     // starts and the loader sets up, one hero a side and a god beast on the left: after the start
     // screen both heroes run to their places, the god beast plays its birth and, when that ends,

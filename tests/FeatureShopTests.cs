@@ -137,4 +137,31 @@ public class FeatureShopTests
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UITotalShop);
         Assert.False(tab.gameObject.activeSelf);
     }
+
+    // Job: the gold panel asks for its claims on opening; the reply greys the paid claim that has
+    // no uses left and keeps the free and the other paid claim usable.
+    [Fact]
+    public void TheGoldPanelsReplyGreysTheClaimWithNoUsesLeft()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 20, getGold1 = 100, getGold2 = 200, getGold3 = 300 });
+        UIGoldMetallurgyPanel panel = FeatureHeroTests.Open<UIGoldMetallurgyPanel>(UIPanelDefine.SystemGoldMetallurgyPanel);
+        try
+        {
+            GC_Show_Goldmetallurgy_Msg reply = new GC_Show_Goldmetallurgy_Msg { surplusTime = 0, domondTimes2 = 1, domondTimes3 = 0 };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Goldmetallurgy), NetMessageType.GC_Show_Goldmetallurgy, reply.Write);
+
+            Assert.True(panel.uiContents.activeSelf);
+            Assert.False(panel.freeGoldBtn.GetComponent<UISprite>().gray);
+            Assert.False(panel.diamondGoldBtn1.GetComponent<UISprite>().gray);
+            Assert.True(panel.diamondGoldBtn2.GetComponent<UISprite>().gray);
+            Assert.False(panel.diamondGoldBtn2.enabled);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.SystemGoldMetallurgyPanel);
+        }
+    }
 }
