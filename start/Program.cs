@@ -30,14 +30,14 @@ namespace GameStart
             return go;
         }
 
-        /// <summary>Runs frames at about 30 a second until the frame count or the seconds are reached, or until done returns true.</summary>
+        /// <summary>Runs frames at about 30 a second until the frame count or the seconds are reached, the game quits, or done returns true.</summary>
         public static void Run(int frames, double seconds, Func<bool> done)
         {
             Stopwatch clock = Stopwatch.StartNew();
             for (int i = 0; i < frames && clock.Elapsed.TotalSeconds < seconds; i++)
             {
                 PlayerLoop.RunFrame();
-                if (done != null && done()) return;
+                if (Application.quitRequested || (done != null && done())) return;
                 Thread.Sleep(33);
             }
         }

@@ -119,11 +119,13 @@ namespace UnityEngine
         /// <summary>Set once the game asked to quit; the start program stops its loop on it.</summary>
         public static bool quitRequested { get; private set; }
 
+        /// <summary>The engine writes the preferences to disk as it quits.</summary>
         public static void Quit()
         {
             if (quitRequested) return;
             quitRequested = true;
             Engine.SendToAll("OnApplicationQuit", null);
+            PlayerPrefs.Save();
         }
     }
 }

@@ -11,13 +11,16 @@ namespace UnityEngine
         static float fixedAccumulator;
 
         /// <summary>Advances one frame by the real time passed since the previous frame (at most
-        /// Time.maximumDeltaTime, as the engine clamps a long frame).</summary>
+        /// Time.maximumDeltaTime, as the engine clamps a long frame; realtimeSinceStartup still
+        /// counts all of it).</summary>
         public static void RunFrame()
         {
             double now = clock.Elapsed.TotalSeconds;
             float dt = (float)(now - lastFrameSeconds);
             lastFrameSeconds = now;
-            RunFrame(System.Math.Min(dt, Time.maximumDeltaTime));
+            float frame = System.Math.Min(dt, Time.maximumDeltaTime);
+            if (dt > frame) Time.realtimeSinceStartup += dt - frame;
+            RunFrame(frame);
         }
 
         /// <summary>Advances one frame of exactly deltaTime seconds (unscaled): Start for new scripts, FixedUpdate,
