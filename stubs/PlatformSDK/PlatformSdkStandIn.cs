@@ -5,7 +5,8 @@
 // Settings (environment): PLATFORM_TYPE (default 0, no platform: the game's own account login),
 // PLATFORM_SDK_USER_ID / PLATFORM_SDK_TOKEN (the signed-in user), PLATFORM_SDK_CALLBACK_OBJECT
 // (name of the GameObject holding the *CallbackMessage components, default "Main").
-// Payment answers unpaid (cancelled) unless a test's own call sets PayAnswersPaid.
+// Payment answers unpaid (cancelled) unless a test's own call sets PayAnswersPaid; a share answers
+// cancelled, so no share task is reported done for a share that never happened.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -61,7 +62,7 @@ public static class PlatformSdkStandIn
             case "YiJieGameSdk": return YiJie(method);
             case "MinoLorGameSdk": return MinoLor(method);
             case "WeiXinUtil":
-                if (method.StartsWith("Send")) Send("WeiXinUtil", "OnShareResult", "0");
+                if (method.StartsWith("Send")) Send("WeiXinUtil", "OnShareResult", "-2");
                 return null;
         }
         // analytics (ReyunUtil, GallenexOpService, ...) and the rest: recorded, done.

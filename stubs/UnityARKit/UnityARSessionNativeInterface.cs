@@ -30,8 +30,6 @@ namespace UnityEngine.XR.iOS
         public static bool UnityIsArkitSupported() { return false; }
 
         public List<ARHitTestResult> HitTest(ARPoint point, ARHitTestResultType types) { return new List<ARHitTestResult>(); }
-
-        internal static void RaiseAnchorAdded(ARPlaneAnchor anchor) { ARAnchorAddedEvent?.Invoke(anchor); }
     }
 
     public static class UnityARMatrixOps
