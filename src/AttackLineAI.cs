@@ -3,11 +3,11 @@ using System.Collections.Generic;
 
 /// <summary>
 /// A projectile flying straight; a multi-shot's bullet (no target) flies along the attacker's
-/// facing turned by its angle. A normal attack follows its target and hurts it on arrival. A penetrating or
-/// multi-shot skill shot hurts the enemies it passes within its radius: a penetrating shot every
-/// one of them up to the skill's target count, a multi-shot only the first, where it stops; a
-/// shot that met nobody hurts its target at the end. Any other skill shot hurts nobody: its skill
-/// does once the shot has stopped.
+/// facing turned by its angle. A normal attack follows its target and hurts it on arrival. A
+/// penetrating or multi-shot skill shot hurts the enemies it passes within its radius: a
+/// penetrating shot every one of them up to the skill's target count, a multi-shot only the
+/// first, where it stops; a shot that met nobody hurts its target at the end. Any other skill
+/// shot hurts nobody: its skill does once the shot has stopped.
 /// </summary>
 public class AttackLineAI : AttackAIBase
 {

@@ -6,10 +6,10 @@ using UnityEngine;
 /// StartLoad (another scene: the scene bundle is loaded), FastLoad (a state on the scene already
 /// loaded, e.g. the city's arena) or FastSwitch (login and city, which share the "City" scene).
 /// Each creates the level manager of the new state and drops the old one (DestroyLevelManager keeps
-/// a manager the two states share) before a new scene's bundle loads, then lists its marks, has the manager set up the level and
-/// load its files, monsters and line-up heroes, starts the level, waits until it reports
-/// StartLevelOver, then opens the panel Main.SetChangeScenePanel left pending. Only one load runs
-/// at a time: a second call while loading is refused.
+/// a manager the two states share) before a new scene's bundle loads, then lists its marks, has
+/// the manager set up the level and load its files, monsters and line-up heroes, starts the level,
+/// waits until it reports StartLevelOver, then opens the panel Main.SetChangeScenePanel left
+/// pending. Only one load runs at a time: a second call while loading is refused.
 /// </summary>
 public class LoadingManager : MonoBehaviour
 {
