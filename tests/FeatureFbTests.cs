@@ -311,4 +311,36 @@ public class FeatureFbTests
             ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
+
+    // Job: the level panel opened on an elite wave shows its chapter's three star reward boxes.
+    [Fact]
+    public void TheEliteLevelPanelShowsItsChaptersStarRewardBoxes()
+    {
+        StartWithRole();
+        DynamicDataCenter.RemoveAllData();
+        RoleDataCenter.roleInfoData.roleWarBean.maxWaveEssence = 10151;
+        if (AssetBundleLoader.GetInstance() == null)
+        {
+            new GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
+        }
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10151, levelID = 101, isXtreme = EnumCollection.XTREME_ELITE, spoils = "" });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 101 });
+        ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1, levelType = 1, levelID = 101, chapterGiftSet1 = 3, chapterGiftSet2 = 6, chapterGiftSet3 = 9 },
+            new BattleChapterTemplateVO { ID = 2, levelType = 2, levelID = 1 });
+        ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
+        try
+        {
+            UIFbLevelPanel panel = FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10151);
+            GC_War_Info_Msg level = new GC_War_Info_Msg { LevelId = 101 };
+            level.WaveInfoList.Add(new WaveInfo { waveId = 10151, star = 3, num = 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_War_Info), NetMessageType.GC_War_Info, level.Write);
+
+            Assert.True(UIFbLevelPanel.isElite);
+            Assert.Equal(new[] { "3", "6", "9" }, System.Array.ConvertAll(panel.awardBoxItems, b => b.lblStarNumber.text));
+        }
+        finally
+        {
+            CloseLevelPanels();
+        }
+    }
 }

@@ -310,4 +310,28 @@ public class FeatureHeroTests
             ServerReplies.Table<EquipTemplateVODataCenter>();
         }
     }
+
+    // Job: a hero's attribute panel (opened from the handbook, recruit preview, etc.) shows its
+    // portrait's star and its skills.
+    [Fact]
+    public void TheHeroAttributePanelShowsTheHerosStarAndSkills()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 3, nameType = "hero_3", star = 4 });
+        ServerReplies.Table<HeroSkillTemplateVODataCenter>(new HeroSkillTemplateVO { heroID = 3, skill1 = 71 });
+        ServerReplies.Table<SkillTemplateVODataCenter>(new SkillTemplateVO { skillId = 71 });
+        try
+        {
+            HeroAttributePanel panel = (HeroAttributePanel)UIPanelManagerGlobal.instance.OpenPanel("Global/HeroAttributePanel", 1, 3);
+
+            Assert.Equal("herostar_04", panel.portrait.heroStar.stars[0].GetComponent<UISprite>().spriteName);
+            Assert.Equal(new[] { true, false, false }, panel.heroPVESkillList.ConvertAll(s => s.gameObject.activeSelf));
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel("Global/HeroAttributePanel", true);
+            ServerReplies.Table<SkillTemplateVODataCenter>();
+            ServerReplies.Table<HeroSkillTemplateVODataCenter>();
+        }
+    }
 }

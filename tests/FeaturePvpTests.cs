@@ -271,6 +271,30 @@ public class FeaturePvpTests
         }
     }
 
+    // Job (LevelManagerPVP opens the start screen): each side's portraits show their heroes' stars.
+    [Fact]
+    public void ThePvpStartScreenShowsEachHerosStars()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 3, nameType = "hero_3" });
+        PvpDataCenter.leftInfo = new PvpPlayerInfo { name = "Al", godBeast = new RolePet() };
+        PvpDataCenter.leftInfo.heroBeanList.Add(new HeroBean { heroKey = 11, heroId = 3, traitLv = 2 });
+        PvpDataCenter.rightInfo = new PvpPlayerInfo { name = "Bo", godBeast = new RolePet() };
+        PvpDataCenter.rightInfo.heroBeanList.Add(new HeroBean { heroKey = 91, heroId = 3, traitLv = 4 });
+        PvpPanelStart start = (PvpPanelStart)UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.PvpPanelStart);
+        try
+        {
+            PlayerLoop.RunFrame(0.01f);
+
+            Assert.Equal("herostar_02", start.leftInfo.heroCtrls[0].heroStar.stars[0].GetComponent<UISprite>().spriteName);
+            Assert.Equal("herostar_04", start.rightInfo.heroCtrls[0].heroStar.stars[0].GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.PvpPanelStart, true);
+        }
+    }
+
     // Job (Main.StartPvpBattleScene, LevelManagerPVP, PvpActorAI, PvpPetAI): a fight the game
     // starts and the loader sets up, one hero a side and a god beast on the left: after the start
     // screen both heroes run to their places, the god beast plays its birth and, when that ends,
