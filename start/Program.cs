@@ -44,7 +44,8 @@ namespace GameStart
 
         /// <summary>
         /// The player on the login screens (--login NAME PASSWORD): types the account and password
-        /// on the login panel and taps login, then taps the logged-in screen to enter the game.
+        /// on the login panel and taps login, then, a second after the logged-in screen shows (the
+        /// login's announcement opens over it by then), taps it to enter the game.
         /// With a platform's settings the platform's SDK signs in and the login panel does not
         /// open: only the logged-in screen is tapped.
         /// Returns the check for the run's end: in the main city, its load done.
@@ -52,6 +53,7 @@ namespace GameStart
         public static Func<bool> Player(string name, string password)
         {
             bool typed = false, entered = false;
+            float shown = -1f;
             return () =>
             {
                 UINormalLoginpanel panel = UINormalLoginpanel.UiPhone;
@@ -65,8 +67,12 @@ namespace GameStart
                 else if (!entered && LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS
                     && UIPanelManagerLocal.instance.IsPanelOpen("Login/UILoginServerPanel"))
                 {
-                    UIPanelManagerLocal.instance.GetPanelCtrl<UILoginServerPanel>("Login/UILoginServerPanel").EnterGame();
-                    entered = true;
+                    if (shown < 0f) shown = Time.unscaledTime;
+                    if (Time.unscaledTime - shown >= 1f)
+                    {
+                        UIPanelManagerLocal.instance.GetPanelCtrl<UILoginServerPanel>("Login/UILoginServerPanel").EnterGame();
+                        entered = true;
+                    }
                 }
                 return global::Main.curState == GameState.GS_CITY && !LoadingManager.IsLoading();
             };
@@ -75,8 +81,8 @@ namespace GameStart
         /// <summary>
         /// start [--frames N] [--seconds S] [--server [--port P]] [--login NAME PASSWORD]: N frames
         /// (default 900) or S seconds (default 60), whichever ends first; --server also runs the
-        /// game server stand-in, on the port of its setting; --login logs in as NAME and enters
-        /// the main city, where the run ends.
+        /// game server stand-in, on the port and notices of its settings; --login logs in as NAME
+        /// and enters the main city, where the run ends.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -87,6 +93,7 @@ namespace GameStart
             {
                 server = new GameServer();
                 server.Log += Console.WriteLine;
+                server.NoticeFile = GameServer.NoticeSetting(args);
                 server.Start(GameServer.PortSetting(args));
                 Console.WriteLine("Game server stand-in on http://127.0.0.1:" + server.Port + "/");
             }

@@ -126,6 +126,45 @@ public class StartTests
         }
     }
 
+    /// <summary>The login centre serves its operator's notice file: the login opens the
+    /// announcement with its notices, highest index first.</summary>
+    [Fact]
+    public void ALoginOpensTheAnnouncementWithTheOperatorsNotices()
+    {
+        string oldStreaming = Application.streamingAssetsPath;
+        string oldPersistent = Application.persistentDataPath;
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
+        GameServer server = new GameServer();
+        GameObject main = null;
+        int port = FreePort();
+        server.NoticeFile = Path.GetTempFileName();
+        File.WriteAllText(server.NoticeFile, "Notice_Old&Text_Old&1|Notice_New&Text_New&2");
+        server.Start(port);
+        try
+        {
+            UseShippedAssets(port);
+            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
+            Host.Run(3000, 60, () => UINormalLoginpanel.UiPhone != null && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+            UINormalLoginpanel.UiPhone.popupListAccount.inputAccount.value = "reader";
+            UINormalLoginpanel.UiPhone.inputPassword.value = "secret";
+            UINormalLoginpanel.UiPhone.OnLoginClicked();
+            Host.Run(600, 20, () => UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.Announcement));
+            Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.Announcement));
+            UIAnnouncementPanel panel = UIPanelManagerGlobal.instance.GetPanelCtrl<UIAnnouncementPanel>(UIPanelDefine.Announcement);
+            Assert.Equal(new[] { "Notice_New", "Notice_Old" }, panel.contentList.itemList.ConvertAll(i => ((UIAnnouncementItem)i).titleLabel.text).ToArray());
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.Announcement, true);
+            GameSettingData.AnnouncementSave = null;
+            CloseGame(main, oldGuide);
+            server.Stop();
+            File.Delete(server.NoticeFile);
+            Application.streamingAssetsPath = oldStreaming;
+            Application.persistentDataPath = oldPersistent;
+        }
+    }
+
     /// <summary>The shipped StreamingAssets copied to a new folder, its Setting.txt naming the
     /// server stand-in on the port, and that folder's "persistent" as the persistent folder.</summary>
     internal static void UseShippedAssets(int port)

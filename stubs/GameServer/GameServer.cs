@@ -1,7 +1,8 @@
 // Stand-in for the game's server side, which is not rebuilt: the account/login centre (the .py
 // pages of Config.cs and the server-info page the shipped Setting.txt names) and the game server
 // (checkLogin and the /hr message endpoint NetService posts to), over plain HTTP on 127.0.0.1.
-// The platform SDKs' sign-in pages take the SDK's user id; the order page hands out order numbers.
+// The platform SDKs' sign-in pages take the SDK's user id; the order page hands out order numbers;
+// the notice page serves the operator's notice file.
 // Replies use the formats the client's parsers read (DownloadManager.SetServerInfos,
 // LevelManagerLogin's handlers, NetService.ReceiveMsgFromServer) and the game's own message
 // classes, MsgWriter/MsgReader and DataHelper. Accounts live in memory only.
@@ -39,6 +40,9 @@ namespace GameServerStandIn
 
         public int Port { get; private set; }
 
+        /// <summary>The operator's notice file, whose text the notice page serves; null: no notices.</summary>
+        public string NoticeFile { get; set; }
+
         /// <summary>Text of each request served, for the log.</summary>
         public event Action<string> Log;
 
@@ -70,10 +74,19 @@ namespace GameServerStandIn
             return int.TryParse(value, out port) ? port : DefaultPort;
         }
 
+        /// <summary>The notice file from "--notices FILE", else the GAME_SERVER_NOTICES environment setting, else null.</summary>
+        public static string NoticeSetting(string[] args)
+        {
+            int i = Array.IndexOf(args, "--notices");
+            string value = i >= 0 && i + 1 < args.Length ? args[i + 1] : Environment.GetEnvironmentVariable("GAME_SERVER_NOTICES");
+            return string.IsNullOrEmpty(value) ? null : value;
+        }
+
         public static void Main(string[] args)
         {
             GameServer server = new GameServer();
             server.Log += Console.WriteLine;
+            server.NoticeFile = NoticeSetting(args);
             server.Start(PortSetting(args));
             Console.WriteLine("Game server stand-in on http://127.0.0.1:" + server.Port + "/ (Ctrl+C stops it)");
             using (ManualResetEvent stop = new ManualResetEvent(false))
@@ -157,6 +170,9 @@ namespace GameServerStandIn
                     return Register(q["userName"], q["passWord"], q["confirmPassWord"]);
                 case "newQuickerData.py":
                     return Success(NewAccount("Guest" + nextId, string.Empty));
+                case "clientNotice.py":
+                    // The notices as the operator wrote them: title&text&index&type&picture, '|' between notices.
+                    return NoticeFile == null ? null : File.ReadAllText(NoticeFile).Trim();
                 case "checkLogin":
                     return CheckLogin(q["uid"], q["usercode"], response);
                 case "activeIDFA.py":
