@@ -52,6 +52,33 @@ public class FeatureHeroTests
         Assert.Equal("900", first.powerValue.text);
     }
 
+    // Job: a hero list longer than its rows scrolls: a swipe on the list brings up the last hero's
+    // row, and a tap on that row opens that hero's info panel, as a tap on the first row does.
+    [Fact]
+    public void ASwipeOnTheHeroListShowsTheLastHeroWhoseTapOpensIt()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101", star = 3 });
+        HeroAttributeBean[] heroes = new HeroAttributeBean[8];
+        for (int i = 0; i < heroes.Length; i++)
+            heroes[i] = new HeroAttributeBean { key = 5001 + i, heroId = 101, lv = 1, fightPower = 900 - 100 * i, finishFateIds = "" };
+        LevelUpAnsweredWith(heroes);
+        UIHeroPanel panel = Open<UIHeroPanel>(UIPanelDefine.HeroPanel);
+        long lastKey = HeroDataCenter.GetHeroData()[7].heroServerData.key;
+        Assert.True(panel.heroListGrid.itemObjList.Count < 8);
+
+        UICamera.Drag(panel.heroListGrid.gameObject, new Vector2(0, 2000));
+        PlayerLoop.RunFrame(1f);
+        GameObject row = panel.heroListGrid.itemObjList.Find(o => o.GetComponent<HeroListItemCtrl>().data.heroServerData.key == lastKey);
+        Assert.NotNull(row);
+        UICamera.Click(row);
+
+        Assert.Equal(lastKey, UIHeroInfoPanel.instance.GetCurHeroKey());
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroInfoPanel);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.HeroPanel);
+    }
+
     // Job: the creation array (the hero panel's handbook button) opens on the catalogue; its
     // compound tab lists the recipes and turns their red points on.
     [Fact]
