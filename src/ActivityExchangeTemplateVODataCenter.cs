@@ -108,7 +108,11 @@ public class ActivityExchangeTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     public static void AddTemplateVO(int id, ActivityExchangeTemplateVO dataVO)
     {
-        if (!CheckHasID(id))
+        if (dict == null && instance != null)
+        {
+            instance.Init();
+        }
+        if (dict != null && !CheckHasID(id))
         {
             dict.Add(id, dataVO);
         }
