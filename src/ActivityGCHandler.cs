@@ -160,6 +160,10 @@ public class ActivityGCHandler
 		// The reward shown comes from the local template for msg.charge, not from the message. A
 		// missing template makes templateVO null here.
 		DayRechargeTemplateVO templateVO = DayRechargeTemplateVODataCenter.GetTemplateVO(msg.charge, true);
+		if (templateVO == null)
+		{
+			return;
+		}
 		// The reward list is cleared first, so items from an earlier popup are not shown again.
 		CommonRewardPanel.Clear();
 		CommonRewardPanel.AddItem(templateVO.itemType, templateVO.itemId, templateVO.itemNum);
