@@ -108,7 +108,11 @@ public class ActivityTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     public static void AddTemplateVO(int id, ActivityTemplateVO dataVO)
     {
-        if (!CheckHasID(id))
+        if (dict == null && instance != null)
+        {
+            instance.Init();
+        }
+        if (dict != null && !CheckHasID(id))
         {
             dict.Add(id, dataVO);
         }
