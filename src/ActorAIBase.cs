@@ -234,6 +234,7 @@ public class ActorAIBase : MonoBehaviour
 	private static int invisibleLayer;
 	private static int enemyLayer;
 	private static int effectLayer;
+	private int campLayer;
 	
 	public Transform myTransform;
 
@@ -265,6 +266,7 @@ public class ActorAIBase : MonoBehaviour
 		}
 		if(!string.IsNullOrEmpty(artifactResName)) {
 			AssetBundleLoader.RemoveAssetRefCount(artifactResName, true);
+			artifactResName = null;
 		}
 		
 		resObject = null;
@@ -295,6 +297,8 @@ public class ActorAIBase : MonoBehaviour
 	
 	public void SetInvisible(bool invisible) {
 		Transform[] transChildren = gameObject.GetComponentsInChildren<Transform>();
+		if(invisible && gameObject.layer != invisibleLayer)
+			campLayer = gameObject.layer;
 		for(int i=0; i<transChildren.Length; i++) {
 			// The effect layer is left as it is so attached effects stay visible.
 			if(invisible) {
@@ -304,7 +308,7 @@ public class ActorAIBase : MonoBehaviour
 			} else {
 				//当设置为解除隐藏时，将隐藏层改为当前阵营的层
 				if(transChildren[i].gameObject.layer == invisibleLayer)
-					transChildren[i].gameObject.layer = enemyLayer;
+					transChildren[i].gameObject.layer = isCampHero ? campLayer : enemyLayer;
 			}
 		}
 	}
@@ -805,9 +809,9 @@ public class ActorAIBase : MonoBehaviour
 
 			UpdateTurnActor();
 			
-			// skillAI is called without a null check here, although UpdateSkill allows it to be
-			// null.
-			skillAI.CheckAndPlayPassiveTigger(SkillTriggerConditions.AttackTime, (int)sameTargetTimer);
+			// UpdateSkill allows skillAI to be null.
+			if(skillAI != null)
+				skillAI.CheckAndPlayPassiveTigger(SkillTriggerConditions.AttackTime, (int)sameTargetTimer);
 		}
 	}
 	
@@ -1300,9 +1304,9 @@ public class ActorAIBase : MonoBehaviour
 	protected virtual void EnterConfusion() {
 		actorAnim.PlayAni(AniType.PaoBu01, 1);
 		guardPosition = myTransform.position;
-		// The confusion wander target lies on a sphere, so its y may leave the ground plane;
-		// MoveTo moves in 3D.
+		// The confusion wander target keeps the guard height, since MoveTo moves in 3D.
 		nextStepPos = guardPosition + Random.onUnitSphere * CONFUSION_DISTANCE;
+		nextStepPos.y = guardPosition.y;
 		RemoveAttackTarget();
 	}
 	
@@ -1313,6 +1317,7 @@ public class ActorAIBase : MonoBehaviour
 		LookTo(nextStepPos);
 		if(MoveTo(nextStepPos)) {
 			nextStepPos = guardPosition + Random.onUnitSphere * CONFUSION_DISTANCE;
+			nextStepPos.y = guardPosition.y;
 		}
 	}
 	
@@ -1402,7 +1407,7 @@ public class ActorAIBase : MonoBehaviour
 		
 		// When an OnAttack passive plays instead, the cooldown is still charged and attackCasted
 		// is set, so UpdateAttack deals no normal damage this swing.
-		if (skillAI.CheckAndPlayPassiveTigger(SkillTriggerConditions.OnAttack, 0)) {
+		if (skillAI != null && skillAI.CheckAndPlayPassiveTigger(SkillTriggerConditions.OnAttack, 0)) {
 			//播放被动技能就不会触发普通攻击
 			attackCdTimer = actorInfo.attackCd;
 			// The passive may already have changed state through ChangeState; in that case the
@@ -2474,7 +2479,13 @@ public class ActorAIBase : MonoBehaviour
 	}
 
 	public virtual void ReportDie() {
-		// Unlike the other Report methods, this one does not check report for null.
+		if(report == null) {
+			if(reportIsNull) {
+				reportIsNull = false;
+				Debug.LogError (name + " report == null");
+			}
+			return;
+		}
 		report.dieCount++;
 	}
 	
