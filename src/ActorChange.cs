@@ -53,14 +53,14 @@ public class ActorChange : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes the shared material, so every renderer using that material moves its tiles, not only
-    /// this actor's.
+    /// Renderer.material creates a per-renderer material instance, so the tile offset stays on this
+    /// actor.
     /// </summary>
     public void SetMainTexOffset(Vector2 offset)
     {
         if (renders != null)
             foreach (Renderer r in renders)
-                r.sharedMaterial.SetTextureOffset("_MainTex", offset);
+                r.material.SetTextureOffset("_MainTex", offset);
     }
 
     /// <summary>
