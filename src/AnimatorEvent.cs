@@ -10,7 +10,7 @@ public class AnimatorEvent : MonoBehaviour
 
     public void FixedUpdate()
     {
-        float t = Time.fixedTime;
+        float t = Time.fixedDeltaTime;
         // Stops take effect here, at the start of the next step, so the keyList loop below never
         // sees its list change.
         for (int i = 0; i < removeList.Count; i++)
@@ -50,6 +50,11 @@ public class AnimatorEvent : MonoBehaviour
             return;
         }
         animatorTimeDic[animatorKey] = 0;
+        AnimatorEventObj startObj;
+        if (eventObjList.TryGetValue(animatorKey, out startObj) && startObj != null)
+        {
+            startObj.zhengshu = 0;
+        }
         removeList.Remove(animatorKey);
         if (!keyList.Contains(animatorKey))
         {
