@@ -295,7 +295,7 @@ public class ArenaDataCenter
 			myArenaInfo.rank = msg.rank;
 			// Requires arenaInfoList to be non-null, which UpdatePlayerList above guarantees;
 			// removal and re-insertion keeps the player's own entry at its new sorted place.
-			arenaInfoList.Remove( myArenaInfo );
+			arenaInfoList.RemoveAll( info => info.roleKey == myArenaInfo.roleKey );
 			AddArenaInfo( myArenaInfo );
 		}
 
@@ -580,9 +580,9 @@ public class ArenaDataCenter
 	public static bool IsFailureCDing()
 	{
 		// FileTime ticks are 100 ns, so dividing by 10000 gives milliseconds elapsed since
-		// RecruitDataCenter.dataReceiveTime; e.g. a tick gap of 30,000,000 is 3000 ms. loseCdTime
+		// loseCdTimeRecevieTime; e.g. a tick gap of 30,000,000 is 3000 ms. loseCdTime
 		// is compared against that elapsed value, so both must share the same unit.
-		long currentTime = ( System.DateTime.Now.ToFileTime() - RecruitDataCenter.dataReceiveTime ) / 10000L ;
+		long currentTime = ( System.DateTime.Now.ToFileTime() - loseCdTimeRecevieTime ) / 10000L ;
 		long cdTime = loseCdTime - currentTime ; // current time is based on msec .fileTime
 		// Zero or a negative remainder means the cooldown has run out; with loseCdTime at 0 (after
 		// RemoveAllDatas) this is always false once any time has passed.
