@@ -261,10 +261,10 @@ public class AssetBundleLoader : AssetBundlePath
             {
                 Instantiate(res, Vector3.zero, Quaternion.identity);
             }
-            if (callback != null)
-            {
-                callback();
-            }
+        }
+        if (callback != null)
+        {
+            callback();
         }
     }
 
@@ -486,7 +486,10 @@ public class AssetBundleLoader : AssetBundlePath
             {
                 loadingAssetDoneCount++;//记录load过的次数    
                 if (isCancelling)   //预期public静态函数CancelLoadAsset中isCancelling = true;
+                {
+                    isCancelling = false;
                     continue;
+                }
 
                 if (!string.IsNullOrEmpty(www.error))
                 {
@@ -580,7 +583,7 @@ public class AssetBundleLoader : AssetBundlePath
         }
         else
         {
-            LoadFileFailed(loadingAssetInfo.assetName, fileName, "serverMd5中沒有這個資源");
+            LoadFileFailed(loadingAssetInfo != null ? loadingAssetInfo.assetName : fileName, fileName, "serverMd5中沒有這個資源");
         }
 
         return null;
@@ -655,6 +658,10 @@ public class AssetBundleLoader : AssetBundlePath
 
     public IEnumerator LoadMainCityUI(StateChangeCallBack callback)
     {
+        if (battleUIAssetBundle != null)
+        {
+            battleUIAssetBundle.Unload(false);
+        }
         battleUIAssetBundle = null;
         //首先判断文件存储在outPackage还是StreamingAsset 然后拼接它的物理地址
         string filepath = AssetBundlePath.GetStreamingAssetbuddleResourcePath();
@@ -696,6 +703,10 @@ public class AssetBundleLoader : AssetBundlePath
 
     public IEnumerator LoadBattleUI(StateChangeCallBack callback)
     {
+        if (mainCityUIAssetBundle != null)
+        {
+            mainCityUIAssetBundle.Unload(false);
+        }
         mainCityUIAssetBundle = null;
 
         string filepath = AssetBundlePath.GetStreamingAssetbuddleResourcePath();
