@@ -55,14 +55,16 @@ public class AtlasCenter : MonoBehaviour
             Debug.LogError("LoadAtlasFileOver: Error" + atlasName + " to Gameobject failed.");
             return;
         }
-        // Only atlases with queued callbacks are cached; the queue is not cleared, so a later load
-        // reruns earlier callbacks.
+        // Only atlases with queued callbacks are cached; the queue is cleared before its callbacks
+        // run, so each runs once.
         if (waitCallBackImageSet.ContainsKey(atlasName))
         {
             atlasDict[atlasName] = atlasGo;
             UIAtlas atlas = (UIAtlas)atlasDict[atlasName].GetComponent(typeof(UIAtlas));
 
-            foreach (ImageCallBackdata callBackData in waitCallBackImageSet[atlasName])
+            List<ImageCallBackdata> callBacks = waitCallBackImageSet[atlasName];
+            waitCallBackImageSet.Remove(atlasName);
+            foreach (ImageCallBackdata callBackData in callBacks)
             {
                 callBackData.callBack(atlas, callBackData.imageName, callBackData.imageGo);
             }
