@@ -48,6 +48,11 @@ public class AttackArcAI : AttackAIBase
                 posTo = actorTo.transform.position;
             }
             totalDistance = Vector3.Distance(myTransform.position, posTo);
+            if (Vector3.SqrMagnitude(myTransform.position - posTo) < 100)
+            {
+                myTransform.position = posTo;
+                return false;
+            }
                 
         }
 
