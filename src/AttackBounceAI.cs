@@ -92,7 +92,6 @@ public class AttackBounceAI : AttackAIBase
         if (skillType == SkillType.Normal)
         {
             actorTo.CalculateAttackDamage(actorFrom, effectData.GetEffectId());
-            Release();
             effectCount++;
             if (effectCount >= effectCountMax && effectCountMax > 0)
             {
