@@ -235,7 +235,7 @@ public class AwardTurnAnimCtrl : MonoBehaviour
                 break;
             case EmTurnStatus.TurnOver:
                 // 关闭及回调
-                if (awardTurnDataList[curShowIndex].isSelect)
+                if (awardTurnDataList[curShowIndex].isSelect && !awardTurnDataList[curShowIndex].isClose)
                 {
                     isPlayAnim = false;
 
