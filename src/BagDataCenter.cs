@@ -969,9 +969,9 @@ public static class BagDataCenter
         if (equipData.equipBagInfo != null)
         {
             EquipRefineInfo fRInfo = BagDataCenter.GetEquipRefineInfoByKey(equipData.equipBagInfo.key);
-            // GetEquipRefineInfoByKey never returns null, so any equipment with a non-null bag
-            // info counts as trained.
-            if (equipData.equipBagInfo.lv > 0 || fRInfo != null)
+            // GetEquipRefineInfoByKey never returns null, so a stored refine record is checked
+            // by key instead.
+            if (equipData.equipBagInfo.lv > 0 || BagDataCenter.IsEquipRefine(equipData.equipBagInfo.key))
             {
                 return true;
             }
