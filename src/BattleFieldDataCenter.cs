@@ -48,6 +48,8 @@ public class BattleFieldDataCenter
         battleFieldLevelInfoList.Clear();
         normalBattleInfoList.Clear();
         eliteBattleFieldList.Clear();
+        nightmareBattleFieldList.Clear();
+        requiringLevelList.Clear();
         isStartFirstBattle = false;
         eliteWaveGiftList.Clear();
         nightmareWaveGiftList.Clear();
