@@ -337,7 +337,7 @@ public class BattleOperation : MonoBehaviour
 
 	public void LvBtnsFollowMainCam()
 	{
-		foreach (KeyValuePair<int, GameObject > pair in towerLvUpObjDic) {
+		foreach (KeyValuePair<int, GameObject > pair in new List<KeyValuePair<int, GameObject>>(towerLvUpObjDic)) {
 			this.setLvBtnVisable (pair.Key, pair.Value);			
 		}
 	}
@@ -356,8 +356,8 @@ public class BattleOperation : MonoBehaviour
 		{
 		    if (!tower.myHero.IsAlive())
 		    {
-		        // This removes the entry while LvBtnsFollowMainCam may be iterating the
-		        // dictionary, which makes the foreach throw.
+		        // This removes the entry; LvBtnsFollowMainCam iterates a copy of the
+		        // dictionary, so its loop carries on.
 		        SetLvBtn(towerId);
 		        return;
 		    }
