@@ -127,8 +127,11 @@ public class BattleUISkillCtrl : MonoBehaviour
 				{
 					this.isHealSkill = true;
 				}
-				this.castRadius = this.skillAIHero.skill1.skillEffectAI1.skillTargetTemp.castRadius;
-				this.castAngle = this.skillAIHero.skill1.skillEffectAI1.skillTargetTemp.castAngle;
+				if (this.skillAIHero.skill1.skillEffectAI1.skillTargetTemp != null)
+				{
+					this.castRadius = this.skillAIHero.skill1.skillEffectAI1.skillTargetTemp.castRadius;
+					this.castAngle = this.skillAIHero.skill1.skillEffectAI1.skillTargetTemp.castAngle;
+				}
 				// Consume is stored scaled by 10000, so 25000 shows as 2.5.
 				this.labelConstMP.text = (this.skillAIHero.skill1.skillEffectAI1.skillTemp.consume / 10000f).ToString();
 				this.labelConstMP2.text = (this.skillAIHero.skill1.skillEffectAI1.skillTemp.consume / 10000f).ToString();
@@ -238,9 +241,12 @@ public class BattleUISkillCtrl : MonoBehaviour
 		{
 			this.DisableSkill(6, null);
 		}
-		// Runs even after DisableSkill, so full mana is set from mana alone and can override the
-		// false that DisableSkill wrote.
-		this.SetFullMana(LevelManagerBattle.CurrentMana() >= this.skillAIHero.skill1.consumeMana);
+		// Runs only when nothing above disabled the skill, so the false that DisableSkill wrote
+		// is kept.
+		else
+		{
+			this.SetFullMana(LevelManagerBattle.CurrentMana() >= this.skillAIHero.skill1.consumeMana);
+		}
 	}
 	private void SetFullMana(bool isFull)
 	{
