@@ -103,6 +103,7 @@ public class BeginnersGuidePanel : UIPanelCtrlBase
         }
         else
         {
+            countdown = 0;
             ShowGuide(tmpl);
         }
     }
