@@ -88,6 +88,8 @@ public class BuffInfo
 
     private Dictionary<int, EffectData> connectDict;
 
+    private int linkToId = 0;
+
     public float TransportDmg
     {
         set
@@ -235,6 +237,7 @@ public class BuffInfo
 
         // Both link ids go back to 0, meaning unlinked.
         connectFromId = connectToId = 0;
+        linkToId = 0;
     }
 
     /// <summary>
@@ -326,28 +329,28 @@ public class BuffInfo
                 {
                     if (allActors[i].buffManager.HasBuff(BuffType.Connection) > 0)
                     {
-                        // An actor keeps at most one outgoing link. Once it has one, the search
-                        // stops.
-                        if (myActor.buffManager.InConnectingTo()) break;
+                        int targetId = allActors[i].GetInstanceID();
+                        // An actor keeps at most one outgoing link. Once it has one, only its
+                        // partner is checked.
+                        if (myActor.buffManager.InConnectingTo() && targetId != linkToId) continue;
                         // A target that already has an incoming link is skipped, so it never gets
                         // a second one.
-                        if (allActors[i].buffManager.InConnectingFrom()) continue;
+                        if (allActors[i].buffManager.InConnectingFrom() && targetId != linkToId) continue;
 
-                        int targetId = allActors[i].GetInstanceID();
                         if (myId == targetId) continue;
 
                         float dis = Vector3.SqrMagnitude(myActor.myTransform.position - allActors[i].myTransform.position);
                         if (dis > radius * radius)
                         {
-                            // Links are removed under myId here but under the partner's id when
-                            // they are made, so this only breaks an entry that was stored under
-                            // myId.
-                            if (connectDict.ContainsKey(myId))// 超出最大距离判定主动断开
+                            // The outgoing link is stored under the partner's id, so it is
+                            // removed under that id.
+                            if (targetId == linkToId && connectDict.ContainsKey(targetId))// 超出最大距离判定主动断开
                             {
                                 myActor.buffManager.SetConnectingTo(0);
                                 allActors[i].buffManager.SetConnectingFrom(0);
-                                connectDict[myId].BreakConnection();//断开连接
-                                connectDict.Remove(myId);
+                                connectDict[targetId].BreakConnection();//断开连接
+                                connectDict.Remove(targetId);
+                                linkToId = 0;
                             }
                         }
                         else
@@ -384,6 +387,7 @@ public class BuffInfo
                         connectActor.buffManager.SetConnectingFrom(myId);
                         AddConnection(targetId, eConnect);
                         connectActor.buffManager.AddConnection(myId, eConnect);
+                        linkToId = targetId;
                     }
                 }
             }
@@ -398,12 +402,12 @@ public class BuffInfo
     public void CalcBuff()
     {
         // Runs every trigger the buff has left right away, then ends it. The count is reset after
-        // the remaining number is taken, so UpdateBuff sees a fresh timeline.
+        // the remaining number is taken.
         int times = buffTempVO.amount - buffCount;
         buffCount = 0;
         for (int i = 0; i < times; i++)
         {
-            UpdateBuff(0);
+            ProcessBuff();
         }
         // RemoveBuff restores the stats the buff changed and tears down its effects and links.
         RemoveBuff();
@@ -893,7 +897,8 @@ public class BuffInfo
     {
         get
         {
-            // Unlike the setter, this getter has no null guard on buffEffect.
+            // Like the setter, this getter guards against a missing buffEffect.
+            if (buffEffect == null) return false;
             return buffEffect.gameObject.activeSelf;
         }
         set
