@@ -58,6 +58,10 @@ public class BuffManager {
                     }
                 }
             }
+            else
+            {
+                this.buffBindType[(int)buffInfoList[i].EffectBindType] = buffInfoList[i];
+            }
             // curIndex counts steps from the end of the list, not the list index; UpdateBuff
             // returning false means the buff has ended.
             if ( !buffInfoList[i].UpdateBuff( curIndex ) ) {
@@ -98,11 +102,9 @@ public class BuffManager {
     /// <summary>
     /// Only clears the slot entry if this exact buff id owns that slot. The break is required
     /// because removing from a Dictionary while enumerating its keys would throw on the next step.
+    /// The slot is read before the buff ends, since ending it drops the effect that names it.
     /// </summary>
     public void RemoveBuff( BuffInfo bi ) {
-        bi.RemoveBuff();
-        buffCaches.Add( bi );
-        buffInfoList.Remove( bi );
         foreach (int i in this.buffBindType.Keys)
         {
             if (i == (int)bi.EffectBindType && this.buffBindType[i].buffTempVO.buffId == bi.buffTempVO.buffId)
@@ -111,6 +113,9 @@ public class BuffManager {
                 break;
             }
         }
+        bi.RemoveBuff();
+        buffCaches.Add( bi );
+        buffInfoList.Remove( bi );
     }
 
     /*
@@ -176,13 +181,15 @@ public class BuffManager {
 
     public int RemoveBuff( int[] buffId, bool needCount = false) {
         int count = 0;
-        // Removing inside a forward loop shifts the list, so the element right after a removed one
-        // is skipped this pass, and the inner loop keeps comparing against whatever now sits at i.
+        // Removing inside a forward loop shifts the list, so the index steps back after a removal
+        // and the entry that now sits at i is checked on the next pass.
         for ( int i = 0; i < buffInfoList.Count; i++ ) {
             for ( int j = 0; j < buffId.Length; j++ ) {
                 if ( buffInfoList[i].buffTempVO.buffId == buffId[j] ) {
                     RemoveBuff( buffInfoList[i] );
                     count++;
+                    i--;
+                    break;
                 }
             }
         }
@@ -203,6 +210,8 @@ public class BuffManager {
                 {
                     RemoveBuff(buffInfoList[i]);
                     count++;
+                    i--;
+                    break;
                 }
             }
         }
