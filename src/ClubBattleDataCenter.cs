@@ -248,8 +248,7 @@ public class ClubBattleDataCenter : MonoBehaviour
         }
         if (!castleHeroDict.ContainsKey(newInfo.castleId))
         {
-            List<ClubHeroHelpInfo> li = new List<ClubHeroHelpInfo>();
-            castleHeroDict.Add(newInfo.castleId, li);
+            return;
         }
         var list = castleHeroDict[newInfo.castleId];
         // A list created here is never stored in the dictionary, so additions to it are lost.
@@ -259,7 +258,7 @@ public class ClubBattleDataCenter : MonoBehaviour
         }
         for (int i = 0; i < list.Count; ++i)
         {
-            if (newInfo.heroDetailed.fightPower > list[i].heroDetailed.fightPower)
+            if (newInfo.heroDetailed != null && (list[i].heroDetailed == null || newInfo.heroDetailed.fightPower > list[i].heroDetailed.fightPower))
             {
                 list.Insert(i, newInfo);
                 return;
@@ -488,7 +487,8 @@ public class ClubBattleDataCenter : MonoBehaviour
         }
         if (heroHelpInfoDict.ContainsKey(info.rolekey))
         {
-            ChangeCastle(info, heroHelpInfoDict[info.rolekey].castleId);
+            RemoveFromCastle(info.rolekey, heroHelpInfoDict[info.rolekey].castleId);
+            AddToCastle(info);
             heroHelpInfoDict[info.rolekey] = info;
         }
         else
@@ -523,6 +523,7 @@ public class ClubBattleDataCenter : MonoBehaviour
                 ClubHeroHelpInfo newInfo = ClubBattleDataCenter.CreateHeroHelpInfo(info.rolekey);
                 newInfo.castleId = info.castleId;
                 newInfo.isComplete = info.isComplete;
+                AddToCastle(newInfo);
                 ClubBattleDataCenter.RequestHeroInfo(info.rolekey);
             }
         }
