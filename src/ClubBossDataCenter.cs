@@ -118,6 +118,7 @@ public class ClubBossDataCenter
     public static void RecieveClubBoss_RewardList(GC_ClubBoss_Lv_Reward_List_Msg msg)
     {
         clubRewardInfo = msg;
+        instance.canGetRewards.Clear();
         if (msg.fist.Count > 0)//初见
         {
             // Marks the first-kill levels the server reports as claimed.
@@ -136,8 +137,8 @@ public class ClubBossDataCenter
         for (int i = 0, cnt = instance.firstKillRewards.Count; i < cnt; i++)
         {
             ArmyBossRewardData rwData = instance.firstKillRewards[i];
-            // canGetRewards is keyed by level and is never cleared here, so a level already in it
-            // is skipped. This keeps Add from throwing on a repeat message.
+            // canGetRewards is keyed by level and is rebuilt on each message, so a level already in it
+            // is skipped. This keeps Add from throwing on a repeated level.
             if (rwData.rwType != ERewardType.EReward_HadGet && !msg.fist.Contains(rwData.lv) &&
                 !instance.canGetRewards.ContainsKey(rwData.lv))
             {
@@ -157,8 +158,8 @@ public class ClubBossDataCenter
 
         if (msg.repetition.Count > 0)
         {
-            // Goes backwards because entries are removed during the loop. A repeat-kill reward is
-            // dropped while the first-kill reward for the same level is still unclaimed.
+            // Goes backwards over the list. A repeat-kill reward is held as not claimable while
+            // the first-kill reward for the same level is still unclaimed.
             for (int i = instance.reKillRewards.Count - 1; i >= 0; i--)
             {
                 ArmyBossRewardData reData = instance.reKillRewards[i];
@@ -168,7 +169,7 @@ public class ClubBossDataCenter
                 }
                 else if (HasCanGetFirstKillReward(reData.lv))//首刀没领
                 {
-                    instance.reKillRewards.RemoveAt(i);
+                    reData.rwType = ERewardType.EReward_NotCanGet;
                 }
             }
         }
