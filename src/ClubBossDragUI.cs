@@ -294,8 +294,8 @@ public class ClubBossDragUI : MonoBehaviour
             callBack = null;
         }
         isMoveDeath = false;
-        // Neither this method nor Move sets canMove back to true, so dragging stays locked after
-        // this slide.
+        // Dragging is unlocked again once this slide ends.
+        canMove = true;
         StopCoroutine(MoveDeathBoss(callBack));
     }
 }
