@@ -240,8 +240,9 @@ public class ClubDataCenter : MonoBehaviour
     public static void AddClubInfoBean(int page, List<ClubInfoBean> clubInfoLst)
     {
         // Page p fills list slots (p-1)*10 through (p-1)*10+9, with the page size hard-coded as
-        // 10. For example, page 3 starts at index 20.
-        int startIndex = (page - 1) * 10;
+        // 10. For example, page 3 starts at index 20. If earlier pages are missing, the page is
+        // appended at the end of the cached list.
+        int startIndex = Mathf.Min((page - 1) * 10, showClubInfoLst.Count);
         // An empty page beyond the cached range changes nothing and fires no callback.
         if (clubInfoLst.Count == 0 && showClubInfoLst.Count <= startIndex)
         {
