@@ -75,7 +75,8 @@ public class ClubScoreTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubScoreTemplateVO dataVO)
 	{
 		// Adding an existing scoreID is a silent no-op, so loaded rows cannot be replaced.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
