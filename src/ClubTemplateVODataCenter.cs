@@ -74,7 +74,8 @@ public class ClubTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubTemplateVO dataVO)
 	{
 		// A level that is already present is not replaced.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
