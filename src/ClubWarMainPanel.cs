@@ -173,7 +173,7 @@ public class ClubWarMainPanel : UIPanelCtrlBase
             ClubFightGroupClubInfo winnerClubInfo = null;
 
             // The winner is the entry matching msg.clubId; if no entry matches, the SetData call
-            // after this loop gets a null.
+            // after this loop is skipped.
             for (int i = 0; i < msg.groupClubInfo.Count; i++)
             {
                 if (msg.groupClubInfo[i].clubId == msg.clubId)
@@ -183,7 +183,10 @@ public class ClubWarMainPanel : UIPanelCtrlBase
                 }
             }
 
-            winnerNameCtrl.SetData(winnerClubInfo.clubName, winnerClubInfo.lv, winnerClubInfo.memberNum, winnerClubInfo.clubId == ClubDataCenter.clubInfo.id);
+            if (winnerClubInfo != null)
+            {
+                winnerNameCtrl.SetData(winnerClubInfo.clubName, winnerClubInfo.lv, winnerClubInfo.memberNum, winnerClubInfo.clubId == ClubDataCenter.clubInfo.id);
+            }
             // The champion mark appears only when the whole event is over, not after a single
             // round.
             championMark.SetActive(msg.clubFightStatus == 3);
