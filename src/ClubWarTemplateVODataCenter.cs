@@ -75,7 +75,8 @@ public class ClubWarTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubWarTemplateVO dataVO)
 	{
 		// Existing ids are left unchanged, and nothing is added before Init has run.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
