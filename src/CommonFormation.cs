@@ -58,7 +58,7 @@ public class CommonFormation
         PlayerPrefs.SetString(KEY + customModule, sb.ToString());
         // The global highest is only raised here, never lowered; ClearFormation is the one place
         // that resets the static value.
-        if (highestPower < totalPower)
+        if (Math.Max(highestPower, GetFormationPower(string.Empty)) < totalPower)
         {
             highestPower = totalPower;
             PlayerPrefs.SetString(KEY + "highestPower", highestPower.ToString());
@@ -293,7 +293,7 @@ public class CommonFormation
         }
         // Uses locals, so the static totalPower and highestPower are left unchanged.
         long power = 0L;
-        long highest = 0L;
+        long highest = GetFormationPower(string.Empty);
         HeroData hd = null;
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < heroKeys.Length; i++)
@@ -307,8 +307,8 @@ public class CommonFormation
             }
         }
         PlayerPrefs.SetString(KEY + customModule, sb.ToString());
-        // highest starts at 0, so any positive power overwrites the global highest key even when
-        // it is lower than the stored one.
+        // highest starts at the stored global highest, so only a greater power overwrites the
+        // global highest key.
         if (highest < power)
         {
             highest = power;
