@@ -433,8 +433,7 @@ public class CommonFormationPanel : UIPanelCtrlBase
     }
 
     /// <summary>
-    /// With a close animation set, only _OnClose is invoked once the clip ends, so base.CloseClick
-    /// is not reached on this path.
+    /// With a close animation set, the base class's ClosePanel is invoked once the clip ends.
     /// </summary>
     public override void CloseClick()
     {
@@ -442,7 +441,7 @@ public class CommonFormationPanel : UIPanelCtrlBase
         {
             CancelInvoke("ClosePanel");
             uiAnimation.Play(closeAnimClip.name);
-            Invoke("_OnClose", closeAnimClip.length);
+            Invoke("ClosePanel", closeAnimClip.length);
         }
         else
         {
