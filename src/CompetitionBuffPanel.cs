@@ -136,7 +136,7 @@ public class CompetitionBuffPanel : MonoBehaviour
 		int buffID = CompetitionDataCenter.buffDataMsg.buffId;
 		var buffTemplate = CompetitionBuffTemplateVODataCenter.GetTemplateVO( buffID, true );
 		// libraryId 1 plays the "Zhuan02" clip, others "Zhuan01".
-		string key = buffTemplate.libraryId == 1 ? "Zhuan02" : "Zhuan01";
+		string key = buffTemplate != null && buffTemplate.libraryId == 1 ? "Zhuan02" : "Zhuan01";
 
 		float time = 0;
 		AnimationClip clip = this.coinAnimation.GetClip(key);
