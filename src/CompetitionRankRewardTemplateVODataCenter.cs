@@ -78,7 +78,8 @@ public class CompetitionRankRewardTemplateVODataCenter : StaticDataCenterBase
 	{
 		// This is a no-op for known IDs, and it adds nothing until Init has created the
 		// dictionary.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
