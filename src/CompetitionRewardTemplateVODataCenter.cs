@@ -75,7 +75,8 @@ public class CompetitionRewardTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, CompetitionRewardTemplateVO dataVO)
 	{
 		// Existing comRewardIDs are never replaced, and adding has no effect before Init has run.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
