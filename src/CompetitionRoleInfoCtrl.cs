@@ -122,9 +122,8 @@ public class CompetitionRoleInfoCtrl : MonoBehaviour
 			arenaUpHeroItemList [i].SetData (herolist [i].skinList, vo,
 				herolist [i].lv, herolist [i].traitLv,herolist[i].fightPower);
         }
-        // Hides the rest. The bound is the larger count, so more heroes than slots would index
-        // past the slot list.
-        for (int i = ableCount; i < Mathf.Max(herolist.Count, arenaUpHeroItemList.Count); i++)
+        // Hides the rest. The bound is the slot count, so extra heroes beyond the slots are skipped.
+        for (int i = ableCount; i < arenaUpHeroItemList.Count; i++)
         {
             arenaUpHeroItemList[i].gameObject.SetActive(false);
         }
