@@ -593,9 +593,13 @@ public class NextNewFunctionPanel : UIPanelCtrlBase
 
     protected override void _OnOpen(params object[] obj)
     {
-        // This returns null when no entry matches the role level, and the next line would then
-        // throw.
+        // This returns null when no entry matches the role level, and the fields are then left
+        // unset.
         NewFunctionTemplateVO newfunctionTemplate = GetNextNewFunciton();
+        if (newfunctionTemplate == null)
+        {
+            return;
+        }
         functionIcon.SetImage(newfunctionTemplate.picture);
         functionName.text = StormLocalization.Get(newfunctionTemplate.functionNameLang);
         funcionDesc.text = StormLocalization.Get(newfunctionTemplate.prompt);
