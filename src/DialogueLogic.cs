@@ -165,7 +165,7 @@ public static class DialogueLogic
     /// </summary>
     public static void FinishDialogImmediatly(bool callback)
     {
-        PlayEnd(callback);
+        curDialogue = null;
 
         if (pauseGame)
         {
@@ -173,6 +173,8 @@ public static class DialogueLogic
         }
         
         UIPanelManagerGlobal.instance.ClosePanel("Global/DialoguePanel", false);
+
+        PlayEnd(callback);
     }
 
     public static bool IsPlaying()
