@@ -18,6 +18,7 @@ public class DialogueStorytellingCtrl : MonoBehaviour {
     bool isBgTweenFinished = false;
     //ＵＩ效果
 	public void Show(DialogueTemplateVO tmpl){
+		isBgTweenFinished = false;
 
 		// The finished callback is attached before the tween restarts, so it fires when this run
 		// ends.
@@ -28,6 +29,7 @@ public class DialogueStorytellingCtrl : MonoBehaviour {
 		tweenDown.ResetToBeginning();
 		tweenDown.PlayForward();
 
+		blackBg.gameObject.SetActive(true);
 		blackBg.ResetToBeginning();
 		blackBg.PlayForward();
 
