@@ -22,9 +22,10 @@ public class DisplayModelController : MonoBehaviour
 				{
 					AssetBundleLoader.RemoveAssetRefCount(resName, true);
 				}
-				if (!string.IsNullOrEmpty(artifactName))
+				if (!string.IsNullOrEmpty(loadedArtifactName))
 				{
-					AssetBundleLoader.RemoveAssetRefCount(artifactName, true);
+					AssetBundleLoader.RemoveAssetRefCount(loadedArtifactName, true);
+					loadedArtifactName = null;
 				}
 				if (worldBossEffectObj != null)
 				{
@@ -158,13 +159,13 @@ public class DisplayModelController : MonoBehaviour
 		/// </summary>
 		private void OnModelLoaded(string assetName)
 		{
-			// The load finished after a model already exists. If it is the same bundle, the extra
-			// reference taken by this load is dropped so the count stays at one per shown model.
+			// The load finished after a model already exists. If that model is the latest request's,
+			// the reference taken by this load is dropped so the count stays at one per shown model.
 			if(modelObj != null)
 			{
 				if (lastResName == resName)
 				{
-					AssetBundleLoader.RemoveAssetRefCount(lastResName, true);
+					AssetBundleLoader.RemoveAssetRefCount(assetName, true);
 					return;
 				}
 				else
@@ -179,12 +180,14 @@ public class DisplayModelController : MonoBehaviour
 				// name is ignored.
 				if (!resName.Equals(assetName))
 				{
+					AssetBundleLoader.RemoveAssetRefCount(assetName, true);
 					return;
 				}
 				// The model is only built if its screen is still one of the two being displayed,
 				// so a load that finishes after the screen changes makes no object.
 				if (textInfo.displayType != DisplayModelManager.CurryDisplayType && textInfo.displayType != DisplayModelManager.secondDisplayType)
 				{
+					AssetBundleLoader.RemoveAssetRefCount(resName, true);
 					return;
 				}
 				UnityEngine.Object asset = AssetBundleLoader.assets[resName];
@@ -224,6 +227,7 @@ public class DisplayModelController : MonoBehaviour
 				}
 				this.animationIndex = 0;
 				this.aniDuration = 0;
+				this.enabled = true;
 			}
 			else
 			{
@@ -300,6 +304,7 @@ public class DisplayModelController : MonoBehaviour
 			// parts, below 0 does nothing.
 			if (artifactGrade > 0)
 			{
+				loadedArtifactName = artifactName;
 				AssetBundleLoader.GetInstance().LoadAsset(artifactName, this.OnArtifactLoaded, TemporaryAssetType.Null);
 			} else if (artifactGrade == 0)
 			{
@@ -663,6 +668,7 @@ public class DisplayModelController : MonoBehaviour
 		private int artifactGrade = -1;// 默认 < 0 没有神器,等于0有默认神器，大于0有 神器需要加载
 		private int uiModelArtifactGrade = -1;//在ui传入，等待改变为正式artifactGrade
 		private string artifactName;
+		private string loadedArtifactName;
 		private bool isLoadArtifact = false;
 		private bool isLoadArtifactResSuccess = false;
 		private bool isLoadModelResSuccess = false;//神器与model兄弟谁先加载完成，谁负责加载神器；
