@@ -428,6 +428,7 @@ public class DisplayModelManager : MonoBehaviour
 
             if (modelDisplayInfo != null && !string.IsNullOrEmpty(modelDisplayInfo.bgEffectName))
             {
+                bgEffectAssetName = modelDisplayInfo.bgEffectName;
                 AssetBundleLoader.GetInstance().LoadAsset(modelDisplayInfo.bgEffectName, instance.LoadBackgroundEffectDone, TemporaryAssetType.Null);
             }
         }
@@ -493,9 +494,10 @@ public class DisplayModelManager : MonoBehaviour
 
     private void LoadBackgroundEffectDone(string assetName)
     {
-        // The name is recorded only when the load finishes. A release before that point does not
-        // drop this asset's ref count.
-        bgEffectAssetName = assetName;
+        // The name is recorded when the load starts. A release or a newer request before the load
+        // finishes changes it, so a late callback is ignored.
+        if (string.IsNullOrEmpty(bgEffectAssetName) || bgEffectAssetName != assetName)
+            return;
         if (!AssetBundleLoader.assets.ContainsKey(bgEffectAssetName))
         {
             return;
@@ -505,7 +507,11 @@ public class DisplayModelManager : MonoBehaviour
         
         if (_effect != null)
         {
-            // A previous effect object is not destroyed here. Only ReleaseBgEffect destroys it.
+            // A previous effect object is destroyed before the new one takes its place.
+            if (bgEffectGo != null)
+            {
+                UnityEngine.GameObject.Destroy(bgEffectGo);
+            }
             bgEffectGo = GameObject.Instantiate(_effect) as GameObject;
             bgEffectGo.transform.parent = bgRender.transform;
             int layer = bgRender.gameObject.layer;
