@@ -423,8 +423,8 @@ public class DownloadManager : MonoBehaviour
             ShowServerList = strShowServList.Equals("true");
         }
         UnityEngine.Debug.Log("app id " + strAppId);
-        // strRegionID is null when the key is absent, so this ToString call throws in that case.
-        ReyunUtil.Init(strRegionID.ToString());
+        // strRegionID is null when the key is absent; the parsed default region is passed then.
+        ReyunUtil.Init(strRegionID ?? setting.regionID.ToString());
         step++;
     }
 
