@@ -16,6 +16,8 @@ public class DrawCircle
 
 	public static GameObject skillSector = null;
 
+	private static Mesh skillSectorMesh = null;
+
 	public static GameObject skillCircle = null;
 
 	public static GameObject skillCircleHeal = null;
@@ -250,6 +252,11 @@ public class DrawCircle
 		Mesh mesh = Singleton<SectorMeshCreator>.Instance.CreateMesh(maxRadius, minRadius, maxAngleDegree, minAngleDegree, 10, 1000, 1000);
 		if (component != null && mesh != null)
 		{
+			if (DrawCircle.skillSectorMesh != null && DrawCircle.skillSectorMesh != mesh)
+			{
+				UnityEngine.Object.Destroy(DrawCircle.skillSectorMesh);
+			}
+			DrawCircle.skillSectorMesh = mesh;
 			component.mesh = mesh;
 			Material material = Resources.Load<Material>("Effect/Materials/Scene/TowerCircle");
 			if (material != null)
