@@ -172,8 +172,8 @@ public class EffectController : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads an effect without showing it; if the instance is already created it is left alone, so
-    /// it stays counted as in use.
+    /// Loads an effect without showing it; if the instance is already created it is released
+    /// straight back to the pool.
     /// </summary>
     public static void HotEffect(int effectID, EffectPlayType efPoType)
     {
@@ -217,6 +217,10 @@ public class EffectController : MonoBehaviour
             if (!eff.isCreated)
             {
                 eff.InitEffectAndHide();
+            }
+            else
+            {
+                eff.Release();
             }
         }
     }
