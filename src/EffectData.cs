@@ -477,6 +477,7 @@ public class EffectData : MonoBehaviour
             switch ((SkillSpecialEffect)skillEffectAI.skillTargetTemp.specialEffect)
             {
                 case SkillSpecialEffect.Follow:
+                    attackAI = null;
                     break;
                 case SkillSpecialEffect.Bounce:
                     attackAI = GetAttackAI<AttackBounceAI>();
@@ -504,6 +505,7 @@ public class EffectData : MonoBehaviour
                     attackAI = GetAttackAI<AttackBounceAI>();
                     break;
                 case EffectFlyType.Parabola:
+                    attackAI = null;
                     break;
                 case EffectFlyType.Laser:
                     attackAI = GetAttackAI<AttackFollowAI>();
