@@ -573,6 +573,7 @@ public class EliteCopyPanel : UIPanelCtrlBase
     /// 翻开动画完成后 boss卡牌出现的位置
     /// </summary>
     public Transform bossShowCardPos;
+    private GameObject bossShowCardCopy;
 
 
     /// <summary>
@@ -585,8 +586,13 @@ public class EliteCopyPanel : UIPanelCtrlBase
             return;
         }
         bossShowObj.SetActive(true);
-        // Each call adds a new copy under bossShowCardPos; earlier copies are not removed here.
+        // Each call replaces the previous copy under bossShowCardPos with a new one.
+        if (bossShowCardCopy != null)
+        {
+            Destroy(bossShowCardCopy);
+        }
         GameObject copy = Instantiate(curryClickCard.gameObject);
+        bossShowCardCopy = copy;
         copy.transform.parent = bossShowCardPos;
         copy.transform.localPosition = Vector3.zero;
         copy.transform.localScale = Vector3.one;
