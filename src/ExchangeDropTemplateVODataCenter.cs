@@ -114,7 +114,11 @@ public class ExchangeDropTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, ExchangeDropTemplateVO dataVO)
 	{
-		if (ExchangeDropTemplateVODataCenter.CheckHasID(id))
+		if (ExchangeDropTemplateVODataCenter.dict == null && ExchangeDropTemplateVODataCenter.instance != null)
+		{
+			ExchangeDropTemplateVODataCenter.instance.Init();
+		}
+		if (ExchangeDropTemplateVODataCenter.dict == null || ExchangeDropTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
