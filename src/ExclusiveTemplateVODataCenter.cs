@@ -111,7 +111,11 @@ public class ExclusiveTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, ExclusiveTemplateVO dataVO)
 	{
-		if (ExclusiveTemplateVODataCenter.CheckHasID(id))
+		if (ExclusiveTemplateVODataCenter.dict == null && ExclusiveTemplateVODataCenter.instance != null)
+		{
+			ExclusiveTemplateVODataCenter.instance.Init();
+		}
+		if (ExclusiveTemplateVODataCenter.dict == null || ExclusiveTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
