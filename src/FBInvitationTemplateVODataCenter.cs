@@ -112,7 +112,11 @@ public class FBInvitationTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, FBInvitationTemplateVO dataVO)
 	{
-		if (FBInvitationTemplateVODataCenter.CheckHasID(id))
+		if (FBInvitationTemplateVODataCenter.dict == null && FBInvitationTemplateVODataCenter.instance != null)
+		{
+			FBInvitationTemplateVODataCenter.instance.Init();
+		}
+		if (FBInvitationTemplateVODataCenter.dict == null || FBInvitationTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
