@@ -108,7 +108,11 @@ public class FIXIDIMAGEDataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, FIXIDIMAGE dataVO)
 	{
-		if (FIXIDIMAGEDataCenter.CheckHasID(id))
+		if (FIXIDIMAGEDataCenter.dict == null && FIXIDIMAGEDataCenter.instance != null)
+		{
+			FIXIDIMAGEDataCenter.instance.Init();
+		}
+		if (FIXIDIMAGEDataCenter.dict == null || FIXIDIMAGEDataCenter.CheckHasID(id))
 		{
 			return;
 		}
