@@ -79,7 +79,7 @@ public class FaceBookCallback : MonoBehaviour
 
     public static  void SendLoginResultToServer(string sdkUin ,string sdkToken)
     {
-        string url = GetLoginResultToServerUrl(sdkUin, sdkToken);
+        string url = GetLoginResultToServerUrl(sdkToken, sdkUin);
 
         if (string.IsNullOrEmpty(url))
         {
