@@ -101,13 +101,25 @@ public class FateItemCtrl : UISuperGridItemCtrl
             {
                 SetItemIcon(2, GetFateIdInString(fateTmpl.heroID1), fateTmpl.equipID3);
             }
+            else
+            {
+                fateStuffArray[2].gameObject.SetActive(false);
+            }
             if (0 < fateTmpl.equipID4)
             {
                 SetItemIcon(3, GetFateIdInString(fateTmpl.heroID1), fateTmpl.equipID4);
             }
+            else
+            {
+                fateStuffArray[3].gameObject.SetActive(false);
+            }
             if (0 < fateTmpl.equipID5)
             {
                 SetItemIcon(4, GetFateIdInString(fateTmpl.heroID1), fateTmpl.equipID5);
+            }
+            else
+            {
+                fateStuffArray[4].gameObject.SetActive(false);
             }
         }
         else
