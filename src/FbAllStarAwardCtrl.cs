@@ -231,8 +231,10 @@ public class FbAllStarAwardCtrl : UISuperGridItemCtrl
         {
             return;
         }
-        List<int> ids = new List<int>();
-        // A single row claims only its own template ID.
+        // A single row claims only its own template ID, through the panel's ids that its reply
+        // marks.
+        List<int> ids = GetComponentInParent<FbAllStarAwardPanel>().ids;
+        ids.Clear();
         ids.Add(awardInfo.temp.ID);
 
         WarCGMessage.CG_Get_War_Star_Reward(ids, true);

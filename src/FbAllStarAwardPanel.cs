@@ -26,7 +26,8 @@ public class FbAllStarAwardPanel : UIPanelCtrlBase
     private int count;
 
     private List<StarAwardInfo> awardInfoList = new List<StarAwardInfo>();
-    private List<int> ids = new List<int>();
+    [HideInInspector]
+    public List<int> ids = new List<int>();
     private int reachedIndex;
 
     private string openUIAni = "FbAllStarAwardPanel";
