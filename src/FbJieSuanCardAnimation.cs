@@ -124,6 +124,10 @@ public class FbJieSuanCardAnimation : MonoBehaviour
 		}
 
 		ChangeStatus(EmMyStatus.activeStartDelay);
+		if (awardCtrlCount == 0 && callBackDel != null)
+		{
+			callBackDel();
+		}
 
 	}
 
