@@ -132,12 +132,19 @@ public class FbLevelItemMark : MonoBehaviour
             item.Hide(false);
         }
 
-        // battleNormalSetVO can be null here if the template is missing, which would throw.
-        item.ShowLevelText(true, StormLocalization.Get(battleNormalSetVO.levelInfoName));
+        // battleNormalSetVO can be null here if the template is missing; the level text is then hidden.
+        if (battleNormalSetVO != null)
+        {
+            item.ShowLevelText(true, StormLocalization.Get(battleNormalSetVO.levelInfoName));
+        }
+        else
+        {
+            item.ShowLevelText(false, null);
+        }
 
         // The idle state uses a flag that is true only for a 3-star stage with isReBattle equal to
         // 0.
-        item.SetIdle(HangUpDataCenter.getInstance().waveId == waveOrLevelID, starNumber == 3 && battleNormalSetVO.isReBattle == 0);
+        item.SetIdle(HangUpDataCenter.getInstance().waveId == waveOrLevelID, starNumber == 3 && battleNormalSetVO != null && battleNormalSetVO.isReBattle == 0);
         SetRedPoint(item, waveID);
 
     }
