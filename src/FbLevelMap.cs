@@ -88,10 +88,10 @@ public class FbLevelMap : MonoBehaviour {
         switch (difficulty)
         {
             case EmFbDifficulty.Elite:
-                myLevelMark = FbLevelLoadResources.GetEliteLevelMark(level);
+                myLevelMark = FbLevelLoadResources.GetEliteLevelMark(level / 100);
                 break;
             case EmFbDifficulty.Nightmare:
-                myLevelMark = FbLevelLoadResources.GetNightmareLevelMark(level);
+                myLevelMark = FbLevelLoadResources.GetNightmareLevelMark(level / 100);
                 break;
             default:
                 myLevelMark = FbLevelLoadResources.GetFbLevelMark(level);
