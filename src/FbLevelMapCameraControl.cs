@@ -252,9 +252,8 @@ public class FbLevelMapCameraControl : MonoBehaviour {
         Camera camera = myCamera.GetComponent<Camera>();
         Ray ray = camera.ScreenPointToRay(Input.mousePosition);
         float dist = camera.farClipPlane - camera.nearClipPlane;
-        // NameToLayer returns a layer index, but RaycastAll expects a bit mask, so layer filtering
-        // depends on that index value.
-        RaycastHit[] hits = Physics.RaycastAll(ray, dist, LayerMask.NameToLayer("UILevelMap"));
+        // RaycastAll expects a bit mask, so the map and map background layers are combined into one.
+        RaycastHit[] hits = Physics.RaycastAll(ray, dist, LayerMask.GetMask("UILevelMap", "UILevelMapBg"));
 
         if (hits.Length > 0)
         {
