@@ -456,6 +456,8 @@ public class FbLevelNormalItem : MonoBehaviour {
 		scanObj.SetActive(scaning);
 		if (scaning)
 		{
+			scanProgress.gameObject.SetActive(true);
+			scanTimeleft.gameObject.SetActive(true);
 			UICountDownTimer timer = scanTimeleft.GetComponent<UICountDownTimer>();
 			if (timer != null)
 			{
