@@ -6,6 +6,7 @@ public class FbMapScreenAdapttion : MonoBehaviour {
 	public UITexture mapTex;
 	// Use this for initialization
 	void Start () {
+		AdapteToScreen();
 	
 	}
 
