@@ -30,8 +30,10 @@ public class FbModelDisplayItemCtr : MonoBehaviour {
             if (!string.IsNullOrEmpty(newResName)) {
                 if (modelObj != null) {
                     // Releasing here also hides this object and, for monsters, hands it back to
-                    // the pool.
+                    // the pool. The object is shown again and the callback restored for the new load.
                     Release();
+                    gameObject.SetActive(true);
+                    this.callback = callback;
                 }
                 resName = newResName;
                 AssetBundleLoader.GetInstance().LoadAsset(resName, OnModelLoaded, TemporaryAssetType.Null);
