@@ -34,7 +34,7 @@ public class FbModelMonsterAnimationCtrl : FbModelAnimation
         speed = FbModelDisplayManager.instance.config.monsterMoveSpeed;
         // Keys wrap after 100, so two monsters alive at the same time may share a key.
         key = FbModelDisplayManager.monsterKey++;
-        if (key > 100) key = 0;
+        if (key > 100) { key = 0; FbModelDisplayManager.monsterKey = 1; }
         curState = preState = ActorStatus.Idle;
 
         // Random.Range with ints excludes the upper bound, so HP is 1, 2 or 3.
