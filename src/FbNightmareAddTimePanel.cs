@@ -24,6 +24,7 @@ public class FbNightmareAddTimePanel : UIPanelCtrlBase {
 
 		toggle1.value = toggle2.value = toggle3.value = false;
 		curWaveId = 0;
+		curTimeId = 0;
 		if (obj.Length > 0) {
 			curWaveId = (int)obj[0];
 		}
