@@ -595,7 +595,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         {
             return;
         }
-        if (curWaveTmpl != null && EnumCollection.IsNormal(curWaveTmpl))
+        if (curWaveTmpl != null && waveStateData != null && EnumCollection.IsNormal(curWaveTmpl))
         {
             // Sweeping needs 3 stars on the wave. 0 stars means it was never cleared and gets a
             // different notice.
@@ -645,7 +645,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         VipPrivilegeTemplateVO vipPrivilege = VipPrivilegeTemplateVODataCenter.GetTemplateVO((int)RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1, false);
         if (vipPrivilege != null && vipPrivilege.vip5Sao == 1)
         {
-            if (curWaveTmpl != null && EnumCollection.IsNormal(curWaveTmpl))
+            if (curWaveTmpl != null && waveStateData != null && EnumCollection.IsNormal(curWaveTmpl))
             {
                 if (waveStateData.star < 3)
                 {
