@@ -132,8 +132,8 @@ public class FlyBallManager : MonoBehaviour
             }
             if (flyBallFrom == null)
             {
-                // Uses prefabFlyBall here, although the null check above is on prefabFlyToBall.
-                flyBallFrom = CreateFlyBall<ParticleSystem>(posFrom, prefabFlyBall.gameObject);
+                // Uses prefabFlyToBall, the prefab checked above.
+                flyBallFrom = CreateFlyBall<ParticleSystem>(posFrom, prefabFlyToBall.gameObject);
                 flyFromBallList.Add(flyBallFrom);
             }
             else
