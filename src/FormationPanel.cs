@@ -31,6 +31,7 @@ public class FormationPanel : UIPanelCtrlBase
     protected override void _OnOpen(params object[] obj)
     {
         int openIndex = 1;
+        openForClubWar = false;
 
         if (obj.Length > 0)
         {
