@@ -168,7 +168,15 @@ public class FunctionBtnGroupCtrl : MonoBehaviour
                     }
 
                     // 如果是折叠状态， 增加的按钮，需要重新在折叠区域后面定位
-                    Reposition(false);
+                    if (isFloded)
+                    {
+                        btn.transform.localPosition = flodTarget.localPosition;
+                        btn.gameObject.SetActive(false);
+                    }
+                    else
+                    {
+                        Reposition(false);
+                    }
                 }
 
                 return true;
