@@ -110,7 +110,11 @@ public class FunctionTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, FunctionTemplateVO dataVO)
 	{
-		if (FunctionTemplateVODataCenter.CheckHasID(id))
+		if (FunctionTemplateVODataCenter.dict == null && FunctionTemplateVODataCenter.instance != null)
+		{
+			FunctionTemplateVODataCenter.instance.Init();
+		}
+		if (FunctionTemplateVODataCenter.dict == null || FunctionTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
