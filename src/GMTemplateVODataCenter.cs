@@ -109,7 +109,11 @@ public class GMTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GMTemplateVO dataVO)
 	{
-		if (GMTemplateVODataCenter.CheckHasID(id))
+		if (GMTemplateVODataCenter.dict == null && GMTemplateVODataCenter.instance != null)
+		{
+			GMTemplateVODataCenter.instance.Init();
+		}
+		if (GMTemplateVODataCenter.dict == null || GMTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
