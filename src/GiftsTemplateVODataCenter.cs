@@ -109,7 +109,11 @@ public class GiftsTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GiftsTemplateVO dataVO)
 	{
-		if (GiftsTemplateVODataCenter.CheckHasID(id))
+		if (GiftsTemplateVODataCenter.dict == null && GiftsTemplateVODataCenter.instance != null)
+		{
+			GiftsTemplateVODataCenter.instance.Init();
+		}
+		if (GiftsTemplateVODataCenter.dict == null || GiftsTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
