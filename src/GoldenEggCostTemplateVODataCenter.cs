@@ -111,7 +111,11 @@ public class GoldenEggCostTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GoldenEggCostTemplateVO dataVO)
 	{
-		if (GoldenEggCostTemplateVODataCenter.CheckHasID(id))
+		if (GoldenEggCostTemplateVODataCenter.dict == null && GoldenEggCostTemplateVODataCenter.instance != null)
+		{
+			GoldenEggCostTemplateVODataCenter.instance.Init();
+		}
+		if (GoldenEggCostTemplateVODataCenter.dict == null || GoldenEggCostTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
