@@ -107,7 +107,11 @@ public class GoldenEggTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GoldenEggTemplateVO dataVO)
 	{
-		if (GoldenEggTemplateVODataCenter.CheckHasID(id))
+		if (GoldenEggTemplateVODataCenter.dict == null && GoldenEggTemplateVODataCenter.instance != null)
+		{
+			GoldenEggTemplateVODataCenter.instance.Init();
+		}
+		if (GoldenEggTemplateVODataCenter.dict == null || GoldenEggTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
