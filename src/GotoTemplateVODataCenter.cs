@@ -108,7 +108,11 @@ public class GotoTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GotoTemplateVO dataVO)
 	{
-		if (GotoTemplateVODataCenter.CheckHasID(id))
+		if (GotoTemplateVODataCenter.dict == null && GotoTemplateVODataCenter.instance != null)
+		{
+			GotoTemplateVODataCenter.instance.Init();
+		}
+		if (GotoTemplateVODataCenter.dict == null || GotoTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
