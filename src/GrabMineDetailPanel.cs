@@ -216,6 +216,7 @@ public class GrabMineDetailPanel : UIPanelCtrlBase
 		}
 
         NameLabel.text = SystemDataCenter.CombineClubAndName(CurrentMsg.name, CurrentMsg.clubFlag);
+		SelfMark.SetActive(false);
 		if (RoleDataCenter.roleInfoData.roleInfoBean.roleKey == CurrentMsg.uid)
 		{
 			CurrentPlayerStatus = PlayerStatus.MineOwner;
@@ -436,11 +437,12 @@ public class GrabMineDetailPanel : UIPanelCtrlBase
 		float helpAddition = 10 * CurrentMsg.helperList.Count;	//自己每有 1 个星耀度加成
 		int MineAddition = GrabMineDataCenter.MineAddition;//矿脉加成
 
-		// With no bonus, this is the base per-minute rate. timeAddition only adds text and never
-		// enters the formula below.
+		// With no time, helper or mine bonus, this is the base per-minute rate with any club
+		// bonus. timeAddition only adds text and never enters the formula below.
 		if (timeAddition == 0 && helpAddition == 0f && MineAddition == 0)
 		{
-			int RewardMinute = pt.produceunittimenum * Currentmt.ratio / 10000;
+			int clubAdd = GrabMineDataCenter.CurrentMineMsg == null ? 0 : CheckClubUpCondition(GrabMineDataCenter.CurrentMineMsg.clubMemberNum);
+			int RewardMinute = (int)(pt.produceunittimenum * Currentmt.ratio * (1f + clubAdd * 0.0001f) / 10000f);
 			RewardLabel.text = string.Format(StormLocalization.Get("GrabMineDetail_RewardPerMinute"), RewardMinute);
 			RewardDescLabel.text = string.Empty;
 		}
