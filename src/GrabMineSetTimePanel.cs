@@ -99,7 +99,7 @@ public class GrabMineSetTimePanel : UIPanelCtrlBase
 
         //判断是否超过一个小时
         int temp = CurrentMsg.time / 3600;
-        MinimumSelect = temp > 1 ? temp + 1 : 1;
+        MinimumSelect = temp >= 1 ? temp + 1 : 1;
         // A saved time below the new minimum is raised to the minimum.
         if (MinimumSelect > CurrentSelect)
             CurrentSelect = MinimumSelect;
