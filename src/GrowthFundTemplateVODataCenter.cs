@@ -111,7 +111,11 @@ public class GrowthFundTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GrowthFundTemplateVO dataVO)
 	{
-		if (GrowthFundTemplateVODataCenter.CheckHasID(id))
+		if (GrowthFundTemplateVODataCenter.dict == null && GrowthFundTemplateVODataCenter.instance != null)
+		{
+			GrowthFundTemplateVODataCenter.instance.Init();
+		}
+		if (GrowthFundTemplateVODataCenter.dict == null || GrowthFundTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
