@@ -112,7 +112,11 @@ public class GrowupAdvanceTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GrowupAdvanceTemplateVO dataVO)
 	{
-		if (GrowupAdvanceTemplateVODataCenter.CheckHasID(id))
+		if (GrowupAdvanceTemplateVODataCenter.dict == null && GrowupAdvanceTemplateVODataCenter.instance != null)
+		{
+			GrowupAdvanceTemplateVODataCenter.instance.Init();
+		}
+		if (GrowupAdvanceTemplateVODataCenter.dict == null || GrowupAdvanceTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
