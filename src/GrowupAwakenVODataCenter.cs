@@ -107,7 +107,11 @@ public class GrowupAwakenVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GrowupAwakenVO dataVO)
 	{
-		if (GrowupAwakenVODataCenter.CheckHasID(id))
+		if (GrowupAwakenVODataCenter.dict == null && GrowupAwakenVODataCenter.instance != null)
+		{
+			GrowupAwakenVODataCenter.instance.Init();
+		}
+		if (GrowupAwakenVODataCenter.dict == null || GrowupAwakenVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
