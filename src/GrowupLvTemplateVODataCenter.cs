@@ -110,7 +110,11 @@ public class GrowupLvTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GrowupLvTemplateVO dataVO)
 	{
-		if (GrowupLvTemplateVODataCenter.CheckHasID(id))
+		if (GrowupLvTemplateVODataCenter.dict == null && GrowupLvTemplateVODataCenter.instance != null)
+		{
+			GrowupLvTemplateVODataCenter.instance.Init();
+		}
+		if (GrowupLvTemplateVODataCenter.dict == null || GrowupLvTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
