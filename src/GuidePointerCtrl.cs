@@ -166,11 +166,14 @@ public class GuidePointerCtrl : MonoBehaviour
             dragTargetMountPoint = GetNextMountPoint(nextTmpl);
             // Play then Pause sets up arrow and positions now, but motion waits until the fly
             // animation ends and the finger delay passes.
-            pointerDragAnimation.Play(mountPoint.transform.position, dragTargetMountPoint.transform.position, mountPoint.transform, dragTargetMountPoint.transform, mountPointID);
-            pointerDragAnimation.Pause();
-            // Uses the next template because the drag destination is described by the following
-            // step.
-            castSkillPos = GetPathPointPos(nextTmpl.finishArgument2);
+            if (dragTargetMountPoint != null)
+            {
+                pointerDragAnimation.Play(mountPoint.transform.position, dragTargetMountPoint.transform.position, mountPoint.transform, dragTargetMountPoint.transform, mountPointID);
+                pointerDragAnimation.Pause();
+                // Uses the next template because the drag destination is described by the following
+                // step.
+                castSkillPos = GetPathPointPos(nextTmpl.finishArgument2);
+            }
         }
         else
         {
