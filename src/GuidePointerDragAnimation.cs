@@ -87,6 +87,9 @@ public class GuidePointerDragAnimation : MonoBehaviour
     private TweenAlpha tweenAlpha;
     private bool isTween = false;
 
+    //当前补间的终点
+    private Vector3 tweenEndPos;
+
     /// <summary>
     /// Clamped to 0.04 s so a long frame does not skip phases of the loop.
     /// </summary>
@@ -173,7 +176,7 @@ public class GuidePointerDragAnimation : MonoBehaviour
 
         if (isMoveTo)
         {
-            // Follows the live target transform so the finger tracks a moving object.
+            // Reads the live target transform at the start of each pass so the finger follows a moved object.
             endPos = (targetObject == null ? targetPos : targetObject.position);
             startPos = originPos;
             var d = Vector3.Distance(UICamera.mainCamera.WorldToScreenPoint(endPos), UICamera.mainCamera.WorldToScreenPoint(startPos));
@@ -205,13 +208,14 @@ public class GuidePointerDragAnimation : MonoBehaviour
 
         if (!isTween)
         {
+            tweenEndPos = endPos;
             TweenPosition.Begin(transform.gameObject, tweenTime, endPos, true);
             isTween = true;
         }
 
-        // Exact equality relies on the tween landing exactly on endPos at its end; until then the
-        // phase keeps waiting.
-        if (transform.position == endPos)
+        // Exact equality relies on the tween landing exactly on the end position captured when it
+        // started; until then the phase keeps waiting.
+        if (transform.position == tweenEndPos)
         {
             isTween = false;
             return true;
@@ -247,9 +251,9 @@ public class GuidePointerDragAnimation : MonoBehaviour
         // Converts the world offset to local space so arrow length and angle match the UI scale.
         deltaDir = transform.worldToLocalMatrix.MultiplyVector(deltaDir);   //将位置转到本地位移后，重新获取位移
 
-        var angle = Vector3.Angle(Vector3.right, deltaDir);
+        var angle = Mathf.Atan2(deltaDir.y, deltaDir.x) * Mathf.Rad2Deg;
         arrowSprite.height = (int)(deltaDir.magnitude + (arrowEndPosOffest - arrowBeginPosOffset));
-        arrowSprite.transform.localPosition = originPos + deltaDir.normalized * arrowBeginPosOffset;
+        arrowSprite.transform.localPosition = deltaDir.normalized * arrowBeginPosOffset;
         // The arrow sprite points up by default, hence the -90 degree offset from the angle to the
         // right axis.
         arrowSprite.transform.localRotation = Quaternion.Euler(0f, 0f, -90 + angle);
