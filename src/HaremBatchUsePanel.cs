@@ -57,7 +57,7 @@ public class HaremBatchUsePanel : UIPanelCtrlBase
     {
         if (sellNum + add > itemData.itemBagInfo.count)
         {
-            sellNum = itemData.itemBagInfo.count;
+            sellNum = Mathf.Min(itemData.itemBagInfo.count, MaxSellNum);
         }
         else if (sellNum + add > MaxSellNum)
         {
