@@ -32,6 +32,7 @@ public class HaremGCHandler
                 // Old favor comes from the cached list, new favor from the message; for example 40
                 // cached and 55 received pops a gain of 15.
                 int favor = msg.harems.favor - harem.favor;
+                harem.favor = msg.harems.favor;
                 // Only a gain shows floating text; an equal or lower value pops nothing.
                 if (favor > 0)
                 {
@@ -40,8 +41,8 @@ public class HaremGCHandler
                 }
             }
         }
-        // The cached harem entries are not replaced here, so the next favor difference is still
-        // taken against the value from the last full list.
+        // The cached favor is updated here, so the next favor difference is taken against the
+        // value from the last interaction.
         DynamicDataCenter.ReceiveData(EmDataType.Harem_Interact, new object[] { msg });
     }
 
