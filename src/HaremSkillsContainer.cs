@@ -24,6 +24,7 @@ public class HaremSkillsContainer : MonoBehaviour
 
 
     private HaremConstantTemplateVO constantHarem;
+    private Vector3? ownBaseHightPos;
     private int orignalbgHeight = 44;
 
 
@@ -127,9 +128,13 @@ public class HaremSkillsContainer : MonoBehaviour
 
         bgsprite.SetDimensions(bgsprite.width, totalHeight);
 
-        // Raises the own list's high position by totalHeight - 64. This adds to the current value,
-        // so each call shifts it again.
-        ownHightPos = new Vector3(ownHightPos.x, ownHightPos.y + totalHeight - 64);
+        // Raises the own list's high position by totalHeight - 64. This adds to the value it had
+        // before the first call, so repeated calls give the same result.
+        if (ownBaseHightPos == null)
+        {
+            ownBaseHightPos = ownHightPos;
+        }
+        ownHightPos = new Vector3(ownBaseHightPos.Value.x, ownBaseHightPos.Value.y + totalHeight - 64);
     }
 
     /// <summary>
