@@ -176,9 +176,8 @@ public class HeroChooseEquimentEquipPage : MonoBehaviour
         equipEnhanceproperty2num.text = string.Empty;
 
         EquipTemplateVO equipTemplateVO = info.equipTemplateVO;
-        // equipTemplateVO is dereferenced here before the null check further down, so a missing
-        // template fails at this point.
-        if (equipTemplateVO.grade > 2)
+        // A missing template hides the refine panel here and is handled by the null check further down.
+        if (equipTemplateVO != null && equipTemplateVO.grade > 2)
         {
             ShowRefineAtt(info.equipBagInfo);
         }
