@@ -159,9 +159,9 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		List<ArtifactDataInfo> list = new List<ArtifactDataInfo>();
 		foreach (ArtifactDataInfo current in ArtifactDataCenter.GetServerArtifactList())
 		{
-			// Relics are limited to those whose template names this hero's base id; heroData is
-			// dereferenced here even when the check above found it null.
-			if (this.artifactDetailPage.heroData.heroTmpl.baseheroID == current.artifactTempVO.ownHero)
+			// Relics are limited to those whose template names this hero's base id; with no hero
+			// set none are listed.
+			if (this.artifactDetailPage.heroData != null && this.artifactDetailPage.heroData.heroTmpl.baseheroID == current.artifactTempVO.ownHero)
 			{
 				list.Add(current);
 			}
@@ -299,17 +299,16 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 
 	/// <summary>
 	/// Order: items on this hero, then items tied by a story bond to the hero, then by holder key
-	/// descending, grade, refine level and level, all descending. Returning -1 for A whenever A
-	/// belongs to the hero, even when B does too, makes the comparer inconsistent for two such
-	/// items.
+	/// descending, grade, refine level and level, all descending. Two items that both belong to
+	/// the hero fall through to the later rules.
 	/// </summary>
 	private static int EquipSortFunc(EquipDataInfo equipA, EquipDataInfo equipB)
 	{
-		if (equipA.equipBagInfo.heroKey == HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.key)
+		if (equipA.equipBagInfo.heroKey == HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.key && equipB.equipBagInfo.heroKey != equipA.equipBagInfo.heroKey)
 		{
 			return -1;
 		}
-		if (equipB.equipBagInfo.heroKey == HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.key)
+		if (equipB.equipBagInfo.heroKey == HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.key && equipA.equipBagInfo.heroKey != equipB.equipBagInfo.heroKey)
 		{
 			return 1;
 		}
@@ -387,11 +386,11 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 	/// </summary>
 	private static int OrnamentSortFunc(OrnamentDataInfo ornamentA, OrnamentDataInfo ornamentB)
 	{
-		if (ornamentA.OrnamentBagInfo.heroKey == HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.key)
+		if (ornamentA.OrnamentBagInfo.heroKey == HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.key && ornamentB.OrnamentBagInfo.heroKey != ornamentA.OrnamentBagInfo.heroKey)
 		{
 			return -1;
 		}
-		if (ornamentB.OrnamentBagInfo.heroKey == HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.key)
+		if (ornamentB.OrnamentBagInfo.heroKey == HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.key && ornamentA.OrnamentBagInfo.heroKey != ornamentB.OrnamentBagInfo.heroKey)
 		{
 			return 1;
 		}
