@@ -92,8 +92,20 @@ public class HeroCompoundPanel : UIPanelCtrlBase
         base._OnResume();
         // Rebuilds the material slots on resume, since the hero pool may have changed while
         // another panel was on top.
+        // Picks whose heroes are all still owned are put back after the rebuild.
         if (currySelectGridItem != null)
+        {
+            var savedPicks = new Dictionary<int, List<long>>(selectMaterialDic);
             RefreshSelect(currySelectGridItem);
+            if (curryFunc == EnumCompoundPanelFunc.FuncCompound)
+            {
+                foreach (var kp in savedPicks)
+                {
+                    if (kp.Value == null || kp.Value.TrueForAll(k => HeroDataCenter.GetHeroDataByHeroKey(k) != null))
+                        SetSelected(kp.Key, kp.Value);
+                }
+            }
+        }
     }
 
     protected override void _OnPause()
