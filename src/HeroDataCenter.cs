@@ -171,6 +171,7 @@ public static class HeroDataCenter
                     // The bean is replaced last, because every handler above needs the old server
                     // data next to the new one.
                     data.heroServerData = bean;
+                    CalculateHeroSortValue(data);
                     break;
                 }
             }
@@ -225,6 +226,7 @@ public static class HeroDataCenter
                 }
                 
 
+                CalculateHeroSortValue(d);
                 heroDataList.Add(d);
                 watchRedPointList.Add(d);
             }
