@@ -268,9 +268,8 @@ public class HeroInfoPanelAdvancePage : MonoBehaviour
             UIPopTipsManager.PopText(StormLocalization.Get("HeroSystem_InsufficientAdvanceLv"), true, "ffffff");
             return;
         }
-        // Needs a count of at least 4. SetMaterial counts at most one slot, so this check never
-        // passes through that path.
-        if (isMaterialEnough < 4)
+        // Needs a count of at least 1, the single slot that SetMaterial fills and counts.
+        if (isMaterialEnough < 1)
         {
             UIPopTipsManager.PopText(StormLocalization.Get("HeroSystem_InsufficientAdvanceMaterial"), true, "ffffff");
             return;
