@@ -462,9 +462,11 @@ public class HeroInfoPanelUpgradePage : MonoBehaviour
 			if(panel!=null && panel.isUIActive)
 			{
 				//不在这里弹了,放饰品展示面板中弹出
+				composeRebackMsg = null;
 				return;
 			}
 			UIPanelManagerGlobal.instance.OpenPanel("Global/CommonRewardPanel", composeRebackMsg.rewardList);
+			composeRebackMsg = null;
 		}
 	}
 }
