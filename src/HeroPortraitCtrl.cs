@@ -80,6 +80,14 @@ public class HeroPortraitCtrl : MonoBehaviour
         {
             heroIcon.gameObject.SetActive((false));
         }
+        if (heroPhoto != null)
+        {
+            heroPhoto.gameObject.SetActive(false);
+        }
+        if (heroStep != null)
+        {
+            heroStep.gameObject.SetActive(false);
+        }
         if(heroName != null)
         {
             heroName.gameObject.SetActive(false);
@@ -229,7 +237,7 @@ public class HeroPortraitCtrl : MonoBehaviour
     public void SetPortrait(List<HeroSkin> heroSkinList, HeroTemplateVO temp, bool showName, int advanceLv, int level)
     {
         int pictureId = 0;
-        if (heroIcon != null)
+        if (heroIcon != null || heroPhoto != null)
         {
             skinTemplateVO skinTmpl = null;
             if (heroSkinList != null)
