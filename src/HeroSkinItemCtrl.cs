@@ -37,8 +37,21 @@ public class HeroSkinItemCtrl : UICollapsibleListItemCtrlBase {
 	
 	public HeroSkinInfo heroSkinInfo;
 	
+	private bool baseXSaved;
+	private float name1BaseX;
+	private float name2BaseX;
+	private float name3BaseX;
+	private float obtainBaseX;
+	
 	public override void SetData (int itemIndex, object userData) {
 		base.SetData(itemIndex, userData);
+		if (!baseXSaved) {
+			name1BaseX = lblSkinAttributeName01.transform.localPosition.x;
+			name2BaseX = lblSkinAttributeName02.transform.localPosition.x;
+			name3BaseX = lblSkinAttributeName03.transform.localPosition.x;
+			obtainBaseX = lblSkinObtain.transform.localPosition.x;
+			baseXSaved = true;
+		}
 		// userData must be the List<HeroSkinInfo> the list was built from; itemIndex picks this
 		// row's entry.
 		heroSkinInfo = ((List<HeroSkinInfo>)userData)[itemIndex];
@@ -64,6 +77,7 @@ public class HeroSkinItemCtrl : UICollapsibleListItemCtrlBase {
 		if(heroSkinInfo.skinTemp.valueID1 != 0)
 		{
 			SetAttributeData(heroSkinInfo.skinTemp.valueID1, lblSkinAttributeName01, lblSkinAttributeValue01);
+			lblSkinAttributeValue01.gameObject.SetActive(true);
 		}
 		else
 		{
@@ -74,9 +88,8 @@ public class HeroSkinItemCtrl : UICollapsibleListItemCtrlBase {
 		// The first attribute row always takes space, showing the no-attribute text when valueID1
 		// is 0.
 		Vector3 tempName1Pos = lblSkinAttributeName01.transform.localPosition;
-		// x grows by retractGap on every SetData call, so a reused row drifts further right each
-		// time it is filled.
-		tempName1Pos.x += retractGap;
+		// x is the label's original x plus retractGap, so a reused row keeps the same offset.
+		tempName1Pos.x = name1BaseX + retractGap;
 		tempName1Pos.y = y;
 		
 		lblSkinAttributeName01.transform.localPosition = tempName1Pos;
@@ -86,9 +99,11 @@ public class HeroSkinItemCtrl : UICollapsibleListItemCtrlBase {
 		if(heroSkinInfo.skinTemp.valueID2 != 0)
 		{
 			SetAttributeData(heroSkinInfo.skinTemp.valueID2, lblSkinAttributeName02, lblSkinAttributeValue02);
+			lblSkinAttributeName02.gameObject.SetActive(true);
+			lblSkinAttributeValue02.gameObject.SetActive(true);
 			
 			Vector3 tempName2Pos = lblSkinAttributeName02.transform.localPosition;
-			tempName2Pos.x += retractGap;
+			tempName2Pos.x = name2BaseX + retractGap;
 			tempName2Pos.y = y;
 			
 			lblSkinAttributeName02.transform.localPosition = tempName2Pos;
@@ -103,9 +118,11 @@ public class HeroSkinItemCtrl : UICollapsibleListItemCtrlBase {
 		if(heroSkinInfo.skinTemp.valueID3 != 0)
 		{
 			SetAttributeData(heroSkinInfo.skinTemp.valueID3, lblSkinAttributeName03, lblSkinAttributeValue03);
+			lblSkinAttributeName03.gameObject.SetActive(true);
+			lblSkinAttributeValue03.gameObject.SetActive(true);
 			
 			Vector3 tempName3Pos = lblSkinAttributeName03.transform.localPosition;
-			tempName3Pos.x += retractGap;
+			tempName3Pos.x = name3BaseX + retractGap;
 			tempName3Pos.y = y;
 			
 			lblSkinAttributeName03.transform.localPosition = tempName3Pos;
@@ -126,7 +143,7 @@ public class HeroSkinItemCtrl : UICollapsibleListItemCtrlBase {
 		lblSkinObtain.text = StormLocalization.Get(heroSkinInfo.skinTemp.obtainTypeID);
 		
 		Vector3 tempSkinObtainPos = lblSkinObtain.transform.localPosition;
-		tempSkinObtainPos.x += retractGap;
+		tempSkinObtainPos.x = obtainBaseX + retractGap;
 		tempSkinObtainPos.y = y;
 		
 		lblSkinObtain.transform.localPosition = tempSkinObtainPos;
