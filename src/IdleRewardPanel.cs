@@ -256,7 +256,7 @@ public class IdleRewardPanel : UIPanelCtrlBase
         for (int i = 0; i < currencyRewardList.Count; ++i)
         {
             // Kind 1 or 4 merges with an entry of the same kind; id 1001 merges by id. If a reward
-            // matches both rules, or more than one entry, it is added more than once.
+            // matches more than one entry, it is added more than once.
             if (rData.rewardKind == 1 || rData.rewardKind == 4)
             {
                 if (currencyRewardList[i].rewardKind == rData.rewardKind)
@@ -265,7 +265,7 @@ public class IdleRewardPanel : UIPanelCtrlBase
                     add = true;
                 }
             }
-            if(rData.rewardId == 1001)
+            if(rData.rewardId == 1001 && !((rData.rewardKind == 1 || rData.rewardKind == 4) && currencyRewardList[i].rewardKind == rData.rewardKind))
             {
                 if (currencyRewardList[i].rewardId == rData.rewardId)
                 {
