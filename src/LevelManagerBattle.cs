@@ -3,6 +3,7 @@ using System;
 using System.Diagnostics;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 public class LevelManagerBattle : LevelManagerBase
 {
@@ -975,7 +976,10 @@ public class LevelManagerBattle : LevelManagerBase
                 {
                     UnityEngine.Debug.LogError(heroID);
                 }
-                AudioMgr.PlaySound(ai.heroSkillTemp.chusheng);
+                else
+                {
+                    AudioMgr.PlaySound(ai.heroSkillTemp.chusheng);
+                }
 				PlayHeroBornEffect(vo, tower);
             }
 
@@ -1100,6 +1104,9 @@ public class LevelManagerBattle : LevelManagerBase
 				go.layer = LayerMask.NameToLayer("Hero");
 			}
 		}
+
+		if(go == null)
+			return;
 		
 		npcAI = go.GetComponent<NpcAI>();
 		if(npcAI == null)
@@ -1458,7 +1465,7 @@ public class LevelManagerBattle : LevelManagerBase
 	{
 		while (monsterList.Count > 0)
 		{
-			MonsterAI ai = (MonsterAI)monsterList[0];
+			ActorAIBase ai = monsterList[0];
 			ai.Clear();
 			DestroyMonster(ai);
 		}
@@ -1466,7 +1473,7 @@ public class LevelManagerBattle : LevelManagerBase
 
 	private void DeactiveAllEnmey()
 	{
-		foreach(MonsterAI ai in monsterList)
+		foreach(ActorAIBase ai in monsterList)
 		{
 			ai.canUpdate = false;
 		}
@@ -1818,7 +1825,7 @@ public class LevelManagerBattle : LevelManagerBase
 	{
 		if(curBossAI == null || !curBossAI.IsAlive(SkillTriggerConditions.Always))
 		{
-			foreach(MonsterAI ai in instance.monsterList)
+			foreach(MonsterAI ai in instance.monsterList.OfType<MonsterAI>())
 			{
 				if (ai.isBoss && ai.IsAlive(SkillTriggerConditions.Always))
 				{
@@ -1851,7 +1858,7 @@ public class LevelManagerBattle : LevelManagerBase
 				{
                     instance.waveSpawn.StopWave();
 
-					foreach(MonsterAI monster in instance.monsterList)
+					foreach(MonsterAI monster in instance.monsterList.OfType<MonsterAI>())
 					{
                         if (monster.IsAlive(SkillTriggerConditions.Always))
                         {
@@ -2115,7 +2122,7 @@ public class LevelManagerBattle : LevelManagerBase
 	
 	public static bool IsMonsterCloseToEnd(int dist)
 	{
-		foreach(MonsterAI monster in instance.monsterList)
+		foreach(MonsterAI monster in instance.monsterList.OfType<MonsterAI>())
 		{
 			if(monster != null && monster.RemainPathDistance() < dist)
 				return true;
