@@ -67,7 +67,7 @@ public class LevelManagerLogin : LevelManagerBase
     {
         get
         {
-            isShowProtectNotice = PlayerPrefs.GetInt("IsShowProtectNotice") == 1;
+            isShowProtectNotice = PlayerPrefs.GetInt("IsShowProtectNotice", 1) == 1;
             return isShowProtectNotice;
         }
         set
