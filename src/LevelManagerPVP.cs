@@ -951,6 +951,10 @@ public class LevelManagerPVP : LevelManagerBase
     public void InitBattle()
     {
         roundIndex = 0;
+        if (pvpBattleInfo == null)
+        {
+            return;
+        }
         roundInfoList = pvpBattleInfo.roundInfoList;
 
         if (state == STATE_BATTLE_OVER)
