@@ -359,7 +359,7 @@ public class LevelManagerWarhighest : LevelManagerBase
             }
             else
             {
-                WarhighestCGMessage.CG_WarHighest_Wave(beanInfo.levelId, true);
+                WarhighestCGMessage.CG_WarHighest_Wave(index + 1, true);
                 UIPanelManagerLocal.instance.OpenPanel("WarHighest/WarHighestChoosePanel", index);
             }
         }
