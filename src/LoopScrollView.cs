@@ -66,7 +66,7 @@ public class LoopScrollView : MonoBehaviour
             {
                 UIWidget tempW = itemList[needJustifyItemIndex];
                 // With horizontal 100-wide cells, a wrap to the front lands at first.x - 100.
-                var offset = new Vector3(dir * posParam.x * posParam.z, dir * posParam.y * posParam.w, 0);
+                var offset = new Vector3(dir * posParam.x * posParam.z, -dir * posParam.y * posParam.w, 0);
                 tempW.cachedTransform.localPosition = (itemList[placeIndex].cachedTransform.localPosition + offset);
                 // Moving the item within the list keeps list order equal to position order. At
                 // most one item wraps per frame.
