@@ -145,6 +145,7 @@ public class MailDataCenter
         if (mailList != null)
         {
             mailList.Clear();
+            mailList = null;
         }
 
         DynamicDataCenter.RemoveDataAndRelatedCallBack(EmDataType.GET_MAIL_LIST);
