@@ -1120,7 +1120,7 @@ public class Main : MonoBehaviour
     public static bool PreIsPVPCity()
     {
         return (prevState == GameState.GS_ARENA || prevState == GameState.GS_ORNAMENT ||
-                prevState == GameState.GS_ORNAMENT);
+                prevState == GameState.GS_TOWER);
     }
     #endregion
     
