@@ -319,7 +319,7 @@ public class MinePageContainer : MonoBehaviour
         {
             SetUspColor(LeftBtnUsp, false);
             IsAtLeftBorder = true;
-            newindex = CompareNum;
+            newindex = Mathf.Min(CompareNum, MaxCount);
         }
         else if (pageNum >= (MaxCount - CompareNum + 1))
         {
