@@ -400,7 +400,7 @@ public class MonsterAI : ActorAIBase {
                 var effectData = EffectController.PlayEffect(29, this, EffectPlayType.RELEASE);
                 // The exit effect and death animation play only for monsters that actually damage
                 // the base.
-                effectData.Ejection();
+                if (effectData != null) effectData.Ejection();
                 stateDuration = actorAnim.PlayAni(AniType.SiWang01, 1);
             }
             ChangeState(ActorStatus.Disappear);//让基地发消息，显示该动画。
