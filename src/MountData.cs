@@ -21,6 +21,7 @@ public class MountData : MonoBehaviour {
             string[] ss = str.Split('\n');
             for (int k = 0; k < ss.Length; k++)
             {
+                if (ss[k].Trim().Length == 0) continue;
                 string[] str1 = ss[k].Split(':');
                 mData mdata = new mData();
                 mdata.animationName = str1[0];
