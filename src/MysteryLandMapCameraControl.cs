@@ -205,9 +205,9 @@ public class MysteryLandMapCameraControl : MonoBehaviour
 		Camera myCamera = this.myCamera.GetComponent<Camera>();
 		Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
 
-		// NameToLayer returns a layer index, not a bit mask, yet it is passed where Raycast
-		// expects a mask.
-		RaycastHit[] hitInfo = Physics.RaycastAll(ray, myCamera.farClipPlane - myCamera.nearClipPlane, LayerMask.NameToLayer("UILevelMap"));
+		// NameToLayer returns a layer index, so it is shifted into the bit mask Raycast
+		// expects.
+		RaycastHit[] hitInfo = Physics.RaycastAll(ray, myCamera.farClipPlane - myCamera.nearClipPlane, 1 << LayerMask.NameToLayer("UILevelMap"));
 		if (hitInfo.Length > 0)
 		{
 			for (int i = 0; i < hitInfo.Length; i++)
