@@ -106,6 +106,7 @@ public class NeonLampAnimation : MonoBehaviour
     private float curSpeed;
     private bool isSpeedUp;
     private bool isSlowDown;
+    private float speedTimer;
 
     private VoidDelegate onTwinkleFinished;
 
@@ -211,16 +212,17 @@ public class NeonLampAnimation : MonoBehaviour
     private void MoveLightPoint()
     {
         timer += _deltaTime;
+        speedTimer += _deltaTime;
 
         // Speed is eased linearly between the slow and fast interval over speedUpTime; after it
         // the target interval is kept.
         if (isSpeedUp)
         {
-            if (timer < speedUpTime)
+            if (speedTimer < speedUpTime)
             {
                 // lightPointMoveSlowSpeed 要大于 lightPointMoveFastSpeed
                 curSpeed = lightPointMoveSlowSpeed +
-                           (lightPointMoveFastSpeed - lightPointMoveSlowSpeed)*timer/speedUpTime;
+                           (lightPointMoveFastSpeed - lightPointMoveSlowSpeed)*speedTimer/speedUpTime;
             }
             else
             {
@@ -231,10 +233,10 @@ public class NeonLampAnimation : MonoBehaviour
         if (isSlowDown)
         {
             // Slowing down also uses speedUpTime, so slowDownTime has no effect on this ramp.
-            if (timer < speedUpTime)
+            if (speedTimer < speedUpTime)
             {
                 curSpeed = lightPointMoveFastSpeed +
-                           (lightPointMoveSlowSpeed - lightPointMoveFastSpeed)*timer/speedUpTime;
+                           (lightPointMoveSlowSpeed - lightPointMoveFastSpeed)*speedTimer/speedUpTime;
             }
             else
             {
@@ -379,7 +381,7 @@ public class NeonLampAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Both ramps restart their timer, which the chase also uses for the current lamp, so the light
+    /// Both ramps restart their own timer and the chase timer for the current lamp, so the light
     /// point waits a full interval.
     /// </summary>
     public void LightPointMoveSpeedUp()
@@ -387,6 +389,7 @@ public class NeonLampAnimation : MonoBehaviour
         isSpeedUp = true;
         isSlowDown = false;
         timer = 0;
+        speedTimer = 0;
     }
 
     public void LightPointMoveSlowDown()
@@ -394,6 +397,7 @@ public class NeonLampAnimation : MonoBehaviour
         isSpeedUp = false;
         isSlowDown = true;
         timer = 0;
+        speedTimer = 0;
     }
 
     /// <summary>
