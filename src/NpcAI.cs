@@ -136,7 +136,7 @@ public class NpcAI : ActorAIBase
     public override void StartBorn()
     {
         FaceToAngle(guardAngle);
-        ChangeState(ActorStatus.Idle);
+        ChangeState(ActorStatus.Born);
     }
 
     public override void StartBattle()
@@ -274,7 +274,7 @@ public class NpcAI : ActorAIBase
         {
             if (transWeapon != null)
                 transWeapon.gameObject.SetActive(true);
-            if (!TryMove())
+            if (!LevelManagerBattle.IsFighting() || !TryMove())
                 ChangeState(ActorStatus.Idle);
         }
     }
