@@ -1167,10 +1167,10 @@ public static class OperationActivityDataCenter
 
         foreach (OperationActiviyData activity in activityList)
         {
-            // Unlike the per-id overload, the first activity without detail makes the whole check
-            // return false, even if a later activity has a reward.
+            // Unlike the per-id overload, an activity without detail is skipped rather than
+            // counted as having a reward.
             if (activity.activityItemDetail == null)
-                return false;
+                continue;
             else
             {
                 bool hasReward = activity.activityItemDetail.globalRewardState == 1 |
@@ -1350,9 +1350,8 @@ public static class OperationActivityDataCenter
         {
             DynamicDataCenter.ReceiveData(EmDataType.OperationShowStageGift, msg);//显示限时秒杀弹板界面
         }
-        if (IsSeckillGiftFinish())//当显示限时秒杀活动的图标
+        if (IsSeckillGiftFinish() && MainCityUIPanel.instance != null)//当显示限时秒杀活动的图标
         {
-            // MainCityUIPanel.instance is not null-checked here, unlike in the other handlers.
             MainCityUIPanel.instance.ResetTopBtnGroup();
         }
     }
