@@ -550,7 +550,7 @@ public class OrnamentDataCenter
                     item.CalculateProvideExp();
                     // This matches the accessory just produced by a compose request. The id is
                     // reset to 0 first, so the detail panel opens only once for that compose.
-                    if (item.ornamentsTempVO.ornamentsID == ComposeOrnamentID)
+                    if (item.ornamentsTempVO != null && item.ornamentsTempVO.ornamentsID == ComposeOrnamentID)
                     {
                         ComposeOrnamentID = 0;
                         UIPanelManagerGlobal.instance.OpenPanel("Global/OrnamentDetailPanel", (int)EmOrnamentDetailType.TO_UP, item);
@@ -575,6 +575,7 @@ public class OrnamentDataCenter
                         }
                         //更新数据
                         ornamentSlotInBag[i].OrnamentBagInfo = info;
+                        ornamentSlotInBag[i].fight = TurnOrnamentDataType(info).fight;
                         ornamentSlotInBag[i].CalculateProvideExp();
                         break;
                     }
