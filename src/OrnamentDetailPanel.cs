@@ -174,6 +174,10 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 
 	public void SetUIInfo()
 	{
+		if (this.ornamentData == null)
+		{
+			return;
+		}
 		// Equip type 7 gets the short description block in place of the scrolling stat grid.
 		// Further down, the grid refresh is skipped for this type.
 		if (this.ornamentData.equipType == 7)
