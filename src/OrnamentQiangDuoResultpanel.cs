@@ -104,7 +104,7 @@ public class OrnamentQiangDuoResultpanel : UIPanelCtrlBase
         labelExp.text = expNum.ToString();
         labelMoney.text = moneyNum.ToString();
 
-        if (isGetSuiPian)
+        if (isGetSuiPian || isGetSuiPianInCard)
         {
             if (isPickFiveTimes)
             {
