@@ -119,9 +119,10 @@ public class OrnamentRefiningPanel : MonoBehaviour
             // Re-fetched by key so the bag info reflects the latest refine level rather than the
             // instance held in the list.
             defaultOpenOrnament = OrnamentDataCenter.GetShiPingByKey(defaultOpenOrnament.OrnamentBagInfo.key);
+            if (defaultOpenOrnament == null) return;
             refineTmp = StaticDataCenter.GetRefineTemplateData(defaultOpenOrnament.ornamentsTempVO.grade, defaultOpenOrnament.OrnamentBagInfo.lv + 1);
-            // Runs before the null check below and reads defaultOpenOrnament directly, so a failed
-            // lookup by key throws there.
+            // Reads defaultOpenOrnament directly, so it runs only after a successful lookup by
+            // key.
             SetPropertyAttData();
             if(defaultOpenOrnament != null)
             {
