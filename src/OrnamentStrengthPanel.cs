@@ -84,6 +84,10 @@ public class OrnamentStrengthPanel : MonoBehaviour
     private void SetTargetData(OrnamentDataInfo data)
     {
         defaultOpenOrnament = data;
+        if (defaultOpenOrnament == null)
+        {
+            return;
+        }
         // At the level cap the template for the current level is used, because no next-level row
         // is looked up past upperLimit.
         if (defaultOpenOrnament.OrnamentBagInfo.lv < StaticDataCenter.GetConstVO().upperLimit)
@@ -499,6 +503,10 @@ public class OrnamentStrengthPanel : MonoBehaviour
         OrnamentsUpTemplateVO firstUpVO = null;
         foreach (OrnamentsUpTemplateVO vo in OrnamentsUpTemplateVODataCenter.instance.array)
         {
+            if (vo == null)
+            {
+                continue;
+            }
             if (vo.grade == defaultOpenOrnament.ornamentsTempVO.grade && vo.lv > defaultOpenOrnament.OrnamentBagInfo.lv)
             {
                 ornamentsUpDatas.Add(vo);
@@ -542,6 +550,7 @@ public class OrnamentStrengthPanel : MonoBehaviour
             if (vo.lv >= maxStrengthLev)
             {
                 toUpLv = vo.lv;
+                break;
             }
         }
         // Turns the absolute level into a gain; a gain of zero hides the arrow and the stat
