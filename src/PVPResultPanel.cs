@@ -204,12 +204,14 @@ public class PVPResultPanel : UIPanelCtrlBase {
     }
     if (this.isWin) {
       this.winTitleAnimation.gameObject.SetActive(true);
-      // A win in a mode not listed in any branch shows the title but never reaches ShowBackBtn.
       if (this.isGrab || this.isArena || this.isArmyBoss || this.isPvpGrabMine || this.isClubWar || this.isLadderMatch) {
         this.winTitleAnimation.Play(this.ShowAwardCtrlArray);
       }
       else if (this.isTower) {
         this.winTitleAnimation.Play(this.ShowStarAnimation);
+      }
+      else if (this.isWorldBoss) {
+        this.winTitleAnimation.Play(this.ShowAwardGrid);
       }
       else if (this.isPVPValidate) {
         this.lblPassedPVPCheck.text = StormLocalization.Get("openPvPCheckWin");
