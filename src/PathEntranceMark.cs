@@ -23,7 +23,7 @@ public class PathEntranceMark : InstanceMark
     // 载入
     public void LoadActorAsset()
     {
-        // InstanceId is never assigned a non-zero value here, so reuse only happens when id is 0.
+        // InstanceId is set when the object is instantiated, so a spawned object is reused for the same id.
         if (InstanceObj != null && InstanceId == id)
         {
             InstanceObj.gameObject.SetActive(true);
@@ -63,6 +63,7 @@ public class PathEntranceMark : InstanceMark
 			InstanceObj.transform.parent = transform;
             // Reset after parenting, so the child is not scaled by its placement.
             InstanceObj.transform.localScale = Vector3.one;
+            InstanceId = id;
         }
     }
 
