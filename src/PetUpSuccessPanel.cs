@@ -57,6 +57,8 @@ public class PetUpSuccessPanel : UIPanelCtrlBase
                 fromPortrait.SetStrengthenInfo(curSacredVO.headIcon, curSacredVO.sacredStar - 1, StormLocalization.Get(curSacredVO.sacredNameID), PetDataCenter.curPetPower, curSacredVO.grade);
                 toPortrait.SetStrengthenInfo(curSacredVO.headIcon, curSacredVO.sacredStar, StormLocalization.Get(curSacredVO.sacredNameID), PetDataCenter.curPower, curSacredVO.grade);
                 successDes.text = string.Format(StormLocalization.Get("pet_StarUp_AddWishValue"), PetDataCenter.curWishValue);
+                newSacredVO = curSacredVO;
+                curSacredVO = PetTemplateVODataCenter.GetTemplateVO(PetDataCenter.curPetID - 1);
                 break;
            case PetUpSuccessType.PetAdvance:
                 fromPortrait.SetAdvanceInfo(curSacredVO.headIcon, StormLocalization.Get(curSacredVO.sacredNameID), PetDataCenter.curPetPower, curSacredVO.sacredLv, curSacredVO.grade);
