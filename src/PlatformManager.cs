@@ -239,7 +239,8 @@ public class PlatformManager
         else
         {
             BasePlatform platform = GetCurrentPlatformController();
-            sdkUin = platform.UIN;
+            if (platform != null)
+                sdkUin = platform.UIN;
         }
         return sdkUin;
     }
@@ -329,7 +330,8 @@ public class PlatformManager
         else
         {
             TDDebug.LogDebugCharge("SDK自带 充值流程开始", DebugLevel.Info);
-            GetCurrentPlatformController().pxPlatformPayRMB(totalFeeConvert, orderID, StormLocalization.Get(chargeTemp.nameLangId), RoleDataCenter.roleInfoData.roleInfoBean.roleKey.ToString(),
+            if (GetCurrentPlatformController() != null)
+                GetCurrentPlatformController().pxPlatformPayRMB(totalFeeConvert, orderID, StormLocalization.Get(chargeTemp.nameLangId), RoleDataCenter.roleInfoData.roleInfoBean.roleKey.ToString(),
 				LevelManagerLogin.GetEffectServerInfo().serverID, chargeTemp.appstoreType, chargeTemp.awardNum, chargeTemp.isMonthCard);
         }
 
