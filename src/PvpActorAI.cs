@@ -271,10 +271,10 @@ public class PvpActorAI : ActorAIBase
         }
         else if (isHitPlannnerBoss)
         {
-            // A missing HitPlannner template falls back to scale 1, but the height line below
-            // still reads that template.
+            // A missing HitPlannner template falls back to scale 1 and keeps the height set above.
             modelScale = hitPlannnerTemp == null ? 1f : hitPlannnerTemp.scale == 0 ? 1f : hitPlannnerTemp.scale / 10000f;
-            actorHeight = modelScale * hitPlannnerTemp.high;
+            if (hitPlannnerTemp != null)
+                actorHeight = modelScale * hitPlannnerTemp.high;
 
             //加载世界boss需要的特效
             EffectController.LoadEffectAsset(this, MUtils.worldbossEffectName);
@@ -927,6 +927,7 @@ public class PvpActorAI : ActorAIBase
                     if (this.attackBullet.ShootBulletPVP(this, this.enemyActorAI) == null)
                     {
                         ShowAttackDamage(this.attackEffects);
+                        return;
                     }
                 }
                 else
@@ -1438,6 +1439,8 @@ public class PvpActorAI : ActorAIBase
                 //如果有多段攻击，则敌人血量平分
                 roundEnemyDamage = roundEnemyDamage / curAttackCount;
                 roundEnemyCure = roundEnemyCure / curAttackCount;
+                roundMyDamage = roundMyDamage / curAttackCount;
+                roundMyCure = roundMyCure / curAttackCount;
                 // One attack is played right now by the Attack state, so the counter holds only
                 // the repeats that ShowAttackDamage still has to trigger.
                 curAttackCount--;
