@@ -63,17 +63,18 @@ public class PvpPanelGodBeast : MonoBehaviour
         if (petId > 0)
         {
             SacredTemplateVO templateVO = SacredTemplateVODataCenter.GetTemplateVO(petId, true);
-            color = MUtils.GetHeroQualityColor(templateVO.grade);
-            string name = color + StormLocalization.Get(templateVO.sacredNameID) + "[-]";
-
-            // Table values are scaled by 100 before GetPercent, and the result is cut to an int
-            // for the tip text.
-            int tempProValue1 = (int)StaticDataCenter.GetPercent(templateVO.propertyValue1 * 100);
-            int tempProValue2 = (int)StaticDataCenter.GetPercent(templateVO.propertyValue2 * 100);
-
-            strTips = string.Format(StormLocalization.Get(LANGUAGE_ID_GODBEAST), name, tempProValue1, tempProValue2);
+            strTips = string.Empty;
             if (templateVO != null)
             {
+                color = MUtils.GetHeroQualityColor(templateVO.grade);
+                string name = color + StormLocalization.Get(templateVO.sacredNameID) + "[-]";
+
+                // Table values are scaled by 100 before GetPercent, and the result is cut to an int
+                // for the tip text.
+                int tempProValue1 = (int)StaticDataCenter.GetPercent(templateVO.propertyValue1 * 100);
+                int tempProValue2 = (int)StaticDataCenter.GetPercent(templateVO.propertyValue2 * 100);
+
+                strTips = string.Format(StormLocalization.Get(LANGUAGE_ID_GODBEAST), name, tempProValue1, tempProValue2);
                 textureCtrl.SetTexture(templateVO.model);
             }
             textureCtrl.uiTexture.material.SetFloat("_IsGray", 0);
