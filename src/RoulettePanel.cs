@@ -473,6 +473,10 @@ public class RoulettePanel : UIPanelCtrlBase
             }
 
             desIndex = RouletteLogic.GetIndex(item, lastPoolDiamond);
+            if (desIndex >= RouletteLogic.roulettleDatas.Count)
+            {
+                desIndex = GetNearestPoolIndex(item, lastPoolDiamond);
+            }
 
             isPause = false;
             foreach (var its in rewardIcons)
@@ -485,6 +489,31 @@ public class RoulettePanel : UIPanelCtrlBase
             tureRotateParent.gameObject.SetActive(true);
             destBlueBg.gameObject.SetActive(false);
         }
+    }
+
+    /// <summary>
+    /// Picks the pool-share slot whose share of the given pool is closest to the won count, or
+    /// slot 0 if there is none.
+    /// </summary>
+    private int GetNearestPoolIndex(RewardItemData item, int total)
+    {
+        int best = 0;
+        long bestDiff = long.MaxValue;
+        for (int i = 0; i < RouletteLogic.roulettleDatas.Count; i++)
+        {
+            RewardItemData v = RouletteLogic.roulettleDatas[i];
+            if (v.rewardKind != 2 || item.rewardKind != 2)
+            {
+                continue;
+            }
+            long diff = System.Math.Abs((long)total * v.rewardCount / 10000 - item.rewardCount);
+            if (diff < bestDiff)
+            {
+                bestDiff = diff;
+                best = i;
+            }
+        }
+        return best;
     }
 
     /// <summary>
