@@ -82,6 +82,9 @@ public class SaleListDataCenter : StaticDataCenterBase {
 
     public static void AddTemplateVO(int id, SaleList dataVO) {
         // An existing ID keeps its entry, and the new one is dropped. Init must have run first.
+        if (dict == null && instance != null) {
+            instance.Init();
+        }
         if (CheckHasID(id) == false) {
             dict.Add(id, dataVO);
         }
