@@ -106,7 +106,11 @@ public class SceneBoxTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SceneBoxTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SceneBoxTemplateVODataCenter.instance != null)
+        {
+            SceneBoxTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
