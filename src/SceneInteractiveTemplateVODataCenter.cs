@@ -104,7 +104,11 @@ public class SceneInteractiveTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SceneInteractiveTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SceneInteractiveTemplateVODataCenter.instance != null)
+        {
+            SceneInteractiveTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
