@@ -42,7 +42,17 @@ public class ServerTimer
 			// update and fires on the next one.
 			if(timeDataList[i].executeDateTime < serverDateTime)
 			{
-				timeDataList[i].timedele(0, timeDataList[i].key);
+				timeData data = timeDataList[i];
+				data.timedele(0, data.key);
+				
+				int index = timeDataList.IndexOf(data);
+				if(index < 0)
+				{
+					// The callback replaced this entry; the next one has moved into this slot.
+					i--;
+					continue;
+				}
+				i = index;
 				
 				if(timeDataList[i].isRemove)
 				{
@@ -72,6 +82,8 @@ public class ServerTimer
 	public static void AddExecuteTimeList(string tempKey, timeDelegate tempTimeDele, DateTime tempExecuteDateTime, double tempDelaySeconds = 0, bool tempIsRemove = true)
 	{
 		timeData timerData = new timeData(tempKey, tempTimeDele, tempExecuteDateTime, tempDelaySeconds, tempIsRemove);
+		
+		deleteKeyList.RemoveAll(k => string.Equals(k, tempKey));
 		
 		ListAddItem(timeDataList, timerData);
 	}
