@@ -104,7 +104,11 @@ public class ShareTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, ShareTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && ShareTemplateVODataCenter.instance != null)
+        {
+            ShareTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
