@@ -254,7 +254,10 @@ public class ShopUtil {
                     return RoleDataCenter.roleInfoData.roleInfoBean.myInfo.curContribute;
                 }
             case EItemType.ClubExp:
-                return ClubDataCenter.clubInfo.clubExp;
+                if (ClubDataCenter.clubInfo != null) {
+                    return ClubDataCenter.clubInfo.clubExp;
+                }
+                return 0;
             case EItemType.ShakeDice:
                 return RoleDataCenter.roleInfoData.roleResBean.goldPetScore;
             case EItemType.CompetitionJiFen:
