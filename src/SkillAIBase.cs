@@ -173,9 +173,9 @@ public class SkillAIBase : MonoBehaviour {
         myActor.transform.rotation = Quaternion.LookRotation(dir);
 
         myActor.RemoveAttackTarget();
-        // This is a point one unit ahead plus the unit direction, relative to the origin rather
-        // than to the actor's position.
-        Vector3 pos = myActor.myTransform.forward + dir.normalized;
+        // This is a point one unit ahead plus the unit direction, relative to the actor's
+        // position.
+        Vector3 pos = myActor.myTransform.position + myActor.myTransform.forward + dir.normalized;
         if (PlayActiveSkill(pos))
         {
             CheckAndPlayPassiveTigger(SkillTriggerConditions.OnPressSkill);
