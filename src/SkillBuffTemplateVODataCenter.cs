@@ -104,7 +104,11 @@ public class SkillBuffTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SkillBuffTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SkillBuffTemplateVODataCenter.instance != null)
+        {
+            SkillBuffTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
