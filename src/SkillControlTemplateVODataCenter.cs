@@ -104,7 +104,11 @@ public class SkillControlTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SkillControlTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SkillControlTemplateVODataCenter.instance != null)
+        {
+            SkillControlTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
