@@ -423,10 +423,10 @@ public class SkillEffectAI
 			{
 				// 角度判断
 				float angle = Vector3.Dot( delta.normalized, forward );
-				// castAngle is compared with the cosine between forward and the direction to the
-				// target, not with degrees. A target passes only if that cosine is at most
-				// castAngle.
-				return angle <= skillTargetTemp.castAngle;
+				// castAngle is the sector's full width in degrees, as the aiming sector draws it. A
+				// target passes only if the cosine between forward and the direction to it is at
+				// least the cosine of half the width.
+				return angle >= Mathf.Cos( skillTargetTemp.castAngle * 0.5f * Mathf.Deg2Rad );
 			}
 			break;
 		case SkillRangeType.Rectangle:
@@ -584,7 +584,7 @@ public class SkillEffectAI
 		{
             EffectData eff = EffectController.PlayEffect(showEffectId, myActor, EffectPlayType.RELEASE);
 			//自动拉伸
-			if (eff.effectTemp.canResize == 1 && string.IsNullOrEmpty(eff.effectTemp.hitDamage))
+			if (eff != null && eff.effectTemp.canResize == 1 && string.IsNullOrEmpty(eff.effectTemp.hitDamage))
 			{
 				Vector2 mypos = new Vector2(myActor.transform.position.x, myActor.transform.position.z);
 				Vector2 targetpos = new Vector2(posTarget.x, posTarget.z);
@@ -594,7 +594,7 @@ public class SkillEffectAI
 			}
 
 			//技能特效
-			if (this.skillType == SkillType.Active && LevelManagerBattle.instance != null)
+			if (eff != null && this.skillType == SkillType.Active && LevelManagerBattle.instance != null)
 			{
 				LevelManagerBattle.instance.SetCastSkillEffects(eff.transform);
 			}
