@@ -104,7 +104,11 @@ public class SkillEffectTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SkillEffectTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SkillEffectTemplateVODataCenter.instance != null)
+        {
+            SkillEffectTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
