@@ -104,7 +104,11 @@ public class SkillTargetTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SkillTargetTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SkillTargetTemplateVODataCenter.instance != null)
+        {
+            SkillTargetTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
