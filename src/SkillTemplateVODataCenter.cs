@@ -104,7 +104,11 @@ public class SkillTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SkillTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SkillTemplateVODataCenter.instance != null)
+        {
+            SkillTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
