@@ -104,7 +104,11 @@ public class SkillTriggerTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SkillTriggerTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SkillTriggerTemplateVODataCenter.instance != null)
+        {
+            SkillTriggerTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
