@@ -104,7 +104,11 @@ public class SoundTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SoundTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SoundTemplateVODataCenter.instance != null)
+        {
+            SoundTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
