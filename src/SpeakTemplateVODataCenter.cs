@@ -104,7 +104,11 @@ public class SpeakTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SpeakTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SpeakTemplateVODataCenter.instance != null)
+        {
+            SpeakTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
