@@ -104,7 +104,11 @@ public class StoryTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, StoryTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && StoryTemplateVODataCenter.instance != null)
+        {
+            StoryTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
