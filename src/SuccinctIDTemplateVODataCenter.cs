@@ -104,7 +104,11 @@ public class SuccinctIDTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SuccinctIDTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SuccinctIDTemplateVODataCenter.instance != null)
+        {
+            SuccinctIDTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
