@@ -104,7 +104,11 @@ public class SuccinctLibraryTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SuccinctLibraryTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SuccinctLibraryTemplateVODataCenter.instance != null)
+        {
+            SuccinctLibraryTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
