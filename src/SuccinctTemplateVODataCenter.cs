@@ -104,7 +104,11 @@ public class SuccinctTemplateVODataCenter : StaticDataCenterBase
     /// </summary>
     static public void AddTemplateVO(int id, SuccinctTemplateVO dataVO)
     {
-        if (CheckHasID(id))
+        if (dict == null && SuccinctTemplateVODataCenter.instance != null)
+        {
+            SuccinctTemplateVODataCenter.instance.Init();
+        }
+        if (dict == null || CheckHasID(id))
         {
             return;
         }
