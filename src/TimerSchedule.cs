@@ -62,6 +62,7 @@ public class TimerSchedule : MonoBehaviour
         }
 
         curTime = MUtils.GetUtcDateTimeJAVALong();
+        bool resort = false;
         for (int i = 0; i < timerDataDic.Count; i++)
         {
             TimerData timerData = timerDataDic[i];
@@ -70,9 +71,9 @@ public class TimerSchedule : MonoBehaviour
                 if (timerData.everLasting)
                 {
                     // Repeating timers restart from the current time rather than the time they
-                    // were due, so lateness adds up. The list is not sorted again until the next
-                    // add.
+                    // were due, so lateness adds up. The list is sorted again after the loop.
                     timerData.beginTime = curTime;
+                    resort = true;
                 }
                 else
                 {
@@ -84,6 +85,10 @@ public class TimerSchedule : MonoBehaviour
             {
                 break;
             }
+        }
+        if (resort)
+        {
+            timerDataDic.Sort();
         }
     }
 
@@ -106,6 +111,7 @@ public class TimerSchedule : MonoBehaviour
 
     public void RemoveSchedule(string key)
     {
+        ListRemoveItem(addTimeDataList, key);
         deleteKeyList.Add(key);
     }
 
