@@ -66,7 +66,6 @@ public class TowerCtrl : MonoBehaviour {
         mark = GetComponent<TowerMark>();
         towerID = mark.id;
         name = towerID + " No Hero";
-        InitTower();
 
         // The click collider is 300x100x300 with its center raised 50, so its bottom sits at the
         // slot's origin and the box extends 100 upward.
@@ -77,6 +76,7 @@ public class TowerCtrl : MonoBehaviour {
         }
         col.size = new Vector3(300, 100, 300);
         col.center = new Vector3(0, 50, 0);
+        InitTower();
     }
 
     /// <summary>
@@ -521,6 +521,7 @@ public class TowerCtrl : MonoBehaviour {
         if (myHero.SetAssemblePos(position, false))
         {
             SaveGuardPos(position);
+            guardPos = position;
             PlayHeroFlag();
             return true;
         }
