@@ -242,7 +242,7 @@ public class TreasureItemCtrl : MonoBehaviour
             freeCDTime = treasureItemData.treasureInfo.freeCdTime - (long)delta * 1000;
             lblConsumeCD.text = MUtils.GetTimeString(freeCDTime / 1000);
             // Runs once per expiry. Setting -1 keeps Update from reporting again.
-            if (freeCDTime < 0)
+            if (freeCDTime <= 0)
             {
                 TreasureDataCenter.UpdateTreasureCDInfo(treasureItemData.treasureInfo.id);
                 freeCDTime = -1;//停止倒记时计数
