@@ -87,4 +87,38 @@ public class FeatureChatTests
             SystemDataCenter.RemoveAllDatas();
         }
     }
+
+    // Job: the server's red-packet time reaches the open chat panel, which sets its heartbeat
+    // timers again (each key removed, then added); the server timer's next tick, as Main's update
+    // runs it, finds the heartbeat due and asks the server's time.
+    [Fact]
+    public void TheChatPanelsRedPacketHeartbeatAsksTheServerTimeWhenDue()
+    {
+        ServerReplies.Start();
+        SystemDataCenter.RemoveAllDatas();
+        FeatureTaskTests.LoadRole(30);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TalkPanel, true);
+        UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TalkPanel);
+        try
+        {
+            SystemCGMessage.CG_Sys_GetTime();
+            short asked = ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME);
+            ServerReplies.Answer(asked, NetMessageType.GC_ChargeFee_Time,
+                new GC_ChargeFee_Time_Msg { feedback = 1000, chargeFeeTime = SystemDataCenter.GetServerTime() - 1000 }.Write);
+
+            ServerTimer.UpdateServerTimer();
+
+            Assert.NotEqual(asked, ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TalkPanel, true);
+            foreach (string key in new[] { "RequestWorldRedPacketMessage", "RequestWorldRedPacketData", "RequestWorldOutFreeTimes" })
+            {
+                ServerTimer.RemoveExecuteTimeKey(key);
+            }
+            ServerTimer.UpdateServerTimer();
+            SystemDataCenter.RemoveAllDatas();
+        }
+    }
 }
