@@ -165,6 +165,38 @@ public class StartTests
         }
     }
 
+    /// <summary>A setting file without the region key (the region then defaults to 0): the start
+    /// goes on past the settings to the login scene's login panel.</summary>
+    [Fact]
+    public void ASettingWithoutARegionStillStartsToTheLogin()
+    {
+        string oldStreaming = Application.streamingAssetsPath;
+        string oldPersistent = Application.persistentDataPath;
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
+        GameServer server = new GameServer();
+        GameObject main = null;
+        int port = FreePort();
+        server.Start(port);
+        try
+        {
+            UseShippedAssets(port);
+            string setting = Path.Combine(Application.streamingAssetsPath, AssetBundlePath.SETTING_FILE);
+            File.WriteAllLines(setting, File.ReadAllLines(setting).Where(l => !l.StartsWith("regionID=")));
+            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
+            Host.Run(3000, 60, () => Main.curState == GameState.GS_LOGIN && UINormalLoginpanel.UiPhone != null
+                && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+            Assert.Equal(GameState.GS_LOGIN, Main.curState);
+            Assert.True(UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+        }
+        finally
+        {
+            CloseGame(main, oldGuide);
+            server.Stop();
+            Application.streamingAssetsPath = oldStreaming;
+            Application.persistentDataPath = oldPersistent;
+        }
+    }
+
     /// <summary>The shipped StreamingAssets copied to a new folder, its Setting.txt naming the
     /// server stand-in on the port, and that folder's "persistent" as the persistent folder.</summary>
     internal static void UseShippedAssets(int port)
