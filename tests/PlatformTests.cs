@@ -114,6 +114,29 @@ public class PlatformTests
         }
     }
 
+    /// <summary>A purchase in the game's own build, with no platform SDK to pay through: the order
+    /// is taken, and the input block the charge put up lifts.</summary>
+    [Fact]
+    public void APurchaseWithNoPlatformSdkTakesItsOrderAndLiftsTheInputBlock()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_NOPLATFORM))
+        {
+            s.AddGameObjects();
+            LevelManagerLogin.GetInstance().SetSelectedServer(new GameServerVO { serverID = GameServer.ServerId });
+            RechargeManager recharge = RechargeManager.GetInstance();
+            int before = recharge.orderNumLst == null ? 0 : recharge.orderNumLst.Count;
+
+            recharge.SDKRecharge(new ChargeTemplateVO { ID = 1, appstoreType = "gold_60", chargeRmb = 6, awardNum = 60, nameLangId = "gold_60", platform = string.Empty });
+            Host.Run(300, 15, () => recharge.orderNumLst != null && recharge.orderNumLst.Count > before);
+
+            Assert.True(s.ServerSaw("chargeOrderServlet.py?"));
+            Assert.Equal(before + 1, recharge.orderNumLst == null ? 0 : recharge.orderNumLst.Count);
+            Assert.False(ForceInputCtrl.IsActive());
+            // The order goes, as the purchase test above counts the list's orders.
+            recharge.orderNumLst.RemoveLast();
+        }
+    }
+
     /// <summary>
     /// The platform's settings (UNITY_PLATFORM Android, the platform type and SDK user) against a
     /// server stand-in; LogIn adds the game's objects the login scene runs with (Main's object with
@@ -155,6 +178,17 @@ public class PlatformTests
         /// <summary>The account login, as the login scene's choose-login panel starts it when it opens.</summary>
         public void LogIn()
         {
+            AddGameObjects();
+            LevelManagerLogin.GetInstance().AccountLogin();
+            Host.Run(300, 15, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
+            Assert.Equal(LoginState.LS_LOGIN_SUCCESS, LevelManagerLogin.curLoginState);
+            Assert.True(ServerSaw("sdkUin=" + UserId + "&"));
+            Assert.False(string.IsNullOrEmpty(LevelManagerLogin.userID));
+        }
+
+        /// <summary>The game's objects the login scene runs with, and the platform's wrapper.</summary>
+        public void AddGameObjects()
+        {
             // A Main left by an earlier start is used as it is; else one whose start is not run.
             if (Main.GetInstance() != null)
             {
@@ -175,12 +209,6 @@ public class PlatformTests
             level.AddComponent<LevelManagerLogin>();
             PlatformManager.CreatePlatform();
             PlatformManager.InitPlatform();
-
-            LevelManagerLogin.GetInstance().AccountLogin();
-            Host.Run(300, 15, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
-            Assert.Equal(LoginState.LS_LOGIN_SUCCESS, LevelManagerLogin.curLoginState);
-            Assert.True(ServerSaw("sdkUin=" + UserId + "&"));
-            Assert.False(string.IsNullOrEmpty(LevelManagerLogin.userID));
         }
 
         public bool ServerSaw(string text)
