@@ -1218,7 +1218,8 @@ public class HeroAI : ActorAIBase
             isInSkillCastScreenEffect = true;
             EffectData effectData = EffectController.PlayEffectRelease(17, myTransform.position);
             LevelManagerBattle.instance.CastSkillScreenEffects(this, true);
-            LevelManagerBattle.instance.SetCastSkillEffects(effectData.transform);
+            if (effectData != null)
+                LevelManagerBattle.instance.SetCastSkillEffects(effectData.transform);
         }
         else
         {
