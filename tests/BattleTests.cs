@@ -541,6 +541,80 @@ public class BattleTests : System.IDisposable
         Assert.Equal(1000, (long)start.actorInfo.curHp);
     }
 
+    // Rule (MonsterAI.MoveOver): a monster escaping into the end point takes its damage off the
+    // hearts once and is gone, also when its exit effect (29) has no row to play.
+    [Fact]
+    public void AMonsterEscapingWithoutItsExitEffectTakesItsDamageOnce()
+    {
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, damage = 3, range = 100 });
+        ServerReplies.Table<EffectTemplateVODataCenter>();
+        RunUntilEnd();
+
+        Assert.True(LevelManagerBattle.isBattleWin);
+        Assert.Equal(7, (int)EndPointAI.heart);
+    }
+
+    // Rule (SkillEffectAI.CheckInRange): a sector's castAngle is its width in degrees about the
+    // caster's facing: the sector hurts the enemy in front and spares the one behind, both within
+    // its radius (the caster, turned to face back along the road, stands between them).
+    [Fact]
+    public void ASectorSkillHurtsTheEnemyInFrontAndSparesTheOneBehind()
+    {
+        SkillTargetTemplateVO sector = new SkillTargetTemplateVO { targetType = (int)SkillTargetType.EnemyAll, castCenter = (int)SkillRangeCenter.mine };
+        MonsterAI shooter = SkillShooter(sector, 1100, 1700);
+        sector.castRange = (int)SkillRangeType.Sector;
+        sector.castRadius = 400;
+        sector.castAngle = 90;
+        shooter.transform.rotation = Quaternion.LookRotation(Vector3.back);
+        List<ActorAIBase> monsters = LevelManagerBattle.GetMonsterList();
+        for (int frame = 0; frame < 10; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        Assert.Equal(1000 - 37, (long)monsters[1].actorInfo.curHp);
+        Assert.Equal(1000, (long)monsters[2].actorInfo.curHp);
+    }
+
+    // Rule (BuffManager.RemoveBuff): a cleanse listing several buffs removes and counts those the
+    // actor carries, though it lacks the others.
+    [Fact]
+    public void ACleanseListingABuffTheActorLacksRemovesTheOneItCarries()
+    {
+        StartBattle(new MonsterTemplateVO { hp = 1000, moveSpeed = 100 });
+        ServerReplies.Table<SkillBuffTemplateVODataCenter>(new SkillBuffTemplateVO { buffId = 801, type = (int)BuffType.MoveSpeed, percentValue = 2500, interval = 500, amount = 10, stack = 1 });
+        MonsterAI monster = (MonsterAI)LevelManagerBattle.GetMonsterList()[0];
+        monster.buffManager.AddBuff(new SkillEffectAI(SkillType.Normal, false) { buffId = 801, myActor = monster, reportSkill = new WarReportSkill() });
+        PlayerLoop.RunFrame(0.1f);
+
+        Assert.Equal(1, monster.buffManager.RemoveBuff(new[] { 801, 802 }, true));
+        Assert.Equal(0, monster.buffManager.HasBuff(801));
+        Assert.Equal(100f, (float)monster.actorInfo.moveSpeed, 3);
+    }
+
+    // Rule (ActorAIBase.SetInvisible, BuffInfo's banish): a unit of the player's side that a
+    // banish hid goes back to its own side's layer, not the enemy's, when the banish ends.
+    [Fact]
+    public void ABanishedSummonComesBackOnTheHeroLayer()
+    {
+        StartBattle(new MonsterTemplateVO { hp = 1000 }, 10, new MonsterTemplateVO { monsterID = 9102, hp = 1000 }, new MonsterTemplateVO { monsterID = 9103, hp = 1000 });
+        ServerReplies.Table<SkillBuffTemplateVODataCenter>(new SkillBuffTemplateVO { buffId = 802, type = (int)BuffType.Banish, interval = 500, amount = 1, stack = 1 });
+        MonsterAI summoner = Spawn(9102, 1400);
+        LevelManagerBattle.ChangeTeam(summoner, true);
+        LevelManagerBattle.instance.CreateSummon(new SkillEffectTemplateVO { attribute = 9103 }, new Vector3(500, 0, 0), summoner);
+        SummonAI summon = (SummonAI)LevelManagerBattle.GetHeroList().Find(a => a is SummonAI);
+        summon.buffManager.AddBuff(new SkillEffectAI(SkillType.Normal, false) { buffId = 802, myActor = summoner, reportSkill = new WarReportSkill() });
+        PlayerLoop.RunFrame(0.1f);
+        Assert.Equal(LayerMask.NameToLayer("Invisible"), summon.gameObject.layer);
+        for (int frame = 0; frame < 10; frame++)
+        {
+            PlayerLoop.RunFrame(0.1f);
+        }
+
+        Assert.Equal(0, summon.buffManager.HasBuff(802));
+        Assert.Equal(LayerMask.NameToLayer("Hero"), summon.gameObject.layer);
+    }
+
     // Job (UIBattleHeroList, UIBattlePanel.OnItemClick, ChangeHeroSkillUI, BattleUISkillCtrl): the
     // line-up's hero, sent from its slot of the hero list to the tower tapped in the fight, leaves
     // the list and gets its name tag and its skill button on the battle panel's skill bar; dragging
