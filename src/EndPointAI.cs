@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 public class EndPointAI : ActorAIBase
 {
@@ -72,7 +73,7 @@ public class EndPointAI : ActorAIBase
 	private void CheckEnemyInCircle()
 	{
 		List<ActorAIBase> enemyList = LevelManagerBattle.GetMonsterList();
-        foreach (MonsterAI m in enemyList)
+        foreach (MonsterAI m in enemyList.OfType<MonsterAI>())
         {
             // Only moving monsters inside the range are sent to the end point, so it is checked
             // every frame.
