@@ -479,6 +479,26 @@ public class BattleTests : System.IDisposable
         Assert.Equal(0, (int)LevelManagerBattle.instance.enemyKilledNum);
     }
 
+    // Job (LevelManagerBattle.ChangeTeam, WinLose): an NPC of the player's side turned to the
+    // enemy side stands in the monster list; the wave's monster breaking the end point still ends
+    // the battle, which sends its report.
+    [Fact]
+    public void ABattleWithAnNpcTurnedToTheEnemySideEndsAndReports()
+    {
+        ServerReplies.Start();
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, damage = 15, range = 100 }, 10,
+            new MonsterTemplateVO { monsterID = 9102, hp = 1000 });
+        NpcMark mark = new GameObject("Npc").AddComponent<NpcMark>();
+        scene.Add(mark.gameObject);
+        mark.id = 9102;
+        LevelManagerBattle.instance.CreateNpc(mark);
+        LevelManagerBattle.ChangeTeam(LevelManagerBattle.GetHeroList().Find(a => a is NpcAI), true);
+        RunUntilEnd();
+
+        Assert.True(LevelManagerBattle.IsEnd());
+        ServerReplies.Sent(NetMessageType.CG_War_Report);
+    }
+
     // Rule (ActorAIBase.PlayAttackEffect, AttackFollowAI): an attack of fly type 5 fires one beam
     // per target; the beam hurts the target at once and again at each attack interval while the
     // attacker keeps that target.
