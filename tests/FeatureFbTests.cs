@@ -64,6 +64,20 @@ public class FeatureFbTests
         Assert.Equal("100", row.awardCtrlArray[0].lblNumber.text);
     }
 
+    // Job: a level whose info request was still unanswered at a logout is requested again after the
+    // next login.
+    [Fact]
+    public void ALevelRequestedBeforeALogoutIsRequestedAgainAfterIt()
+    {
+        StartWithRole();
+        BattleFieldDataCenter.IsExistLevelInfo(102);
+        ServerReplies.Sent(NetMessageType.CG_War_Info);
+
+        StartWithRole();
+        BattleFieldDataCenter.IsExistLevelInfo(102);
+        ServerReplies.Sent(NetMessageType.CG_War_Info);
+    }
+
     // Job: the fight button's line-up panel shows the line-up's open and locked slots over the
     // role's heroes; a tap on a hero puts it in the line-up, whose power the panel then shows.
     [Fact]
