@@ -344,6 +344,8 @@ public class BattlePlaySkillManager : Singleton<BattlePlaySkillManager> {
 			{
 				isHealSkill = true;
 			}
+			if(skillAIHero.skill1.skillEffectAI1.skillTargetTemp == null)
+				return;
 			
 			// castRange 1 reuses the castAngle field as the hero's reach for placing the circle;
 			// other ranges leave heroSkillRangRadius at 0.
