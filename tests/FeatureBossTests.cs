@@ -189,4 +189,27 @@ public class FeatureBossTests
             PvpDataCenter.pvpType = pvpType;
         }
     }
+
+    // Job (PVPResultPanel): the result panel opened on a world boss win shows its title, then the
+    // award grid, then the back buttons that leave it.
+    [Fact]
+    public void AWorldBossWinOnTheResultPanelEndsWithTheBackButtons()
+    {
+        PvpDataCenter.pvpBattleResult = new GC_Grab_Result_Msg { status = (int)EM_ResultType.WorldBossWin };
+        PVPResultPanel panel = (PVPResultPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.PVPResultPanel, true);
+        try
+        {
+            for (int i = 0; i < 30; i++)
+            {
+                PlayerLoop.RunFrame(0.1f);
+            }
+            Assert.True(panel.awardGridAnimation.gameObject.activeSelf);
+            Assert.True(panel.backBtnAnimation.gameObject.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.PVPResultPanel);
+            PvpDataCenter.pvpBattleResult = null;
+        }
+    }
 }
