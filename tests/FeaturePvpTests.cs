@@ -35,11 +35,12 @@ public class FeaturePvpTests
         Assert.Equal(new[] { "Bo", "94", "9100" }, new[] { row.nameLabel.text, row.rankLabel.text, row.powerLabel.text });
     }
 
-    static void AnswerArena(int rank)
+    static void AnswerArena(int rank, params ArenaInfo[] more)
     {
         ArenaDataCenter.RequestArenaList(true);
         GC_Show_Arena_Msg reply = new GC_Show_Arena_Msg { rank = rank, clubFlag = "" };
         reply.arenaInfoList.Add(new ArenaInfo { roleKey = 77, rank = 1, name = "Bo", clubFlag = "" });
+        reply.arenaInfoList.AddRange(more);
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Arena), NetMessageType.GC_Show_Arena, reply.Write);
     }
 
@@ -69,6 +70,21 @@ public class FeaturePvpTests
         Assert.False(panel.rankUpObj.activeSelf);
         Assert.Equal("130", panel.rankLabel.text);
         Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
+    }
+
+    // The server's list may name the player too; the player is then listed once.
+    [Fact]
+    public void ArenaListThatNamesThePlayerShowsThePlayerOnce()
+    {
+        ServerReplies.Start();
+        FeatureTaskTests.LoadRole(40, 8800);
+        ArenaDataCenter.RemoveAllDatas();
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArenaPanel, true);
+        ArenaPanel.isOpenningPanel = true;
+        AnswerArena(95, new ArenaInfo { roleKey = 4242, rank = 95, name = "S3.Hero", clubFlag = "" });
+
+        Assert.Equal(new long[] { 77, 4242 }, ArenaDataCenter.arenaInfoList.ConvertAll(a => a.roleKey));
+        Assert.Equal(2, ArenaPanel.instance.playerGrid.itemObjList.Count);
     }
 
     /// <summary>The arena opened on rank 95 with opponent 77, and the player's arena line-up.</summary>
