@@ -44,4 +44,22 @@ public class FeatureMailTests
         UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.CommonRewardPanel);
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.MailPanel);
     }
+
+    // The logout's data reset drops the mail read before it, so the mail panel asks for the mail
+    // again.
+    [Fact]
+    public void MailPanelAsksForTheMailAgainAfterALogout()
+    {
+        ServerReplies.Start();
+        MailDataCenter.RemoveAllDatas();
+        MailDataCenter.mailList = null;
+        MailDataCenter.CheckMailList();
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_EmailList), NetMessageType.GC_Get_Email_List, new GC_Get_Email_List_Msg().Write);
+
+        MailDataCenter.RemoveAllDatas();
+        ServerReplies.Start();
+        UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.MailPanel);
+        ServerReplies.Sent(NetMessageType.CG_Get_EmailList);
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.MailPanel);
+    }
 }
