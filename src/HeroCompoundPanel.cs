@@ -703,12 +703,14 @@ public class HeroCompoundPanel : UIPanelCtrlBase
 
         if (composeRebackMsg != null)
         {
+            var rewardList = composeRebackMsg.rewardList;
+            composeRebackMsg = null;
             var pickPanel = UIPanelManagerLocal.instance.TryGetPanel("City/OrnamentPickPanel");
             // When the pick panel is active the reward popup is skipped, and so is the reset of
             // the effect and model alpha below.
             if (pickPanel != null && pickPanel.isUIActive)
                 return;
-            UIPanelManagerGlobal.instance.OpenPanel("Global/CommonRewardPanel", composeRebackMsg.rewardList);
+            UIPanelManagerGlobal.instance.OpenPanel("Global/CommonRewardPanel", rewardList);
         }
 
         compoundEffect.gameObject.SetActive(false);
