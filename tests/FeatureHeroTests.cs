@@ -361,4 +361,46 @@ public class FeatureHeroTests
             ServerReplies.Table<HeroSkillTemplateVODataCenter>();
         }
     }
+
+    // Job: the line-up screen opened for a club war asks on close whether to confirm the club
+    // line-up; opened again from the main city, its close button closes it.
+    [Fact]
+    public void TheLineUpScreenOpenedAgainAfterAClubWarClosesWithoutTheClubPrompt()
+    {
+        ServerReplies.Start();
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
+        ServerReplies.Table<PlayerExpTemplateVODataCenter>(new PlayerExpTemplateVO { lv = 10, pvpPlayer = 4 });
+        FormationPanel panel = Open<FormationPanel>(UIPanelDefine.FormationPanel, 1, true);
+        try
+        {
+            panel.OnClubWarConfirmCancelBtnClicked();
+            PlayerLoop.RunFrame(1f);
+            Open<FormationPanel>(UIPanelDefine.FormationPanel);
+            panel.OnCloseBtnClicked();
+            PlayerLoop.RunFrame(1f);
+
+            Assert.False(panel.isUIActive);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FormationPanel);
+        }
+    }
+
+    // Job: a companion's gifts, more than one in the bag, are used through the batch-use panel; its
+    // plus-ten button stops at the panel's maximum of 50, the count the use request sends.
+    [Fact]
+    public void TheHaremBatchUseSendsNoMoreThanItsMaximum()
+    {
+        ServerReplies.Start();
+        ItemDataInfo gifts = new ItemDataInfo { itemBagInfo = new ItemBagInfo { itemId = 1201, count = 55 }, itemTemplateVO = new ItemTemplateVO { itmeID = 1201 } };
+        HaremBatchUsePanel panel = Open<HaremBatchUsePanel>("Harem/HaremBatchUsePanel", gifts, new HaremTemplateVO { heroID = 101 });
+        for (int i = 0; i < 6; i++)
+            panel.OnAddTenClick();
+        panel.OnConfirmClick();
+
+        MsgReader use = ServerReplies.Body(NetMessageType.CG_Harem_Award);
+        Assert.Equal(101, use.readInt());
+        Assert.Equal(50, use.readInt());
+    }
 }
