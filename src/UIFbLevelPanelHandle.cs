@@ -147,9 +147,9 @@ public class FbLevelDifficultyEliteHandle : FbLevelDifficulyBaseHandler
         {
             foreach (FbLevelItemMark levelItemMark in levelMark.itemMarks)
             {
-                // Unlike the nightmare loop, this does not check battleNormalSetVO for null before
-                // reading waveID.
-                if (levelItemMark.item != null && levelItemMark.battleNormalSetVO.waveID == UIFbLevelPanel.curShowArrowWaveID)
+                // battleNormalSetVO is null-checked, as in the nightmare loop, because a missing
+                // template leaves it null.
+                if (levelItemMark.item != null && levelItemMark.battleNormalSetVO != null && levelItemMark.battleNormalSetVO.waveID == UIFbLevelPanel.curShowArrowWaveID)
                 {
                     UIFbLevelPanel.PlayArrowEffect(levelItemMark.item.gameObject);
                 }
