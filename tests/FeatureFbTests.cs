@@ -357,4 +357,29 @@ public class FeatureFbTests
             CloseLevelPanels();
         }
     }
+
+    // Job: a star reward row's own claim, once the server answers it, shows that row claimed.
+    [Fact]
+    public void AStarRewardRowsOwnClaimShowsTheRowClaimed()
+    {
+        StartWithRole();
+        DynamicDataCenter.RemoveAllData();
+        System.Collections.Generic.List<int> gotIds = BattleFieldDataCenter.starRewardGotIds;
+        WarGCHandler.GC_Show_War_Star_Reward(new GC_Show_War_Star_Reward_Msg());
+        BattleFieldDataCenter.UpdateNormalBattleInfo(new WaveLevelInfo { levelId = 101, levelStar = 3 });
+        ServerReplies.Table<BattleStarRewardTemplateVODataCenter>(new BattleStarRewardTemplateVO { ID = 1, chapterGiftSet1 = 3 });
+        try
+        {
+            FbAllStarAwardPanel panel = FeatureHeroTests.Open<FbAllStarAwardPanel>(UIPanelDefine.FbStarAwardPanel);
+            panel.awardList.GetComponentInChildren<FbAllStarAwardCtrl>().OnObtainClick(null);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_War_Star_Reward), NetMessageType.GC_Get_War_Star_Reward, new GC_Get_War_Star_Reward_Msg().Write);
+            Assert.True(panel.awardList.GetComponentInChildren<FbAllStarAwardCtrl>().complete.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbStarAwardPanel);
+            BattleFieldDataCenter.starRewardGotIds = gotIds;
+            ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
+        }
+    }
 }
