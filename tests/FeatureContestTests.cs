@@ -127,4 +127,30 @@ public class FeatureContestTests
             ServerReplies.Table<mineClubAddTemplateVODataCenter>();
         }
     }
+
+    // Job: on a mine area of two pages, the page strip's next-page turn asks for page 2.
+    [Fact]
+    public void TheNextPageTurnOfATwoPageMineAreaAsksForPageTwo()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        FeatureTaskTests.LoadRole(20);
+        ServerReplies.Table<mineTemplateVODataCenter>(new mineTemplateVO { ID = 101, areaid = 1, tab = 1, position = 1 },
+            new mineTemplateVO { ID = 103, areaid = 1, tab = 2, position = 1 });
+        ServerReplies.Table<produceTemplateVODataCenter>(new produceTemplateVO { ID = 1 });
+        ServerReplies.Table<mineClubAddTemplateVODataCenter>();
+        try
+        {
+            GrabMinePanle panel = FeatureHeroTests.Open<GrabMinePanle>(UIPanelDefine.GrabMinePanle);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Tab_Data), NetMessageType.GC_Tab_Data, new GC_Tab_Data_Msg { tab = 1, areaId = 1, clubName = "", clubFlag = "" }.Write);
+            panel.minepageContainer.MoveToNextPage();
+            Assert.Equal(2, ServerReplies.Body(NetMessageType.CG_Tab_Data).readInt());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.GrabMinePanle, true);
+            ServerReplies.Table<mineTemplateVODataCenter>();
+            ServerReplies.Table<produceTemplateVODataCenter>();
+        }
+    }
 }
