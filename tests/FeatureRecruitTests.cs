@@ -122,6 +122,48 @@ public class FeatureRecruitTests
         }
     }
 
+    // Job: a lottery's free-draw cooldown of whole seconds, once run out, asks for the lotteries
+    // again, whose reply brings the free draw.
+    [Fact]
+    public void ARunOutFreeDrawCooldownAsksForTheLotteriesAgain()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<LotteryTemplateVODataCenter>(
+            new LotteryTemplateVO { ID = 1, treasureName = "treasure_1", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_DAILY_FREE, isDiamond = 1 },
+            new LotteryTemplateVO { ID = 2, treasureName = "treasure_2", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_CD_FREE, isDiamond = 1 });
+        ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
+        ServerReplies.Table<luckyValueTemplateVODataCenter>();
+        // One free lucky-item refresh (row VIP level + 1), none used: no paid refresh to price.
+        int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
+        LotteryCGMessage.CG_Show_Lottery();
+        short asked = ServerReplies.Sent(NetMessageType.CG_Show_Lottery);
+        GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1 };
+        reply.lotteryList.Add(new LotteryInfo { id = 1 });
+        reply.lotteryList.Add(new LotteryInfo { id = 2, freeCdTime = 2000 });
+        ServerReplies.Answer(asked, NetMessageType.GC_Show_Lottery, reply.Write);
+
+        TreasureUIpanel panel = FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
+        try
+        {
+            for (int frame = 0; frame < 6; frame++)
+            {
+                PlayerLoop.RunFrame(0.5f);
+            }
+            Assert.NotEqual(asked, ServerReplies.Sent(NetMessageType.CG_Show_Lottery));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
+            ServerReplies.Table<LotteryTemplateVODataCenter>();
+            ServerReplies.Table<luckyPropsTemplateVODataCenter>();
+            ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+        }
+    }
+
     // Job: the directional swap's hero list (its left box) lists the four- and five-star heroes,
     // ordered by lock, star and then level, highest first; a faction tab keeps that faction's.
     [Fact]
