@@ -75,9 +75,9 @@ public class ClubInspirePVPTemplateVODataCenter : StaticDataCenterBase
 	}
 	public static void AddTemplateVO(int id, ClubInspirePVPTemplateVO dataVO)
 	{
-		// Rows are added only after Init has run, since CheckHasID is false when there is no
-		// dictionary.
-		if (!CheckHasID(id))
+		// Rows are added only after Init has run.
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
