@@ -76,7 +76,8 @@ public class ClubJobRewardTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubJobRewardTemplateVO dataVO)
 	{
 		// An existing id is left untouched, so this cannot replace a row that was loaded.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
