@@ -75,8 +75,9 @@ public class ClubLevelTemplateVODataCenter : StaticDataCenterBase
 	}
 	public static void AddTemplateVO(int id, ClubLevelTemplateVO dataVO)
 	{
-		// This adds nothing before Init, because CheckHasID returns false without a dictionary.
-		if (!CheckHasID(id))
+		// This adds nothing before Init.
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
