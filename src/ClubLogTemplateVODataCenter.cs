@@ -75,7 +75,8 @@ public class ClubLogTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubLogTemplateVO dataVO)
 	{
 		// Ids that are already present are ignored silently rather than overwritten.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
