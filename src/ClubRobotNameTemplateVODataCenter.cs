@@ -76,7 +76,8 @@ public class ClubRobotNameTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubRobotNameTemplateVO dataVO)
 	{
 		// Adding requires Init to have run; an id that is already present is left unchanged.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
