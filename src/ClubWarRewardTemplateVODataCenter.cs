@@ -76,7 +76,8 @@ public class ClubWarRewardTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, ClubWarRewardTemplateVO dataVO)
 	{
 		// Rows are added only once Init has run, and existing rewardIDs are never overwritten.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
