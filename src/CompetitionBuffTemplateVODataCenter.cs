@@ -77,7 +77,8 @@ public class CompetitionBuffTemplateVODataCenter : StaticDataCenterBase
 	{
 		// An existing ID is ignored rather than replaced, and nothing is added before Init has
 		// run.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
