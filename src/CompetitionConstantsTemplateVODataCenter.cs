@@ -76,7 +76,8 @@ public class CompetitionConstantsTemplateVODataCenter : StaticDataCenterBase
 	public static void AddTemplateVO(int id, CompetitionConstantsTemplateVO dataVO)
 	{
 		// Adding an existing ID does nothing, so loaded constants cannot be overridden here.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
