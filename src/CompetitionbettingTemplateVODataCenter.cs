@@ -77,7 +77,8 @@ public class CompetitionbettingTemplateVODataCenter : StaticDataCenterBase
 	{
 		// An ID that is already present is left as it is, and nothing is added before Init has
 		// run.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
