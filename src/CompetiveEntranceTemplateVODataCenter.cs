@@ -78,7 +78,8 @@ public class CompetiveEntranceTemplateVODataCenter : StaticDataCenterBase
 	{
 		// Adding an ID that is already present is silently ignored, and adding does nothing until
 		// Init has run.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null) instance.Init();
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
