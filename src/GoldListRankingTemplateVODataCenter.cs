@@ -113,7 +113,11 @@ public class GoldListRankingTemplateVODataCenter : StaticDataCenterBase
 	/// </summary>
 	public static void AddTemplateVO(int id, GoldListRankingTemplateVO dataVO)
 	{
-		if (GoldListRankingTemplateVODataCenter.CheckHasID(id))
+		if (GoldListRankingTemplateVODataCenter.dict == null && GoldListRankingTemplateVODataCenter.instance != null)
+		{
+			GoldListRankingTemplateVODataCenter.instance.Init();
+		}
+		if (GoldListRankingTemplateVODataCenter.dict == null || GoldListRankingTemplateVODataCenter.CheckHasID(id))
 		{
 			return;
 		}
