@@ -98,8 +98,12 @@ public class PvpShowTemplateVODataCenter : StaticDataCenterBase
     public static void AddTemplateVO(int id, PvpShowTemplateVO dataVO)
     {
         // An existing ID keeps its record, and the new one is dropped without a log. Init must
-        // have run first, because dict is used directly.
-        if (CheckHasID(id) == false)
+        // have run first.
+        if (dict == null && instance != null)
+        {
+            instance.Init();
+        }
+        if (dict != null && CheckHasID(id) == false)
         {
             dict.Add(id, dataVO);
         }
