@@ -95,7 +95,11 @@ public class RecruityPreviewTemplateVODataCenter : StaticDataCenterBase
     public static void AddTemplateVO(int id, RecruityPreviewTemplateVO dataVO)
     {
         // An existing ID keeps its record, and the new one is dropped. Init must have run first.
-        if (CheckHasID(id) == false)
+        if (dict == null && instance != null)
+        {
+            instance.Init();
+        }
+        if (dict != null && CheckHasID(id) == false)
         {
             dict.Add(id, dataVO);
         }
