@@ -82,7 +82,10 @@ public class RestoreMpVODataCenter : StaticDataCenterBase {
 
     public static void AddTemplateVO(int id, RestoreMpVO dataVO) {
         // An existing ID keeps its record, and the new one is dropped. Init must have run first.
-        if (CheckHasID(id) == false) {
+        if (dict == null && instance != null) {
+            instance.Init();
+        }
+        if (dict != null && CheckHasID(id) == false) {
             dict.Add(id, dataVO);
         }
     }
