@@ -83,7 +83,10 @@ public class SaleConstantDataCenter : StaticDataCenterBase {
 
     public static void AddTemplateVO(int id, SaleConstant dataVO) {
         // An existing ID keeps its record, and the new one is dropped. Init must have run first.
-        if (CheckHasID(id) == false) {
+        if (dict == null && instance != null) {
+            instance.Init();
+        }
+        if (dict != null && CheckHasID(id) == false) {
             dict.Add(id, dataVO);
         }
     }
