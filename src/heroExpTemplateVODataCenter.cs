@@ -81,7 +81,10 @@ public class heroExpTemplateVODataCenter : StaticDataCenterBase {
 	/// </summary>
 	public static void AddTemplateVO(int id,heroExpTemplateVO dataVO)
 	{
-		if(!CheckHasID(id))
+		if(dict == null && instance != null){
+			instance.Init();
+		}
+		if(dict != null && !CheckHasID(id))
 		{
 			dict.Add(id,dataVO);
 		}
