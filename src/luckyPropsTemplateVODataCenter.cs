@@ -82,7 +82,10 @@ public class luckyPropsTemplateVODataCenter : StaticDataCenterBase {
 	/// </summary>
 	public static void AddTemplateVO(int id,luckyPropsTemplateVO dataVO)
 	{
-		if(!CheckHasID(id))
+		if(dict == null && instance != null){
+			instance.Init();
+		}
+		if(dict != null && !CheckHasID(id))
 		{
 			dict.Add(id,dataVO);
 		}
