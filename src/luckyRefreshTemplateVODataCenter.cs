@@ -81,7 +81,10 @@ public class luckyRefreshTemplateVODataCenter : StaticDataCenterBase {
 	/// </summary>
 	public static void AddTemplateVO(int id,luckyRefreshTemplateVO dataVO)
 	{
-		if(!CheckHasID(id))
+		if(dict == null && instance != null){
+			instance.Init();
+		}
+		if(dict != null && !CheckHasID(id))
 		{
 			dict.Add(id,dataVO);
 		}
