@@ -82,7 +82,10 @@ public class mineTemplateVODataCenter : StaticDataCenterBase {
 	/// </summary>
 	public static void AddTemplateVO(int id,mineTemplateVO dataVO)
 	{
-		if(!CheckHasID(id))
+		if(dict == null && instance != null){
+			instance.Init();
+		}
+		if(dict != null && !CheckHasID(id))
 		{
 			dict.Add(id,dataVO);
 		}
