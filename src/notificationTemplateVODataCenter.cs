@@ -78,7 +78,10 @@ public class notificationTemplateVODataCenter : StaticDataCenterBase {
 	/// </summary>
 	public static void AddTemplateVO(int id,notificationTemplateVO dataVO)
 	{
-		if(!CheckHasID(id))
+		if(dict == null && instance != null){
+			instance.Init();
+		}
+		if(dict != null && !CheckHasID(id))
 		{
 			dict.Add(id,dataVO);
 		}
