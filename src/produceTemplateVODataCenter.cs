@@ -80,7 +80,11 @@ public class produceTemplateVODataCenter : StaticDataCenterBase {
 	public static void AddTemplateVO(int id, produceTemplateVO dataVO)
 	{
 		// If the ID is already present, the existing row is kept and dataVO is ignored.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null)
+		{
+			instance.Init();
+		}
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
