@@ -80,7 +80,11 @@ public class skinTemplateVODataCenter : StaticDataCenterBase {
 	public static void AddTemplateVO(int id, skinTemplateVO dataVO)
 	{
 		// An ID already in the index keeps its current row, and the new one is dropped.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null)
+		{
+			instance.Init();
+		}
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
