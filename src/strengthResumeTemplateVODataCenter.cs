@@ -78,7 +78,11 @@ public class strengthResumeTemplateVODataCenter : StaticDataCenterBase {
 	public static void AddTemplateVO(int id, strengthResumeTemplateVO dataVO)
 	{
 		// Adding an ID that already exists leaves the stored row unchanged.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null)
+		{
+			instance.Init();
+		}
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
