@@ -78,7 +78,11 @@ public class timeRewardTemplateVODataCenter : StaticDataCenterBase {
 	public static void AddTemplateVO(int id, timeRewardTemplateVO dataVO)
 	{
 		// A duplicate ID is ignored, and the earlier row stays in place.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null)
+		{
+			instance.Init();
+		}
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
