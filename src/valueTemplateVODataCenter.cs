@@ -78,7 +78,11 @@ public class valueTemplateVODataCenter : StaticDataCenterBase {
 	public static void AddTemplateVO(int id, valueTemplateVO dataVO)
 	{
 		// An existing ID is not overwritten, so the new row is silently dropped.
-		if (!CheckHasID(id))
+		if (dict == null && instance != null)
+		{
+			instance.Init();
+		}
+		if (dict != null && !CheckHasID(id))
 		{
 			dict.Add(id, dataVO);
 		}
