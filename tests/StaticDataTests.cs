@@ -111,4 +111,17 @@ public class StaticDataTests : System.IDisposable
         Assert.Equal(new List<int> { 103 }, StaticDataCenter.GetBattleNightmaresInChapter(1));
         Assert.Equal(102, BattleNormalSetVODataCenter.GetTemplateVO(102).waveID);
     }
+
+    [Fact]
+    public void ARowAddedAfterATableIsClearedIsStoredBesideTheLoadedRows()
+    {
+        GameObject skills = Table<SkillTemplateVODataCenter>("SkillTemplateVODataCenter", new SkillTemplateVO { skillId = 7 });
+        InitDataMap(skills);
+        skills.GetComponent<SkillTemplateVODataCenter>().Clear();
+
+        SkillTemplateVODataCenter.AddTemplateVO(8, new SkillTemplateVO { skillId = 8 });
+
+        Assert.Equal(8, SkillTemplateVODataCenter.GetTemplateVO(8).skillId);
+        Assert.Equal(7, SkillTemplateVODataCenter.GetTemplateVO(7).skillId);
+    }
 }
