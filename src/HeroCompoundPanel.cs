@@ -92,8 +92,20 @@ public class HeroCompoundPanel : UIPanelCtrlBase
         base._OnResume();
         // Rebuilds the material slots on resume, since the hero pool may have changed while
         // another panel was on top.
+        // Picks whose heroes are all still owned are put back after the rebuild.
         if (currySelectGridItem != null)
+        {
+            var savedPicks = new Dictionary<int, List<long>>(selectMaterialDic);
             RefreshSelect(currySelectGridItem);
+            if (curryFunc == EnumCompoundPanelFunc.FuncCompound)
+            {
+                foreach (var kp in savedPicks)
+                {
+                    if (kp.Value == null || kp.Value.TrueForAll(k => HeroDataCenter.GetHeroDataByHeroKey(k) != null))
+                        SetSelected(kp.Key, kp.Value);
+                }
+            }
+        }
     }
 
     protected override void _OnPause()
@@ -691,12 +703,14 @@ public class HeroCompoundPanel : UIPanelCtrlBase
 
         if (composeRebackMsg != null)
         {
+            var rewardList = composeRebackMsg.rewardList;
+            composeRebackMsg = null;
             var pickPanel = UIPanelManagerLocal.instance.TryGetPanel("City/OrnamentPickPanel");
             // When the pick panel is active the reward popup is skipped, and so is the reset of
             // the effect and model alpha below.
             if (pickPanel != null && pickPanel.isUIActive)
                 return;
-            UIPanelManagerGlobal.instance.OpenPanel("Global/CommonRewardPanel", composeRebackMsg.rewardList);
+            UIPanelManagerGlobal.instance.OpenPanel("Global/CommonRewardPanel", rewardList);
         }
 
         compoundEffect.gameObject.SetActive(false);

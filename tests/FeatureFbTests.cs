@@ -64,6 +64,20 @@ public class FeatureFbTests
         Assert.Equal("100", row.awardCtrlArray[0].lblNumber.text);
     }
 
+    // Job: a level whose info request was still unanswered at a logout is requested again after the
+    // next login.
+    [Fact]
+    public void ALevelRequestedBeforeALogoutIsRequestedAgainAfterIt()
+    {
+        StartWithRole();
+        BattleFieldDataCenter.IsExistLevelInfo(102);
+        ServerReplies.Sent(NetMessageType.CG_War_Info);
+
+        StartWithRole();
+        BattleFieldDataCenter.IsExistLevelInfo(102);
+        ServerReplies.Sent(NetMessageType.CG_War_Info);
+    }
+
     // Job: the fight button's line-up panel shows the line-up's open and locked slots over the
     // role's heroes; a tap on a hero puts it in the line-up, whose power the panel then shows.
     [Fact]
@@ -341,6 +355,31 @@ public class FeatureFbTests
         finally
         {
             CloseLevelPanels();
+        }
+    }
+
+    // Job: a star reward row's own claim, once the server answers it, shows that row claimed.
+    [Fact]
+    public void AStarRewardRowsOwnClaimShowsTheRowClaimed()
+    {
+        StartWithRole();
+        DynamicDataCenter.RemoveAllData();
+        System.Collections.Generic.List<int> gotIds = BattleFieldDataCenter.starRewardGotIds;
+        WarGCHandler.GC_Show_War_Star_Reward(new GC_Show_War_Star_Reward_Msg());
+        BattleFieldDataCenter.UpdateNormalBattleInfo(new WaveLevelInfo { levelId = 101, levelStar = 3 });
+        ServerReplies.Table<BattleStarRewardTemplateVODataCenter>(new BattleStarRewardTemplateVO { ID = 1, chapterGiftSet1 = 3 });
+        try
+        {
+            FbAllStarAwardPanel panel = FeatureHeroTests.Open<FbAllStarAwardPanel>(UIPanelDefine.FbStarAwardPanel);
+            panel.awardList.GetComponentInChildren<FbAllStarAwardCtrl>().OnObtainClick(null);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_War_Star_Reward), NetMessageType.GC_Get_War_Star_Reward, new GC_Get_War_Star_Reward_Msg().Write);
+            Assert.True(panel.awardList.GetComponentInChildren<FbAllStarAwardCtrl>().complete.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbStarAwardPanel);
+            BattleFieldDataCenter.starRewardGotIds = gotIds;
+            ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
         }
     }
 }
