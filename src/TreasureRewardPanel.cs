@@ -159,8 +159,8 @@ public class TreasureRewardPanel : UIPanelCtrlBase
     {
         if (TreasureUIpanel.Instance != null)
         {
-            // Key is template id + 10. CheckRemindDiamondTip adds id + itemTenNum, so the two only
-            // meet when itemTenNum is 10.
+            // Key is template id + 10, the draw count, as TreasureItemCtrl and CheckRemindDiamondTip
+            // store it.
             if (TreasureDataCenter.remindItemDic
                 .ContainsKey(treasureTmp.ID + 10)
                 && TreasureDataCenter.remindItemDic[treasureTmp.ID + 10] == EItemType.Diamond)
@@ -220,10 +220,10 @@ public class TreasureRewardPanel : UIPanelCtrlBase
         else if (treasureTmp.isDiamond == 1)//可以用钻石抽奖
         {
             if (!TreasureDataCenter.remindItemDic
-                        .ContainsKey(treasureTmp.ID + nNeedCount)
+                        .ContainsKey(treasureTmp.ID + 10)
                         && nCollectNowCount - nNeedCount < nNeedCount)
             {
-                TreasureDataCenter.remindItemDic.Add(treasureTmp.ID + nNeedCount, EItemType.Diamond);
+                TreasureDataCenter.remindItemDic.Add(treasureTmp.ID + 10, EItemType.Diamond);
             }
         }
 
