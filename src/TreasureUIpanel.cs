@@ -243,11 +243,11 @@ public class TreasureUIpanel : UIPanelCtrlBase
         if (costRefreshCount > 0)
         {
             costGold.gameObject.SetActive(true);
-            // Past the table length the index is set to length - 1, one below the last row; within
+            // Past the table length the index is set to length, the last row; within
             // range the count is used as a 1-based id.
             if (costRefreshCount > luckyRefreshTemplateVODataCenter.instance.array.Length)
             {
-                costRefreshCount = luckyRefreshTemplateVODataCenter.instance.array.Length - 1;
+                costRefreshCount = luckyRefreshTemplateVODataCenter.instance.array.Length;
             }
             var refreshTempVO = luckyRefreshTemplateVODataCenter.GetTemplateVO(costRefreshCount);
             curRefreshCost = refreshTempVO.cost;
