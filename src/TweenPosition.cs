@@ -30,12 +30,13 @@ public class TweenArray : UITweener
             totalTime += this.tweenArray[i].duration;
         }
 
-        // At most one step moves forward per update. A frame that passes several step boundaries
-        // starts the later steps over the following frames.
-        if (clipTime >= totalTime && this.index + 1 < this.tweenArray.Length)
+        // Every step whose start time has passed begins in this update, even when a frame
+        // passes several step boundaries.
+        while (clipTime >= totalTime && this.index + 1 < this.tweenArray.Length)
         {
             this.index++;
             this.tweenArray[this.index].Begin();
+            totalTime += this.tweenArray[this.index].duration;
         }
     }
 
