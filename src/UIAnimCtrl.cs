@@ -68,9 +68,9 @@ public class UIAnimCtrl : MonoBehaviour
 		switch (animInfo.animType)
         {
              case UIAnimType.PanelPopUp:
-		         // Adds the eased value each frame rather than assigning it, so the width
-		         // accumulates and can pass clipEnd before the timer ends.
-		         clip += UpdateFloat(0f, clipEnd, timer * timerFactor, CurveMethod.Alpha_EaseIn);
+		         // Assigns the eased value each frame, so the width follows the curve
+		         // and reaches clipEnd when the timer ends.
+		         clip = UpdateFloat(0f, clipEnd, timer * timerFactor, CurveMethod.Alpha_EaseIn);
 		         animInfo.panel.SetRect(0f, 0f, clip, 1500f);
 			     break;
 		}
