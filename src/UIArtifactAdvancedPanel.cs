@@ -205,10 +205,10 @@ public class UIArtifactAdvancedPanel : UIPanelCtrlBase
             UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", artifactDataInfo.artifactTempVO.artifactID, EItemType.Artifact);
             return;
         }
-        // The material list is fetched with the artifact's current grade, whereas the count shown
-        // used advanceNeedArtifactGrade.
+        // The material list is fetched with advanceNeedArtifactGrade, the same grade the count
+        // shown used.
         ArtifactCGMessage.CG_Advance_Artifact(artifactDataInfo.artifactBagInfo.artifactKey,
-            ArtifactDataCenter.GetCanBeMaterialArtifactList(artifactDataInfo.artifactBagInfo.artifactKey, artifactDataInfo.artifactTempVO.artifactID, artifactDataInfo.artifactBagInfo.artifactGrade));
+            ArtifactDataCenter.GetCanBeMaterialArtifactList(artifactDataInfo.artifactBagInfo.artifactKey, artifactDataInfo.artifactTempVO.artifactID, artifactGradeVO.advanceNeedArtifactGrade));
     }
 
     public void OnOtherMaterialClick()
