@@ -90,7 +90,7 @@ public class UIAwakeChooseDebrisItemCtrl : UISuperGridItemCtrl
 	public void OnCheckBtnClick () {
 		// A fragment can be checked only with enough for synthesis; otherwise the toggle is reset
 		// and a tip shown, and the handler is not notified.
-		if (data.heroDebrisServerData.count >= fragmentTempVO.synthesis) {
+		if ((rewardItemData.rewardKind != 10 && rewardItemData.rewardKind != 40) || data.heroDebrisServerData.count >= fragmentTempVO.synthesis) {
 			rewardItemData.isCheck = checkToggle.value;
 		} else {
 			checkToggle.value = false;
