@@ -10,10 +10,6 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
 {
     protected override void _OnOpen(params object[] obj)
     {
-        // Reset to -1 so the SelectTab(0) call below is not skipped by the same-page check in
-        // OnTabSelected.
-        this.curSelectPage = -1;
-        this.tabCtrl.SelectTab(0);
         HeroListItemCtrl.isChooseHero = false;
         HeroDataCenter.OnPanelOpened();
         // Expects grade, current selection, required count and configured hero IDs, in that order.
@@ -29,6 +25,10 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
         {
             UnityEngine.Debug.LogError("obj's length is wrong!");
         }
+        // Reset to -1 so the SelectTab(0) call below is not skipped by the same-page check in
+        // OnTabSelected.
+        this.curSelectPage = -1;
+        this.tabCtrl.SelectTab(0);
         // The data callback rebuilds whichever tab is open. It is removed again in _OnClose.
         DynamicDataCenter.RequestData(EmDataType.HERO_DATA_LIST, new DynamicDataCenter.DataReceiveDelegate(this.OnHeroDataUpdated), true);
     }
@@ -295,9 +295,8 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
         if (this.needItemDataList.Count < this.chooseNeedCount)
         {
             // Refuses a hero when a fragment of it, whose ID is the hero ID times 100, is already
-            // chosen. Hero 12 matches fragment 1200. The kind passed is the hero's own, not a
-            // fragment kind.
-            if (this.CheckHaveIndex(item.rewardItemData.rewardId * 100, item.rewardItemData.rewardKind) != -1)
+            // chosen. Hero 12 matches fragment 1200. Both fragment kinds, 10 and 40, are checked.
+            if (this.CheckHaveIndex(item.rewardItemData.rewardId * 100, 10) != -1 || this.CheckHaveIndex(item.rewardItemData.rewardId * 100, 40) != -1)
             {
                 this.ClickItemShowPopTips(item, "hero_Awakening_ConfigHeroHave");
                 return;
