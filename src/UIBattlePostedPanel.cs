@@ -184,7 +184,7 @@ public class UIBattlePostedPanel : UIPanelCtrlBase
 		if(Main.waveID != 100001)
 		{
 			// On wave 100001 no banner is shown at all.
-			ShowWaveInfo(StormLocalization.Get(battletemp.levelInfoName) + "-" + StormLocalization.Get(battletemp.levelInfoName));
+			ShowWaveInfo(StormLocalization.Get(dailyinstanceTemplate.instanceNameID2) + "-" + StormLocalization.Get(battletemp.levelInfoName));
 		}
 	}
 
