@@ -34,11 +34,11 @@ public class UIBestSellCtrl : MonoBehaviour {
 	
 	private void ShowTimeFunc(long time, UILabel timeLabel){
 		// Input is milliseconds; e.g. 90000000 ms is 90000 s, which shows one day plus the time
-		// string for the full 90000 s.
+		// string for the seconds left over after the whole day.
 		time /= 1000;
 		long day=time/ChargeDataCenter.DayHaveSec;
 		if(day>0){
-			timeLabel.text=day+StormLocalization.Get("Id_General_Day")+MUtils.GetTimeString(time);
+			timeLabel.text=day+StormLocalization.Get("Id_General_Day")+MUtils.GetTimeString(time%ChargeDataCenter.DayHaveSec);
 		}else{
 			timeLabel.text=MUtils.GetTimeString(time);
 		}
