@@ -127,7 +127,7 @@ public class UIBestSellPanel : UIPanelCtrlBase {
 		time /= 1000;
 		long day=time/ChargeDataCenter.DayHaveSec;
 		if(day>0){
-			timeLabel.text=day+StormLocalization.Get("Id_General_Day")+MUtils.GetTimeString(time);
+			timeLabel.text=day+StormLocalization.Get("Id_General_Day")+MUtils.GetTimeString(time%ChargeDataCenter.DayHaveSec);
 		}else{
 			timeLabel.text=MUtils.GetTimeString(time);
 		}
