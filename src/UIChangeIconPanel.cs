@@ -122,9 +122,8 @@ public class UIChangeIconPanel : UIPanelCtrlBase
             curSelectedIcon = null;
         }
 
-        // A true result consumes the click: the old highlight is already cleared and no portrait
-        // change is sent.
-        if (CalculateClick(heroCtrl.nDataIndex)) { return; }
+        // The result does not consume the click; the portrait change is still sent.
+        CalculateClick(heroCtrl.nDataIndex);
 
         curSelectedIcon = heroCtrl;
         curSelectedIcon.SetSelectedState(true);
