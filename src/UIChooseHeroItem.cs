@@ -97,9 +97,9 @@ public class UIChooseHeroItem : UISuperGridItemCtrl {
                 }
 
                 if (labelName != null) {
-                    // Assumes a template was found; a null vo throws here, even though the
-                    // portrait below handles null.
-                    labelName.text = MUtils.GetHeroQualityColor(0) + StormLocalization.Get(vo.nameType) + "[-]";
+                    // The name is left empty when no template was found, as the portrait below
+                    // is.
+                    labelName.text = vo != null ? MUtils.GetHeroQualityColor(0) + StormLocalization.Get(vo.nameType) + "[-]" : string.Empty;
                 }
 
                 if (formationFlag != null)
@@ -162,7 +162,7 @@ public class UIChooseHeroItem : UISuperGridItemCtrl {
 
 
                 //武将合成红点
-                if (heroCompoundRedPointCtrl != null) {
+                if (heroCompoundRedPointCtrl != null && vo != null) {
                     // Also uses vo.campType, so this needs a non-null template too.
                     heroCompoundRedPointCtrl.SetInfo(new HeroCompoundRedPointData(EnumHeroCompoundRedPointType.Type_Hero, itemInfo.itemId, vo.campType));
                 }
