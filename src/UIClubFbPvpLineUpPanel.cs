@@ -35,8 +35,8 @@ public class UIClubFbPvpLineUpPanel : UIPanelCtrlBase
         instance = this;
 
         // The snapshot keeps the list reference returned here, while heroInList gets its own copy
-        // of the entries. AutoUpHero edits entries in place, so those edits can show through in
-        // the snapshot too.
+        // of the list. AutoUpHero replaces entries rather than editing them, so the snapshot keeps
+        // its values.
         heroInListBackup = ClubBattleDataCenter.GetPvpHerosInList();
         heroInList.Clear();
         heroInList.AddRange(heroInListBackup);
@@ -162,11 +162,12 @@ public class UIClubFbPvpLineUpPanel : UIPanelCtrlBase
         }
 
         // Fills slots from the start of the castle hero list, up to eight. Existing entries are
-        // overwritten in place, and entries beyond the filled range are left as they are.
+        // replaced with new ones, and entries beyond the filled range are left as they are.
         for(int i = 0; i < MAX_HERO_IN_COUNT && i < allHeroList.Count; i++)
         {
             if(i < heroInList.Count)
             {
+                heroInList[i] = new HeroXYInfo();
                 heroInList[i].key = allHeroList[i].rolekey;
                 // Coordinates are 1-based and follow the slot order.
                 heroInList[i].coordId = i + 1;
@@ -193,9 +194,14 @@ public class UIClubFbPvpLineUpPanel : UIPanelCtrlBase
         }
         HeroXYInfo hero = new HeroXYInfo();
         hero.key = roleKey;
-        // The new hero takes the next 1-based coordinate. After a removal, coordinates are not
-        // renumbered, so they may repeat or skip.
-        hero.coordId = heroInList.Count + 1;
+        // The new hero takes the lowest 1-based coordinate not already in use. After a removal,
+        // coordinates are not renumbered, so they may skip.
+        int coord = 1;
+        while (heroInList.Any(h => h.coordId == coord))
+        {
+            coord++;
+        }
+        hero.coordId = coord;
         heroInList.Add(hero);
 
         RefreshList();
