@@ -41,7 +41,7 @@ public class UIClubFbRankingPanel : UIPanelCtrlBase
         clubFbProgress.text = StormLocalization.Get(ClubLevelTemplateVODataCenter.GetTemplateVO(ClubBattleDataCenter.openLevel).levelName);
 
         // Finds this guild in the list; if it is absent, the "no rank" text is shown.
-        foreach(ClubBattleRankInfo info in msgFromSvr.clubBattleRankInfoList)
+        foreach(ClubBattleRankInfo info in msgFromSvr.clubBattleRankInfoList ?? new List<ClubBattleRankInfo>())
         {
             if (ClubDataCenter.clubInfo.id == info.clubId)
             {
