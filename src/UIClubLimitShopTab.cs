@@ -55,7 +55,7 @@ public class UIClubLimitShopTab : UIShopTab
             DateTime now = SystemDataCenter.GetServerDateTime();
             CancelInvoke("ShowShop");
             // This local hides the showTime field used as the retry counter in ShowShop.
-            int showTime = ClubConstantTemplateVODataCenter.GetTemplateVO(1).clubGrabShopRefreshTime / 60 * 60 * 1000;
+            int showTime = ClubConstantTemplateVODataCenter.GetTemplateVO(1).clubGrabShopRefreshTime / 60;
             if (now.Hour == showTime)
             {
                 System.Random random = new System.Random();
