@@ -77,7 +77,7 @@ public class CombineBroadcastWithCD : MonoBehaviour
                             playEndTimeCD = -1;
                         }
                     }
-                    if (playEndTimeCD < 0)
+                    if (playEndTimeCD <= 0)
                     {
                         TDDebug.LogUI("移除~~~~~~system Broadcast");
                         playEndTimeCD = 0;
