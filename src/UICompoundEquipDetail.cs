@@ -29,6 +29,7 @@ public class UICompoundEquipDetail : UISuperGridItemCtrl
         {
             iconCtrl.SetNone();
             star.gameObject.SetActive(false);
+            redPoint.SetActive(false);
         }
         SetSelectedState(false);
     }
