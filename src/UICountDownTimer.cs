@@ -110,6 +110,7 @@ public class UICountDownTimer : MonoBehaviour {
     private void BeginCountDown()
     {
         isTime = true;
+        isWarning = false;
         if (timerType == TimerType.SystemTime)
         {
             beginTime = MUtils.GetUtcDateTimeJAVALong();
