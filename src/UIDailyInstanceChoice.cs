@@ -261,6 +261,8 @@ public class UIDailyInstanceChoice : UIPanelCtrlBase
 #region 按钮事件
 	private void RefreshView()
 	{
+		if(curInstanceItem == null)
+			return;
 		currentdata = DailyInstanceDataCenter.GetSubCustomsCountData(curInstanceItem.instance.instanceType);
 		// Zero remaining attempts is coloured red with NGUI colour markup.
 		var format = currentdata.surplusFightCount > 0 ? "{0}" : "[ff1800]{0}[-]";
