@@ -648,10 +648,11 @@ public class UIEquipRefiningPanel : MonoBehaviour {
             if (consumeNum > 0) {
                 EquipTemplateVO vo = StaticDataCenter.GetEquipTemplateVO(this.promotionAddVO.additionItemID);
                 // Type 9 items show the equip id from the equip template, other types the raw id;
-                // the owned count always comes from vo, which assumes that template exists.
-                int itemId = 9 == this.promotionAddVO.additioItemType ? vo.equipID : this.promotionAddVO.additionItemID;
+                // the owned count comes from vo when that template exists, else from the bag item count.
+                int itemId = (9 == this.promotionAddVO.additioItemType && null != vo) ? vo.equipID : this.promotionAddVO.additionItemID;
                 this.needItemCtrl3.SetInfo(itemId, this.promotionAddVO.additioItemType);
-                this.promotionAddConsumeNum = BagDataCenter.GetNoRefineAndStrengthEquipCountByID(vo.equipID);
+                this.promotionAddConsumeNum = (null != vo) ? BagDataCenter.GetNoRefineAndStrengthEquipCountByID(vo.equipID)
+                    : BagDataCenter.GetItemNumByID(this.promotionAddVO.additionItemID);
                 this.lblNeedItemCount3.text = this.promotionAddConsumeNum < consumeNum ?
                     string.Format("{0}/{1}", "[ff0000]" + this.promotionAddConsumeNum + "[-]", consumeNum)
                      : string.Format("{0}/{1}", "[00ff00]" + this.promotionAddConsumeNum + "[-]", consumeNum);
@@ -968,6 +969,11 @@ public class UIEquipRefiningPanel : MonoBehaviour {
     private void SetRefineAttHelpInfo() {
         this.lblCanContinueRefineLev.gameObject.SetActive(false);
         this.btnRefine.isEnabled = true;
+        if (null == this.succinctTempVO) {
+            this.refineAttIsFull = false;
+            this.refineAttIsUpHalf = false;
+            return;
+        }
         int value1Limit = this.succinctTempVO.limit1;
         int value2Limit = this.succinctTempVO.limit2;
         int value3Limit = this.succinctTempVO.limit3;
