@@ -784,7 +784,7 @@ public class UIFbLevelPanel : UIPanelCtrlBase
 			{
 				_chapterBallAll.SetActive(_chapterVisable);
 			}
-			if (_chapterVisable)
+			if (_chapterVisable && _chapterBall != null)
 			{
 				_chapterBall.Focus(curChapterID);
 			}
@@ -802,7 +802,7 @@ public class UIFbLevelPanel : UIPanelCtrlBase
 			{
 				_levelList.gameObject.SetActive(_levelVisable);
 			}
-			if (_levelVisable)
+			if (_levelVisable && _levelList != null)
 			{
 				_levelList.SetChapter(curChapterID, true);
 			}
@@ -862,7 +862,7 @@ public class UIFbLevelPanel : UIPanelCtrlBase
 
 		BattleNormalSetVO template = BattleNormalSetVODataCenter.GetTemplateVO(curWaveID, true);
 		// gameMode 4 is forwarded as the last-wave flag to the special detail panel.
-		bool isLastWave = template.gameMode == 4;
+		bool isLastWave = template != null && template.gameMode == 4;
 		if (isNormal)
 		{
 			UIPanelManagerLocal.instance.OpenPanel("City/FbWaveDetailPanel", curLevelID, curWaveID);
