@@ -173,24 +173,25 @@ public class UIHeroTowerOnItem : MonoBehaviour
 		{
 			return;
 		}
-		// Blocks a second load request while one is pending; isBeginLoad is cleared only when a
-		// drag ends with a model.
+		// Blocks a second load request while one is pending; isBeginLoad is cleared when the
+		// asset load returns.
 		if (isBeginLoad)
 		{
 			return;
 		}
 		if (DragModel == null && towerHeroData != null)
 		{
-			isBeginLoad = true;
 			int modelId = HeroDataCenter.GetHeroModel(towerHeroData);
 			if (modelId == 0)
 			{
 				return;
 			}
+			isBeginLoad = true;
 			int temporaryId = 0;
 			string p = InstanceMarkManager.GetAssetBundleNameByResourseId(modelId);
             AssetBundleLoader.GetInstance().LoadAsset(p, delegate(string assetName)
                                                       {
+				isBeginLoad = false;
 				if (string.IsNullOrEmpty(assetName))
 				{
 					return;
