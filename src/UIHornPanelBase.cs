@@ -157,7 +157,7 @@ public class UIHornPanelBase : UIPanelCtrlBase
     {
         // The cooldown does not run while the panel is inactive, such as when it is hidden in
         // battle.
-        if (gameObject.activeInHierarchy && isInCD && playNextCDTime > 0)
+        if (gameObject.activeInHierarchy && isInCD)
         {
             playNextCDTime -= Time.deltaTime;
             if (playNextCDTime <= 0)
