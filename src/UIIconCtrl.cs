@@ -123,6 +123,7 @@ public class UIIconCtrl : MonoBehaviour {
         CommonItemInfoBundle commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(type, id, false);
         commonItemInfo.ownCount = count;
         SetInfoWithJudge(commonItemInfo, formateNum);
+        this.userDataArray = _userDataArray;
     }
 
     /// <summary>
@@ -321,6 +322,8 @@ public class UIIconCtrl : MonoBehaviour {
         // A camp of 0 hides the camp badge.
         SetCampSpriteWithJudge((int)EItemType.EquipmentAndDebris, 0);
         SetStarSpriteWithJudge((int)EItemType.EquipmentAndDebris, equipData.equipTemplateVO.star);
+        itemType = (int)EItemType.EquipmentAndDebris;
+        itemId = equipData.equipTemplateVO.equipID;
     }
     public void SetOrnamentWithOutName(OrnamentDataInfo ornamentData) {
         // A count of -1 hides the count label unless showZeroCount is set.
