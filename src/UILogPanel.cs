@@ -22,11 +22,11 @@ public class UILogPanel : UIPanelCtrlBase {
             logPanelType02.gameObject.SetActive(false);
             // Expects message, handler object and the OK and cancel method names at indices 1 to
             // 4; seven or more arguments also pass the two button labels.
-            if (obj.Length < 7)
+            if (obj.Length > 0 && obj.Length < 7)
             {
                 logPanelType01.ShowNotice((string)obj[1], (GameObject)obj[2], (string)obj[3], (string)obj[4]);
             }
-            else
+            else if (obj.Length >= 7)
             {
                 logPanelType01.ShowNotice((string)obj[1], (GameObject)obj[2], (string)obj[3], (string)obj[4], (string)obj[5], (string)obj[6]);
             }
@@ -35,11 +35,11 @@ public class UILogPanel : UIPanelCtrlBase {
         {
             logPanelType01.gameObject.SetActive(false);
             logPanelType02.gameObject.SetActive(true);
-            if (obj.Length < 7)
+            if (obj.Length > 0 && obj.Length < 7)
             {
                 logPanelType02.ShowNotice((string)obj[1], (GameObject)obj[2], (string)obj[3], (string)obj[4]);
             }
-            else
+            else if (obj.Length >= 7)
             {
                 logPanelType02.ShowNotice((string)obj[1], (GameObject)obj[2], (string)obj[3], (string)obj[4], (string)obj[5], (string)obj[6]);
             }
