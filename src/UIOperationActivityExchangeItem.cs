@@ -77,14 +77,14 @@ public class UIOperationActivityExchangeItem : UISuperGridItemCtrl
 
     public void OnButtonClick()
     {
-        // While exchanges remain, the bulk panel opens and does its own cost check; only the other
-        // branch checks cost and sends a single exchange here.
-        if (exchangeData.exchangeActivityItemBean.canExchangeTimes - exchangeData.exchangeActivityItemBean.getExchangeTimes > 0)
+        // While more than one exchange remains, the bulk panel opens and does its own cost check;
+        // with exactly one left the other branch checks cost and sends a single exchange here.
+        if (exchangeData.exchangeActivityItemBean.canExchangeTimes - exchangeData.exchangeActivityItemBean.getExchangeTimes > 1)
         {
             UIPanelManagerLocal.instance.OpenPanel("City/OperationActiviyMulBuy", exchangeData.activityList, exchangeData.exchangeActivityItemBean);
 
         }
-        else
+        else if (exchangeData.exchangeActivityItemBean.canExchangeTimes - exchangeData.exchangeActivityItemBean.getExchangeTimes > 0)
         {
             // 检查物质是否足够
             CommonItemInfoBundle itemInfo = MaterialOriginPanel.GetCommonItemInfo(costData.rewardKind, costData.rewardId, true);
