@@ -109,9 +109,9 @@ public class UIOperationGrowGiftbagTempPanel : UIOperationActivityTemplate
             buyType.gameObject.SetActive(false);
             buyBtnText.transform.localPosition = Vector3.zero;
         }
-        else
+        else if (giftTemplate != null)
         {
-            // This branch dereferences giftTemplate, so a missing template for giftID fails here.
+            // This branch dereferences giftTemplate, so it runs only when giftID has a template.
             noticeText.gameObject.SetActive(false);
             buyBtnText.text = giftTemplate.costitemNum.ToString();
             buyBtnText.transform.localPosition = new Vector3(40, 0, 0);
