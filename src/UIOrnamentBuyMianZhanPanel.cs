@@ -23,8 +23,8 @@ public class UIOrnamentBuyMianZhanPanel : MonoBehaviour
 	{
 		base.gameObject.SetActive(true);
 		this.itemVO = info;
-		// shopData may be null; ShowBuyInfo then shows -1 as the price, but ShowItemInfo reads
-		// shopData.tmpl and needs it.
+		// shopData may be null; ShowBuyInfo then shows -1 as the price, and ShowItemInfo leaves
+		// the description empty.
 		this.shopData = ShopDataCenter.QuickShopBuyInfo(EItemType.NormalItem, this.itemVO.itmeID);
 		
 		// Registers ShowItemInfo as a callback; ClosePanel removes it, so ClosePanel must run
@@ -73,13 +73,13 @@ public class UIOrnamentBuyMianZhanPanel : MonoBehaviour
 			{
 				this.iconCtrl.SetItemWithOutName(this.itemInfo);
 				this.lblOwnNumber.text = ((itemNumByID <= 0) ? "[ff1800]" : "[ffffff]") + itemNumByID + "[-]";
-				this.lblDes.text = StormLocalization.Get(this.shopData.tmpl.buyDescribe);
+				this.lblDes.text = (this.shopData != null) ? StormLocalization.Get(this.shopData.tmpl.buyDescribe) : string.Empty;
 			}
 			else
 			{
 				this.iconCtrl.SetInfoWithJudge(null, 0L, this.itemVO.piture, this.itemVO.trait, 0, null, false, false, -1, true);
 				this.lblOwnNumber.text = "[ff1800]0[-]";
-				this.lblDes.text = StormLocalization.Get(this.shopData.tmpl.buyDescribe);
+				this.lblDes.text = (this.shopData != null) ? StormLocalization.Get(this.shopData.tmpl.buyDescribe) : string.Empty;
 			}
 
 			// Set by OnBtnUseClicked; the success tip shows on the next item refresh, which
