@@ -69,8 +69,8 @@ public class UIParticleEffect : MonoBehaviour
 		}
 		layerControl.dependRenderObj = layerWidget;
         layerControl.isSupportChild = isSupportChild;
-        // Added, not assigned, so each call shifts the queue by renderQue once more.
-        layerControl.renderQueue += renderQue;
+        // Assigned, not added, so repeated calls keep the same queue offset.
+        layerControl.renderQueue = renderQue;
         layerControl.runOnlyOnce = runOnlyOnce;
 
 		// Also points every ParticleLayerControl below this object, including the one just set up,
