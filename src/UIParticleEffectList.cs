@@ -39,7 +39,10 @@ public class UIParticleEffectList : MonoBehaviour
             return;
         }
         Load(prefabList[currentEffect]);
-        UpdateLayerWidget();
+        if (particleGo != null)
+        {
+            UpdateLayerWidget();
+        }
     }
 
     public void Clear()
@@ -114,7 +117,10 @@ public class UIParticleEffectList : MonoBehaviour
         {
             for (int i = 0; i < childControl.Length; i++)
             {
-                childControl[i].dependRenderObj = layerWidget;
+                if (childControl[i] != particleLayerCtr)
+                {
+                    childControl[i].dependRenderObj = layerWidget;
+                }
             }
         }
     }
