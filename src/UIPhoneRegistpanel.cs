@@ -118,9 +118,9 @@ public class UIPhoneRegistpanel : MonoBehaviour
             this.lblErrorNotice.text = StormLocalization.Get("Enter_Password");
 			return;
 		}
-		// The number is checked with IsEmailAddress, so any value that fails that check is
+		// The number is checked with IsNumber, so any value that fails that check is
 		// rejected here. The error shown is the "correct telephone" text.
-		if (!MUtils.IsEmailAddress(phoneNumber))
+		if (!MUtils.IsNumber(phoneNumber))
 		{
             this.lblErrorNotice.text = StormLocalization.Get("Enter_Correct_Telephone");
 			return;
@@ -168,7 +168,7 @@ public class UIPhoneRegistpanel : MonoBehaviour
             this.lblErrorNotice.text = StormLocalization.Get("Enter_Telephone");
 			return;
 		}
-		if (!MUtils.IsEmailAddress(phoneNumber))
+		if (!MUtils.IsNumber(phoneNumber))
 		{
             this.lblErrorNotice.text = StormLocalization.Get("Enter_Correct_Telephone");
 			return;
