@@ -82,8 +82,8 @@ public class UIPriceShopTab : UIShopTab
             //先清除上一次计时
             CancelInvoke("ShowShop");
 
-            //min to ms
-            int priceShowTime = constantTemplateVODataCenter.GetTemplateVO(1).onSaleShopTime / 60 * 60 * 1000;
+            //min to hour
+            int priceShowTime = constantTemplateVODataCenter.GetTemplateVO(1).onSaleShopTime / 60;
             // When the hour matches, the next show is polled after a random 50 to 59 seconds.
             if (dataTime.Hour == priceShowTime)
             {
