@@ -106,7 +106,7 @@ public class UIRedPacket_staritem : UISuperGridItemCtrl
     {
         // The unlock time is moved to about 1000 seconds before the current server time, so
         // Refreshview sees it as unlocked.
-        activityData.time = (int)(SystemDataCenter.GetServerTime() / 1000) + 1000;
+        activityData.time = (int)(SystemDataCenter.GetServerTime() / 1000) - 1000;
         Refreshview();
     }
 
