@@ -52,11 +52,12 @@ public class UIRedPointActivity : MonoBehaviour {
             redPointImage.SetActive(false);
             return;
         }
-        // Unlike the other handlers, an Int32 argument sets the marker directly and never records
-        // the flag in eventDic. A later recompute can therefore undo it.
+        // Unlike the other handlers, an Int32 argument sets the marker directly. The flag is also
+        // recorded in eventDic, so a later recompute keeps it.
         if (paras[0].GetType().ToString() == ((Int32)1).GetType().ToString())
         {
             Int32 result = (Int32)paras[0];
+            eventDic[eventKey] = result > 0;
             if (result > 0)
                 redPointImage.SetActive(true);
             else
