@@ -52,6 +52,8 @@ public class UIRedPointServerDetail : MonoBehaviour {
     [HideInInspector]
     public bool canHandleRedPoint = true;
 
+    private bool isRegistered;
+
 
     /// <summary>
     /// When isEnabled is false nothing is registered, so the dot stays hidden until Register is
@@ -78,6 +80,7 @@ public class UIRedPointServerDetail : MonoBehaviour {
             // This delegate is added again on every Register call, unlike the event handler, which
             // is removed first.
             RedPointManager.panelCloseDelegate += OnPanelClose;
+            isRegistered = true;
         }
     }
 
@@ -85,9 +88,8 @@ public class UIRedPointServerDetail : MonoBehaviour {
 
 
     void OnDestroy() {
-        // Only enabled instances unsubscribe here; one that was registered by hand while isEnabled
-        // is false keeps its handlers after destruction.
-        if (!this.isEnabled) { 
+        // Enabled instances and those registered by hand unsubscribe here.
+        if (!this.isEnabled && !isRegistered) { 
             return;
         }
         if (!string.IsNullOrEmpty(eventkey)) {
