@@ -115,9 +115,8 @@ public class UIRetrieveEquipAndOrnamentChoose : MonoBehaviour {
             chooseItem = null;
         }
         this.curCheckItem = chooseItemDetail;
-        // Choosing is set on click whatever the toggle value, so unchecking a cell still leaves it
-        // as the choice.
-        this.chooseItem = curCheckItem.itemInfo;
+        // Choosing follows the toggle value, so unchecking a cell leaves nothing chosen.
+        this.chooseItem = curCheckItem.toggle.value ? curCheckItem.itemInfo : null;
     }
 
     /// <summary>
