@@ -54,10 +54,9 @@ public class UIRetrieveHeroRebronPanel : UIRetrieveTab
         // candidates stay put.
         for (int i = 0; i < useList.Count; i++)
         {
-            // An early return here skips RefreshCost, so the cost label updates only when there
-            // are at least as many candidates as slots.
+            // Filling stops once the candidates run out; the cost is refreshed afterwards.
             if (i >= choosable.Count)
-                return;
+                break;
             useList[i].SetBaseData(choosable[i], gameObject);
         }
 
@@ -99,13 +98,12 @@ public class UIRetrieveHeroRebronPanel : UIRetrieveTab
     }
 
     /// <summary>
-    /// The cost is reset without looking at which slot was cleared.
+    /// The cost is recomputed from the first slot after the item is cleared.
     /// </summary>
     public override void OnItemDeleteBtnClick(UIRetrieveItem itemDetail)
     {
         itemDetail.SetBaseData(null, gameObject);
-        costNum.text = "0";
-        rebronCostNum = 0;
+        RefreshCost();
     }
 
 
