@@ -43,13 +43,13 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
 			MUtils.ShowNotice(StormLocalization.Get("RetrieveNoPowerOrnament"));				
 			return;	
 		}		
-		// Slots fill in sorted order; once the candidates run out the method returns before
-		// RefreshCost, so the cost label is not refreshed in that case.
+		// Slots fill in sorted order; once the candidates run out the loop stops and the cost
+		// is refreshed.
 		for(int i = 0; i < useList.Count; i++)
   		{			
 			if(i >= currList.Count)
 			{
-				return;
+				break;
 			}
 			useList[i].SetBaseData(currList[i], gameObject);			
 		}	
@@ -81,11 +81,10 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
 	
     public override void OnItemDeleteBtnClick(UIRetrieveItem itemDetail)
 	{
-		// Clearing a slot zeroes the cost without reading any other slot, since the cost only
+		// Clearing a slot recomputes the cost, since the cost only
 		// depends on the first slot.
 		itemDetail.SetBaseData(null, this.gameObject);
-		costLabel.text = "0";
-		rebronCostNum = 0;
+		RefreshCost();
 	}
 	
 	private void RefreshCost()
