@@ -60,10 +60,10 @@ public class UISafeAreaPanel : MonoBehaviour
         instance.bottom.rightAnchor.relative = 1;
         instance.bottom.rightAnchor.absolute = 2500;
         instance.bottom.bottomAnchor.relative = 0;
-        instance.bottom.bottomAnchor.absolute = 0;
+        instance.bottom.bottomAnchor.absolute = -1 * SafeAreaCtrl.safeBottomValue;
         instance.bottom.topAnchor.relative = 0;
         // The bottom strip runs from the anchor's bottom edge down by safeBottomValue and is 2500
         // px wider on each side.
-        instance.bottom.topAnchor.absolute = -1 * SafeAreaCtrl.safeBottomValue;
+        instance.bottom.topAnchor.absolute = 0;
     }
 }
