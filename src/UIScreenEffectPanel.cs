@@ -103,12 +103,12 @@ public class UIScreenEffectPanel : UIPanelCtrlBase
 
 		// 目标点映射到UI坐标系
 		Vector3 screenPos = Camera.main.WorldToScreenPoint(pos);
-		// Depth is dropped so the point lands on the UI camera plane. Rotation and scale are then
-		// reset so the effect keeps none of its own transform.
+		// Depth is dropped so the point lands on the UI camera plane. Rotation is then taken from
+		// rot and scale is reset, so the effect keeps none of its own transform.
 		screenPos.z = 0;
 		trans.position = UICamera.currentCamera.ScreenToWorldPoint(screenPos);
 		
-		trans.rotation = Quaternion.identity;
+		trans.rotation = rot;
 		trans.localScale = Vector3.one;
 	}
 
