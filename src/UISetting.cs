@@ -579,6 +579,10 @@ public class UISetting : UIPanelCtrlBase
 						}
 					});
 				}
+				else
+				{
+					item.ClickTitleBar();
+				}
 			}
 			else
 			{
