@@ -24,6 +24,7 @@ public class UISliderEx : UISlider {
 
     void OnValueChange()
     {
+        if (mFGfull == null) return;
         if (value < 1)
         {
             mFGfull.spriteName = originForegroundName;
