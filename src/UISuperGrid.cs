@@ -491,6 +491,7 @@ public class UISuperGrid : MonoBehaviour
         if (dataIndex >= itemInfoCount)
             return;
         GameObject obj = itemObjList[objIndex];
+        obj.SetActive(true);
         // The object name mirrors its data index.
         obj.name = dataIndex.ToString();
         UISuperGridItemCtrl ctrl;
@@ -532,14 +533,14 @@ public class UISuperGrid : MonoBehaviour
                     // itemObjList directly.
                     width = itemObjList[dataIndex].GetComponent<UISuperGridItemCtrl>().cellWidth;
                 }
-                if (cx > gridOffset)
+                if (cx > -gridOffset)
                 {//off screen right
-                    float dy = cx - gridOffset;
+                    float dy = cx + gridOffset;
                     scrollview.MoveRelative(new Vector3(dy, 0, 0));
                 }
-                else if (cx - width < gridOffset - scrollview.panel.finalClipRegion.z)
+                else if (cx - width < -gridOffset - scrollview.panel.finalClipRegion.z)
                 {//off screen left
-                    float dy = cx - width - gridOffset + scrollview.panel.finalClipRegion.z;
+                    float dy = cx - width + gridOffset + scrollview.panel.finalClipRegion.z;
                     scrollview.MoveRelative(new Vector3(dy, 0, 0));
                 }
             }
