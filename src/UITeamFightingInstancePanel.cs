@@ -83,9 +83,8 @@ public class UITeamFightingInstancePanel : UIPanelCtrlBase
 
         if (bigInstanceList.Count > 0)
         {
-            // This shows the first stage's info, overwriting the panel for the clamped selection
-            // that OnItemClick filled in just above.
-            SetWaveInfo(bigInstanceList[0]);
+            // This shows the info of the clamped selection that OnItemClick filled in just above.
+            SetWaveInfo(bigInstanceList[chooseLevel]);
         }
     }
 
