@@ -206,6 +206,10 @@ public class UITeamFightingTeamPanel : UIPanelCtrlBase
                 if (i == curItemIndex)
                 {
                     teamCtrlList[i].SetCanContrl();
+                    if (TeamFightingDataCenter.chooseHeroDataList.Count > 0)
+                    {
+                        teamCtrlList[i].SetHeroData(TeamFightingDataCenter.chooseHeroDataList, true);
+                    }
                 }
                 else
                 {
@@ -226,7 +230,7 @@ public class UITeamFightingTeamPanel : UIPanelCtrlBase
             teamCtrlList[curItemIndex].SetHeroData(TeamFightingDataCenter.chooseHeroDataList, true);
         }
 
-        if (isJoin && TeamFightingDataCenter.chooseHeroDataList.Count > 0)
+        if (isJoin && curItemIndex >= 0 && TeamFightingDataCenter.chooseHeroDataList.Count > 0)
         {
             teamCtrlList[curItemIndex].SetHeroData(TeamFightingDataCenter.chooseHeroDataList, true);
         }
