@@ -84,15 +84,15 @@ public class UIUpdateVersionPanel : UIPanelCtrlBase
     {
         base._OnOpen(obj);
 
-        // Four arguments give default button labels; six also set both labels. obj must not be
-        // null.
+        // Four arguments give default button labels; five also set the OK label, six both labels.
+        // obj must not be null.
         if (obj.Length < 5)
         {
             ShowNotice((string)obj[0], (GameObject)obj[1], (string)obj[2], (string)obj[3]);
         }
         else
         {
-            ShowNotice((string)obj[0], (GameObject)obj[1], (string)obj[2], (string)obj[3], (string)obj[4], (string)obj[5]);
+            ShowNotice((string)obj[0], (GameObject)obj[1], (string)obj[2], (string)obj[3], (string)obj[4], obj.Length > 5 ? (string)obj[5] : "");
         }
     }
 
