@@ -23,6 +23,7 @@ public class UIVipGifTab : MonoBehaviour
 
     private int maxLv;
     private int displayingLevel;
+    private string getBtnNormalText;
     public void _OnOpen(params object[] obj)
     {
         // Levels shown run from 0 to previewLimit inclusive.
@@ -128,6 +129,10 @@ public class UIVipGifTab : MonoBehaviour
     {
         // The daily gift can be claimed only for the player's current level; other levels show a
         // disabled button.
+        if (getBtnNormalText == null)
+        {
+            getBtnNormalText = getBtn.label.text;
+        }
         if (displayingLevel != RoleDataCenter.roleInfoData.roleInfoBean.vipLv)
         {
             getBtn.isEnabled = false;
@@ -140,6 +145,10 @@ public class UIVipGifTab : MonoBehaviour
         if (!getBtn.isEnabled)
         {
             getBtn.label.text = StormLocalization.Get("Task_button_gained");
+        }
+        else
+        {
+            getBtn.label.text = getBtnNormalText;
         }
     }
 
