@@ -89,7 +89,7 @@ public class WarhighestChooseUIPanel : UIPanelCtrlBase
 	{
 		List<HeroAttributeBean> heros = WarhighestDataCenter.GetHerolist(leveldata.levelId);
 		// With no heroes, the grid keeps whatever it showed before.
-		if (heros.Count > 0) {
+		if (heros != null && heros.Count > 0) {
 			herogrid.SetInfoList(heros, heroIconPrefab, false, true);
 			herogrid.SetCallBackFunction(gameObject, "OnHeroIconClick", true);
 		}
