@@ -164,12 +164,20 @@ public class WaveSpawn
     public void StopWave()
     {
         isCompleted = true;
+        if (createMonsterQue != null)
+        {
+            createMonsterQue.Clear();
+        }
     }
 
     public void UpdateWave(float deltaTime, bool onePerFrame = true)
     {
         if (isCompleted)
         {
+            if (createMonsterQue != null && createMonsterQue.Count > 0)
+            {
+                SpawnEnemy(createMonsterQue.Dequeue());
+            }
             return;
         }
         // The timer runs in whole milliseconds; each frame's fraction of a millisecond is
