@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -37,7 +38,7 @@ public class YellowDiamondNewPlayerGiftPanel : UIPanelCtrlBase
 	private void SetData()
 	{
 		this.activityData = OperationActivityDataCenter.GetActivityByTYpe(ActivityType.QQZONE_NEWBIE);
-		if (this.activityData == null)
+		if (this.activityData == null || this.activityData.activityItemDetail == null || this.activityData.activityItemDetail.activityItemBeanList == null || !this.activityData.activityItemDetail.activityItemBeanList.Any())
 		{
 			return;
 		}
@@ -74,7 +75,12 @@ public class YellowDiamondNewPlayerGiftPanel : UIPanelCtrlBase
 
 	public void OnRewardReceived(params object[] args)
 	{
-		// A reward response closes the panel.
+		// A reward response closes the panel. The call made at once on opening, after an earlier
+		// reward, carries no reply.
+		if (args == null || args.Length == 0)
+		{
+			return;
+		}
 		base.CloseClick();
 	}
 
