@@ -171,6 +171,9 @@ public class BattleTests : System.IDisposable
         Main.levelManager = null;
     }
 
+    // The wave's one group entry (offset, monster), "|" between entries.
+    string group = "0,9101";
+
     // A battle level as the scene bundle and the loader make it: one path of three points, an end
     // point at its end, one empty tower; wave 9301 sends monster 9101 (the given row) down the path
     // once; the other rows are for monsters a test puts on the path itself. Every monster has a
@@ -189,7 +192,7 @@ public class BattleTests : System.IDisposable
             row.model = 9501;
         }
         ServerReplies.Table<MonsterTemplateVODataCenter>(others.Prepend(monster).ToArray());
-        ServerReplies.Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = "0,9101" });
+        ServerReplies.Table<BattleGroupVODataCenter>(new BattleGroupVO { groupID = 9201, monster1 = group });
         ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 9301, levelID = 93, monster = "0,9201,1", hpRatio = 100, atkRatio = 100, endHP = endHP, endMaxHP = endHP, startRes = 100, manaCap = 10 });
         ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 93, soundID2 = new int[] { 0 } });
         ServerReplies.Table<EffectTemplateVODataCenter>(new EffectTemplateVO { effectID = 29, release = "siwang", bindRelease = "Ground", totalLen = 1000 });
@@ -290,6 +293,18 @@ public class BattleTests : System.IDisposable
         Assert.Equal(1, WaveRecord.GetMonster(9101).monsterCount);
         Assert.InRange(WaveRecord.instance.warReportInfo.battleTime, 45, 60);
         Assert.Empty(LevelManagerBattle.GetMonsterList());
+    }
+
+    // Rule (WaveSpawn.UpdateWave, one spawn a frame): two entries falling due on the same frame end
+    // the last wave at once; the one left queued still comes the next frame.
+    [Fact]
+    public void AQueuedSpawnOfTheLastWaveStillComesAfterTheWaveEnds()
+    {
+        group = "0,9101|0,9101";
+        StartBattle(new MonsterTemplateVO { moveSpeed = 400, hp = 1000, range = 100 });
+        PlayerLoop.RunFrame(0.1f);
+
+        Assert.Equal(2, LevelManagerBattle.GetMonsterList().Count);
     }
 
     // Rule (InteractiveAI): an interactive object the level makes from its mark (InitAtt starts
