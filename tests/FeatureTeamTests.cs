@@ -40,5 +40,6 @@ public class FeatureTeamTests
         Assert.True(panel.instanceGrid.itemInfoList[1].bSelectedState);
         Assert.False(panel.instanceGrid.itemInfoList[2].bSelectedState);
         Assert.False(panel.textureShadow.activeSelf);
+        Assert.Equal("Team102", panel.lblInstanceTitle.text);
     }
 }
