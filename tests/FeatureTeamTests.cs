@@ -42,4 +42,31 @@ public class FeatureTeamTests
         Assert.False(panel.textureShadow.activeSelf);
         Assert.Equal("Team102", panel.lblInstanceTitle.text);
     }
+
+    // Job: a player joining a team of one takes the second slot; the heroes they chose stay shown
+    // there when the next poll brings the team data again.
+    [Fact]
+    public void AJoiningPlayersChosenHeroesStayAfterTheNextPoll()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, nameType = "hero_101" });
+        UITeamFightingTeamPanel panel = (UITeamFightingTeamPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.TeamFightingTeamPanel, 101, false);
+        GC_Show_Team_Data_Msg team = new GC_Show_Team_Data_Msg { teamId = 5, modelId = 101, userId = 2, serverId = 1 };
+        team.memberList.Add(new TeamMemberInfo { header = 1, userId = 1, serverId = 1 });
+        try
+        {
+            TeamServerCGMessage.CG_Show_Team_Data(true);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Team_Data), NetMessageType.GC_Show_Team_Data, team.Write);
+            // As the hero choice panel leaves it (ChooseHeroItemCtrl.OnChooseBtnClicked).
+            TeamFightingDataCenter.chooseHeroDataList.Add(new HeroAttributeBean { key = 7, heroId = 101, fightPower = 700 });
+            TeamServerCGMessage.CG_Show_Team_Data(true);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Team_Data), NetMessageType.GC_Show_Team_Data, team.Write);
+
+            Assert.Equal("700", panel.teamCtrlList[1].lblFightValue.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TeamFightingTeamPanel);
+        }
+    }
 }
