@@ -47,13 +47,13 @@ public class SystemBroadcastWithCD : MonoBehaviour
             {
                 playEndTimeCD -= (long)((now - lastUpdateTime) * 1000);
                 TDDebug.LogUI("system Broadcast end play cd = " + playEndTimeCD);
-                // An exact 0 would pass the removal check and play forever, so it is moved to -1.
+                // An exact 0 is moved to -1, so it is removed.
                 if (playEndTimeCD == 0)
                 {
                     playEndTimeCD = -1;
                 }
             }
-            if (playEndTimeCD < 0)
+            if (playEndTimeCD <= 0)
             {
                 TDDebug.LogUI("移除~~~~~~system Broadcast");
                 playEndTimeCD = 0;
