@@ -58,4 +58,28 @@ public class GuideTests
         Assert.Equal("Guan<3>", got.broadcastList.paramList[0].param);
         Assert.Equal(5, got.broadcastList.priority);
     }
+
+    // A system horn whose invalid time equals its create time has no lifetime: its first play
+    // removes it from the pool instead of queuing it again on every tick.
+    [Fact]
+    public void SystemHornWithNoLifetimeLeavesThePool()
+    {
+        GC_Get_Broadcast_Msg msg = new GC_Get_Broadcast_Msg();
+        msg.broadcastList.type = 2;
+        msg.broadcastList.triggerid = "Horn_System";
+        msg.broadcastList.intervaltime = 1000;
+        msg.broadcastList.createtime = msg.broadcastList.invalidtime = 5000;
+        try
+        {
+            BroadcastGCHandler.GC_Get_Broadcast(DataCenterTests.Received(msg, (m, w) => m.Write(w), (m, r) => m.Read(r)));
+            UnityEngine.PlayerLoop.RunFrame();
+            Assert.Empty(UISystemHornPanel.systemNoticePoolLst);
+        }
+        finally
+        {
+            UISystemHornPanel.systemNoticePoolLst.ForEach(b => UnityEngine.Object.Destroy(b.gameObject));
+            UISystemHornPanel.systemNoticePoolLst.Clear();
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UISystemHornPanel);
+        }
+    }
 }
