@@ -152,7 +152,7 @@ public class FbNightmareStationPanel : UIPanelCtrlBase {
 		long day = time / ChargeDataCenter.DayHaveSec;
 		if(day > 0)
 		{
-			timeLabel.text =day + StormLocalization.Get("Id_General_Day") + MUtils.GetTimeString(time);
+			timeLabel.text =day + StormLocalization.Get("Id_General_Day") + MUtils.GetTimeString(time % ChargeDataCenter.DayHaveSec);
 		}
 		else
 		{
