@@ -44,9 +44,9 @@ public class YellowDiamondFunctionBtnCtrl : MonoBehaviour
 		// The detail callback is shared with other activities, so only type 383 is handled here.
 		if (operationActiviyData.activityListData.type == 383)
 		{
-			// The first item's rewardState 2 counts as gained; this static is read by other
-			// screens.
-			YellowDiamondFunctionBtnCtrl.isNewbieGiftGained = (operationActiviyData.activityItemDetail.activityItemBeanList[0].rewardState == 2);
+			// The first item's rewardState 2 counts as gained (an empty item list counts as not
+			// gained); this static is read by other screens.
+			YellowDiamondFunctionBtnCtrl.isNewbieGiftGained = (operationActiviyData.activityItemDetail.activityItemBeanList.Count > 0 && operationActiviyData.activityItemDetail.activityItemBeanList[0].rewardState == 2);
 			if (MainCityUIPanel.instance != null)
 			{
 				MainCityUIPanel.instance.ResetTopBtnGroup();
