@@ -80,11 +80,11 @@ public class SurveyPanel : UIPanelCtrlBase
 
         deadLineTime.text = MUtils.GetTimeStringByCSHARP(MUtils.GetDateTimeByJAVALong(activityData.activityItemDetail.endTime));
 
-        // The button is enabled only when the first item's state equals STATE_ALREADY_GIVEN. This
-        // reads item [0] before the null checks below, so an empty or null list throws here.
-        rewardBtn.isEnabled = activityData.activityItemDetail.activityItemBeanList[0].rewardState == (int)ActivityRewardState.STATE_ALREADY_GIVEN;
+        // The button is enabled only when the first item's state equals STATE_ALREADY_GIVEN; an
+        // empty item list leaves it disabled and shows no rewards.
+        rewardBtn.isEnabled = activityData.activityItemDetail.activityItemBeanList.Count > 0 && activityData.activityItemDetail.activityItemBeanList[0].rewardState == (int)ActivityRewardState.STATE_ALREADY_GIVEN;
 
-        if (activityData != null && activityData.activityItemDetail != null)
+        if (activityData != null && activityData.activityItemDetail != null && activityData.activityItemDetail.activityItemBeanList.Count > 0)
         {
             ActivityItemBean aitem = activityData.activityItemDetail.activityItemBeanList[0];
             if (aitem != null)
