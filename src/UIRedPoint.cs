@@ -18,6 +18,8 @@ public class UIRedPoint : MonoBehaviour {
     //关闭面板是事件key
     public string panelName;
 
+    private bool isRegistered;
+
 	// Use this for initialization
 	void Awake () {
         if(!isEnabled)
@@ -35,6 +37,7 @@ public class UIRedPoint : MonoBehaviour {
             // only panelName set never hears panel closes.
             RedPointManager.GetInstance().eventDispatcher.RegisterEvent(eventkey, HandleRedPoint);
             RedPointManager.panelCloseDelegate += OnPanelClose;
+            isRegistered = true;
         }
     }
 
@@ -49,9 +52,8 @@ public class UIRedPoint : MonoBehaviour {
 
     void OnDestroy()
     {
-        // This mirrors Awake: a disabled component never registered, so it has nothing to
-        // unregister.
-        if (!isEnabled)
+        // Enabled components and those registered by hand unregister here.
+        if (!isEnabled && !isRegistered)
             return;
         UnRegister();
     }
