@@ -210,6 +210,34 @@ public class FeatureActivityTests
         }
     }
 
+    // A growth gift bag whose gift has no template still shows its purchase limit.
+    [Fact]
+    public void GrowthGiftBagWithoutAGiftTemplateShowsItsLimit()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        OperationActivityDataCenter.RemoveAllData();
+        SystemCGMessage.CG_Sys_GetTime();
+        GC_Show_Activity_Msg pushed = new GC_Show_Activity_Msg();
+        pushed.activityList.Add(new ActivityList { activityId = 9, activityType = 300, operType = 1, activityKind = 1, modelType = (int)ActivtyTemplateType.GrowUpGiftBag });
+        ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Show_Activity, pushed.Write);
+        UIOperationActivityPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationActivityPanel) as UIOperationActivityPanel;
+        try
+        {
+            GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 9, endTime = 1800000000000L };
+            detail.activityItemBeanList.Add(new ActivityItemBean { activityItemId = 1, progress = "0#2#10#3600000#0#0#99#1" });
+            ActivityCGMessage.CG_Show_ActivityDetail(9);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+            UIOperationGrowGiftbagTempPanel gift = (UIOperationGrowGiftbagTempPanel)panel.activityGrowUpGiftBag;
+            Assert.Equal(string.Format(StormLocalization.Get("LimitBuyTimes:{0}"), 2), gift.noticeText2.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationActivityPanel, true);
+            OperationActivityDataCenter.RemoveAllData();
+        }
+    }
+
     // The limited-time offer's boxes show the detail's gifts, the first one to buy selected; a
     // tapped reached gift is claimed.
     [Fact]
