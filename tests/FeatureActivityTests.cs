@@ -238,6 +238,30 @@ public class FeatureActivityTests
         }
     }
 
+    // A star gift that unlocks while its panel is open can be claimed once its countdown ends.
+    [Fact]
+    public void StarGiftBecomesClaimableWhenItsCountdownEnds()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        UIRedPacket_star panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIRedPacket_star, new object[0]) as UIRedPacket_star;
+        try
+        {
+            GC_GET_STARGIFTBAG_DATA_Msg list = new GC_GET_STARGIFTBAG_DATA_Msg();
+            list.beanList.Add(new StarGiftBagBean { itemId = 5001, time = (int)(SystemDataCenter.GetServerTime() / 1000) + 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_GET_STARGIFTBAG_DATA), NetMessageType.GC_GET_STARGIFTBAG_DATA, list.Write);
+            UIRedPacket_staritem item = panel.grid.itemObjList[0].GetComponent<UIRedPacket_staritem>();
+            Assert.False(item.Btn.gameObject.activeSelf);
+            // What the item's countdown sends it when it ends.
+            item.gameObject.SendMessage("TimeOver");
+            Assert.True(item.Btn.gameObject.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRedPacket_star, true);
+        }
+    }
+
     // The limited-time offer's boxes show the detail's gifts, the first one to buy selected; a
     // tapped reached gift is claimed.
     [Fact]
