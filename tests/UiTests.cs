@@ -89,6 +89,34 @@ public class UiTests
         Assert.Equal(3, list.itemList.Count);
     }
 
+    // A pooling grid of plain rows (200 wide) in a clipped view 400 wide, listing `count` items.
+    static UISuperGrid GridOf(int count, bool horizontal)
+    {
+        GameObject view = new GameObject("View");
+        view.AddComponent<UIPanel>().clipping = UIDrawCall.Clipping.SoftClip;
+        view.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 400, 400);
+        view.AddComponent<UIScrollView>();
+        GameObject gridObj = new GameObject("Grid");
+        gridObj.transform.SetParent(view.transform);
+        UISuperGrid grid = gridObj.AddComponent<UISuperGrid>();
+        grid.isHorizontally = horizontal;
+        GameObject row = new GameObject("Row");
+        row.AddComponent<UISuperGridItemCtrl>();
+        grid.SetInfoList(new List<int>(new int[count]), row);
+        return grid;
+    }
+
+    // Job (pooling grid): rows hidden by a clear that keeps them (ClearObjList(false)) show again
+    // for the next list.
+    [Fact]
+    public void AGridClearedWithoutDestroyingShowsItsRowsForTheNextList()
+    {
+        UISuperGrid grid = GridOf(3, false);
+        grid.ClearObjList(false);
+        grid.SetInfoList(new List<int> { 1, 2 }, new GameObject("Row"));
+        Assert.True(grid.itemObjList[0].activeSelf);
+    }
+
     // Job (picker, through the team-fighting create-team panel): the wave picker shows waves 1 to 10
     // from the shipped row prefab with wave 4 in the centre.
     [Fact]
