@@ -117,6 +117,18 @@ public class UiTests
         Assert.True(grid.itemObjList[0].activeSelf);
     }
 
+    // Job (pooling grid): a horizontal grid scrolled forward scrolls back to an item left of the
+    // view when it is selected, the item at the view's left edge.
+    [Fact]
+    public void AHorizontalGridScrollsBackToASelectedItemLeftOfTheView()
+    {
+        UISuperGrid grid = GridOf(10, true);
+        float start = grid.scrollview.panel.clipOffset.x;
+        grid.scrollview.MoveRelative(new Vector3(-1000, 0, 0));
+        grid.SelectItem(1);
+        Assert.Equal(start + 200, grid.scrollview.panel.clipOffset.x, 1);
+    }
+
     // Job (picker, through the team-fighting create-team panel): the wave picker shows waves 1 to 10
     // from the shipped row prefab with wave 4 in the centre.
     [Fact]
