@@ -262,6 +262,45 @@ public class FeatureActivityTests
         }
     }
 
+    // The membership newcomer gift, opened after a reward claimed in another activity, shows its
+    // item's rewards; a member's claim is sent and its reply closes the panel.
+    [Fact]
+    public void TheNewcomerGiftStaysOpenUntilItsOwnClaimIsAnswered()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        OperationActivityDataCenter.RemoveAllData();
+        RoleInfoBean role = RoleDataCenter.roleInfoData.roleInfoBean;
+        int level = role.showYellowVipLevel, state = role.showYellowVipState;
+        try
+        {
+            PushActivity(9, ActivityType.QQZONE_NEWBIE);
+            ActivityCGMessage.CG_Get_ActivityReward(8, 1, 1);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_ActivityReward), NetMessageType.GC_Get_ActivityReward, new GC_Get_ActivityReward_Msg().Write);
+            YellowDiamondNewPlayerGiftPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.YellowDiamondNewPlayerGiftPanel) as YellowDiamondNewPlayerGiftPanel;
+            GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 9, endTime = 1800000000000L };
+            ActivityItemBean item = new ActivityItemBean { activityItemId = 1, rewardState = 1 };
+            item.itemRewardList.Add(Diamonds(50));
+            detail.activityItemBeanList.Add(item);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+            Assert.True(panel.isUIActive);
+            Assert.Equal("50", Assert.Single(panel.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+
+            role.showYellowVipLevel = 1;
+            role.showYellowVipState = 3;
+            panel.OnLeftBtnClicked();
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_ActivityReward), NetMessageType.GC_Get_ActivityReward, new GC_Get_ActivityReward_Msg().Write);
+            Assert.False(panel.isUIActive);
+        }
+        finally
+        {
+            role.showYellowVipLevel = level;
+            role.showYellowVipState = state;
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.YellowDiamondNewPlayerGiftPanel, true);
+            OperationActivityDataCenter.RemoveAllData();
+        }
+    }
+
     // The limited-time offer's boxes show the detail's gifts, the first one to buy selected; a
     // tapped reached gift is claimed.
     [Fact]
