@@ -50,9 +50,8 @@ public class UIRetrieveEquipRebronPanel : UIRetrieveTab {
         }
         for (int i = 0; i < useList.Count; i++) {
             if (i >= canUseList.Count) {
-                // Returns before RefreshCost when there are fewer free items than slots, so the
-                // cost label is not updated then.
-                return;
+                // Filling stops once the free items run out; the cost is refreshed afterwards.
+                break;
             }
             useList[i].SetBaseData(canUseList[i], this.gameObject);
         }
@@ -80,8 +79,7 @@ public class UIRetrieveEquipRebronPanel : UIRetrieveTab {
 
     public override void OnItemDeleteBtnClick(UIRetrieveItem itemDetail) {
         itemDetail.SetBaseData(null, this.gameObject);
-        costLabel.text = "0";
-        rebronCostNum = 0;
+        RefreshCost();
     }
 
     /// <summary>
