@@ -90,6 +90,38 @@ public class FeatureArtifactTests
         Assert.Equal("50/100", panel.strengthenAttCtrlList[4].lblCurValue.text);
     }
 
+    // Job: an artifact's advance spends the copies its cost counts, those of the grade its grade
+    // row asks for (advanceNeedArtifactGrade), not those of its own grade.
+    [Fact]
+    public void TheAdvanceSpendsCopiesOfTheGradeItsRowAsksFor()
+    {
+        ServerReplies.Start();
+        ArtifactDataCenter.RemoveAllDatas();
+        ServerReplies.Table<ArtifactTemplateVODataCenter>(new ArtifactTemplateVO { artifactID = 61, artifactName = "artifact_61" });
+        ServerReplies.Table<ArtifactGradeTemplateVODataCenter>(new ArtifactGradeTemplateVO { ID = 3, grade = 3, advanceNeedArtifactGrade = 1, advanceArtifactNum = 1 });
+        ArtifactCGMessage.CG_Equip_Artifact(5001, 701);
+        GC_Show_Artifact_List_Msg reply = new GC_Show_Artifact_List_Msg { feedback = BagDataCenter.FeedBackSuccess };
+        reply.showArtifactList.Add(Artifact(701, 61, 3, 0));
+        reply.showArtifactList.Add(Artifact(702, 61, 1, 0));
+        reply.showArtifactList.Add(Artifact(703, 61, 3, 0));
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Equip_Artifact), NetMessageType.GC_Show_Artifact_List, reply.Write);
+        UIArtifactAdvancedPanel panel = FeatureHeroTests.Open<UIArtifactAdvancedPanel>(UIPanelDefine.ArtifactAdvancePanel,
+            ArtifactDataCenter.GetServerArtifactList().Find(a => a.artifactBagInfo.artifactKey == 701));
+        try
+        {
+            panel.OnAdvanceBtnClick();
+
+            MsgReader body = ServerReplies.Body(NetMessageType.CG_Advance_Artifact);
+            Assert.Equal(701, body.readLong());
+            Assert.Equal(1, body.readInt());
+            Assert.Equal(702, body.readLong());
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArtifactAdvancePanel);
+        }
+    }
+
     // Job: an artifact's split (its detail's split button) shows what it gives; the confirm sends
     // the split, and its reply closes the panel with the success tip.
     [Fact]
