@@ -302,6 +302,45 @@ public class FeatureHeroTests
         }
     }
 
+    // Job: the portrait picker sends the owned hero a tap picks and closes; so too for a tap on the
+    // fourth hero after the first was picked on an earlier open.
+    [Fact]
+    public void ThePortraitPickerSendsTheFourthHeroAfterAPickOfTheFirst()
+    {
+        ServerReplies.Start();
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, piture = 11, star = 4, isPlayerOwn = 1 },
+            new HeroTemplateVO { heroID = 102, piture = 12, star = 3, isPlayerOwn = 1 }, new HeroTemplateVO { heroID = 103, piture = 13, star = 2, isPlayerOwn = 1 },
+            new HeroTemplateVO { heroID = 104, piture = 14, star = 1, isPlayerOwn = 1 });
+        HeronewCGMessage.CG_Show_Obtain_HeroIds();
+        GC_Show_Obtain_HeroIds_Msg owned = new GC_Show_Obtain_HeroIds_Msg();
+        owned.heroIdList.AddRange(new[] { 101, 102, 103, 104 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Obtain_HeroIds), NetMessageType.GC_Show_Obtain_HeroIds, owned.Write);
+        try
+        {
+            UIChangeIconPanel panel = Open<UIChangeIconPanel>(UIPanelDefine.ChangeIconPanel);
+            UICamera.Click(panel.heroListGrid.itemObjList.Find(o => o.GetComponent<HeroIconItemCtrl>().nDataIndex == 0));
+            Open<UIChangeIconPanel>(UIPanelDefine.ChangeIconPanel);
+            UICamera.Drag(panel.heroListGrid.gameObject, new Vector2(0, 2000));
+            PlayerLoop.RunFrame();
+            HeroIconItemCtrl fourth = panel.heroListGrid.itemObjList.Find(o => o.GetComponent<HeroIconItemCtrl>().nDataIndex == 3).GetComponent<HeroIconItemCtrl>();
+            UICamera.Click(fourth.gameObject);
+
+            Assert.Equal(fourth.heroData.heroPic, ServerReplies.Body(NetMessageType.CG_Change_HeadIcon).readInt());
+            Assert.False(panel.isUIActive);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ChangeIconPanel);
+            PlayerPreferEntries.setAlreadyHadHeadIcon(string.Empty);
+            PlayerPrefs.DeleteKey("MyIcon");
+            Main.myIcon = 0;
+            LevelManagerLogin.curSlectedGameServer = oldServer;
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
+
     // Job: another player's line-up opens on the server's reply; its first hero shows with its
     // owner's level cap and its fate, and the equipment the server sends for it fills its slot.
     [Fact]
