@@ -302,6 +302,36 @@ public class FeatureHeroTests
         }
     }
 
+    // Job: the awakening's material picker refuses a tick on a hero whose fragment (hero id times
+    // 100, here kind 10) is already picked, so the two are not spent together.
+    [Fact]
+    public void TheAwakeningMaterialPickerRefusesAHeroWhoseFragmentIsPicked()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<formulaTemplateVODataCenter>();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 103, nameType = "hero_103", star = 3 });
+        HeroListReply(new HeroAttributeBean { key = 5003, heroId = 103, lv = 6, finishFateIds = "" });
+        try
+        {
+            List<RewardItemData> picked = new List<RewardItemData> { new RewardItemData { rewardId = 10300, rewardKind = 10 } };
+            UIAwakeChoosePanel panel = Open<UIAwakeChoosePanel>(UIPanelDefine.UIAwakeChoosePanel, 3, picked, 2, new List<int>());
+            UIAwakeChooseHeroItemCtrl row = Assert.Single(panel.heroListGrid.itemObjList).GetComponent<UIAwakeChooseHeroItemCtrl>();
+            row.checkToggle.value = true;
+            row.OnCheckBtnClick();
+
+            Assert.Single(picked);
+            Assert.False(row.checkToggle.value);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIAwakeChoosePanel);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
+
     // Job: the portrait picker sends the owned hero a tap picks and closes; so too for a tap on the
     // fourth hero after the first was picked on an earlier open.
     [Fact]
