@@ -197,6 +197,52 @@ public class StartTests
         }
     }
 
+    /// <summary>A plain phone number on the phone register tab asks the login centre for a
+    /// verification code, then registers with it.</summary>
+    [Fact]
+    public void APhoneNumberAsksForACodeAndRegisters()
+    {
+        string oldStreaming = Application.streamingAssetsPath;
+        string oldPersistent = Application.persistentDataPath;
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
+        GameServer server = new GameServer();
+        GameObject main = null;
+        int port = FreePort();
+        string asked = "";
+        server.Log += line => { lock (server) asked += line + "\n"; };
+        server.Start(port);
+        try
+        {
+            UseShippedAssets(port);
+            // The login panel an earlier start left is not this start's.
+            UINormalLoginpanel.UiPhone = null;
+            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
+            Host.Run(3000, 60, () => UINormalLoginpanel.UiPhone != null && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+            UILoginAndRegistpanel tabs = UIPanelManagerLocal.instance.GetPanelCtrl<UILoginAndRegistpanel>("Login/LoginAndRegistpanel");
+            tabs.uiTab.SelectTab(2);
+            UIPhoneRegistpanel phone = tabs.phoneRegistPanel;
+            phone.inputPhoneNumber.value = "13800138000";
+            phone.OnSendVarifyCodeClicked();
+            Func<string, bool> sent = page => { lock (server) return asked.Contains(page + "?bindPhone=13800138000&"); };
+            Host.Run(600, 20, () => sent("registerFetchIdentifyCode.py"));
+            Assert.True(sent("registerFetchIdentifyCode.py"), phone.lblErrorNotice.text);
+
+            phone.inputVarifyCode.value = "1234";
+            phone.inputPassword.value = "secret1";
+            phone.toggleAgreenment.value = true;
+            phone.OnRegistClicked();
+            Host.Run(600, 20, () => sent("newPhoneRegister.py"));
+            Assert.True(sent("newPhoneRegister.py"), phone.lblErrorNotice.text);
+        }
+        finally
+        {
+            CloseGame(main, oldGuide);
+            server.Stop();
+            Application.streamingAssetsPath = oldStreaming;
+            Application.persistentDataPath = oldPersistent;
+        }
+    }
+
     /// <summary>The shipped StreamingAssets copied to a new folder, its Setting.txt naming the
     /// server stand-in on the port, and that folder's "persistent" as the persistent folder.</summary>
     internal static void UseShippedAssets(int port)
