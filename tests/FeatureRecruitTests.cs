@@ -164,6 +164,46 @@ public class FeatureRecruitTests
         }
     }
 
+    /// <summary>The treasure hall (two slots) opened on the reply of lottery 1 and a plain
+    /// lottery 2, with one free lucky-item refresh
+    /// (VIP 0) of which refreshesUsed were used, paid refreshes priced by costs.</summary>
+    static TreasureUIpanel OpenTreasureHall(LotteryTemplateVO lottery, int refreshesUsed, params luckyRefreshTemplateVO[] costs)
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<LotteryTemplateVODataCenter>(lottery, new LotteryTemplateVO { ID = 2, itemID = 1001 });
+        ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
+        ServerReplies.Table<luckyValueTemplateVODataCenter>();
+        ServerReplies.Table<luckyRefreshTemplateVODataCenter>(costs);
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
+        LotteryCGMessage.CG_Show_Lottery();
+        GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1, luckypropcount = refreshesUsed };
+        reply.lotteryList.Add(new LotteryInfo { id = 1 });
+        reply.lotteryList.Add(new LotteryInfo { id = 2 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Lottery), NetMessageType.GC_Show_Lottery, reply.Write);
+        return FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
+    }
+
+    // Job: paid lucky-item refreshes past the refresh-cost table (ids 1 and 2) cost its last row.
+    [Fact]
+    public void RefreshesPastTheCostTableCostItsLastRow()
+    {
+        int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
+        TreasureUIpanel panel = OpenTreasureHall(new LotteryTemplateVO { ID = 1, itemID = 1001 }, 5,
+            new luckyRefreshTemplateVO { refreshNum = 1, cost = 50 }, new luckyRefreshTemplateVO { refreshNum = 2, cost = 100 });
+        try
+        {
+            Assert.Equal("100", panel.refreshCount.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
+            ServerReplies.Table<luckyRefreshTemplateVODataCenter>();
+        }
+    }
+
     // Job: the directional swap's hero list (its left box) lists the four- and five-star heroes,
     // ordered by lock, star and then level, highest first; a faction tab keeps that faction's.
     [Fact]
