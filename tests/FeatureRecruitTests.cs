@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -201,6 +202,38 @@ public class FeatureRecruitTests
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
             RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
             ServerReplies.Table<luckyRefreshTemplateVODataCenter>();
+        }
+    }
+
+    // Job: a lottery whose ten-draw takes 5 items, 7 held: the reward's repeat draws once, which
+    // leaves too few items, so the next repeat asks before it spends diamonds.
+    [Fact]
+    public void TheSecondRepeatDrawAsksBeforeSpendingDiamonds()
+    {
+        int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
+        OpenTreasureHall(new LotteryTemplateVO { ID = 1, itemID = 1001, itemTenNum = 5, tenNum = 100, isDiamond = 1 }, 0);
+        ItemDataInfo held = new ItemDataInfo { itemBagInfo = new ItemBagInfo { itemId = 1001, count = 7 } };
+        BagDataCenter.GetItemsInBag().Add(held);
+        List<LotteryRewardInfo> rewards = new List<LotteryRewardInfo> { new LotteryRewardInfo(), new LotteryRewardInfo() };
+        TreasureRewardPanel reward = FeatureHeroTests.Open<TreasureRewardPanel>(UIPanelDefine.TreasureRewardPanel, rewards, 1);
+        try
+        {
+            reward.OnBtnTreasureAgainClick();
+            short first = ServerReplies.Sent(NetMessageType.CG_Lottery);
+            reward.OnBtnTreasureAgainClick();
+            PlayerLoop.RunFrame();
+
+            Assert.Equal(first, ServerReplies.Sent(NetMessageType.CG_Lottery));
+            Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.UILogPanel));
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UILogPanel, true);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+            BagDataCenter.GetItemsInBag().Remove(held);
+            TreasureDataCenter.remindItemDic.Clear();
+            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
         }
     }
 
