@@ -210,6 +210,97 @@ public class FeatureActivityTests
         }
     }
 
+    // A growth gift bag whose gift has no template still shows its purchase limit.
+    [Fact]
+    public void GrowthGiftBagWithoutAGiftTemplateShowsItsLimit()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        OperationActivityDataCenter.RemoveAllData();
+        SystemCGMessage.CG_Sys_GetTime();
+        GC_Show_Activity_Msg pushed = new GC_Show_Activity_Msg();
+        pushed.activityList.Add(new ActivityList { activityId = 9, activityType = 300, operType = 1, activityKind = 1, modelType = (int)ActivtyTemplateType.GrowUpGiftBag });
+        ServerReplies.Answer(ServerReplies.Sent((ushort)P_CG_MessageID.GET_SYSTEM_TIME), NetMessageType.GC_Show_Activity, pushed.Write);
+        UIOperationActivityPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.OperationActivityPanel) as UIOperationActivityPanel;
+        try
+        {
+            GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 9, endTime = 1800000000000L };
+            detail.activityItemBeanList.Add(new ActivityItemBean { activityItemId = 1, progress = "0#2#10#3600000#0#0#99#1" });
+            ActivityCGMessage.CG_Show_ActivityDetail(9);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+            UIOperationGrowGiftbagTempPanel gift = (UIOperationGrowGiftbagTempPanel)panel.activityGrowUpGiftBag;
+            Assert.Equal(string.Format(StormLocalization.Get("LimitBuyTimes:{0}"), 2), gift.noticeText2.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.OperationActivityPanel, true);
+            OperationActivityDataCenter.RemoveAllData();
+        }
+    }
+
+    // A star gift that unlocks while its panel is open can be claimed once its countdown ends.
+    [Fact]
+    public void StarGiftBecomesClaimableWhenItsCountdownEnds()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        UIRedPacket_star panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.UIRedPacket_star, new object[0]) as UIRedPacket_star;
+        try
+        {
+            GC_GET_STARGIFTBAG_DATA_Msg list = new GC_GET_STARGIFTBAG_DATA_Msg();
+            list.beanList.Add(new StarGiftBagBean { itemId = 5001, time = (int)(SystemDataCenter.GetServerTime() / 1000) + 1 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_GET_STARGIFTBAG_DATA), NetMessageType.GC_GET_STARGIFTBAG_DATA, list.Write);
+            UIRedPacket_staritem item = panel.grid.itemObjList[0].GetComponent<UIRedPacket_staritem>();
+            Assert.False(item.Btn.gameObject.activeSelf);
+            // What the item's countdown sends it when it ends.
+            item.gameObject.SendMessage("TimeOver");
+            Assert.True(item.Btn.gameObject.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIRedPacket_star, true);
+        }
+    }
+
+    // The membership newcomer gift, opened after a reward claimed in another activity, shows its
+    // item's rewards; a member's claim is sent and its reply closes the panel.
+    [Fact]
+    public void TheNewcomerGiftStaysOpenUntilItsOwnClaimIsAnswered()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        OperationActivityDataCenter.RemoveAllData();
+        RoleInfoBean role = RoleDataCenter.roleInfoData.roleInfoBean;
+        int level = role.showYellowVipLevel, state = role.showYellowVipState;
+        try
+        {
+            PushActivity(9, ActivityType.QQZONE_NEWBIE);
+            ActivityCGMessage.CG_Get_ActivityReward(8, 1, 1);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_ActivityReward), NetMessageType.GC_Get_ActivityReward, new GC_Get_ActivityReward_Msg().Write);
+            YellowDiamondNewPlayerGiftPanel panel = UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.YellowDiamondNewPlayerGiftPanel) as YellowDiamondNewPlayerGiftPanel;
+            GC_Show_ActivityDetail_Msg detail = new GC_Show_ActivityDetail_Msg { activityId = 9, endTime = 1800000000000L };
+            ActivityItemBean item = new ActivityItemBean { activityItemId = 1, rewardState = 1 };
+            item.itemRewardList.Add(Diamonds(50));
+            detail.activityItemBeanList.Add(item);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_ActivityDetail), NetMessageType.GC_Show_ActivityDetail, detail.Write);
+            Assert.True(panel.isUIActive);
+            Assert.Equal("50", Assert.Single(panel.awardGrid.listAwardCtrl).IconCtrl.lblNumber.text);
+
+            role.showYellowVipLevel = 1;
+            role.showYellowVipState = 3;
+            panel.OnLeftBtnClicked();
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_ActivityReward), NetMessageType.GC_Get_ActivityReward, new GC_Get_ActivityReward_Msg().Write);
+            Assert.False(panel.isUIActive);
+        }
+        finally
+        {
+            role.showYellowVipLevel = level;
+            role.showYellowVipState = state;
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.YellowDiamondNewPlayerGiftPanel, true);
+            OperationActivityDataCenter.RemoveAllData();
+        }
+    }
+
     // The limited-time offer's boxes show the detail's gifts, the first one to buy selected; a
     // tapped reached gift is claimed.
     [Fact]

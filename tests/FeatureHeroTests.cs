@@ -302,6 +302,75 @@ public class FeatureHeroTests
         }
     }
 
+    // Job: the awakening's material picker refuses a tick on a hero whose fragment (hero id times
+    // 100, here kind 10) is already picked, so the two are not spent together.
+    [Fact]
+    public void TheAwakeningMaterialPickerRefusesAHeroWhoseFragmentIsPicked()
+    {
+        ServerReplies.Start();
+        HeroDataCenter.Clear();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<formulaTemplateVODataCenter>();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 103, nameType = "hero_103", star = 3 });
+        HeroListReply(new HeroAttributeBean { key = 5003, heroId = 103, lv = 6, finishFateIds = "" });
+        try
+        {
+            List<RewardItemData> picked = new List<RewardItemData> { new RewardItemData { rewardId = 10300, rewardKind = 10 } };
+            UIAwakeChoosePanel panel = Open<UIAwakeChoosePanel>(UIPanelDefine.UIAwakeChoosePanel, 3, picked, 2, new List<int>());
+            UIAwakeChooseHeroItemCtrl row = Assert.Single(panel.heroListGrid.itemObjList).GetComponent<UIAwakeChooseHeroItemCtrl>();
+            row.checkToggle.value = true;
+            row.OnCheckBtnClick();
+
+            Assert.Single(picked);
+            Assert.False(row.checkToggle.value);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.UIAwakeChoosePanel);
+            HeroDataCenter.Clear();
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
+
+    // Job: the portrait picker sends the owned hero a tap picks and closes; so too for a tap on the
+    // fourth hero after the first was picked on an earlier open.
+    [Fact]
+    public void ThePortraitPickerSendsTheFourthHeroAfterAPickOfTheFirst()
+    {
+        ServerReplies.Start();
+        GameServerVO oldServer = LevelManagerLogin.curSlectedGameServer;
+        LevelManagerLogin.curSlectedGameServer = new GameServerVO { serverID = 1 };
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 101, piture = 11, star = 4, isPlayerOwn = 1 },
+            new HeroTemplateVO { heroID = 102, piture = 12, star = 3, isPlayerOwn = 1 }, new HeroTemplateVO { heroID = 103, piture = 13, star = 2, isPlayerOwn = 1 },
+            new HeroTemplateVO { heroID = 104, piture = 14, star = 1, isPlayerOwn = 1 });
+        HeronewCGMessage.CG_Show_Obtain_HeroIds();
+        GC_Show_Obtain_HeroIds_Msg owned = new GC_Show_Obtain_HeroIds_Msg();
+        owned.heroIdList.AddRange(new[] { 101, 102, 103, 104 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Obtain_HeroIds), NetMessageType.GC_Show_Obtain_HeroIds, owned.Write);
+        try
+        {
+            UIChangeIconPanel panel = Open<UIChangeIconPanel>(UIPanelDefine.ChangeIconPanel);
+            UICamera.Click(panel.heroListGrid.itemObjList.Find(o => o.GetComponent<HeroIconItemCtrl>().nDataIndex == 0));
+            Open<UIChangeIconPanel>(UIPanelDefine.ChangeIconPanel);
+            UICamera.Drag(panel.heroListGrid.gameObject, new Vector2(0, 2000));
+            PlayerLoop.RunFrame();
+            HeroIconItemCtrl fourth = panel.heroListGrid.itemObjList.Find(o => o.GetComponent<HeroIconItemCtrl>().nDataIndex == 3).GetComponent<HeroIconItemCtrl>();
+            UICamera.Click(fourth.gameObject);
+
+            Assert.Equal(fourth.heroData.heroPic, ServerReplies.Body(NetMessageType.CG_Change_HeadIcon).readInt());
+            Assert.False(panel.isUIActive);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ChangeIconPanel);
+            PlayerPreferEntries.setAlreadyHadHeadIcon(string.Empty);
+            PlayerPrefs.DeleteKey("MyIcon");
+            Main.myIcon = 0;
+            LevelManagerLogin.curSlectedGameServer = oldServer;
+            ServerReplies.Table<HeroTemplateVODataCenter>();
+        }
+    }
+
     // Job: another player's line-up opens on the server's reply; its first hero shows with its
     // owner's level cap and its fate, and the equipment the server sends for it fills its slot.
     [Fact]

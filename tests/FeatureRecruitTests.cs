@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -161,6 +162,78 @@ public class FeatureRecruitTests
             ServerReplies.Table<LotteryTemplateVODataCenter>();
             ServerReplies.Table<luckyPropsTemplateVODataCenter>();
             ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+        }
+    }
+
+    /// <summary>The treasure hall (two slots) opened on the reply of lottery 1 and a plain
+    /// lottery 2, with one free lucky-item refresh
+    /// (VIP 0) of which refreshesUsed were used, paid refreshes priced by costs.</summary>
+    static TreasureUIpanel OpenTreasureHall(LotteryTemplateVO lottery, int refreshesUsed, params luckyRefreshTemplateVO[] costs)
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        ServerReplies.Table<LotteryTemplateVODataCenter>(lottery, new LotteryTemplateVO { ID = 2, itemID = 1001 });
+        ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
+        ServerReplies.Table<luckyValueTemplateVODataCenter>();
+        ServerReplies.Table<luckyRefreshTemplateVODataCenter>(costs);
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
+        LotteryCGMessage.CG_Show_Lottery();
+        GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1, luckypropcount = refreshesUsed };
+        reply.lotteryList.Add(new LotteryInfo { id = 1 });
+        reply.lotteryList.Add(new LotteryInfo { id = 2 });
+        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Lottery), NetMessageType.GC_Show_Lottery, reply.Write);
+        return FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
+    }
+
+    // Job: paid lucky-item refreshes past the refresh-cost table (ids 1 and 2) cost its last row.
+    [Fact]
+    public void RefreshesPastTheCostTableCostItsLastRow()
+    {
+        int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
+        TreasureUIpanel panel = OpenTreasureHall(new LotteryTemplateVO { ID = 1, itemID = 1001 }, 5,
+            new luckyRefreshTemplateVO { refreshNum = 1, cost = 50 }, new luckyRefreshTemplateVO { refreshNum = 2, cost = 100 });
+        try
+        {
+            Assert.Equal("100", panel.refreshCount.text);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
+            ServerReplies.Table<luckyRefreshTemplateVODataCenter>();
+        }
+    }
+
+    // Job: a lottery whose ten-draw takes 5 items, 7 held: the reward's repeat draws once, which
+    // leaves too few items, so the next repeat asks before it spends diamonds.
+    [Fact]
+    public void TheSecondRepeatDrawAsksBeforeSpendingDiamonds()
+    {
+        int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
+        OpenTreasureHall(new LotteryTemplateVO { ID = 1, itemID = 1001, itemTenNum = 5, tenNum = 100, isDiamond = 1 }, 0);
+        ItemDataInfo held = new ItemDataInfo { itemBagInfo = new ItemBagInfo { itemId = 1001, count = 7 } };
+        BagDataCenter.GetItemsInBag().Add(held);
+        List<LotteryRewardInfo> rewards = new List<LotteryRewardInfo> { new LotteryRewardInfo(), new LotteryRewardInfo() };
+        TreasureRewardPanel reward = FeatureHeroTests.Open<TreasureRewardPanel>(UIPanelDefine.TreasureRewardPanel, rewards, 1);
+        try
+        {
+            reward.OnBtnTreasureAgainClick();
+            short first = ServerReplies.Sent(NetMessageType.CG_Lottery);
+            reward.OnBtnTreasureAgainClick();
+            PlayerLoop.RunFrame();
+
+            Assert.Equal(first, ServerReplies.Sent(NetMessageType.CG_Lottery));
+            Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.UILogPanel));
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UILogPanel, true);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureRewardPanel);
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+            BagDataCenter.GetItemsInBag().Remove(held);
+            TreasureDataCenter.remindItemDic.Clear();
+            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
         }
     }
 
