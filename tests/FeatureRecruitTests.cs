@@ -84,24 +84,11 @@ public class FeatureRecruitTests
     [Fact]
     public void TheTreasureHallShowsItsLotteriesAndAFreeDrawSendsTheDraw()
     {
-        ServerReplies.Start();
-        DynamicDataCenter.RemoveAllData();
-        ServerReplies.Table<LotteryTemplateVODataCenter>(
-            new LotteryTemplateVO { ID = 1, treasureName = "treasure_1", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_DAILY_FREE, freeNum = 1, isDiamond = 1 },
-            new LotteryTemplateVO { ID = 2, treasureName = "treasure_2", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_CD_FREE, isDiamond = 1 });
-        ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
-        ServerReplies.Table<luckyValueTemplateVODataCenter>();
-        // One free lucky-item refresh (row VIP level + 1), none used: no paid refresh to price.
         int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
-        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
-        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
-        LotteryCGMessage.CG_Show_Lottery();
-        GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1 };
-        reply.lotteryList.Add(new LotteryInfo { id = 1, leftTimes = 1 });
-        reply.lotteryList.Add(new LotteryInfo { id = 2, freeCdTime = 60000 });
-        ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Lottery), NetMessageType.GC_Show_Lottery, reply.Write);
-
-        TreasureUIpanel panel = FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
+        TreasureUIpanel panel = OpenTreasureHall(new[] {
+                new LotteryTemplateVO { ID = 1, treasureName = "treasure_1", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_DAILY_FREE, freeNum = 1, isDiamond = 1 },
+                new LotteryTemplateVO { ID = 2, treasureName = "treasure_2", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_CD_FREE, isDiamond = 1 } },
+            new[] { new LotteryInfo { id = 1, leftTimes = 1 }, new LotteryInfo { id = 2, freeCdTime = 60000 } }, 0);
         try
         {
             TreasureItemCtrl free = panel.treasureItemCollection.Find(t => t.treasureItemData.treasureInfo.id == 1);
@@ -128,25 +115,12 @@ public class FeatureRecruitTests
     [Fact]
     public void ARunOutFreeDrawCooldownAsksForTheLotteriesAgain()
     {
-        ServerReplies.Start();
-        DynamicDataCenter.RemoveAllData();
-        ServerReplies.Table<LotteryTemplateVODataCenter>(
-            new LotteryTemplateVO { ID = 1, treasureName = "treasure_1", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_DAILY_FREE, isDiamond = 1 },
-            new LotteryTemplateVO { ID = 2, treasureName = "treasure_2", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_CD_FREE, isDiamond = 1 });
-        ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
-        ServerReplies.Table<luckyValueTemplateVODataCenter>();
-        // One free lucky-item refresh (row VIP level + 1), none used: no paid refresh to price.
         int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
-        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = 0;
-        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
-        LotteryCGMessage.CG_Show_Lottery();
+        OpenTreasureHall(new[] {
+                new LotteryTemplateVO { ID = 1, treasureName = "treasure_1", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_DAILY_FREE, isDiamond = 1 },
+                new LotteryTemplateVO { ID = 2, treasureName = "treasure_2", itemID = 1001, freeType = TreasureItemCtrl.FREE_TYPE_CD_FREE, isDiamond = 1 } },
+            new[] { new LotteryInfo { id = 1 }, new LotteryInfo { id = 2, freeCdTime = 2000 } }, 0);
         short asked = ServerReplies.Sent(NetMessageType.CG_Show_Lottery);
-        GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1 };
-        reply.lotteryList.Add(new LotteryInfo { id = 1 });
-        reply.lotteryList.Add(new LotteryInfo { id = 2, freeCdTime = 2000 });
-        ServerReplies.Answer(asked, NetMessageType.GC_Show_Lottery, reply.Write);
-
-        TreasureUIpanel panel = FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
         try
         {
             for (int frame = 0; frame < 6; frame++)
@@ -165,14 +139,14 @@ public class FeatureRecruitTests
         }
     }
 
-    /// <summary>The treasure hall (two slots) opened on the reply of lottery 1 and a plain
-    /// lottery 2, with one free lucky-item refresh
-    /// (VIP 0) of which refreshesUsed were used, paid refreshes priced by costs.</summary>
-    static TreasureUIpanel OpenTreasureHall(LotteryTemplateVO lottery, int refreshesUsed, params luckyRefreshTemplateVO[] costs)
+    /// <summary>The treasure hall opened on the reply that lists the lotteries' infos, with one free
+    /// lucky-item refresh (VIP 0) of which refreshesUsed were used, paid refreshes priced by
+    /// costs.</summary>
+    static TreasureUIpanel OpenTreasureHall(LotteryTemplateVO[] lotteries, LotteryInfo[] infos, int refreshesUsed, params luckyRefreshTemplateVO[] costs)
     {
         ServerReplies.Start();
         DynamicDataCenter.RemoveAllData();
-        ServerReplies.Table<LotteryTemplateVODataCenter>(lottery, new LotteryTemplateVO { ID = 2, itemID = 1001 });
+        ServerReplies.Table<LotteryTemplateVODataCenter>(lotteries);
         ServerReplies.Table<luckyPropsTemplateVODataCenter>(new luckyPropsTemplateVO { ID = 1, itemID = 1001, itemNum = 1, luckyValue = 100 });
         ServerReplies.Table<luckyValueTemplateVODataCenter>();
         ServerReplies.Table<luckyRefreshTemplateVODataCenter>(costs);
@@ -180,8 +154,7 @@ public class FeatureRecruitTests
         ServerReplies.Table<VipPrivilegeTemplateVODataCenter>(new VipPrivilegeTemplateVO { ID = 1, treasureTimes = 1 });
         LotteryCGMessage.CG_Show_Lottery();
         GC_Show_Lottery_Msg reply = new GC_Show_Lottery_Msg { luckypropsid = 1, luckypropcount = refreshesUsed };
-        reply.lotteryList.Add(new LotteryInfo { id = 1 });
-        reply.lotteryList.Add(new LotteryInfo { id = 2 });
+        reply.lotteryList.AddRange(infos);
         ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_Lottery), NetMessageType.GC_Show_Lottery, reply.Write);
         return FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
     }
@@ -191,7 +164,8 @@ public class FeatureRecruitTests
     public void RefreshesPastTheCostTableCostItsLastRow()
     {
         int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
-        TreasureUIpanel panel = OpenTreasureHall(new LotteryTemplateVO { ID = 1, itemID = 1001 }, 5,
+        TreasureUIpanel panel = OpenTreasureHall(new[] { new LotteryTemplateVO { ID = 1, itemID = 1001 }, new LotteryTemplateVO { ID = 2, itemID = 1001 } },
+            new[] { new LotteryInfo { id = 1 }, new LotteryInfo { id = 2 } }, 5,
             new luckyRefreshTemplateVO { refreshNum = 1, cost = 50 }, new luckyRefreshTemplateVO { refreshNum = 2, cost = 100 });
         try
         {
@@ -211,7 +185,8 @@ public class FeatureRecruitTests
     public void TheSecondRepeatDrawAsksBeforeSpendingDiamonds()
     {
         int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
-        OpenTreasureHall(new LotteryTemplateVO { ID = 1, itemID = 1001, itemTenNum = 5, tenNum = 100, isDiamond = 1 }, 0);
+        OpenTreasureHall(new[] { new LotteryTemplateVO { ID = 1, itemID = 1001, itemTenNum = 5, tenNum = 100, isDiamond = 1 }, new LotteryTemplateVO { ID = 2, itemID = 1001 } },
+            new[] { new LotteryInfo { id = 1 }, new LotteryInfo { id = 2 } }, 0);
         ItemDataInfo held = new ItemDataInfo { itemBagInfo = new ItemBagInfo { itemId = 1001, count = 7 } };
         BagDataCenter.GetItemsInBag().Add(held);
         List<LotteryRewardInfo> rewards = new List<LotteryRewardInfo> { new LotteryRewardInfo(), new LotteryRewardInfo() };

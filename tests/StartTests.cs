@@ -131,38 +131,29 @@ public class StartTests
     [Fact]
     public void ALoginOpensTheAnnouncementWithTheOperatorsNotices()
     {
-        string oldStreaming = Application.streamingAssetsPath;
-        string oldPersistent = Application.persistentDataPath;
-        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
         GameServer server = new GameServer();
-        GameObject main = null;
-        int port = FreePort();
         server.NoticeFile = Path.GetTempFileName();
         File.WriteAllText(server.NoticeFile, "Notice_Old&Text_Old&1|Notice_New&Text_New&2");
-        server.Start(port);
-        try
+        PlayGame(server, null, () =>
         {
-            UseShippedAssets(port);
-            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
-            Host.Run(3000, 60, () => UINormalLoginpanel.UiPhone != null && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
-            UINormalLoginpanel.UiPhone.popupListAccount.inputAccount.value = "reader";
-            UINormalLoginpanel.UiPhone.inputPassword.value = "secret";
-            UINormalLoginpanel.UiPhone.OnLoginClicked();
-            Host.Run(600, 20, () => UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.Announcement));
-            Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.Announcement));
-            UIAnnouncementPanel panel = UIPanelManagerGlobal.instance.GetPanelCtrl<UIAnnouncementPanel>(UIPanelDefine.Announcement);
-            Assert.Equal(new[] { "Notice_New", "Notice_Old" }, panel.contentList.itemList.ConvertAll(i => ((UIAnnouncementItem)i).titleLabel.text).ToArray());
-        }
-        finally
-        {
-            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.Announcement, true);
-            GameSettingData.AnnouncementSave = null;
-            CloseGame(main, oldGuide);
-            server.Stop();
-            File.Delete(server.NoticeFile);
-            Application.streamingAssetsPath = oldStreaming;
-            Application.persistentDataPath = oldPersistent;
-        }
+            try
+            {
+                Host.Run(3000, 60, () => UINormalLoginpanel.UiPhone != null && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
+                UINormalLoginpanel.UiPhone.popupListAccount.inputAccount.value = "reader";
+                UINormalLoginpanel.UiPhone.inputPassword.value = "secret";
+                UINormalLoginpanel.UiPhone.OnLoginClicked();
+                Host.Run(600, 20, () => UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.Announcement));
+                Assert.True(UIPanelManagerGlobal.instance.IsPanelOpen(UIPanelDefine.Announcement));
+                UIAnnouncementPanel panel = UIPanelManagerGlobal.instance.GetPanelCtrl<UIAnnouncementPanel>(UIPanelDefine.Announcement);
+                Assert.Equal(new[] { "Notice_New", "Notice_Old" }, panel.contentList.itemList.ConvertAll(i => ((UIAnnouncementItem)i).titleLabel.text).ToArray());
+            }
+            finally
+            {
+                UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.Announcement, true);
+                GameSettingData.AnnouncementSave = null;
+                File.Delete(server.NoticeFile);
+            }
+        });
     }
 
     /// <summary>A setting file without the region key (the region then defaults to 0): the start
@@ -170,31 +161,17 @@ public class StartTests
     [Fact]
     public void ASettingWithoutARegionStillStartsToTheLogin()
     {
-        string oldStreaming = Application.streamingAssetsPath;
-        string oldPersistent = Application.persistentDataPath;
-        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
-        GameServer server = new GameServer();
-        GameObject main = null;
-        int port = FreePort();
-        server.Start(port);
-        try
+        PlayGame(new GameServer(), () =>
         {
-            UseShippedAssets(port);
             string setting = Path.Combine(Application.streamingAssetsPath, AssetBundlePath.SETTING_FILE);
             File.WriteAllLines(setting, File.ReadAllLines(setting).Where(l => !l.StartsWith("regionID=")));
-            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
+        }, () =>
+        {
             Host.Run(3000, 60, () => Main.curState == GameState.GS_LOGIN && UINormalLoginpanel.UiPhone != null
                 && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
             Assert.Equal(GameState.GS_LOGIN, Main.curState);
             Assert.True(UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
-        }
-        finally
-        {
-            CloseGame(main, oldGuide);
-            server.Stop();
-            Application.streamingAssetsPath = oldStreaming;
-            Application.persistentDataPath = oldPersistent;
-        }
+        });
     }
 
     /// <summary>A plain phone number on the phone register tab asks the login centre for a
@@ -202,21 +179,12 @@ public class StartTests
     [Fact]
     public void APhoneNumberAsksForACodeAndRegisters()
     {
-        string oldStreaming = Application.streamingAssetsPath;
-        string oldPersistent = Application.persistentDataPath;
-        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
         GameServer server = new GameServer();
-        GameObject main = null;
-        int port = FreePort();
         string asked = "";
         server.Log += line => { lock (server) asked += line + "\n"; };
-        server.Start(port);
-        try
+        // The login panel an earlier start left is not this start's.
+        PlayGame(server, () => UINormalLoginpanel.UiPhone = null, () =>
         {
-            UseShippedAssets(port);
-            // The login panel an earlier start left is not this start's.
-            UINormalLoginpanel.UiPhone = null;
-            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
             Host.Run(3000, 60, () => UINormalLoginpanel.UiPhone != null && UINormalLoginpanel.UiPhone.gameObject.activeInHierarchy);
             UILoginAndRegistpanel tabs = UIPanelManagerLocal.instance.GetPanelCtrl<UILoginAndRegistpanel>("Login/LoginAndRegistpanel");
             tabs.uiTab.SelectTab(2);
@@ -233,6 +201,26 @@ public class StartTests
             phone.OnRegistClicked();
             Host.Run(600, 20, () => sent("newPhoneRegister.py"));
             Assert.True(sent("newPhoneRegister.py"), phone.lblErrorNotice.text);
+        });
+    }
+
+    /// <summary>The game starts from the first scene against the server, started here on a free
+    /// port, with the shipped assets, which setUp may change first; the steps run, then the game
+    /// closes, the server stops and the asset folders are what they were.</summary>
+    static void PlayGame(GameServer server, Action setUp, Action steps)
+    {
+        string oldStreaming = Application.streamingAssetsPath;
+        string oldPersistent = Application.persistentDataPath;
+        GC_Load_Newguide_Msg oldGuide = BeginnersGuideLogic.guideData;
+        GameObject main = null;
+        int port = FreePort();
+        server.Start(port);
+        try
+        {
+            UseShippedAssets(port);
+            setUp?.Invoke();
+            main = Host.LoadFirstScene(Path.Combine(RepoRoot(), "start", "FirstScene.json"));
+            steps();
         }
         finally
         {
