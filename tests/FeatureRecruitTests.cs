@@ -102,11 +102,7 @@ public class FeatureRecruitTests
         }
         finally
         {
-            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
-            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
-            ServerReplies.Table<LotteryTemplateVODataCenter>();
-            ServerReplies.Table<luckyPropsTemplateVODataCenter>();
-            ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+            CloseTreasureHall(vipLv);
         }
     }
 
@@ -131,11 +127,7 @@ public class FeatureRecruitTests
         }
         finally
         {
-            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
-            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
-            ServerReplies.Table<LotteryTemplateVODataCenter>();
-            ServerReplies.Table<luckyPropsTemplateVODataCenter>();
-            ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+            CloseTreasureHall(vipLv);
         }
     }
 
@@ -159,6 +151,18 @@ public class FeatureRecruitTests
         return FeatureHeroTests.Open<TreasureUIpanel>(UIPanelDefine.TreasureUIPanel);
     }
 
+    /// <summary>The treasure hall closes, the VIP level is vipLv again and the hall's tables are
+    /// empty.</summary>
+    static void CloseTreasureHall(int vipLv)
+    {
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
+        RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
+        ServerReplies.Table<LotteryTemplateVODataCenter>();
+        ServerReplies.Table<luckyPropsTemplateVODataCenter>();
+        ServerReplies.Table<luckyRefreshTemplateVODataCenter>();
+        ServerReplies.Table<VipPrivilegeTemplateVODataCenter>();
+    }
+
     // Job: paid lucky-item refreshes past the refresh-cost table (ids 1 and 2) cost its last row.
     [Fact]
     public void RefreshesPastTheCostTableCostItsLastRow()
@@ -173,9 +177,7 @@ public class FeatureRecruitTests
         }
         finally
         {
-            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
-            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
-            ServerReplies.Table<luckyRefreshTemplateVODataCenter>();
+            CloseTreasureHall(vipLv);
         }
     }
 
@@ -205,10 +207,9 @@ public class FeatureRecruitTests
         {
             UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.UILogPanel, true);
             UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureRewardPanel);
-            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.TreasureUIPanel);
             BagDataCenter.GetItemsInBag().Remove(held);
             TreasureDataCenter.remindItemDic.Clear();
-            RoleDataCenter.roleInfoData.roleInfoBean.vipLv = vipLv;
+            CloseTreasureHall(vipLv);
         }
     }
 
