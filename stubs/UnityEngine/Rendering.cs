@@ -223,7 +223,7 @@ namespace UnityEngine
         {
             get
             {
-                if (own == null) own = sharedMesh != null ? (Mesh)Object.Instantiate(sharedMesh) : new Mesh();
+                if (own == null) own = sharedMesh != null ? Object.Instantiate(sharedMesh) : new Mesh();
                 return own;
             }
             set { own = value; sharedMesh = value; }
