@@ -399,13 +399,13 @@ public class BattleTests : System.IDisposable
         Assert.Equal(2, monster.buffManager.HasBuff(801));
         Assert.Equal(0, boss.buffManager.HasBuff(801));
         PlayerLoop.RunFrame(0.1f);
-        Assert.Equal(150f, (float)monster.actorInfo.moveSpeed, 3);
+        Assert.Equal(150f, monster.actorInfo.moveSpeed, 3);
         for (int frame = 0; frame < 10; frame++)
         {
             PlayerLoop.RunFrame(0.1f);
         }
         Assert.Equal(0, monster.buffManager.HasBuff(801));
-        Assert.Equal(100f, (float)monster.actorInfo.moveSpeed, 3);
+        Assert.Equal(100f, monster.actorInfo.moveSpeed, 3);
     }
 
     // Rules (ActorAIBase.GetNewTarget, GetTargetPriority): an actor takes the attackable enemy of
@@ -624,7 +624,7 @@ public class BattleTests : System.IDisposable
 
         Assert.Equal(1, monster.buffManager.RemoveBuff(new[] { 801, 802 }, true));
         Assert.Equal(0, monster.buffManager.HasBuff(801));
-        Assert.Equal(100f, (float)monster.actorInfo.moveSpeed, 3);
+        Assert.Equal(100f, monster.actorInfo.moveSpeed, 3);
     }
 
     // Rule (ActorAIBase.SetInvisible, BuffInfo's banish): a unit of the player's side that a

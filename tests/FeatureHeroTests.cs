@@ -228,7 +228,7 @@ public class FeatureHeroTests
         {
             HeroUpgradeSucessPanel panel = Open<HeroUpgradeSucessPanel>(UIPanelDefine.HeroUpgradeSuccessPanel,
                 new HeroAttributeBean { key = 5001, heroId = 101, lv = 10, finishFateIds = "" },
-                new HeroAttributeBean { key = 5001, heroId = 201, lv = 10, finishFateIds = "" }, (VoidDelegate)null);
+                new HeroAttributeBean { key = 5001, heroId = 201, lv = 10, finishFateIds = "" }, null);
 
             Assert.Equal("herostar_04", panel.newHeroPortrait.heroStar.stars[0].GetComponent<UISprite>().spriteName);
         }
