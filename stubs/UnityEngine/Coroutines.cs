@@ -131,12 +131,12 @@ namespace UnityEngine
                 }
                 else if (y is IEnumerator nested)
                 {
-                    Coroutine child2 = new Coroutine(co.owner, nested, null);
-                    active.Add(child2);
-                    Step(child2);
-                    if (child2.done) continue;
+                    Coroutine nestedCoroutine = new Coroutine(co.owner, nested, null);
+                    active.Add(nestedCoroutine);
+                    Step(nestedCoroutine);
+                    if (nestedCoroutine.done) continue;
                     co.wait = Coroutine.Wait.Child;
-                    child2.waiters.Add(co);
+                    nestedCoroutine.waiters.Add(co);
                 }
                 else co.wait = Coroutine.Wait.NextFrame;
                 return;
