@@ -175,8 +175,7 @@ public class FeaturePvpTests
             new LadderDanTemplateVO { ladderID = 2, ladderNameID = "Silver", ladderIntegral = 200 },
             new LadderDanTemplateVO { ladderID = 3, ladderNameID = "Bronze", ladderIntegral = 0 });
         UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LabberMatchPanel, true);
-        UILabberMatchPanel panel = (UILabberMatchPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.LabberMatchPanel);
-        return panel;
+        return (UILabberMatchPanel)UIPanelManagerLocal.instance.GetPanel(UIPanelDefine.LabberMatchPanel);
     }
 
     /// <summary>Opens the ladder; the server answers its info request with these points.</summary>
