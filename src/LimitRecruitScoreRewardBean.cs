@@ -46,7 +46,7 @@ public class LimitRecruitScoreRewardBean
 		// Read sees no tail.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

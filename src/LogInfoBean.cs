@@ -41,7 +41,7 @@ public class LogInfoBean
 		// A missing or mismatched tail is written as length 0 so the stream stays aligned.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

@@ -29,7 +29,7 @@ public class LotteryBroadCastInfo
 		// Zero length, null data or a length mismatch all write a 0 tail length.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

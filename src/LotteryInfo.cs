@@ -29,7 +29,7 @@ public class LotteryInfo
 		// Only a tail whose array length equals optionalSize is written.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

@@ -35,7 +35,7 @@ public class LotteryRewardInfo
 		// Writes a 0 tail length unless optionalData exactly matches optionalSize.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

@@ -43,7 +43,7 @@ public class MallInfo
 		// Zero, null or mismatched tail writes length 0, so a reread object has no tail.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

@@ -26,7 +26,7 @@ public class MyMineInfo
 		// Writes a 0 tail length when the data is absent or its length disagrees.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

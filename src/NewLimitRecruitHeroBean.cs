@@ -27,7 +27,7 @@ public class NewLimitRecruitHeroBean
 		// Tail is written only if its data length matches optionalSize.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

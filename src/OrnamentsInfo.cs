@@ -38,7 +38,7 @@ public class OrnamentsInfo
 		// Zero, null or mismatched tail data writes a 0 length.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

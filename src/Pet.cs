@@ -42,7 +42,7 @@ public class Pet
 		// A tail is written only when optionalData length matches optionalSize; otherwise 0.
 		if (this.optionalSize == 0 || this.optionalData == null || 
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);
