@@ -917,7 +917,7 @@ public class LevelManagerBattle : LevelManagerBase
                 collider.center = new Vector3(0f, 150f, 0f);
             }
 
-            ai = go.AddComponent<HeroAI>() as HeroAI;
+            ai = go.AddComponent<HeroAI>();
 
             ai.SetName(heroVO.heroID, ++createIndex);
             ai.isCampHero = true;

@@ -89,7 +89,7 @@ public class LevelRankItemDetail : UISuperGridItemCtrl
                     }
                     else
                     {
-                        GameObject go = Object.Instantiate(awardPrefab, awardList) as GameObject;
+                        GameObject go = Object.Instantiate(awardPrefab, awardList);
                         UIIconCtrl ctr = go.GetComponent<UIIconCtrl>();
                         rewardsIcon.Add(ctr);
                         ctr.SetInfo(bean.itemRewardList[i].rewardId, bean.itemRewardList[i].rewardKind, bean.itemRewardList[i].rewardCount);

@@ -86,7 +86,7 @@ public class PowerRankItemDetail : UISuperGridItemCtrl
                     }
                     else
                     {
-                        GameObject go = Object.Instantiate(awardPrefab, awardList) as GameObject;
+                        GameObject go = Object.Instantiate(awardPrefab, awardList);
                         UIIconCtrl ctr = go.GetComponent<UIIconCtrl>();
                         rewardsIcon.Add(ctr);
                         ctr.SetInfo(bean.itemRewardList[i].rewardId, bean.itemRewardList[i].rewardKind, bean.itemRewardList[i].rewardCount);

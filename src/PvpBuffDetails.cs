@@ -27,7 +27,7 @@ public class PvpBuffDetails : MonoBehaviour
         // Grows the pool to one slot per buff; slots are never removed.
         for (int i = detailsCtrlList.Count; i < buffList.Count; i++)
         {
-            PvpBuffDetailsCtrl buff = Instantiate(detailsCtrlList[0]) as PvpBuffDetailsCtrl;
+            PvpBuffDetailsCtrl buff = Instantiate(detailsCtrlList[0]);
             buff.transform.SetParent(moveTrans);
             buff.name = "BuffDetailsItemCtrl" + (i + 1);
             buff.transform.localScale = Vector3.one;

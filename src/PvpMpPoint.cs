@@ -118,7 +118,7 @@ public class PvpMpPoint : MonoBehaviour
         HideBlow(curShowValue);
         if (goFires[index] == null)
         {
-            goFires[index] = GameObject.Instantiate(prefabFire, transPositions[index].position, Quaternion.identity) as GameObject;
+            goFires[index] = GameObject.Instantiate(prefabFire, transPositions[index].position, Quaternion.identity);
             goFires[index].transform.parent = transPositions[index];
             goFires[index].transform.localPosition = Vector3.zero;
             goFires[index].transform.localScale = Vector3.one;
@@ -148,7 +148,7 @@ public class PvpMpPoint : MonoBehaviour
         HideFire(curShowValue);
         if (goBlows[index] == null)
         {
-            goBlows[index] = GameObject.Instantiate(prefabBlow, transPositions[index].position, Quaternion.identity) as GameObject;
+            goBlows[index] = GameObject.Instantiate(prefabBlow, transPositions[index].position, Quaternion.identity);
             goBlows[index].transform.parent = transPositions[index];
             goBlows[index].transform.localPosition = Vector3.zero;
             goBlows[index].transform.localScale = Vector3.one;

@@ -496,7 +496,7 @@ public class PvpPanel : UIPanelCtrlBase
     /// </summary>
     private PvpBuffStackCtrl CreateBuffStackItem()
     {
-        GameObject itemObj = GameObject.Instantiate(buffStackItem.gameObject) as GameObject;
+        GameObject itemObj = GameObject.Instantiate(buffStackItem.gameObject);
         itemObj.transform.parent = buffStackItem.transform.parent;
         itemObj.transform.localPosition = Vector3.zero;
         itemObj.transform.localScale = Vector3.one;

@@ -48,7 +48,7 @@ public class PvpPanelInfo : MonoBehaviour
         // least one item.
         for (int i = heroCtrlList.Count; i < tempList.Count; i++)
         {
-            PvpheroItemCtrl ctrl = UnityEngine.Object.Instantiate(heroCtrlList[0] as PvpheroItemCtrl);
+            PvpheroItemCtrl ctrl = UnityEngine.Object.Instantiate(heroCtrlList[0]);
             ctrl.transform.parent = heroGrid.transform;
             ctrl.transform.localScale = Vector3.one; 
 

@@ -128,7 +128,7 @@ public class TowerCtrl : MonoBehaviour {
         if (towerBase == null)
         {
             GameObject prefab = Resources.Load(TOWER_LOCK) as GameObject;
-            towerBase = GameObject.Instantiate(prefab) as GameObject;
+            towerBase = GameObject.Instantiate(prefab);
         }
         towerBase.transform.parent = gameObject.transform;
         towerBase.transform.localPosition = Vector3.zero;
@@ -146,7 +146,7 @@ public class TowerCtrl : MonoBehaviour {
         if (towerBase == null)
         {
             GameObject prefab = Resources.Load(TOWER_BASE) as GameObject;
-            towerBase = GameObject.Instantiate(prefab) as GameObject;
+            towerBase = GameObject.Instantiate(prefab);
         }
         towerBase.transform.parent = gameObject.transform;
         towerBase.transform.localPosition = Vector3.zero;
@@ -322,7 +322,7 @@ public class TowerCtrl : MonoBehaviour {
         GameObject prefab = Resources.Load(prefabName) as GameObject;
         if (prefab != null)
         {
-            GameObject effect = GameObject.Instantiate(prefab) as GameObject;
+            GameObject effect = GameObject.Instantiate(prefab);
             effect.transform.parent = transform;
             effect.transform.localScale = Vector3.one;
             effect.transform.localPosition = Vector3.zero;
@@ -341,7 +341,7 @@ public class TowerCtrl : MonoBehaviour {
         if (towerFlag == null)
         {
             GameObject prefab = Resources.Load(TOWER_FLAG) as GameObject;
-            towerFlag = GameObject.Instantiate(prefab) as GameObject;
+            towerFlag = GameObject.Instantiate(prefab);
             towerFlag.transform.parent = gameObject.transform;
             towerFlag.transform.localPosition = Vector3.zero;
             towerFlag.layer = gameObject.layer;
@@ -351,7 +351,7 @@ public class TowerCtrl : MonoBehaviour {
         if (towerFlag_dissapear == null)
         {
             GameObject prefab = Resources.Load(TOWER_FLAG_DISSAPERA) as GameObject;
-            towerFlag_dissapear = GameObject.Instantiate(prefab) as GameObject;
+            towerFlag_dissapear = GameObject.Instantiate(prefab);
             towerFlag_dissapear.transform.parent = gameObject.transform;
             towerFlag_dissapear.transform.localPosition = Vector3.zero;
             towerFlag_dissapear.layer = gameObject.layer;

@@ -204,7 +204,7 @@ public class TreasureLuckyAnimation : MonoBehaviour
     /// </summary>
     public void OnLuckDouble(int tempStrike)
     {
-        GameObject luckTip = UnityEngine.Object.Instantiate(luckTipGameObject) as GameObject;
+        GameObject luckTip = UnityEngine.Object.Instantiate(luckTipGameObject);
         // Reparenting keeps the world scale, so localScale is set back to 1 afterwards.
         luckTip.transform.parent = transform;
         luckTip.transform.localScale = new Vector3(1, 1, 1);
