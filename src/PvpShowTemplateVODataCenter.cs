@@ -55,7 +55,7 @@ public class PvpShowTemplateVODataCenter : StaticDataCenterBase
     public static PvpShowTemplateVO GetTemplateVO(int id, bool must = true)
     {
         // Compared as a UnityEngine.Object, so a destroyed instance also counts as null.
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return null;
         }
@@ -79,7 +79,7 @@ public class PvpShowTemplateVODataCenter : StaticDataCenterBase
     }
     public static bool CheckHasID(int id)
     {
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return false;
         }

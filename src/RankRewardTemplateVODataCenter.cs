@@ -54,7 +54,7 @@ public class RankRewardTemplateVODataCenter : StaticDataCenterBase
     public static RankRewardTemplateVO GetTemplateVO(int id, bool must = true)
     {
         // Compared as a UnityEngine.Object, so a destroyed instance also counts as null.
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return null;
         }
@@ -78,7 +78,7 @@ public class RankRewardTemplateVODataCenter : StaticDataCenterBase
     }
     public static bool CheckHasID(int id)
     {
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return false;
         }

@@ -53,7 +53,7 @@ public class RecruityPreviewTemplateVODataCenter : StaticDataCenterBase
     public static RecruityPreviewTemplateVO GetTemplateVO(int id, bool must = true)
     {
         // Compared as a UnityEngine.Object, so a destroyed instance also counts as null.
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return null;
         }
@@ -77,7 +77,7 @@ public class RecruityPreviewTemplateVODataCenter : StaticDataCenterBase
     }
     public static bool CheckHasID(int id)
     {
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return false;
         }

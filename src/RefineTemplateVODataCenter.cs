@@ -52,7 +52,7 @@ public class RefineTemplateVODataCenter : StaticDataCenterBase
     public static RefineTemplateVO GetTemplateVO(int id, bool must = true)
     {
         // Compared as a UnityEngine.Object, so a destroyed instance also counts as null.
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return null;
         }
@@ -76,7 +76,7 @@ public class RefineTemplateVODataCenter : StaticDataCenterBase
     }
     public static bool CheckHasID(int id)
     {
-        if (instance == (Object)null)
+        if (instance == null)
         {
             return false;
         }
