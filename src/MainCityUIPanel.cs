@@ -330,7 +330,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 		}
 		// The bar is curExp over the level's exp, for example 300 / 1200 = 0.25. A template exp of
 		// 0 gives a float infinity or NaN, not an exception.
-		this.sliderExp.value = (float)roleInfoBean.curExp / (float)playerExpTemplateVO.exp;
+		this.sliderExp.value = roleInfoBean.curExp / (float)playerExpTemplateVO.exp;
 		this.labelPower.text = RoleDataCenter.roleInfoData.roleInfoBean.fightpower.ToString();
 	}
 
@@ -359,7 +359,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 			this.petLastTime.gameObject.SetActive(PetDataCenter.openWishValue > 0);
 			// The time left is last time plus cleaning time minus server time, for example 1000 +
 			// 600 - 1300 = 300. A past end time gives a negative duration.
-			long duration = PetDataCenter.lastTime + (long)petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
+			long duration = PetDataCenter.lastTime + petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
 			// When the countdown ends, the timer sends the message "OnRequestPetData" to this
 			// GameObject by name, so renaming that private method breaks the callback.
 			this.petCountDown.StartCountDown(duration, base.gameObject, "OnRequestPetData", UICountDownTimer.TimerType.SystemTime, 0L, null);
@@ -430,7 +430,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 		if (this.labelStrength != null)
 		{
 			int physical = RoleDataCenter.strengthEnergyInfo.physical;
-			this.sliderStrenght.value = (float)physical / (float)playerExpTemplateVO.physical;
+			this.sliderStrenght.value = physical / (float)playerExpTemplateVO.physical;
 			// A value above the level's cap is drawn in red. The slider is not clamped, so it
 			// receives a ratio above 1.
 			if (physical > playerExpTemplateVO.physical)
@@ -455,7 +455,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 		if (this.labelEnergy != null)
 		{
 			int energy = RoleDataCenter.strengthEnergyInfo.energy;
-			this.sliderEnergy.value = (float)energy / (float)playerExpTemplateVO.energy;
+			this.sliderEnergy.value = energy / (float)playerExpTemplateVO.energy;
 			if (energy > playerExpTemplateVO.energy)
 			{
 				this.labelEnergy.text = string.Format("[{0}]{1}[-] / {2}", new object[]

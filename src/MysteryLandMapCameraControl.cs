@@ -94,8 +94,8 @@ public class MysteryLandMapCameraControl : MonoBehaviour
 
 	private void Update_ScreenSize()
 	{
-		float num = (float)Screen.width;
-		float num2 = (float)Screen.height;
+		float num = Screen.width;
+		float num2 = Screen.height;
 		// Bounds are recomputed only when the screen size changes, so a rotation or resize keeps
 		// the clamp right.
 		if (this.lastScreenWidth != num || this.lastScreenHeight != num2)
@@ -121,15 +121,15 @@ public class MysteryLandMapCameraControl : MonoBehaviour
 		this.ViewWidth = this.myCamera.orthographicSize * screenWidth / screenHeight * 2f;
 		// Example: map 2000 wide, screen 1280x720, num 320 gives num2 = 1000*720/1280/320 ≈ 1.76
 		// and perfectWidth ≈ 6.25.
-		float num2 = this.mapSize.x * 0.5f * screenHeight / screenWidth / (float)num;
+		float num2 = this.mapSize.x * 0.5f * screenHeight / screenWidth / num;
 		this.perfectWidth = num2 * screenWidth / screenHeight * 2f;
 		// If the view is wider than the map, max goes negative and min is positive, so
 		// MoveCamera's last clamp wins.
-		this.maxMoveXDis = (this.perfectWidth - this.ViewWidth) * 0.5f * (float)num;
+		this.maxMoveXDis = (this.perfectWidth - this.ViewWidth) * 0.5f * num;
 		this.minMoveXDis = -this.maxMoveXDis;
 		float num3 = this.mapSize.y * 0.5f;
-		this.perfectHeight = num3 * 2f / (float)num;
-		this.maxMoveYDis = (this.perfectHeight - this.ViewHeight) * 0.5f * (float)num;
+		this.perfectHeight = num3 * 2f / num;
+		this.maxMoveYDis = (this.perfectHeight - this.ViewHeight) * 0.5f * num;
 		this.minMoveYDis = -this.maxMoveYDis;
 	}
 

@@ -325,7 +325,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 						// others are stored in hundredths of a percent, so 250 displays as "2.5%".
 						if (i > 1)
 						{
-							this.lblCurValue1.text = (float)array[i] / 100f + "%";
+							this.lblCurValue1.text = array[i] / 100f + "%";
 						}
 						else
 						{
@@ -338,7 +338,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 						this.lblCurProperty2.text = StormLocalization.Get(array2[i]) + ":";
 						if (i > 1)
 						{
-							this.lblCurValue2.text = (float)array[i] / 100f + "%";
+							this.lblCurValue2.text = array[i] / 100f + "%";
 						}
 						else
 						{
@@ -351,7 +351,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 						this.lblCurProperty3.text = StormLocalization.Get(array2[i]) + ":";
 						if (i > 1)
 						{
-							this.lblCurValue3.text = (float)array[i] / 100f + "%";
+							this.lblCurValue3.text = array[i] / 100f + "%";
 						}
 						else
 						{
@@ -412,7 +412,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 						this.lblAddProperty1.text = StormLocalization.Get(array2[i]) + ":";
 						if (i > 1)
 						{
-							this.lblAddValue1.text = (float)array[i] / 100f + "%";
+							this.lblAddValue1.text = array[i] / 100f + "%";
 						}
 						else
 						{
@@ -425,7 +425,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 						this.lblAddProperty2.text = StormLocalization.Get(array2[i]) + ":";
 						if (i > 1)
 						{
-							this.lblAddValue2.text = (float)array[i] / 100f + "%";
+							this.lblAddValue2.text = array[i] / 100f + "%";
 						}
 						else
 						{
@@ -438,7 +438,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 						this.lblAddProperty3.text = StormLocalization.Get(array2[i]) + ":";
 						if (i > 1)
 						{
-							this.lblAddValue3.text = (float)array[i] / 100f + "%";
+							this.lblAddValue3.text = array[i] / 100f + "%";
 						}
 						else
 						{
@@ -509,19 +509,19 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 					this.lblRefineProperty1.text = StormLocalization.Get(array2[i]) + ":";
 					// Every refine bonus, including attack and hp, is shown as a percent in
 					// hundredths. Example: 300 shows as "3%".
-					this.lblRefineValue1.text = (float)array[i] / 100f + "%";
+					this.lblRefineValue1.text = array[i] / 100f + "%";
 					MUtils.AddAttrIcon(this.lblRefineProperty1.gameObject, array2[i]);
 				}
 				else if (string.IsNullOrEmpty(this.lblRefineProperty2.text))
 				{
 					this.lblRefineProperty2.text = StormLocalization.Get(array2[i]) + ":";
-					this.lblRefineValue2.text = (float)array[i] / 100f + "%";
+					this.lblRefineValue2.text = array[i] / 100f + "%";
 					MUtils.AddAttrIcon(this.lblRefineProperty2.gameObject, array2[i]);
 				}
 				else if (string.IsNullOrEmpty(this.lblRefineProperty3.text))
 				{
 					this.lblRefineProperty3.text = StormLocalization.Get(array2[i]) + ":";
-					this.lblRefineValue3.text = (float)array[i] / 100f + "%";
+					this.lblRefineValue3.text = array[i] / 100f + "%";
 					MUtils.AddAttrIcon(this.lblRefineProperty3.gameObject, array2[i]);
 				}
 			}

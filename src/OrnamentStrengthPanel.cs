@@ -145,7 +145,7 @@ public class OrnamentStrengthPanel : MonoBehaviour
                                   nextStrengthUpData.exp.ToString();
             // Guarded by the null check above; a zero exp requirement in the template would give a
             // non-finite slider value.
-            expSlider.value = (float) defaultOpenOrnament.OrnamentBagInfo.exp/
+            expSlider.value = defaultOpenOrnament.OrnamentBagInfo.exp/
                               (float) nextStrengthUpData.exp;
         }
         else
@@ -491,7 +491,7 @@ public class OrnamentStrengthPanel : MonoBehaviour
         {
             lblOrnamentExp.text = defaultOpenOrnament.OrnamentBagInfo.exp.ToString() + "/" +
                                   nextStrengthUpData.exp.ToString();
-            expSlider.value = (float)defaultOpenOrnament.OrnamentBagInfo.exp / (float)nextStrengthUpData.exp;
+            expSlider.value = defaultOpenOrnament.OrnamentBagInfo.exp / (float)nextStrengthUpData.exp;
         }
         else
         {

@@ -147,7 +147,7 @@ public class PetPanel : UIPanelCtrlBase
 		this.strengthenIconCtrl.SetInfo(this.petVO.starUpID, this.petVO.starUpType, this.petVO.starUpNum, null, true);
 		this.advanceIconCtrl.SetInfo(this.petVO.advancedId, this.petVO.advancedType, this.petVO.advancedNum, null, true);
 		this.advanceHaveIconCtrl.SetInfo(this.petVO.advancedId, this.petVO.advancedType, BagDataCenter.GetItemNumByID(this.petVO.advancedId), null, true);
-		this.SetSliderValue((float)this.openWishValue, (float)this.openWishValue, false);
+		this.SetSliderValue(this.openWishValue, this.openWishValue, false);
 		this.petName.text = StormLocalization.Get(this.petVO.sacredNameID);
 		this.powerValue.text = PetDataCenter.curPetPower.ToString();
 		Vector3 localPosition = this.petAdvanceLevel.transform.localPosition;
@@ -171,7 +171,7 @@ public class PetPanel : UIPanelCtrlBase
 		PetTemplateVO petTempVO = PetDataCenter.GetPetTempVO(PetDataCenter.curPetID, PetDataCenter.curUnrealID);
 		// Time left until blessing is cleared: last time + cleaningTime - server now. It only
 		// shows while positive and the pet can still be upgraded.
-		long num = PetDataCenter.lastTime + (long)petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
+		long num = PetDataCenter.lastTime + petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
 		if (num > 0L && petTempVO.upgradeType != 0)
 		{
 			this.emptyWishTimer.gameObject.SetActive(true);
@@ -243,7 +243,7 @@ public class PetPanel : UIPanelCtrlBase
 			if (@string == string.Empty || @string != SystemDataCenter.GetServerDateTime().ToString("yyyyMMdd"))
 			{
 				PetTemplateVO petTempVO = PetDataCenter.GetPetTempVO(PetDataCenter.curPetID, PetDataCenter.curUnrealID);
-				long timer = PetDataCenter.lastTime + (long)petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
+				long timer = PetDataCenter.lastTime + petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
 				UILogPromptPanel uILogPromptPanel = UIPanelManagerLocal.instance.OpenPanel("City/UILogPromptPanel", new object[]
 				{
 					timer,
@@ -339,7 +339,7 @@ public class PetPanel : UIPanelCtrlBase
 		// The template is reloaded because the pet ID's row may have changed after an upgrade;
 		// thresholdValueOfBlessing is the divisor for both bar ends.
 		this.petVO = PetTemplateVODataCenter.GetTemplateVO(this.curPetID, true);
-		this.sliderTotalValue = (float)this.petVO.thresholdValueOfBlessing;
+		this.sliderTotalValue = this.petVO.thresholdValueOfBlessing;
 		this.animStartValue = startValue;
 		this.animEndValue = endValue;
 		this.sliderStartValue = startValue / this.sliderTotalValue;
@@ -376,7 +376,7 @@ public class PetPanel : UIPanelCtrlBase
 		{
 			this.OnLuckDouble(PetDataCenter.critNum);
 		}
-		this.SetSliderValue((float)PetDataCenter.sliderStartWishValue, (float)PetDataCenter.openWishValue, true);
+		this.SetSliderValue(PetDataCenter.sliderStartWishValue, PetDataCenter.openWishValue, true);
 	}
 
 	public void SetWishEffectFly()
@@ -401,7 +401,7 @@ public class PetPanel : UIPanelCtrlBase
 		{
 			this.starCtrl.SetNewStar(templateVO.sacredStar - 1, delegate
 			{
-				this.SetSliderValue(0f, (float)PetDataCenter.curWishValue, true);
+				this.SetSliderValue(0f, PetDataCenter.curWishValue, true);
 			});
 		}
 	}

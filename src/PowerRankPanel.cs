@@ -126,7 +126,7 @@ public class PowerRankPanel : UIPanelCtrlBase
                 // current 30 of max 120 gives 0.25.
                 if (progressSlider && totalProgress > 0)
                 {
-                    progressSlider.value = (float)myReward.current / (float)totalProgress;
+                    progressSlider.value = myReward.current / (float)totalProgress;
                 }
                 // Boxes are placed after totalProgress is set, because their positions are divided
                 // by it.

@@ -37,7 +37,7 @@ public class PvPHpSlider : HpSliderBase
             curHp = maxHp;
         if (hpNumber != null)
             hpNumber.text = MUtils.FormatNumber(curHp);
-        SetPercent((float)curHp / (float)maxHp);
+        SetPercent(curHp / (float)maxHp);
         ShowShadow();
     }
 

@@ -126,7 +126,7 @@ public class ScreenAdaption : MonoBehaviour
         {
             if (interCameraPos)
             {
-                float screenRatio = (float)Screen.width / (float)Screen.height;
+                float screenRatio = Screen.width / (float)Screen.height;
                 myCamera.transform.localPosition
                     = Vector3.Lerp(cameraBgCenterPos, cameraPos16v9, ((screenRatio - 4f / 3f) / (16f / 9f - 4f / 3f)));
             }

@@ -71,7 +71,7 @@ public class SliderEffectCtrl : MonoBehaviour
 			// full bar.
 			num = this.unitWidthOfForeground * this.maxShowValue / 10;
 		}
-		this.uiForeground.SetDimensions((int)((float)this.unitWidthOfForeground * value / 10f), this.unitHeightOfForeground);
+		this.uiForeground.SetDimensions((int)(this.unitWidthOfForeground * value / 10f), this.unitHeightOfForeground);
 		this.uiForegroundBg.SetDimensions(num, this.unitHeightOfForeground);
 	}
 
@@ -100,18 +100,18 @@ public class SliderEffectCtrl : MonoBehaviour
 			// origin and otherwise to the left.
 			if (this.startPosOfThumb.x > 0f)
 			{
-				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x + (float)num, this.startPosOfThumb.y, this.startPosOfThumb.z);
+				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x + num, this.startPosOfThumb.y, this.startPosOfThumb.z);
 			}
 			else
 			{
-				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x - (float)num, this.startPosOfThumb.y, this.startPosOfThumb.z);
+				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x - num, this.startPosOfThumb.y, this.startPosOfThumb.z);
 			}
 		}
-		this.curValue = (float)curMp;
+		this.curValue = curMp;
 		// With now set, the bar jumps to the value; otherwise Update animates toward it.
 		if (now)
 		{
-			this.SetCurShow((float)curMp);
+			this.SetCurShow(curMp);
 			this.isChanging = false;
 		}
 		else

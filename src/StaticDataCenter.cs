@@ -669,9 +669,9 @@ public class StaticDataCenter
 	{
 		if (StaticDataCenter._chanceFactor == 0f)
 		{
-			StaticDataCenter._chanceFactor = 1f / (float)constantTemplateVODataCenter.GetTemplateVO(1, true).chance;
+			StaticDataCenter._chanceFactor = 1f / constantTemplateVODataCenter.GetTemplateVO(1, true).chance;
 		}
-		return StaticDataCenter._chanceFactor * (float)chance;
+		return StaticDataCenter._chanceFactor * chance;
 	}
 
 	/// <summary>
@@ -701,7 +701,7 @@ public class StaticDataCenter
 		{
 			StaticDataCenter._frameFactor = 1f / constantTemplateVODataCenter.GetTemplateVO(1, true).frameRate;
 		}
-		return StaticDataCenter._frameFactor * (float)frame;
+		return StaticDataCenter._frameFactor * frame;
 	}
 
 	/// <summary>
@@ -713,7 +713,7 @@ public class StaticDataCenter
 		{
 			StaticDataCenter._timeFactor = 1f / constantTemplateVODataCenter.GetTemplateVO(1, true).time;
 		}
-		return StaticDataCenter._timeFactor * (float)time;
+		return StaticDataCenter._timeFactor * time;
 	}
 
 	public static int maxFormationSize

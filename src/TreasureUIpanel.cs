@@ -93,7 +93,7 @@ public class TreasureUIpanel : UIPanelCtrlBase
 
         // Fraction of the current lucky prop's cap, e.g. luck 30 of 120 gives 0.25. A cap of 0
         // gives infinity or NaN.
-        float value = (float)luckValue / totalServerValue;
+        float value = luckValue / totalServerValue;
 
         luckySlider.value = value;
 
