@@ -177,7 +177,7 @@ public class InfiniteTowerDataCenter
 
     public static void OnAttainRewardGot(GC_Pass_Reward_Msg msg)
     {
-        LayerRewardTemplateVO vo = LayerRewardTemplateVODataCenter.GetTemplateVO((int)msg.rewardid);
+        LayerRewardTemplateVO vo = LayerRewardTemplateVODataCenter.GetTemplateVO(msg.rewardid);
 		if (vo == null) 
 		{
 			return;

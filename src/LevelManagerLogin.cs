@@ -349,8 +349,8 @@ public class LevelManagerLogin : LevelManagerBase
         }
         float waitTime = 0;
         if (
-            (int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK
-           || (int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK_IOS
+            PlatformManager.platformType == PlatformManager.PLATFORM_QUICKSDK
+           || PlatformManager.platformType == PlatformManager.PLATFORM_QUICKSDK_IOS
             ) {
             waitTime = 3;
         }
@@ -681,8 +681,8 @@ public class LevelManagerLogin : LevelManagerBase
         }
 
         float waitTime = 0;
-        if ((int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK
-            ||(int)PlatformManager.platformType == (int)PlatformManager.PLATFORM_QUICKSDK_IOS
+        if (PlatformManager.platformType == PlatformManager.PLATFORM_QUICKSDK
+            ||PlatformManager.platformType == PlatformManager.PLATFORM_QUICKSDK_IOS
             )
         {
             Debug.Log("quickSDK 安卓版本 SDKLoginLoginServer");
@@ -1444,7 +1444,7 @@ public class LevelManagerLogin : LevelManagerBase
         string channelIos = PlatformManager.GetADChannelID();
         string spreadId = Main.GetSpreadID();
         string currentServerId = GetEffectServerId();
-        string platformType = ((int)PlatformManager.platformType).ToString();
+        string platformType = PlatformManager.platformType.ToString();
 
         deviceID = SystemInfo.deviceUniqueIdentifier;
         installUUID = SystemInfo.deviceUniqueIdentifier;

@@ -787,7 +787,7 @@ public class MUtils
     /// </summary>
     public static void ShowNotice(string text)
     {
-        ShowNotice(text, (GameObject)null, string.Empty, string.Empty, string.Empty, string.Empty);
+        ShowNotice(text, null, string.Empty, string.Empty, string.Empty, string.Empty);
     }
 
     /// <summary>

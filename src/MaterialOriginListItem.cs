@@ -368,7 +368,7 @@ public class MaterialOriginListItem : MonoBehaviour
 
 		if (panelName == "City/UILimitRecruitPanel")
 		{
-			if (RoleDataCenter.IsFunctionOpened((int)FunctionOpenDefine.LIMIT_RECRUIT) &&
+			if (RoleDataCenter.IsFunctionOpened(FunctionOpenDefine.LIMIT_RECRUIT) &&
 			    OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT))
 			{
 				UIPanelManagerLocal.instance.OpenPanel(panelName);
@@ -383,7 +383,7 @@ public class MaterialOriginListItem : MonoBehaviour
 		
 		if (panelName == "City/OperationLimitGodHeroPanel")
 		{
-			if (RoleDataCenter.IsFunctionOpened((int)FunctionOpenDefine.NEWLIMIT_RECRUIT) &&
+			if (RoleDataCenter.IsFunctionOpened(FunctionOpenDefine.NEWLIMIT_RECRUIT) &&
 			    OperationActivityDataCenter.IsActivityOpen(ActivityType.NEWLIMIT_RECRUIT))
 			{
 				UIPanelManagerLocal.instance.OpenPanel(panelName);

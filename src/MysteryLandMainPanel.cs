@@ -121,7 +121,7 @@ public class MysteryLandMainPanel : UIPanelCtrlBase
 
         if(dataMsg.moldeId > 0)
         {
-            UIPanelManagerLocal.instance.OpenPanel("City/MysteryLandEventPanel", (int)dataMsg.moldeId);
+            UIPanelManagerLocal.instance.OpenPanel("City/MysteryLandEventPanel", dataMsg.moldeId);
         }
         else
         {
@@ -314,7 +314,7 @@ public class MysteryLandMainPanel : UIPanelCtrlBase
 
 		if(msg.moldeId > 0)
 		{
-			UIPanelManagerLocal.instance.OpenPanel("City/MysteryLandEventPanel", (int)msg.moldeId);
+			UIPanelManagerLocal.instance.OpenPanel("City/MysteryLandEventPanel", msg.moldeId);
 		}
 		else
 		{

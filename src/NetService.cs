@@ -334,7 +334,7 @@ public class NetService : MonoBehaviour
         {
             // The timeout scales with the attempt count, e.g. the second attempt waits 10 seconds
             // since its last send before it counts as timed out.
-            if (Time.realtimeSinceStartup - current.sendRealtime > SEND_MESSAGE_TIMEOUT * (float)current.sendTimes)
+            if (Time.realtimeSinceStartup - current.sendRealtime > SEND_MESSAGE_TIMEOUT * current.sendTimes)
             {
                 // After the third attempt a request is flagged rather than resent;
                 // UpdateShowLoadingUI then opens the reconnect panel, and ResendExceptionPackage
@@ -623,7 +623,7 @@ public class NetService : MonoBehaviour
         {
             num3 = 1000;
         }
-        if (num2 > (long)num3)
+        if (num2 > num3)
         {
             Main.GetInstance().SendMsgHandlerUrl(msg, num, NetService.receiveServerTime);
         }
@@ -690,10 +690,10 @@ public class NetService : MonoBehaviour
                 {
                     if (GCMessage.dicMessageMethod.ContainsKey(message.messageID))
                     {
-                        if (GCMessage.dicMessageMethod[(int)message.messageID] != null)
+                        if (GCMessage.dicMessageMethod[message.messageID] != null)
                         {
                             MsgReader obj = new MsgReader(message.content);
-                            GCMessage.dicMessageMethod[(int)message.messageID](obj);
+                            GCMessage.dicMessageMethod[message.messageID](obj);
                         }
                         TDDebug.LogNet(string.Concat(new object[]
                         {

@@ -638,7 +638,7 @@ public class PvpActorAI : ActorAIBase
     {
         isActionEnd = false;
         LevelManagerPVP.pvpPanel.SetHeroKillCombo(isCampHero, 0);//对面杀死的英雄数，重新置0
-        EffectData effect = EffectController.PlayEffect(5, (ActorAIBase)this, EffectPlayType.RELEASE);
+        EffectData effect = EffectController.PlayEffect(5, this, EffectPlayType.RELEASE);
         if (effect != null)
         {
             if (isCampHero)
@@ -818,7 +818,7 @@ public class PvpActorAI : ActorAIBase
     #region 复活状态
     protected override void EnterReborn()
     {
-        EffectController.PlayEffect(6, (ActorAIBase)this, EffectPlayType.RELEASE);
+        EffectController.PlayEffect(6, this, EffectPlayType.RELEASE);
         stateDuration = 1f;
     }
 
@@ -888,7 +888,7 @@ public class PvpActorAI : ActorAIBase
 
             if (this.attackEffects > 0)
             {
-                EffectController.PlayEffect(this.attackEffects, (ActorAIBase)this, EffectPlayType.RELEASE);
+                EffectController.PlayEffect(this.attackEffects, this, EffectPlayType.RELEASE);
             }
         }
         else
@@ -919,7 +919,7 @@ public class PvpActorAI : ActorAIBase
             if (this.attackEffects > 0)
             {
                 //创建并飞出子弹
-                this.attackBullet = EffectController.PlayEffect(this.attackEffects, (ActorAIBase)this, EffectPlayType.FLIGHT);
+                this.attackBullet = EffectController.PlayEffect(this.attackEffects, this, EffectPlayType.FLIGHT);
                 if (this.attackBullet != null)
                 {
                     // When the bullet cannot be shot, damage is shown at once so the round does
@@ -987,13 +987,13 @@ public class PvpActorAI : ActorAIBase
         if (this.showSmoke1Time > 0 && this.stateTimer >= this.showSmoke1Time)
         {
             this.showSmoke1Time = 0;
-            EffectController.PlayEffect(this.pvpShowTemp.smokeEffectId1, (ActorAIBase)this, EffectPlayType.RELEASE);
+            EffectController.PlayEffect(this.pvpShowTemp.smokeEffectId1, this, EffectPlayType.RELEASE);
         }
 
         if (this.showSmoke2Time > 0 && this.stateTimer >= this.showSmoke2Time)
         {
             this.showSmoke2Time = 0;
-            EffectController.PlayEffect(this.pvpShowTemp.smokeEffectId2, (ActorAIBase)this, EffectPlayType.RELEASE);
+            EffectController.PlayEffect(this.pvpShowTemp.smokeEffectId2, this, EffectPlayType.RELEASE);
         }
     }
 
@@ -1092,7 +1092,7 @@ public class PvpActorAI : ActorAIBase
                 }
             }
 
-            EffectController.PlayEffect(this.attackEffects, (ActorAIBase)this, EffectPlayType.RELEASE);    
+            EffectController.PlayEffect(this.attackEffects, this, EffectPlayType.RELEASE);    
         }
         else
         {
@@ -1142,7 +1142,7 @@ public class PvpActorAI : ActorAIBase
             LevelManagerPVP.instance.CastSkillScreenEffects(false, null);   //屏幕滤镜
            
             //播放击中的特效
-            EffectController.PlayEffect(attackEffects, (ActorAIBase)this, EffectPlayType.FLIGHT);           
+            EffectController.PlayEffect(attackEffects, this, EffectPlayType.FLIGHT);           
             //播放战斗特效
             skillEffectPlaying = 3;
             // For this show id the hit effect is placed on the caster when only the caster's HP
@@ -1399,7 +1399,7 @@ public class PvpActorAI : ActorAIBase
                 {
                     if(skillBuffTemp.showEndId!=0)
                     {
-                        EffectController.PlayEffect(skillBuffTemp.showEndId, (ActorAIBase)this, EffectPlayType.RELEASE);
+                        EffectController.PlayEffect(skillBuffTemp.showEndId, this, EffectPlayType.RELEASE);
                     }
                 }
             }           
@@ -1488,7 +1488,7 @@ public class PvpActorAI : ActorAIBase
                     //复活类
                     isReborn = true;
                 }
-                EffectData buff = EffectController.PlayEffect(temp.showId, (ActorAIBase)this, EffectPlayType.RELEASE);
+                EffectData buff = EffectController.PlayEffect(temp.showId, this, EffectPlayType.RELEASE);
                 // For a hidden second-team actor the buff effect is created but kept inactive
                 // until ShowSecondTeamBuff.
                 if (isSecondTeam && buff != null)

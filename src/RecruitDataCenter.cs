@@ -183,7 +183,7 @@ public class RecruitDataCenter
             // Reads curryRecruitTmpl from the last PlayRecruit call, so it must run after a call
             // that found a template.
             DataEyeUtil.GetInstance().DataEyeCoinLost("Recruit", 2, curryRecruitTmpl.useDiamond);
-            DataEyeUtil.GetInstance().DataEyeCoinGain("Recruit", (int)curryRecruitTmpl.rewardItemType, curryRecruitTmpl.rewardItemNum);
+            DataEyeUtil.GetInstance().DataEyeCoinGain("Recruit", curryRecruitTmpl.rewardItemType, curryRecruitTmpl.rewardItemNum);
       
     }
 
