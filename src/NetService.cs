@@ -153,7 +153,7 @@ public class NetService : MonoBehaviour
 
     private static void UpdateShowLoadingUI()
     {
-        bool flag = false;
+        bool showLoading = false;
         foreach (MsgWriter current in NetService.waitForCallbackList)
         {
             if (current.sendException)
@@ -163,17 +163,17 @@ public class NetService : MonoBehaviour
             }
             if (current.msgNeedShowLoading)
             {
-                flag = true;
+                showLoading = true;
             }
         }
-        foreach (MsgWriter current2 in NetService.waitForSendQueue)
+        foreach (MsgWriter queued in NetService.waitForSendQueue)
         {
-            if (current2.msgNeedShowLoading)
+            if (queued.msgNeedShowLoading)
             {
-                flag = true;
+                showLoading = true;
             }
         }
-        NetService.ShowFlowerPanel(flag);
+        NetService.ShowFlowerPanel(showLoading);
     }
 
     private static void ShowFlowerPanel(bool show)
@@ -196,7 +196,7 @@ public class NetService : MonoBehaviour
     {
         NetService.bytesWriter.ClearStream();
         NetService.bytesWriter.Write(msg.ms);
-        ushort num;
+        ushort length;
         // A retry appends two extra shorts (flag 2 and the attempt count), so the declared length
         // is 4 more than the 2 of the single trailing zero short of a first send.
         if (msg.sendTimes > 1)
@@ -204,13 +204,13 @@ public class NetService : MonoBehaviour
             // Length counts the 6 header bytes, 2 per acknowledged serial ID and the trailer; with
             // 3 pending IDs on a first send it is 6 + 6 + 2 = 14. The cast to ushort wraps if the
             // pending set grows past about 32 thousand entries.
-            num = (ushort)(6 + NetService.requestBeanLst.Count * 2 + 4);
+            length = (ushort)(6 + NetService.requestBeanLst.Count * 2 + 4);
         }
         else
         {
-            num = (ushort)(6 + NetService.requestBeanLst.Count * 2 + 2);
+            length = (ushort)(6 + NetService.requestBeanLst.Count * 2 + 2);
         }
-        NetService.bytesWriter.writeUShort(num);
+        NetService.bytesWriter.writeUShort(length);
         NetService.bytesWriter.writeShort(13000);
         NetService.bytesWriter.writeInt(NetService.requestBeanLst.Count);
         // Every pending serial ID is echoed in each request until a reply removes it through
@@ -229,40 +229,40 @@ public class NetService : MonoBehaviour
             NetService.bytesWriter.writeShort(0);
         }
         NetService.bytesWriter.Flush();
-        byte[] array;
+        byte[] bytes;
         // Compression happens before encoding, and ReceiveMsgFromServer undoes them in the reverse
         // order, so both flags must match what the server expects on each side.
         if (NetService.NET_MESSAGE_COMPRESS)
         {
             // GetBuffer returns the whole backing array, which may be longer than the data, so the
             // length must always be passed with it.
-            array = DataHelper.compress(NetService.bytesWriter.ms.GetBuffer(), (int)NetService.bytesWriter.ms.Length);
+            bytes = DataHelper.compress(NetService.bytesWriter.ms.GetBuffer(), (int)NetService.bytesWriter.ms.Length);
             TDDebug.LogNet(string.Concat(new object[]
             {
             "压缩，数据长度 ",
             NetService.bytesWriter.ms.Length,
             "->",
-            array.Length
+            bytes.Length
             }), DebugLevel.Detail);
             if (NetService.NET_MESSAGE_ENCODE)
             {
                 // The encode key is only the low byte of the serial ID, so serials 1 and 257
                 // encode with the same key.
-                array = DataHelper.Encode(array, array.Length, (byte)msg.serialID);
+                bytes = DataHelper.Encode(bytes, bytes.Length, (byte)msg.serialID);
             }
         }
         else
         {
             if (NetService.NET_MESSAGE_ENCODE)
             {
-                array = DataHelper.Encode(NetService.bytesWriter.ms.GetBuffer(), (int)NetService.bytesWriter.ms.Length, (byte)msg.serialID);
+                bytes = DataHelper.Encode(NetService.bytesWriter.ms.GetBuffer(), (int)NetService.bytesWriter.ms.Length, (byte)msg.serialID);
             }
             else
             {
-                array = NetService.bytesWriter.ms.ToArray();
+                bytes = NetService.bytesWriter.ms.ToArray();
             }
         }
-        return array;
+        return bytes;
     }
 
     public static void SendPackage(MsgWriter msgWriter)
@@ -275,11 +275,11 @@ public class NetService : MonoBehaviour
         {
             // Message IDs in noWaitingMsgs never show the loading indicator and are sent as
             // background requests.
-            int[] array = NetService.noWaitingMsgs;
-            for (int i = 0; i < array.Length; i++)
+            int[] noWaitingIds = NetService.noWaitingMsgs;
+            for (int i = 0; i < noWaitingIds.Length; i++)
             {
-                int num = array[i];
-                if (num == msgWriter.messageID)
+                int noWaitingId = noWaitingIds[i];
+                if (noWaitingId == msgWriter.messageID)
                 {
                     msgWriter.msgNeedShowLoading = false;
                     break;
@@ -499,15 +499,15 @@ public class NetService : MonoBehaviour
                 if (NetService.NET_MESSAGE_COMPRESS)
                 {
                     TDDebug.LogNet("解压，数据长度=" + data.Length, DebugLevel.Detail);
-                    byte[] array = DataHelper.uncompress(data, data.Length);
-                    if (array == null)
+                    byte[] uncompressed = DataHelper.uncompress(data, data.Length);
+                    if (uncompressed == null)
                     {
                         TDDebug.LogNet(string.Format("解压，数据长度={0}，失败。Data={1}", data.Length, BitConverter.ToString(data)), DebugLevel.Error);
                         return;
                     }
                     else
                     {
-                        data = array;
+                        data = uncompressed;
                     }
                 }
                 // Incoming data is appended and then parsed from the start; the finally block
@@ -519,40 +519,40 @@ public class NetService : MonoBehaviour
                 // 4-byte length that includes 6 header bytes, a 2-byte message ID and the body.
                 while (NetService.RemainingBytes() >= 2L)
                 {
-                    short num = Converter.ReadShort(NetService.reader);
+                    short serialID = Converter.ReadShort(NetService.reader);
                     NetService.ReceiveMessage receiveMessage = new NetService.ReceiveMessage();
-                    receiveMessage.serialID = num;
+                    receiveMessage.serialID = serialID;
                     // A reply whose serial ID is not in flight, such as a duplicate of an answered
                     // retry, makes the rest of this payload be dropped.
-                    if (!NetService.RemoveFromWaitList(num, data.Length))
+                    if (!NetService.RemoveFromWaitList(serialID, data.Length))
                     {
                         NetService.memStream.SetLength(0L);
                         return;
                     }
                     if (NetService.RemainingBytes() >= 1L)
                     {
-                        short num2 = Converter.ReadByte(NetService.reader);
-                        for (int num3 = 0; num3 < num2; num3++)
+                        short msgCount = Converter.ReadByte(NetService.reader);
+                        for (int msgIndex = 0; msgIndex < msgCount; msgIndex++)
                         {
                             if (NetService.RemainingBytes() < 4L)
                             {
                                 TDDebug.LogNet(string.Concat(new object[]
                                 {
                                 "异常，流水号=",
-                                num,
+                                serialID,
                                 " 长度=",
                                 data.Length
                                 }), DebugLevel.Error);
                                 break;
                             }
                             // A declared length of 6 or less gives a message with a null content.
-                            int num4 = Converter.ReadInt(NetService.reader) - 6;
+                            int contentLength = Converter.ReadInt(NetService.reader) - 6;
                             short value = Converter.ReadShort(NetService.reader);
                             NetService.Message message = new NetService.Message();
                             message.messageID = value;
-                            if (num4 > 0)
+                            if (contentLength > 0)
                             {
-                                message.content = NetService.reader.ReadBytes(num4);
+                                message.content = NetService.reader.ReadBytes(contentLength);
                             }
                             receiveMessage.msgs.Add(message);
                         }
@@ -562,7 +562,7 @@ public class NetService : MonoBehaviour
                         TDDebug.LogNet(string.Concat(new object[]
                         {
                         "异常，流水号=",
-                        num,
+                        serialID,
                         " 长度=",
                         data.Length
                         }), DebugLevel.Error);
@@ -612,20 +612,20 @@ public class NetService : MonoBehaviour
     /// </summary>
     private static void ProcessTime(MsgWriter msg)
     {
-        long num = SystemDataCenter.Now();
-        long num2 = num - msg.sendTimeOnserverTime;
-        if (num2 < SystemDataCenter.minProcessTime)
+        long now = SystemDataCenter.Now();
+        long processTime = now - msg.sendTimeOnserverTime;
+        if (processTime < SystemDataCenter.minProcessTime)
         {
-            SystemDataCenter.minProcessTime = num2;
+            SystemDataCenter.minProcessTime = processTime;
         }
-        int num3 = constantTemplateVODataCenter.GetTemplateVO(1, true).sendmsgtimeGap;
-        if (num3 < 1000)
+        int slowTime = constantTemplateVODataCenter.GetTemplateVO(1, true).sendmsgtimeGap;
+        if (slowTime < 1000)
         {
-            num3 = 1000;
+            slowTime = 1000;
         }
-        if (num2 > num3)
+        if (processTime > slowTime)
         {
-            Main.GetInstance().SendMsgHandlerUrl(msg, num, NetService.receiveServerTime);
+            Main.GetInstance().SendMsgHandlerUrl(msg, now, NetService.receiveServerTime);
         }
     }
 
@@ -762,17 +762,17 @@ public class NetService : MonoBehaviour
             {
                 if (www.responseHeaders.ContainsKey("SET-COOKIE"))
                 {
-                    string text = www.responseHeaders["SET-COOKIE"];
+                    string cookieHeader = www.responseHeaders["SET-COOKIE"];
                     // Only the part before the first semicolon is kept; a header with no semicolon
                     // would make IndexOf return -1 and throw.
-                    string value = text.Substring(0, text.IndexOf(";"));
+                    string cookie = cookieHeader.Substring(0, cookieHeader.IndexOf(";"));
                     if (!this.heads.ContainsKey("Cookie"))
                     {
-                        this.heads.Add("Cookie", value);
+                        this.heads.Add("Cookie", cookie);
                     }
                     else
                     {
-                        this.heads["Cookie"] = value;
+                        this.heads["Cookie"] = cookie;
                     }
                 }
                 else

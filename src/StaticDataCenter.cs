@@ -46,28 +46,28 @@ public class StaticDataCenter
 				case "OtherImageDataDataCenter":
 					for (int k = 0; k < (component as OtherImageDataDataCenter).array.Length; k++)
 					{
-						ImageResData imageResData2 = (component as OtherImageDataDataCenter).array[k];
-						StaticDataCenter.iconTemplateDic.Add(imageResData2.imageID, imageResData2);
+						ImageResData imageResData = (component as OtherImageDataDataCenter).array[k];
+						StaticDataCenter.iconTemplateDic.Add(imageResData.imageID, imageResData);
 					}
 					break;
 				case "HeadIconImageDataDataCenter":
 					for (int l = 0; l < (component as HeadIconImageDataDataCenter).array.Length; l++)
 					{
-						ImageResData imageResData3 = (component as HeadIconImageDataDataCenter).array[l];
-						StaticDataCenter.iconTemplateDic.Add(imageResData3.imageID, imageResData3);
+						ImageResData imageResData = (component as HeadIconImageDataDataCenter).array[l];
+						StaticDataCenter.iconTemplateDic.Add(imageResData.imageID, imageResData);
 					}
 					break;
 				case "FIXIDIMAGEDataCenter":
 					for (int m = 0; m < (component as FIXIDIMAGEDataCenter).array.Length; m++)
 					{
-						ImageResData imageResData4 = (component as FIXIDIMAGEDataCenter).array[m];
-                        if (!StaticDataCenter.iconTemplateDic.ContainsKey(imageResData4.imageID))
+						ImageResData imageResData = (component as FIXIDIMAGEDataCenter).array[m];
+                        if (!StaticDataCenter.iconTemplateDic.ContainsKey(imageResData.imageID))
                         {
-                            StaticDataCenter.iconTemplateDic.Add(imageResData4.imageID, imageResData4);
+                            StaticDataCenter.iconTemplateDic.Add(imageResData.imageID, imageResData);
                         }
                         else
                         {
-                            Debug.LogError("FIXIDIMAGEDataCenter, ID is exist in this Dic!" + imageResData4.imageID);
+                            Debug.LogError("FIXIDIMAGEDataCenter, ID is exist in this Dic!" + imageResData.imageID);
                         }
 					}
 					break;
@@ -121,9 +121,9 @@ public class StaticDataCenter
 					if (StaticDataCenter.cardRangeWeightTotal == 0)
 					{
 						StaticDataCenter.cardDC = (component as CardTemplateVODataCenter);
-						for (int num = 0; num < StaticDataCenter.cardDC.array.Length; num++)
+						for (int cardIndex = 0; cardIndex < StaticDataCenter.cardDC.array.Length; cardIndex++)
 						{
-							CardTemplateVO cardTemplateVO = StaticDataCenter.cardDC.array[num];
+							CardTemplateVO cardTemplateVO = StaticDataCenter.cardDC.array[cardIndex];
 							StaticDataCenter.cardRangeWeightTotal += cardTemplateVO.weight;
 							if (cardTemplateVO.weight != 0)
 							{
@@ -149,27 +149,27 @@ public class StaticDataCenter
 						// Init runs before the split loop, and the loop reads and extends
 						// messageTemplateVODataCenter.instance and its ID lookup.
 						component.Init();
-						for (int num2 = 0; num2 < messageTemplateVODataCenter.instance.array.Length; num2++)
+						for (int msgIndex = 0; msgIndex < messageTemplateVODataCenter.instance.array.Length; msgIndex++)
 						{
-							messageTemplateVO messageTemplateVO = messageTemplateVODataCenter.instance.array[num2];
+							messageTemplateVO messageTemplateVO = messageTemplateVODataCenter.instance.array[msgIndex];
 							// Each '|' piece of otherid becomes an extra template with ID = base
 							// ID + index + 1. For example, ID 500 with "a|b" adds 501 and 502. An
 							// ID that is already taken is logged and skipped.
-							string[] array = messageTemplateVO.otherid.Split(new char[]
+							string[] otherIds = messageTemplateVO.otherid.Split(new char[]
 							{
 								'|'
 							}, StringSplitOptions.RemoveEmptyEntries);
-							for (int num3 = 0; num3 < array.Length; num3++)
+							for (int pieceIndex = 0; pieceIndex < otherIds.Length; pieceIndex++)
 							{
-								if (messageTemplateVODataCenter.CheckHasID(messageTemplateVO.ID + num3 + 1))
+								if (messageTemplateVODataCenter.CheckHasID(messageTemplateVO.ID + pieceIndex + 1))
 								{
-									Debug.LogError("messageTemplateVO 出现重复的ID " + (messageTemplateVO.ID + num3 + 1));
+									Debug.LogError("messageTemplateVO 出现重复的ID " + (messageTemplateVO.ID + pieceIndex + 1));
 								}
 								else
 								{
-									messageTemplateVO messageTemplateVO2 = MUtils.messageTemplateVOCopyValue(messageTemplateVO, array[num3]);
-									messageTemplateVO2.ID = messageTemplateVO.ID + num3 + 1;
-									messageTemplateVODataCenter.AddTemplateVO(messageTemplateVO2.ID, messageTemplateVO2);
+									messageTemplateVO splitTemplateVO = MUtils.messageTemplateVOCopyValue(messageTemplateVO, otherIds[pieceIndex]);
+									splitTemplateVO.ID = messageTemplateVO.ID + pieceIndex + 1;
+									messageTemplateVODataCenter.AddTemplateVO(splitTemplateVO.ID, splitTemplateVO);
 								}
 							}
 						}
@@ -220,7 +220,7 @@ public class StaticDataCenter
 	{
 		// Random.Range with int bounds excludes the maximum, so the draw is 0 to total-1. With
 		// running totals 3, 0, 8, a draw of 0-2 picks the first card and 3-7 picks the third.
-		int num = UnityEngine.Random.Range(0, StaticDataCenter.cardRangeWeightTotal);
+		int draw = UnityEngine.Random.Range(0, StaticDataCenter.cardRangeWeightTotal);
 		// This is the fallback when no entry matches. That happens when the total is 0, because
 		// Range(0, 0) returns 0 and no running total is above 0. An empty card array throws here.
 		int id = StaticDataCenter.cardDC.array[0].ID;
@@ -228,7 +228,7 @@ public class StaticDataCenter
 		for (int i = 0; i < array.Length; i++)
 		{
 			CardTemplateVO cardTemplateVO = array[i];
-			if (num < cardTemplateVO.weight)
+			if (draw < cardTemplateVO.weight)
 			{
 				id = cardTemplateVO.ID;
 				break;
@@ -287,11 +287,11 @@ public class StaticDataCenter
 	/// </summary>
 	public static List<NewFunctionTemplateVO> GetNewFunctionOpenData(int lev, int count)
 	{
-		List<NewFunctionTemplateVO> list = new List<NewFunctionTemplateVO>();
-		List<NewFunctionTemplateVO> list2 = new List<NewFunctionTemplateVO>(NewFunctionTemplateVODataCenter.instance.array);
-		StaticDataCenter.GetNewHaremHeroSkillOpen(list2, lev);
-		list2.Sort(new Comparison<NewFunctionTemplateVO>(StaticDataCenter.SortNewFunctionByOpenLev));
-		using (List<NewFunctionTemplateVO>.Enumerator enumerator = list2.GetEnumerator())
+		List<NewFunctionTemplateVO> result = new List<NewFunctionTemplateVO>();
+		List<NewFunctionTemplateVO> candidates = new List<NewFunctionTemplateVO>(NewFunctionTemplateVODataCenter.instance.array);
+		StaticDataCenter.GetNewHaremHeroSkillOpen(candidates, lev);
+		candidates.Sort(new Comparison<NewFunctionTemplateVO>(StaticDataCenter.SortNewFunctionByOpenLev));
+		using (List<NewFunctionTemplateVO>.Enumerator enumerator = candidates.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
@@ -301,16 +301,16 @@ public class StaticDataCenter
 					// ID 128 is left out of the result.
 					if (newFunctionTemplateVO.ID != 128)
 					{
-						list.Add(newFunctionTemplateVO);
+						result.Add(newFunctionTemplateVO);
 					}
 				}
-				if (list.Count == count)
+				if (result.Count == count)
 				{
 					break;
 				}
 			}
 		}
-		return list;
+		return result;
 	}
 
 	/// <summary>
@@ -756,8 +756,8 @@ public class StaticDataCenter
 		ClubLevelTemplateVO[] array = ClubLevelTemplateVODataCenter.instance.array;
 		foreach (ClubLevelTemplateVO clubLevelTemplateVO in array)
 		{
-			List<RewardData>[] array3 = new List<RewardData>[3];
-			List<RewardData> list = new List<RewardData>();
+			List<RewardData>[] rewardLists = new List<RewardData>[3];
+			List<RewardData> powerRewards = new List<RewardData>();
 			RewardData rewardData = new RewardData();
 			rewardData.rewardId = clubLevelTemplateVO.awardPowerNo1ID1;
 			rewardData.rewardKind = clubLevelTemplateVO.awardPowerNo1Type1;
@@ -770,10 +770,10 @@ public class StaticDataCenter
 			rewardData3.rewardId = clubLevelTemplateVO.awardPowerNo1ID3;
 			rewardData3.rewardKind = clubLevelTemplateVO.awardPowerNo1Type3;
 			rewardData3.rewardCount = clubLevelTemplateVO.awardPowerNo1Num3;
-			list.Add(rewardData);
-			list.Add(rewardData2);
-			list.Add(rewardData3);
-			List<RewardData> list2 = new List<RewardData>();
+			powerRewards.Add(rewardData);
+			powerRewards.Add(rewardData2);
+			powerRewards.Add(rewardData3);
+			List<RewardData> winRewards = new List<RewardData>();
 			RewardData rewardData4 = new RewardData();
 			rewardData4.rewardId = clubLevelTemplateVO.awardWinID1;
 			rewardData4.rewardKind = clubLevelTemplateVO.awardWinType1;
@@ -786,10 +786,10 @@ public class StaticDataCenter
 			rewardData6.rewardId = clubLevelTemplateVO.awardWinID3;
 			rewardData6.rewardKind = clubLevelTemplateVO.awardWinType3;
 			rewardData6.rewardCount = clubLevelTemplateVO.awardWinNum3;
-			list2.Add(rewardData4);
-			list2.Add(rewardData5);
-			list2.Add(rewardData6);
-			List<RewardData> list3 = new List<RewardData>();
+			winRewards.Add(rewardData4);
+			winRewards.Add(rewardData5);
+			winRewards.Add(rewardData6);
+			List<RewardData> passRewards = new List<RewardData>();
 			RewardData rewardData7 = new RewardData();
 			rewardData7.rewardId = clubLevelTemplateVO.awardPassID1;
 			rewardData7.rewardKind = clubLevelTemplateVO.awardPassType1;
@@ -802,14 +802,14 @@ public class StaticDataCenter
 			rewardData9.rewardId = clubLevelTemplateVO.awardPassID3;
 			rewardData9.rewardKind = clubLevelTemplateVO.awardPassType3;
 			rewardData9.rewardCount = clubLevelTemplateVO.awardPassNum3;
-			list3.Add(rewardData7);
-			list3.Add(rewardData8);
-			list3.Add(rewardData9);
-			array3[0] = list;
-			array3[1] = list2;
-			array3[2] = list3;
+			passRewards.Add(rewardData7);
+			passRewards.Add(rewardData8);
+			passRewards.Add(rewardData9);
+			rewardLists[0] = powerRewards;
+			rewardLists[1] = winRewards;
+			rewardLists[2] = passRewards;
 			// Add throws if two rows share a levelID.
-			StaticDataCenter.clubLevelRewardList.Add(clubLevelTemplateVO.levelID, array3);
+			StaticDataCenter.clubLevelRewardList.Add(clubLevelTemplateVO.levelID, rewardLists);
 		}
 		StaticDataCenter.clubLevelRewarddataInit = true;
 	}
@@ -867,16 +867,16 @@ public class StaticDataCenter
 	/// </summary>
 	public static int GetMinePageCount(int AreaId)
 	{
-		int num = 0;
+		int maxTab = 0;
 		mineTemplateVO[] array = mineTemplateVODataCenter.instance.array;
 		foreach (mineTemplateVO mineTemplateVO in array)
 		{
-			if (mineTemplateVO.areaid == AreaId && mineTemplateVO.tab > num)
+			if (mineTemplateVO.areaid == AreaId && mineTemplateVO.tab > maxTab)
 			{
-				num = mineTemplateVO.tab;
+				maxTab = mineTemplateVO.tab;
 			}
 		}
-		return num;
+		return maxTab;
 	}
 
 	public static mineTemplateVO GetMineDataByID(int mineId)
