@@ -2018,8 +2018,8 @@ public class LevelManagerBattle : LevelManagerBase
 
         if (speedUpManaRecover != null)
         {
-            float b3 = battleTime*1000f;
-            if (speedUpManaRecover.triggerTime < b3 && b3 - speedUpManaRecover.triggerTime <= speedUpManaRecover.lastTime)
+            float battleTimeMs = battleTime*1000f;
+            if (speedUpManaRecover.triggerTime < battleTimeMs && battleTimeMs - speedUpManaRecover.triggerTime <= speedUpManaRecover.lastTime)
             {
                 isSpeedUpOpen = true;
                 speedUpManaRecverTimer += Time.deltaTime;

@@ -235,8 +235,8 @@ public class LevelManagerWarhighest : LevelManagerBase
         bossAssetBundleNames[index] = assetName;
         if (AssetBundleLoader.assets.ContainsKey(assetName))
         {
-            UnityEngine.Object obj3 = AssetBundleLoader.assets[assetName];
-            GameObject gameObject = UnityEngine.Object.Instantiate(obj3) as GameObject;
+            UnityEngine.Object asset = AssetBundleLoader.assets[assetName];
+            GameObject gameObject = UnityEngine.Object.Instantiate(asset) as GameObject;
             gameObject.transform.parent = EnhanceShow.instance.modelList[index].myTrans;
             gameObject.transform.localPosition = Vector3.zero;
             gameObject.transform.localRotation = Quaternion.identity;

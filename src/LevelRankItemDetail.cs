@@ -66,11 +66,11 @@ public class LevelRankItemDetail : UISuperGridItemCtrl
         }
         // Rewards come from the cached level-rank activity. Without detail data the reward icons
         // are left as they were.
-        OperationActiviyData data2 = OperationActivityDataCenter.GetActivityByTYpe(ActivityType.RANK_LEVEL);
-        if(data2!=null && data2.activityItemDetail!=null)
+        OperationActiviyData activityData = OperationActivityDataCenter.GetActivityByTYpe(ActivityType.RANK_LEVEL);
+        if(activityData!=null && activityData.activityItemDetail!=null)
         {
             // Looks up the reward tier whose range contains this rank.
-            ActivityItemBean bean = data2.GetBeanInRange(info.rank);
+            ActivityItemBean bean = activityData.GetBeanInRange(info.rank);
             if (bean != null)
             {
                 // Icons are pooled per row. Existing ones are reused, missing ones are created

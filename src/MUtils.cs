@@ -492,8 +492,8 @@ public class MUtils
     public static string GetTimeZone(bool withPrefix)
     {
         TimeSpan offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
-        string text = (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString(@"hh\:mm");
-        return withPrefix ? "GMT" + text : text;
+        string utcOffset = (offset < TimeSpan.Zero ? "-" : "+") + offset.ToString(@"hh\:mm");
+        return withPrefix ? "GMT" + utcOffset : utcOffset;
     }
 
     /// <summary>

@@ -22,14 +22,14 @@ public class MountData : MonoBehaviour {
             for (int k = 0; k < ss.Length; k++)
             {
                 if (ss[k].Trim().Length == 0) continue;
-                string[] str1 = ss[k].Split(':');
+                string[] fields = ss[k].Split(':');
                 mData mdata = new mData();
-                mdata.animationName = str1[0];
-                mdata.time = float.Parse(str1[1]);
-                mdata.pos = stringtovector3(str1[2]);
-                Vector4 temp = stringtovector4(str1[3]);
+                mdata.animationName = fields[0];
+                mdata.time = float.Parse(fields[1]);
+                mdata.pos = stringtovector3(fields[2]);
+                Vector4 temp = stringtovector4(fields[3]);
                 mdata.r = new Quaternion(temp.x, temp.y, temp.z, temp.w);
-                mdata.scale = stringtovector3(str1[4]);
+                mdata.scale = stringtovector3(fields[4]);
 
                 // Keys join the point index and animation name, so each point keeps separate frame
                 // lists.

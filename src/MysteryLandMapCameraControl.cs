@@ -94,42 +94,42 @@ public class MysteryLandMapCameraControl : MonoBehaviour
 
 	private void Update_ScreenSize()
 	{
-		float num = Screen.width;
-		float num2 = Screen.height;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
 		// Bounds are recomputed only when the screen size changes, so a rotation or resize keeps
 		// the clamp right.
-		if (this.lastScreenWidth != num || this.lastScreenHeight != num2)
+		if (this.lastScreenWidth != screenWidth || this.lastScreenHeight != screenHeight)
 		{
-			this.lastScreenWidth = num;
-			this.lastScreenHeight = num2;
+			this.lastScreenWidth = screenWidth;
+			this.lastScreenHeight = screenHeight;
 			this.AdaptToScreen(this.lastScreenHeight, this.lastScreenWidth);
 		}
 	}
 
 	/// <summary>
-	/// Computes the drag limits so the camera never shows past the map edge. num is half the UIRoot
+	/// Computes the drag limits so the camera never shows past the map edge. unitsPerOrtho is half the UIRoot
 	/// active height, used as units per ortho unit; it stays 320 when no UIRoot exists.
 	/// </summary>
 	private void AdaptToScreen(float screenHeight, float screenWidth)
 	{
-		int num = 320;
+		int unitsPerOrtho = 320;
 		if (UIRoot.list.Count > 0)
 		{
-			num = UIRoot.list[0].activeHeight / 2;
+			unitsPerOrtho = UIRoot.list[0].activeHeight / 2;
 		}
 		this.ViewHeight = this.myCamera.orthographicSize * 2f;
 		this.ViewWidth = this.myCamera.orthographicSize * screenWidth / screenHeight * 2f;
-		// Example: map 2000 wide, screen 1280x720, num 320 gives num2 = 1000*720/1280/320 ≈ 1.76
+		// Example: map 2000 wide, screen 1280x720, unitsPerOrtho 320 gives scaledHalfMapWidth = 1000*720/1280/320 ≈ 1.76
 		// and perfectWidth ≈ 6.25.
-		float num2 = this.mapSize.x * 0.5f * screenHeight / screenWidth / num;
-		this.perfectWidth = num2 * screenWidth / screenHeight * 2f;
+		float scaledHalfMapWidth = this.mapSize.x * 0.5f * screenHeight / screenWidth / unitsPerOrtho;
+		this.perfectWidth = scaledHalfMapWidth * screenWidth / screenHeight * 2f;
 		// If the view is wider than the map, max goes negative and min is positive, so
 		// MoveCamera's last clamp wins.
-		this.maxMoveXDis = (this.perfectWidth - this.ViewWidth) * 0.5f * num;
+		this.maxMoveXDis = (this.perfectWidth - this.ViewWidth) * 0.5f * unitsPerOrtho;
 		this.minMoveXDis = -this.maxMoveXDis;
-		float num3 = this.mapSize.y * 0.5f;
-		this.perfectHeight = num3 * 2f / num;
-		this.maxMoveYDis = (this.perfectHeight - this.ViewHeight) * 0.5f * num;
+		float halfMapHeight = this.mapSize.y * 0.5f;
+		this.perfectHeight = halfMapHeight * 2f / unitsPerOrtho;
+		this.maxMoveYDis = (this.perfectHeight - this.ViewHeight) * 0.5f * unitsPerOrtho;
 		this.minMoveYDis = -this.maxMoveYDis;
 	}
 

@@ -276,8 +276,8 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 		MUtils.AddAttrIcon(this.lblCurProperty3.gameObject, string.Empty);
 		if (ornament != null)
 		{
-			// The order here must match the localization keys in array2 index for index.
-			int[] array = new int[]
+			// The order here must match the localization keys in attrKeys index for index.
+			int[] attrValues = new int[]
 			{
 				ornament.attack,
 				ornament.hp,
@@ -292,16 +292,16 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 			// level 10 gives 150.
 			if (this.ornamentsInfo != null)
 			{
-				array[0] += ornament.attackUp * this.ornamentsInfo.lv;
-				array[1] += ornament.hpUp * this.ornamentsInfo.lv;
-				array[2] += ornament.hitUp * this.ornamentsInfo.lv;
-				array[3] += ornament.critUp * this.ornamentsInfo.lv;
-				array[4] += ornament.dodgeUp * this.ornamentsInfo.lv;
-				array[5] += ornament.tenacityup * this.ornamentsInfo.lv;
-				array[6] += ornament.blockup * this.ornamentsInfo.lv;
-				array[7] += ornament.stormup * this.ornamentsInfo.lv;
+				attrValues[0] += ornament.attackUp * this.ornamentsInfo.lv;
+				attrValues[1] += ornament.hpUp * this.ornamentsInfo.lv;
+				attrValues[2] += ornament.hitUp * this.ornamentsInfo.lv;
+				attrValues[3] += ornament.critUp * this.ornamentsInfo.lv;
+				attrValues[4] += ornament.dodgeUp * this.ornamentsInfo.lv;
+				attrValues[5] += ornament.tenacityup * this.ornamentsInfo.lv;
+				attrValues[6] += ornament.blockup * this.ornamentsInfo.lv;
+				attrValues[7] += ornament.stormup * this.ornamentsInfo.lv;
 			}
-			string[] array2 = new string[]
+			string[] attrKeys = new string[]
 			{
 				"EquipRefineType1",
 				"EquipRefineType3",
@@ -312,52 +312,52 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 				"EquipRefineType8",
 				"EquipRefineType9"
 			};
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < attrValues.Length; i++)
 			{
-				if (array[i] != 0)
+				if (attrValues[i] != 0)
 				{
 					// Each non-zero stat fills the first empty row. Any stats after the third
 					// non-zero one are dropped without notice.
 					if (this.lblCurProperty1.text == string.Empty)
 					{
-						this.lblCurProperty1.text = StormLocalization.Get(array2[i]) + ":";
+						this.lblCurProperty1.text = StormLocalization.Get(attrKeys[i]) + ":";
 						// Indices 0 and 1 are attack and hp, shown as whole numbers. All the
 						// others are stored in hundredths of a percent, so 250 displays as "2.5%".
 						if (i > 1)
 						{
-							this.lblCurValue1.text = array[i] / 100f + "%";
+							this.lblCurValue1.text = attrValues[i] / 100f + "%";
 						}
 						else
 						{
-							this.lblCurValue1.text = array[i].ToString();
+							this.lblCurValue1.text = attrValues[i].ToString();
 						}
-						MUtils.AddAttrIcon(this.lblCurProperty1.gameObject, array2[i]);
+						MUtils.AddAttrIcon(this.lblCurProperty1.gameObject, attrKeys[i]);
 					}
 					else if (this.lblCurProperty2.text == string.Empty)
 					{
-						this.lblCurProperty2.text = StormLocalization.Get(array2[i]) + ":";
+						this.lblCurProperty2.text = StormLocalization.Get(attrKeys[i]) + ":";
 						if (i > 1)
 						{
-							this.lblCurValue2.text = array[i] / 100f + "%";
+							this.lblCurValue2.text = attrValues[i] / 100f + "%";
 						}
 						else
 						{
-							this.lblCurValue2.text = array[i].ToString();
+							this.lblCurValue2.text = attrValues[i].ToString();
 						}
-						MUtils.AddAttrIcon(this.lblCurProperty2.gameObject, array2[i]);
+						MUtils.AddAttrIcon(this.lblCurProperty2.gameObject, attrKeys[i]);
 					}
 					else if (this.lblCurProperty3.text == string.Empty)
 					{
-						this.lblCurProperty3.text = StormLocalization.Get(array2[i]) + ":";
+						this.lblCurProperty3.text = StormLocalization.Get(attrKeys[i]) + ":";
 						if (i > 1)
 						{
-							this.lblCurValue3.text = array[i] / 100f + "%";
+							this.lblCurValue3.text = attrValues[i] / 100f + "%";
 						}
 						else
 						{
-							this.lblCurValue3.text = array[i].ToString();
+							this.lblCurValue3.text = attrValues[i].ToString();
 						}
-						MUtils.AddAttrIcon(this.lblCurProperty3.gameObject, array2[i]);
+						MUtils.AddAttrIcon(this.lblCurProperty3.gameObject, attrKeys[i]);
 					}
 				}
 			}
@@ -381,7 +381,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 		MUtils.AddAttrIcon(this.lblAddProperty3.gameObject, string.Empty);
 		if (ornament != null)
 		{
-			int[] array = new int[]
+			int[] attrValues = new int[]
 			{
 				ornament.attackUp,
 				ornament.hpUp,
@@ -392,7 +392,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 				ornament.blockup,
 				ornament.stormup
 			};
-			string[] array2 = new string[]
+			string[] attrKeys = new string[]
 			{
 				"EquipRefineType1",
 				"EquipRefineType3",
@@ -403,48 +403,48 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 				"EquipRefineType8",
 				"EquipRefineType9"
 			};
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < attrValues.Length; i++)
 			{
-				if (array[i] != 0)
+				if (attrValues[i] != 0)
 				{
 					if (this.lblAddProperty1.text == string.Empty)
 					{
-						this.lblAddProperty1.text = StormLocalization.Get(array2[i]) + ":";
+						this.lblAddProperty1.text = StormLocalization.Get(attrKeys[i]) + ":";
 						if (i > 1)
 						{
-							this.lblAddValue1.text = array[i] / 100f + "%";
+							this.lblAddValue1.text = attrValues[i] / 100f + "%";
 						}
 						else
 						{
-							this.lblAddValue1.text = array[i].ToString();
+							this.lblAddValue1.text = attrValues[i].ToString();
 						}
-						MUtils.AddAttrIcon(this.lblAddProperty1.gameObject, array2[i]);
+						MUtils.AddAttrIcon(this.lblAddProperty1.gameObject, attrKeys[i]);
 					}
 					else if (this.lblAddProperty2.text == string.Empty)
 					{
-						this.lblAddProperty2.text = StormLocalization.Get(array2[i]) + ":";
+						this.lblAddProperty2.text = StormLocalization.Get(attrKeys[i]) + ":";
 						if (i > 1)
 						{
-							this.lblAddValue2.text = array[i] / 100f + "%";
+							this.lblAddValue2.text = attrValues[i] / 100f + "%";
 						}
 						else
 						{
-							this.lblAddValue2.text = array[i].ToString();
+							this.lblAddValue2.text = attrValues[i].ToString();
 						}
-						MUtils.AddAttrIcon(this.lblAddProperty2.gameObject, array2[i]);
+						MUtils.AddAttrIcon(this.lblAddProperty2.gameObject, attrKeys[i]);
 					}
 					else if (this.lblAddProperty3.text == string.Empty)
 					{
-						this.lblAddProperty3.text = StormLocalization.Get(array2[i]) + ":";
+						this.lblAddProperty3.text = StormLocalization.Get(attrKeys[i]) + ":";
 						if (i > 1)
 						{
-							this.lblAddValue3.text = array[i] / 100f + "%";
+							this.lblAddValue3.text = attrValues[i] / 100f + "%";
 						}
 						else
 						{
-							this.lblAddValue3.text = array[i].ToString();
+							this.lblAddValue3.text = attrValues[i].ToString();
 						}
-						MUtils.AddAttrIcon(this.lblAddProperty3.gameObject, array2[i]);
+						MUtils.AddAttrIcon(this.lblAddProperty3.gameObject, attrKeys[i]);
 					}
 				}
 			}
@@ -477,19 +477,19 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 		OrnamentsRefineTemplateVO ornamentsRefineTemplateVO = StaticDataCenter.GetOrnamentsRefineTemplateVO(ornament.ornamentsID, this.ornamentsInfo.refinelv);
 		// If no refine row exists for this level, every entry stays 0 and all three rows are left
 		// blank.
-		int[] array = new int[8];
+		int[] attrValues = new int[8];
 		if (ornamentsRefineTemplateVO != null)
 		{
-			array[0] = ornamentsRefineTemplateVO.attackUp2;
-			array[1] = ornamentsRefineTemplateVO.hpUp2;
-			array[2] = ornamentsRefineTemplateVO.hitUp2;
-			array[3] = ornamentsRefineTemplateVO.critUp2;
-			array[4] = ornamentsRefineTemplateVO.dodgeUp2;
-			array[5] = ornamentsRefineTemplateVO.tenacityup2;
-			array[6] = ornamentsRefineTemplateVO.blockUp2;
-			array[7] = ornamentsRefineTemplateVO.stormUp2;
+			attrValues[0] = ornamentsRefineTemplateVO.attackUp2;
+			attrValues[1] = ornamentsRefineTemplateVO.hpUp2;
+			attrValues[2] = ornamentsRefineTemplateVO.hitUp2;
+			attrValues[3] = ornamentsRefineTemplateVO.critUp2;
+			attrValues[4] = ornamentsRefineTemplateVO.dodgeUp2;
+			attrValues[5] = ornamentsRefineTemplateVO.tenacityup2;
+			attrValues[6] = ornamentsRefineTemplateVO.blockUp2;
+			attrValues[7] = ornamentsRefineTemplateVO.stormUp2;
 		}
-		string[] array2 = new string[]
+		string[] attrKeys = new string[]
 		{
 			"EquipRefineType1",
 			"EquipRefineType3",
@@ -500,29 +500,29 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 			"EquipRefineType8",
 			"EquipRefineType9"
 		};
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < attrValues.Length; i++)
 		{
-			if (array[i] != 0)
+			if (attrValues[i] != 0)
 			{
 				if (string.IsNullOrEmpty(this.lblRefineProperty1.text))
 				{
-					this.lblRefineProperty1.text = StormLocalization.Get(array2[i]) + ":";
+					this.lblRefineProperty1.text = StormLocalization.Get(attrKeys[i]) + ":";
 					// Every refine bonus, including attack and hp, is shown as a percent in
 					// hundredths. Example: 300 shows as "3%".
-					this.lblRefineValue1.text = array[i] / 100f + "%";
-					MUtils.AddAttrIcon(this.lblRefineProperty1.gameObject, array2[i]);
+					this.lblRefineValue1.text = attrValues[i] / 100f + "%";
+					MUtils.AddAttrIcon(this.lblRefineProperty1.gameObject, attrKeys[i]);
 				}
 				else if (string.IsNullOrEmpty(this.lblRefineProperty2.text))
 				{
-					this.lblRefineProperty2.text = StormLocalization.Get(array2[i]) + ":";
-					this.lblRefineValue2.text = array[i] / 100f + "%";
-					MUtils.AddAttrIcon(this.lblRefineProperty2.gameObject, array2[i]);
+					this.lblRefineProperty2.text = StormLocalization.Get(attrKeys[i]) + ":";
+					this.lblRefineValue2.text = attrValues[i] / 100f + "%";
+					MUtils.AddAttrIcon(this.lblRefineProperty2.gameObject, attrKeys[i]);
 				}
 				else if (string.IsNullOrEmpty(this.lblRefineProperty3.text))
 				{
-					this.lblRefineProperty3.text = StormLocalization.Get(array2[i]) + ":";
-					this.lblRefineValue3.text = array[i] / 100f + "%";
-					MUtils.AddAttrIcon(this.lblRefineProperty3.gameObject, array2[i]);
+					this.lblRefineProperty3.text = StormLocalization.Get(attrKeys[i]) + ":";
+					this.lblRefineValue3.text = attrValues[i] / 100f + "%";
+					MUtils.AddAttrIcon(this.lblRefineProperty3.gameObject, attrKeys[i]);
 				}
 			}
 		}

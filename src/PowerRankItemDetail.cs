@@ -64,10 +64,10 @@ public class PowerRankItemDetail : UISuperGridItemCtrl
 
 
         // Reward tiers are read from the cached power-rank activity, not from the row data.
-        OperationActiviyData data2 = OperationActivityDataCenter.GetActivityByTYpe(ActivityType.RANK_POWER);
-        if (data2 != null && data2.activityItemDetail != null)
+        OperationActiviyData activityData = OperationActivityDataCenter.GetActivityByTYpe(ActivityType.RANK_POWER);
+        if (activityData != null && activityData.activityItemDetail != null)
         {
-            ActivityItemBean bean = data2.GetBeanInRange(info.rank);
+            ActivityItemBean bean = activityData.GetBeanInRange(info.rank);
             if (bean != null)
             {
                 // Reuses pooled icons, creates more as needed and hides any extras beyond the
