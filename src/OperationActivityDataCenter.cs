@@ -898,17 +898,17 @@ public static class OperationActivityDataCenter
         string type = str[0];
         // The format arguments are fixed at ten slots. A progress string with more than 11 '#'
         // fields makes ConstrainedCopy throw. Unused slots stay null and format as empty.
-        string[] str1 = new string[10];
+        string[] formatArgs = new string[10];
 
-        Array.ConstrainedCopy(str, 1, str1, 0, str.Length - 1);
-        for (int i = 0; i < str1.Length; ++i)
+        Array.ConstrainedCopy(str, 1, formatArgs, 0, str.Length - 1);
+        for (int i = 0; i < formatArgs.Length; ++i)
         {
             // A field starting with '$' is a localization key. The '$' is stripped and the key is
             // replaced by its localized text.
-            if (!string.IsNullOrEmpty(str1[i]) && str1[i].StartsWith("$"))
+            if (!string.IsNullOrEmpty(formatArgs[i]) && formatArgs[i].StartsWith("$"))
             {
-                string buf = str1[i].Substring(1);
-                str1[i] = StormLocalization.Get(buf);
+                string buf = formatArgs[i].Substring(1);
+                formatArgs[i] = StormLocalization.Get(buf);
             }
         }
 
@@ -923,7 +923,7 @@ public static class OperationActivityDataCenter
             type = type + "_Green";
         }
 
-        return string.Format(StormLocalization.Get(type), str1);
+        return string.Format(StormLocalization.Get(type), formatArgs);
     }
 
     // <summary>
@@ -939,28 +939,28 @@ public static class OperationActivityDataCenter
             return 0;
         }
         string type = str[0];
-        string[] str1 = new string[10];
-        Array.ConstrainedCopy(str, 1, str1, 0, str.Length - 1);
-        for (int i = 0; i < str1.Length; ++i)
+        string[] formatArgs = new string[10];
+        Array.ConstrainedCopy(str, 1, formatArgs, 0, str.Length - 1);
+        for (int i = 0; i < formatArgs.Length; ++i)
         {
-            if (!string.IsNullOrEmpty(str1[i]) && str1[i].StartsWith("$"))
+            if (!string.IsNullOrEmpty(formatArgs[i]) && formatArgs[i].StartsWith("$"))
             {
-                string buf = str1[i].Substring(1);
-                str1[i] = StormLocalization.Get(buf);
+                string buf = formatArgs[i].Substring(1);
+                formatArgs[i] = StormLocalization.Get(buf);
             }
         }
 
-        // str1 always has ten slots, so this test always passes. The bar is built from fields 1
+        // formatArgs always has ten slots, so this test always passes. The bar is built from fields 1
         // and 0, treated as current and max: for "type#100#10" the label shows "10/100" and the
         // bar is 0.1.
-        if (str1 != null && str1.Length > 3)
+        if (formatArgs != null && formatArgs.Length > 3)
         {
             if (text != null)
-                text.text = str1[1] + "/" + str1[0];
+                text.text = formatArgs[1] + "/" + formatArgs[0];
 
             // float.Parse throws on a non-numeric or missing field. A max of 0 gives Infinity or
             // NaN, not an exception.
-            return (float.Parse(str1[1]) / float.Parse(str1[0]));
+            return (float.Parse(formatArgs[1]) / float.Parse(formatArgs[0]));
         }
         return 0f;
     }

@@ -39,8 +39,8 @@ public class SelectHeroMaterialUI : UIPanelCtrlBase
 	{
 		// The list is copied so that removing filtered heroes never changes the collection
 		// HeroDataCenter returns.
-		List<HeroData> list = new List<HeroData>(HeroDataCenter.GetHeroData(0));
-		if (list == null || list.Count <= 0)
+		List<HeroData> heroes = new List<HeroData>(HeroDataCenter.GetHeroData(0));
+		if (heroes == null || heroes.Count <= 0)
 		{
 			return;
 		}
@@ -50,21 +50,21 @@ public class SelectHeroMaterialUI : UIPanelCtrlBase
 		{
 			for (int i = 0; i < this.uiData._filterHeroKey.Count; i++)
 			{
-				for (int j = list.Count - 1; j >= 0; j--)
+				for (int j = heroes.Count - 1; j >= 0; j--)
 				{
-					if (list[j].heroServerData.key == this.uiData._filterHeroKey[i])
+					if (heroes[j].heroServerData.key == this.uiData._filterHeroKey[i])
 					{
-						list.RemoveAt(j);
+						heroes.RemoveAt(j);
 					}
 				}
 			}
 		}
-		List<ItemInfo> list2 = new List<ItemInfo>();
-		for (int k = 0; k < list.Count; k++)
+		List<ItemInfo> itemInfos = new List<ItemInfo>();
+		for (int k = 0; k < heroes.Count; k++)
 		{
 			if (this.uiData._filterHeroKey != null)
 			{
-				if (this.uiData._filterHeroKey.Contains(list[k].heroServerData.key))
+				if (this.uiData._filterHeroKey.Contains(heroes[k].heroServerData.key))
 				{
 					continue;
 				}
@@ -73,39 +73,39 @@ public class SelectHeroMaterialUI : UIPanelCtrlBase
 			// When both it and _limitStar are 0, no hero is listed at all.
 			if (this.uiData._limitHeroId != 0)
 			{
-				if (list[k].heroTmpl.heroID == this.uiData._limitHeroId)
+				if (heroes[k].heroTmpl.heroID == this.uiData._limitHeroId)
 				{
-					bool flag = false;
+					bool isSelected = false;
 					if (this.uiData._selectedHeroKey != null)
 					{
-						flag = this.uiData._selectedHeroKey.Contains(list[k].heroServerData.key);
+						isSelected = this.uiData._selectedHeroKey.Contains(heroes[k].heroServerData.key);
 					}
-					ItemInfo.HeroType heroType = HeroDataCenter.IsLock(list[k]);
-					list2.Add(this.MakeItemInfo(list[k].heroServerData.key, list[k].heroTmpl.heroID, 1, (int)list[k].heroServerData.lv, flag, heroType, this.uiData._lockType));
+					ItemInfo.HeroType heroType = HeroDataCenter.IsLock(heroes[k]);
+					itemInfos.Add(this.MakeItemInfo(heroes[k].heroServerData.key, heroes[k].heroTmpl.heroID, 1, (int)heroes[k].heroServerData.lv, isSelected, heroType, this.uiData._lockType));
 				}
 			}
 			else if (this.uiData._limitStar != 0)
 			{
-				if (list[k].heroTmpl.star == this.uiData._limitStar)
+				if (heroes[k].heroTmpl.star == this.uiData._limitStar)
 				{
 					// A camp of 0 means any camp; it only narrows the star filter.
-					if (this.uiData._limitCamp != 0 && list[k].heroTmpl.campType != this.uiData._limitCamp)
+					if (this.uiData._limitCamp != 0 && heroes[k].heroTmpl.campType != this.uiData._limitCamp)
 					{
 						continue;
 					}
-					bool flag2 = false;
+					bool isSelected = false;
 					if (this.uiData._selectedHeroKey != null)
 					{
-						flag2 = this.uiData._selectedHeroKey.Contains(list[k].heroServerData.key);
+						isSelected = this.uiData._selectedHeroKey.Contains(heroes[k].heroServerData.key);
 					}
-					ItemInfo.HeroType heroType2 = HeroDataCenter.IsLock(list[k]);
-					list2.Add(this.MakeItemInfo(list[k].heroServerData.key, list[k].heroTmpl.heroID, 1, (int)list[k].heroServerData.lv, flag2, heroType2, this.uiData._lockType));
+					ItemInfo.HeroType heroType = HeroDataCenter.IsLock(heroes[k]);
+					itemInfos.Add(this.MakeItemInfo(heroes[k].heroServerData.key, heroes[k].heroTmpl.heroID, 1, (int)heroes[k].heroServerData.lv, isSelected, heroType, this.uiData._lockType));
 				}
 			}
 		}
 		// _itemIndex 0 sorts highest level first; any other value sorts lowest level first.
-		SelectHeroMaterialUI.Quicksort(list2, 0, list2.Count - 1, this.uiData._itemIndex == 0);
-		this.heroSuperGrid.SetInfoList<ItemInfo>(list2, this.heroTempObj, false, true);
+		SelectHeroMaterialUI.Quicksort(itemInfos, 0, itemInfos.Count - 1, this.uiData._itemIndex == 0);
+		this.heroSuperGrid.SetInfoList<ItemInfo>(itemInfos, this.heroTempObj, false, true);
 		this.heroSuperGrid.SetCallBackFunction(base.gameObject, "OnClickHero", true);
 	}
 
@@ -121,41 +121,41 @@ public class SelectHeroMaterialUI : UIPanelCtrlBase
 			return;
 		}
 		int i = low;
-		int num = high;
-		ItemInfo itemInfo = list[low];
-		while (i < num)
+		int j = high;
+		ItemInfo pivot = list[low];
+		while (i < j)
 		{
 			if (isHigherLvFirst)
 			{
 				// Equal levels are skipped on both scans, so ties stay on whichever side they were
 				// found.
-				while (i < num && list[num].itemLv <= itemInfo.itemLv)
+				while (i < j && list[j].itemLv <= pivot.itemLv)
 				{
-					num--;
+					j--;
 				}
-				list[i] = list[num];
-				while (i < num && list[i].itemLv >= itemInfo.itemLv)
+				list[i] = list[j];
+				while (i < j && list[i].itemLv >= pivot.itemLv)
 				{
 					i++;
 				}
 			}
 			else
 			{
-				while (i < num && list[num].itemLv >= itemInfo.itemLv)
+				while (i < j && list[j].itemLv >= pivot.itemLv)
 				{
-					num--;
+					j--;
 				}
-				list[i] = list[num];
-				while (i < num && list[i].itemLv <= itemInfo.itemLv)
+				list[i] = list[j];
+				while (i < j && list[i].itemLv <= pivot.itemLv)
 				{
 					i++;
 				}
 			}
-			// Filling the hole at num with list[i] keeps every element in the list while the pivot
-			// is held in itemInfo until it is placed at i.
-			list[num] = list[i];
+			// Filling the hole at j with list[i] keeps every element in the list while the pivot
+			// is held in pivot until it is placed at i.
+			list[j] = list[i];
 		}
-		list[i] = itemInfo;
+		list[i] = pivot;
 		SelectHeroMaterialUI.Quicksort(list, low, i - 1, isHigherLvFirst);
 		SelectHeroMaterialUI.Quicksort(list, i + 1, high, isHigherLvFirst);
 	}

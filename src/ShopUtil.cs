@@ -51,11 +51,11 @@ public class ShopUtil {
             case EItemType.EquipmentAndDebris:
                 // Counts whole equipment first and counts fragments only when no whole piece is
                 // owned, so the two are never added together.
-                int num1 = BagDataCenter.GetEquipNumById(itemId);
-                if (num1 == 0) {
-                    num1 = BagDataCenter.GetFragmentDataCountByID(itemId);
+                int equipCount = BagDataCenter.GetEquipNumById(itemId);
+                if (equipCount == 0) {
+                    equipCount = BagDataCenter.GetFragmentDataCountByID(itemId);
                 }
-                return num1;
+                return equipCount;
             case EItemType.HeroDebris:
             case EItemType.HeroDebrisNotSingle:
                 return HeroDataCenter.GetHeroDebrisCountByID(itemId);
@@ -69,11 +69,11 @@ public class ShopUtil {
             case EItemType.ornaments:
                 // Whole ornaments take priority, and chips are counted only when no whole ornament
                 // is owned.
-                int num = OrnamentDataCenter.GetOrnamentCount(itemId);
-                if (num == 0) {
-                    num = OrnamentDataCenter.GetOrnamentChipCount(itemId);
+                int ornamentCount = OrnamentDataCenter.GetOrnamentCount(itemId);
+                if (ornamentCount == 0) {
+                    ornamentCount = OrnamentDataCenter.GetOrnamentChipCount(itemId);
                 }
-                return num;
+                return ornamentCount;
             case EItemType.flag:
                 return GodBeastDataCenter.GetSoulCount(itemId);
             default:
@@ -307,26 +307,26 @@ public class ShopUtil {
     public static void SetShopPromptText(ShopData shopData, UILabel label) {
         // Indexed by shopModel: 1 means no limit, 2 means a total limit, 3 a daily limit and 4 a
         // weekly limit. Index 0 has no key.
-        string[] num = {string.Empty, 
+        string[] limitKeys = {string.Empty, 
         "SHOP_ITEM_NO_LIMIT", 
         "SHOP_ITEM_LIMIT", 
         "SHOP_ITEM_DAY_LIMIT", 
         "SHOP_ITEM_WEEK_LIMIT"};
         if (shopData.tmpl.shopType == 1) {
             if (shopData.tmpl.shopModel == 1) {
-                label.text = StormLocalization.Get(num[shopData.tmpl.shopModel]);
+                label.text = StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]);
             } else if (shopData.num > 0) {
-                label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
             } else {
                 label.text = StormLocalization.Get("SHOP_ITEM_REACH_LIMIT");
             }
         } else if (shopData.tmpl.shopType == 12 || shopData.tmpl.shopType == 13 || shopData.tmpl.shopType == 14) {
-            int num2 = ArenaDataCenter.arenaRank;
+            int arenaRank = ArenaDataCenter.arenaRank;
             // The rank must be at or above the entry's required ranking, where a smaller number is
             // better. The arena level must be at least the shopType, which is 12 to 14.
-            if (num2 <= shopData.tmpl.ranking && shopData.tmpl.shopType <= ArenaDataCenter.arenaLv) {
+            if (arenaRank <= shopData.tmpl.ranking && shopData.tmpl.shopType <= ArenaDataCenter.arenaLv) {
                 if (shopData.num > 0) {
-                    label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                    label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
                 } else {
                     label.text = StormLocalization.Get("SHOP_ITEM_REACH_LIMIT");
                 }
@@ -335,7 +335,7 @@ public class ShopUtil {
                 // A ranking of 0 means no rank requirement, so the limit text replaces the rank
                 // message.
                 if (shopData.tmpl.ranking == 0) {
-                    label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                    label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
                 }
             }
         } else if (shopData.tmpl.shopType == 2) {
@@ -351,7 +351,7 @@ public class ShopUtil {
             // level is used when no club info is loaded.
             if (clubLevel >= shopData.tmpl.ranking) {
                 if (shopData.num > 0) {
-                    label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                    label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
                 } else {
                     label.text = StormLocalization.Get("SHOP_ITEM_REACH_LIMIT");
                 }
@@ -360,7 +360,7 @@ public class ShopUtil {
             }
         } else if (shopData.tmpl.shopType == 10) {
             if (shopData.tmpl.shopModel == 1) {
-                label.text = StormLocalization.Get(num[shopData.tmpl.shopModel]);
+                label.text = StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]);
             } else if(shopData.tmpl.shopModel == 2){
                 label.text = string.Format(StormLocalization.Get("shop_item_buyed_forever_limit"), shopData.GetVipLimitNum());
             } else if (shopData.num > 0) {
@@ -369,15 +369,15 @@ public class ShopUtil {
                 if(shopData.tmpl.itemType == (int)EItemType.Hero || shopData.tmpl.itemType == (int)EItemType.herosoul){
                     if(shopData.tmpl.ranking != 0){
                         if(HeroDataCenter.IsHeroOwned_Reincarnation(shopData.tmpl.ranking)){
-                            label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                            label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
                         }else{
                             label.text = string.Format("{0}{1}[-]", MUtils.GetHeroQualityColor((int)HeroColorType.Wonder), StormLocalization.Get("SHOP_ITEM_OWNHERO_CAN_EXCHANGE")); 
                         }
                     }else{
-                        label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                        label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
                     }
                 }else{
-                    label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                    label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
                 }
             } else {
                 label.text = StormLocalization.Get("SHOP_ITEM_REFRESH_LIMIT");
@@ -391,11 +391,11 @@ public class ShopUtil {
             || shopData.tmpl.shopType == 17
             || shopData.tmpl.shopType == 18) {
             if (shopData.tmpl.shopModel == 1) {
-                label.text = StormLocalization.Get(num[shopData.tmpl.shopModel]);
+                label.text = StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]);
             } else if(shopData.tmpl.shopModel == 2){
                 label.text = string.Format(StormLocalization.Get("shop_item_buyed_forever_limit"), shopData.GetVipLimitNum());
             } else if (shopData.num > 0) {
-                label.text = string.Format(StormLocalization.Get(num[shopData.tmpl.shopModel]), shopData.num);
+                label.text = string.Format(StormLocalization.Get(limitKeys[shopData.tmpl.shopModel]), shopData.num);
             } else if (shopData.tmpl.shopModel == 3) {
                 label.text = StormLocalization.Get("SHOP_ITEM_REFRESH_LIMIT");
             } else if (shopData.tmpl.shopModel == 4) {

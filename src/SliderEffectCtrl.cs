@@ -20,32 +20,32 @@ public class SliderEffectCtrl : MonoBehaviour
 	{
 		if (this.isChanging)
 		{
-			float num = this.curValue - this.curShowValue;
+			float diff = this.curValue - this.curShowValue;
 			// The shown value moves toward the target at 40 points per second of unscaled time, so
 			// it keeps animating while the game is paused or slowed.
-			float num2 = 40f * Time.unscaledDeltaTime;
-			if (num > 0f)
+			float step = 40f * Time.unscaledDeltaTime;
+			if (diff > 0f)
 			{
 				// Snaps to the target when the next step would overshoot, which also ends the
 				// animation.
-				if (num2 > num)
+				if (step > diff)
 				{
 					this.SetCurShow(this.curValue);
 					this.isChanging = false;
 				}
 				else
 				{
-					this.SetCurShow(this.curShowValue + num2);
+					this.SetCurShow(this.curShowValue + step);
 				}
 			}
-			else if (num2 >= -num)
+			else if (step >= -diff)
 			{
 				this.SetCurShow(this.curValue);
 				this.isChanging = false;
 			}
 			else
 			{
-				this.SetCurShow(this.curShowValue - num2);
+				this.SetCurShow(this.curShowValue - step);
 			}
 		}
 	}
@@ -95,16 +95,16 @@ public class SliderEffectCtrl : MonoBehaviour
 			{
 				this.uiThumb.gameObject.SetActive(true);
 			}
-			int num = this.unitWidthOfForeground * this.maxShowValue / 10;
+			int thumbOffset = this.unitWidthOfForeground * this.maxShowValue / 10;
 			// The thumb moves away from its start position, to the right if it starts right of the
 			// origin and otherwise to the left.
 			if (this.startPosOfThumb.x > 0f)
 			{
-				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x + num, this.startPosOfThumb.y, this.startPosOfThumb.z);
+				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x + thumbOffset, this.startPosOfThumb.y, this.startPosOfThumb.z);
 			}
 			else
 			{
-				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x - num, this.startPosOfThumb.y, this.startPosOfThumb.z);
+				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x - thumbOffset, this.startPosOfThumb.y, this.startPosOfThumb.z);
 			}
 		}
 		this.curValue = curMp;
