@@ -373,10 +373,10 @@ public class LevelManagerBattle : LevelManagerBase
 
         foreach (TowerCtrl ctrl in towerCtrlList)
         {
-            HeroAI obj = null;
+            HeroAI oldHero = null;
             if (ctrl.myHero != null)
             {
-                obj = ctrl.myHero;
+                oldHero = ctrl.myHero;
                 ClearHero(ctrl);
             }
             ctrl.InitTower();
@@ -738,9 +738,9 @@ public class LevelManagerBattle : LevelManagerBase
 	{
 		for(int i = 0; i < heroList.Count;i++)
 		{
-			HeroAI obj = heroList[i] as HeroAI;
-			if(obj!= null)
-				obj.StartBorn();
+			HeroAI hero = heroList[i] as HeroAI;
+			if(hero!= null)
+				hero.StartBorn();
 		}
 	}
 	
@@ -828,10 +828,10 @@ public class LevelManagerBattle : LevelManagerBase
 
 		for(int i = 0; i < monsterList.Count;i++)
 		{
-			MonsterAI obj = monsterList[i] as MonsterAI;
-            if (obj != null && obj.gameObject.activeInHierarchy)
+			MonsterAI monster = monsterList[i] as MonsterAI;
+            if (monster != null && monster.gameObject.activeInHierarchy)
             {
-                obj.StartBattle();
+                monster.StartBattle();
             }
 		}
 
@@ -2402,17 +2402,17 @@ public class LevelManagerBattle : LevelManagerBase
     /// </summary>
     private void ReportStartFight()
     {
-        int num = 0;
-        List<int> list = new List<int>();
+        int heroCount = 0;
+        List<int> towerIds = new List<int>();
         foreach (TowerCtrl ctrl in towerCtrlList)
         {
             if (ctrl != null && ctrl.myHero != null)
             {
-                ++num;
-                list.Add(ctrl.towerID);
+                ++heroCount;
+                towerIds.Add(ctrl.towerID);
             }
         }
 
-        WarCGMessage.CG_Start_Fight(waveData.waveID, num, list);
+        WarCGMessage.CG_Start_Fight(waveData.waveID, heroCount, towerIds);
     }
 }

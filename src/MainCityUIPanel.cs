@@ -690,8 +690,8 @@ public class MainCityUIPanel : UIPanelCtrlBase
 	{
 		// This panel opens only while the LIMIT_RECRUIT activity is open. Otherwise the player
 		// sees a closed tip.
-		bool flag = OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT);
-		if (!flag)
+		bool isOpen = OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT);
+		if (!isOpen)
 		{
 			UIPopTipsManager.PopText(StormLocalization.Get("limit_recruit_close"), true, "ffffff");
 			return;
@@ -701,8 +701,8 @@ public class MainCityUIPanel : UIPanelCtrlBase
 
 	public void OnNewLimitRecruitBtnClick()
 	{
-		bool flag = OperationActivityDataCenter.IsActivityOpen(ActivityType.NEWLIMIT_RECRUIT);
-		if (!flag)
+		bool isOpen = OperationActivityDataCenter.IsActivityOpen(ActivityType.NEWLIMIT_RECRUIT);
+		if (!isOpen)
 		{
 			UIPopTipsManager.PopText(StormLocalization.Get("limit_recruit_close"), true, "ffffff");
 			return;
@@ -788,11 +788,11 @@ public class MainCityUIPanel : UIPanelCtrlBase
 
 	public void OnExchangeBtnClicked()
 	{
-		bool flag = false;
+		bool isOpen = false;
 		float instanceMaterialExchangeRemianTime = ActivitydataCenter.instanceMaterialExchangeRemianTime;
 		// A remaining time of 0 or less counts as over.
-		flag = (instanceMaterialExchangeRemianTime > 0f);
-		if (flag)
+		isOpen = (instanceMaterialExchangeRemianTime > 0f);
+		if (isOpen)
 		{
 			UIPanelManagerLocal.instance.OpenPanel("City/OperationActivityInstanceMaterialExchangePanel", new object[0]);
 		}

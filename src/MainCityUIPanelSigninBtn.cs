@@ -38,13 +38,13 @@ public class MainCityUIPanelSigninBtn : MonoBehaviour
 	{
 		// The argument 1 passed to GetSignInDays is kept as it stands. The thirty-day icon is
 		// always hidden.
-		bool flag = SignInLogic.IsSevenDaySignIn();
+		bool isSevenDaySignIn = SignInLogic.IsSevenDaySignIn();
 		int signInDays = SignInLogic.GetSignInDays(1);
 		this.thirtyDaysIcon.SetActive(false);
 		// The two seven-day icons are exclusive: days below 2 use the first and 2 or more use the
 		// second. When this is not a seven-day sign-in, both are hidden.
-		this.sevenDayBefore2Icon.SetActive(flag && signInDays < 2);
-		this.sevenDayAfter2Icon.SetActive(flag && signInDays >= 2);
+		this.sevenDayBefore2Icon.SetActive(isSevenDaySignIn && signInDays < 2);
+		this.sevenDayAfter2Icon.SetActive(isSevenDaySignIn && signInDays >= 2);
 		// The countdown shows for a day count of 6 or less, for example 6 shows it and 7 hides it.
 		this.countdownLabel.gameObject.SetActive(signInDays <= 6);
 	}

@@ -47,14 +47,14 @@ public class PVPResultPanel : UIPanelCtrlBase {
     isCardOpened = false;
     // The first open argument, when present, must be a bool; true means read the stored battle
     // result, anything else leaves the panel as it was.
-    bool b = (obj != null && obj.Length > 0) ? (bool)obj[0] : false;
-    if (b == true) {
-      var a = PvpDataCenter.pvpBattleResult;
-      if (a == null) {
+    bool readStoredResult = (obj != null && obj.Length > 0) ? (bool)obj[0] : false;
+    if (readStoredResult == true) {
+      var battleResult = PvpDataCenter.pvpBattleResult;
+      if (battleResult == null) {
         Debug.LogError("There is no battle resutl");
         return;
       }
-      this.SetData(a);
+      this.SetData(battleResult);
     }
   }
 

@@ -7,14 +7,14 @@ public class PvpBuffDetailsCtrl : MonoBehaviour
 
     public bool SetBuffInfo(int buffId)
     {
-        bool flag = false;
+        bool hasIcon = false;
         SkillBuffTemplateVO skillbuffTemplateVO = SkillBuffTemplateVODataCenter.GetTemplateVO(buffId);
         if (skillbuffTemplateVO != null && skillbuffTemplateVO.iconId > 0)
         {
-            flag = true;
+            hasIcon = true;
             buffIcon.SetImage(skillbuffTemplateVO.iconId);
             buffDetails.text = StormLocalization.Get(skillbuffTemplateVO.nameId);
         }
-        return flag;
+        return hasIcon;
     }
 }
