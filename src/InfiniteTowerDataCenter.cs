@@ -303,8 +303,8 @@ public class InfiniteTowerDataCenter
 		}
         // Selects the cost row for the next reset. With endlessCount 3 and resetcount 3, this
         // gives row 1; when resetcount is 1, it gives row 3.
-        int num = RoleDataCenter.GetVipPrivilegeTemplateVo().endlessCount - climbInfo.resetcount + 1;
-		RestartCostTemplateVO vo = RestartCostTemplateVODataCenter.GetTemplateVO(num);
+        int costRow = RoleDataCenter.GetVipPrivilegeTemplateVo().endlessCount - climbInfo.resetcount + 1;
+		RestartCostTemplateVO vo = RestartCostTemplateVODataCenter.GetTemplateVO(costRow);
 		if (vo == null)
 		{
 			return;

@@ -130,12 +130,12 @@ public class MailDataCenter
 
     public static void SetMailRedPoint()
     {
-        int num = 0;
+        int unreadCount = 0;
         foreach (MailData m in mailList)
         {
             if (m.email.status == NON_READ)
             {
-                num++;
+                unreadCount++;
             }
         }
     }

@@ -167,20 +167,20 @@ public class MoneyTreeDataCenter
     //随机获取钻石数目
     public static int GetCurDropDiamondNum()
     {
-        int num = 0;
+        int diamond = 0;
         if (moneyTreeDataList.Count > 0)
         {
             // Picks a random remaining value and uses up one drop of it. A value leaves the pool
             // when its count reaches 0. An empty pool returns 0.
             int random = UnityEngine.Random.Range(0, moneyTreeDataList.Count);
-            num = moneyTreeDataList[random].moneyTreeDiamond;
+            diamond = moneyTreeDataList[random].moneyTreeDiamond;
             moneyTreeDataList[random].moneyTreeNum--;
             if (moneyTreeDataList[random].moneyTreeNum < 1)
             {
                 moneyTreeDataList.RemoveAt(random);
             }
         }
-        return num;
+        return diamond;
     }
 
     //达到结束条件获取领取的金币数（已算上奖励比例）

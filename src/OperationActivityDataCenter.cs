@@ -975,14 +975,14 @@ public static class OperationActivityDataCenter
             return 0;
         }
 
-        int num = int.Parse(str[1]) - int.Parse(str[0]);
+        int remaining = int.Parse(str[1]) - int.Parse(str[0]);
 
         // The result is clamped to 0 when the used count is greater than the limit.
-        if (num < 0)
+        if (remaining < 0)
         {
-            num = 0;
+            remaining = 0;
         }
-        return num;
+        return remaining;
     }
 
 

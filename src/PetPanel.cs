@@ -171,12 +171,12 @@ public class PetPanel : UIPanelCtrlBase
 		PetTemplateVO petTempVO = PetDataCenter.GetPetTempVO(PetDataCenter.curPetID, PetDataCenter.curUnrealID);
 		// Time left until blessing is cleared: last time + cleaningTime - server now. It only
 		// shows while positive and the pet can still be upgraded.
-		long num = PetDataCenter.lastTime + petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
-		if (num > 0L && petTempVO.upgradeType != 0)
+		long timeLeft = PetDataCenter.lastTime + petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
+		if (timeLeft > 0L && petTempVO.upgradeType != 0)
 		{
 			this.emptyWishTimer.gameObject.SetActive(true);
 			this.emptyWishTimer.enabled = true;
-			this.emptyWishTimer.StartCountDown(num, base.gameObject, "endTimer", UICountDownTimer.TimerType.SystemTime, 0L, null);
+			this.emptyWishTimer.StartCountDown(timeLeft, base.gameObject, "endTimer", UICountDownTimer.TimerType.SystemTime, 0L, null);
 			this.emptyWishTimer.SetShowTimeFunc(new UICountDownTimer.ShowTimeFunc(this.SetCountDownTimer));
 		}
 		else

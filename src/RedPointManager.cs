@@ -796,12 +796,12 @@ public class RedPointManager
                 continue;
             // Replays left per wave are clamped at 0, so an overused wave does not cancel out
             // replays left on other waves.
-            int num = normalVo.rePlayTimes - waveInfo.num;
-            if (num < 0)
+            int remainingTimes = normalVo.rePlayTimes - waveInfo.num;
+            if (remainingTimes < 0)
             {
-                num = 0;
+                remainingTimes = 0;
             }
-            canChallegeNum += num;
+            canChallegeNum += remainingTimes;
         }
         if (canChallegeNum <= 0)
         {
@@ -842,13 +842,13 @@ public class RedPointManager
             if (normalVo == null)
                 continue;
             // Negative replay counts are clamped to 0 before they are summed.
-            int num = normalVo.rePlayTimes - waveInfo.num;
+            int remainingTimes = normalVo.rePlayTimes - waveInfo.num;
 
-            if (num < 0)
+            if (remainingTimes < 0)
             {
-                num = 0;
+                remainingTimes = 0;
             }
-            canChallegeNum += num;
+            canChallegeNum += remainingTimes;
         }
         if (canChallegeNum <= 0)
         {

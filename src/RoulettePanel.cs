@@ -28,10 +28,10 @@ public class RouletteLogic
         {
             return -1;
         }
-        int num = 0;
+        int index = 0;
         foreach (var v in roulettleDatas)
         {
-            bool isB = false;
+            bool isMatch = false;
             //允许误差2
             if (v.rewardKind == 2 && item.rewardKind == 2)
             {
@@ -41,20 +41,20 @@ public class RouletteLogic
                 int vNum = total * v.rewardCount / 10000;
                 if (vNum + 2 >= item.rewardCount && vNum - 2 <= item.rewardCount)
                 {
-                    isB = true;
+                    isMatch = true;
                 }
             }
             else
             {
-                isB = item.rewardId == v.rewardId && item.rewardCount == v.rewardCount && item.rewardKind == v.rewardKind;
+                isMatch = item.rewardId == v.rewardId && item.rewardCount == v.rewardCount && item.rewardKind == v.rewardKind;
             }
-            if (isB)
+            if (isMatch)
             {
                 break;
             }
-            num++;
+            index++;
         }
-        return num;
+        return index;
     }
 
     /// <summary>

@@ -53,7 +53,7 @@ public class SliderEffectCtrl : MonoBehaviour
 	public void SetCurShow(float value)
 	{
 		this.curShowValue = value;
-		int num = 0;
+		int bgWidth = 0;
 		// Above 60 the bar switches to the second-stage sprites and draws only the part over 60;
 		// for example 85 draws 25 points, which is 2.5 cells.
 		if (value > 60f)
@@ -61,7 +61,7 @@ public class SliderEffectCtrl : MonoBehaviour
 			value -= 60f;
 			this.uiForeground.spriteName = "nuqi_2";
 			this.uiForegroundBg.spriteName = "nuqi";
-			num = this.unitWidthOfForeground * 60 / 10;
+			bgWidth = this.unitWidthOfForeground * 60 / 10;
 		}
 		else
 		{
@@ -69,10 +69,10 @@ public class SliderEffectCtrl : MonoBehaviour
 			this.uiForegroundBg.spriteName = "nuqi_01";
 			// In the first stage the background shows the size of the current maximum, not the
 			// full bar.
-			num = this.unitWidthOfForeground * this.maxShowValue / 10;
+			bgWidth = this.unitWidthOfForeground * this.maxShowValue / 10;
 		}
 		this.uiForeground.SetDimensions((int)(this.unitWidthOfForeground * value / 10f), this.unitHeightOfForeground);
-		this.uiForegroundBg.SetDimensions(num, this.unitHeightOfForeground);
+		this.uiForegroundBg.SetDimensions(bgWidth, this.unitHeightOfForeground);
 	}
 
 	public void SetValue(int curMp, int maxMp, bool now = false)
