@@ -248,7 +248,7 @@ public class MaterialOriginListItem : MonoBehaviour
 	public void OnGoToBtnClicked(){
 		if (panelName == "City/ArenaPanel" || panelName == "City/ArenaShop")
 		{
-			if (RoleDataCenter.IsFunctionOpenedAndShowTips(12,false))
+			if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Arena,false))
 			{
 				if (panelName == "City/ArenaPanel")
 				{
@@ -267,7 +267,7 @@ public class MaterialOriginListItem : MonoBehaviour
 
 		if ( panelName == "City/InfiniteTowerPanel")
 		{
-			if (RoleDataCenter.IsFunctionOpenedAndShowTips(29, false))
+			if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.InfiniteTower, false))
 			{
 				Main.StartTowerScene();
 			}
@@ -418,7 +418,7 @@ public class MaterialOriginListItem : MonoBehaviour
 			{
 				// When not inside the club scene, the panel is queued to open after the scene
 				// change, and the club id request starts the switch.
-				if (RoleDataCenter.IsFunctionOpenedAndShowTips(47,false))
+				if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Club,false))
 				{
 					if (pageId > -1)
 					{

@@ -557,9 +557,9 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 
 	public void onEnhanceClick()
 	{
-		// Function 14 gates strengthening. The panel closes afterward even when no bag data was
+		// The OrnamentBag function gates strengthening. The panel closes afterward even when no bag data was
 		// opened.
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(14, false))
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.OrnamentBag, false))
 		{
 			return;
 		}
@@ -576,12 +576,12 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 
 	public void onRefineClick()
 	{
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(14, false))
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.OrnamentBag, false))
 		{
 			return;
 		}
-		// Refining needs both function 14 and function 103 to be open.
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(103, false))
+		// Refining needs both the OrnamentBag and the OrnamentRefine function to be open.
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.OrnamentRefine, false))
 		{
 			return;
 		}

@@ -244,7 +244,7 @@ public class OrnamentDetailedItemCtrl : UISuperGridItemCtrl
         if(ornamentData != null)
         {
             //精炼功能关卡限制
-            if (!RoleDataCenter.IsFunctionOpenedAndShowTips(103, false))
+            if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.OrnamentRefine, false))
             {
                 return;
             }
