@@ -295,8 +295,7 @@ public class InputManager : MonoBehaviour
             // ground click position rather than playSkillPos.
             if (PathfindingCenter.IsPointInRoadArea(clickedGroundPos) || !skillAI.skill1.IsSummon())
             {
-                bool isSuccess = skillAI.PlayHeroSkill(playSkillPos);
-                return isSuccess;
+                return skillAI.PlayHeroSkill(playSkillPos);
             }
             else
             {
@@ -331,8 +330,7 @@ public class InputManager : MonoBehaviour
             // A direction cast has no ground point, so summon skills are always refused here.
             if (!skillAI.skill1.IsSummon())
             {
-                bool isSuccess = skillAI.PlayHeroSkillDir(dir);
-                return isSuccess;
+                return skillAI.PlayHeroSkillDir(dir);
             }
             else
             {

@@ -30,8 +30,7 @@ public class LimitGodHeroDataCenter
 
         // The remaining time is endTime minus the server time, in the same unit as both. It goes
         // negative after the event ends.
-        long countDownTime =limitGodHeroMsg.endTime- SystemDataCenter.GetServerTime();
-        return countDownTime;
+        return limitGodHeroMsg.endTime- SystemDataCenter.GetServerTime();
     }
 
     /// <summary>
