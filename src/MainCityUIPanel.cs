@@ -330,7 +330,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 		}
 		// The bar is curExp over the level's exp, for example 300 / 1200 = 0.25. A template exp of
 		// 0 gives a float infinity or NaN, not an exception.
-		this.sliderExp.value = (float)roleInfoBean.curExp / (float)playerExpTemplateVO.exp;
+		this.sliderExp.value = roleInfoBean.curExp / (float)playerExpTemplateVO.exp;
 		this.labelPower.text = RoleDataCenter.roleInfoData.roleInfoBean.fightpower.ToString();
 	}
 
@@ -359,7 +359,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 			this.petLastTime.gameObject.SetActive(PetDataCenter.openWishValue > 0);
 			// The time left is last time plus cleaning time minus server time, for example 1000 +
 			// 600 - 1300 = 300. A past end time gives a negative duration.
-			long duration = PetDataCenter.lastTime + (long)petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
+			long duration = PetDataCenter.lastTime + petTempVO.cleaningTime - SystemDataCenter.GetServerTime();
 			// When the countdown ends, the timer sends the message "OnRequestPetData" to this
 			// GameObject by name, so renaming that private method breaks the callback.
 			this.petCountDown.StartCountDown(duration, base.gameObject, "OnRequestPetData", UICountDownTimer.TimerType.SystemTime, 0L, null);
@@ -430,7 +430,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 		if (this.labelStrength != null)
 		{
 			int physical = RoleDataCenter.strengthEnergyInfo.physical;
-			this.sliderStrenght.value = (float)physical / (float)playerExpTemplateVO.physical;
+			this.sliderStrenght.value = physical / (float)playerExpTemplateVO.physical;
 			// A value above the level's cap is drawn in red. The slider is not clamped, so it
 			// receives a ratio above 1.
 			if (physical > playerExpTemplateVO.physical)
@@ -455,7 +455,7 @@ public class MainCityUIPanel : UIPanelCtrlBase
 		if (this.labelEnergy != null)
 		{
 			int energy = RoleDataCenter.strengthEnergyInfo.energy;
-			this.sliderEnergy.value = (float)energy / (float)playerExpTemplateVO.energy;
+			this.sliderEnergy.value = energy / (float)playerExpTemplateVO.energy;
 			if (energy > playerExpTemplateVO.energy)
 			{
 				this.labelEnergy.text = string.Format("[{0}]{1}[-] / {2}", new object[]
@@ -690,8 +690,8 @@ public class MainCityUIPanel : UIPanelCtrlBase
 	{
 		// This panel opens only while the LIMIT_RECRUIT activity is open. Otherwise the player
 		// sees a closed tip.
-		bool flag = OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT);
-		if (!flag)
+		bool isOpen = OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT);
+		if (!isOpen)
 		{
 			UIPopTipsManager.PopText(StormLocalization.Get("limit_recruit_close"), true, "ffffff");
 			return;
@@ -701,8 +701,8 @@ public class MainCityUIPanel : UIPanelCtrlBase
 
 	public void OnNewLimitRecruitBtnClick()
 	{
-		bool flag = OperationActivityDataCenter.IsActivityOpen(ActivityType.NEWLIMIT_RECRUIT);
-		if (!flag)
+		bool isOpen = OperationActivityDataCenter.IsActivityOpen(ActivityType.NEWLIMIT_RECRUIT);
+		if (!isOpen)
 		{
 			UIPopTipsManager.PopText(StormLocalization.Get("limit_recruit_close"), true, "ffffff");
 			return;
@@ -788,11 +788,11 @@ public class MainCityUIPanel : UIPanelCtrlBase
 
 	public void OnExchangeBtnClicked()
 	{
-		bool flag = false;
+		bool isOpen = false;
 		float instanceMaterialExchangeRemianTime = ActivitydataCenter.instanceMaterialExchangeRemianTime;
 		// A remaining time of 0 or less counts as over.
-		flag = (instanceMaterialExchangeRemianTime > 0f);
-		if (flag)
+		isOpen = (instanceMaterialExchangeRemianTime > 0f);
+		if (isOpen)
 		{
 			UIPanelManagerLocal.instance.OpenPanel("City/OperationActivityInstanceMaterialExchangePanel", new object[0]);
 		}

@@ -20,32 +20,32 @@ public class SliderEffectCtrl : MonoBehaviour
 	{
 		if (this.isChanging)
 		{
-			float num = this.curValue - this.curShowValue;
+			float diff = this.curValue - this.curShowValue;
 			// The shown value moves toward the target at 40 points per second of unscaled time, so
 			// it keeps animating while the game is paused or slowed.
-			float num2 = 40f * Time.unscaledDeltaTime;
-			if (num > 0f)
+			float step = 40f * Time.unscaledDeltaTime;
+			if (diff > 0f)
 			{
 				// Snaps to the target when the next step would overshoot, which also ends the
 				// animation.
-				if (num2 > num)
+				if (step > diff)
 				{
 					this.SetCurShow(this.curValue);
 					this.isChanging = false;
 				}
 				else
 				{
-					this.SetCurShow(this.curShowValue + num2);
+					this.SetCurShow(this.curShowValue + step);
 				}
 			}
-			else if (num2 >= -num)
+			else if (step >= -diff)
 			{
 				this.SetCurShow(this.curValue);
 				this.isChanging = false;
 			}
 			else
 			{
-				this.SetCurShow(this.curShowValue - num2);
+				this.SetCurShow(this.curShowValue - step);
 			}
 		}
 	}
@@ -53,7 +53,7 @@ public class SliderEffectCtrl : MonoBehaviour
 	public void SetCurShow(float value)
 	{
 		this.curShowValue = value;
-		int num = 0;
+		int bgWidth = 0;
 		// Above 60 the bar switches to the second-stage sprites and draws only the part over 60;
 		// for example 85 draws 25 points, which is 2.5 cells.
 		if (value > 60f)
@@ -61,7 +61,7 @@ public class SliderEffectCtrl : MonoBehaviour
 			value -= 60f;
 			this.uiForeground.spriteName = "nuqi_2";
 			this.uiForegroundBg.spriteName = "nuqi";
-			num = this.unitWidthOfForeground * 60 / 10;
+			bgWidth = this.unitWidthOfForeground * 60 / 10;
 		}
 		else
 		{
@@ -69,10 +69,10 @@ public class SliderEffectCtrl : MonoBehaviour
 			this.uiForegroundBg.spriteName = "nuqi_01";
 			// In the first stage the background shows the size of the current maximum, not the
 			// full bar.
-			num = this.unitWidthOfForeground * this.maxShowValue / 10;
+			bgWidth = this.unitWidthOfForeground * this.maxShowValue / 10;
 		}
-		this.uiForeground.SetDimensions((int)((float)this.unitWidthOfForeground * value / 10f), this.unitHeightOfForeground);
-		this.uiForegroundBg.SetDimensions(num, this.unitHeightOfForeground);
+		this.uiForeground.SetDimensions((int)(this.unitWidthOfForeground * value / 10f), this.unitHeightOfForeground);
+		this.uiForegroundBg.SetDimensions(bgWidth, this.unitHeightOfForeground);
 	}
 
 	public void SetValue(int curMp, int maxMp, bool now = false)
@@ -95,23 +95,23 @@ public class SliderEffectCtrl : MonoBehaviour
 			{
 				this.uiThumb.gameObject.SetActive(true);
 			}
-			int num = this.unitWidthOfForeground * this.maxShowValue / 10;
+			int thumbOffset = this.unitWidthOfForeground * this.maxShowValue / 10;
 			// The thumb moves away from its start position, to the right if it starts right of the
 			// origin and otherwise to the left.
 			if (this.startPosOfThumb.x > 0f)
 			{
-				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x + (float)num, this.startPosOfThumb.y, this.startPosOfThumb.z);
+				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x + thumbOffset, this.startPosOfThumb.y, this.startPosOfThumb.z);
 			}
 			else
 			{
-				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x - (float)num, this.startPosOfThumb.y, this.startPosOfThumb.z);
+				this.uiThumb.transform.localPosition = new Vector3(this.startPosOfThumb.x - thumbOffset, this.startPosOfThumb.y, this.startPosOfThumb.z);
 			}
 		}
-		this.curValue = (float)curMp;
+		this.curValue = curMp;
 		// With now set, the bar jumps to the value; otherwise Update animates toward it.
 		if (now)
 		{
-			this.SetCurShow((float)curMp);
+			this.SetCurShow(curMp);
 			this.isChanging = false;
 		}
 		else
