@@ -49,13 +49,13 @@ public class GC_Resident_Info_Msg
 		writer.writeInt(functionIdList_size);
 		for(int i2 = 0; i2 < functionIdList_size; i2++)
 		{
-			writer.writeInt((int)this.functionIdList[i2]);
+			writer.writeInt(this.functionIdList[i2]);
 		}
 		int endTime_size = this.endTime.Count;
 		writer.writeInt(endTime_size);
 		for(int i2 = 0; i2 < endTime_size; i2++)
 		{
-			writer.writeLong((long)this.endTime[i2]);
+			writer.writeLong(this.endTime[i2]);
 		}
 		// Same guard as the reader's counterpart: an inconsistent optional block is written as
 		// length 0.

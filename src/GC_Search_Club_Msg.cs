@@ -27,7 +27,7 @@ public class GC_Search_Club_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -41,7 +41,7 @@ public class GC_Search_Club_Msg
 		{
 			this.clubList[i].Write(writer);
 		}
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

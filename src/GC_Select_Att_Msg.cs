@@ -18,7 +18,7 @@ public class GC_Select_Att_Msg
 		// check it before use.
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -26,7 +26,7 @@ public class GC_Select_Att_Msg
 		writer.writeInt(this.feedback);
 		// Writes a zero length unless the size and array agree, so a stale or mismatched
 		// optionalData is dropped rather than framing the stream wrongly.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -17,7 +17,7 @@ public class GC_Select_Buff_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -26,7 +26,7 @@ public class GC_Select_Buff_Msg
 		writer.writeInt(this.buffId);
 		// The length is written only when optionalData holds exactly optionalSize bytes; otherwise
 		// the block goes out empty.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -21,7 +21,7 @@ public class GC_Select_Hero_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -31,7 +31,7 @@ public class GC_Select_Hero_Msg
 		writer.writeLong(this.heroKey);
 		// With optionalSize 3 and a 3-byte array, writes length 3 then the bytes; any other length
 		// writes just 0.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

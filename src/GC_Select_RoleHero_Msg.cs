@@ -21,7 +21,7 @@ public class GC_Select_RoleHero_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -30,7 +30,7 @@ public class GC_Select_RoleHero_Msg
 		writer.writeLong(this.roleKey);
 		// Write needs showHeroDetailed non-null; setting it to null would throw here.
 		this.showHeroDetailed.Write(writer);
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

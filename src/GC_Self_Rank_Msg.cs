@@ -23,7 +23,7 @@ public class GC_Self_Rank_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -34,7 +34,7 @@ public class GC_Self_Rank_Msg
 		writer.writeLong(this.rankValue);
 		// A mismatch between optionalSize and the array length sends an empty block instead of
 		// failing.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -17,7 +17,7 @@ public class GC_SendClubGift_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -26,7 +26,7 @@ public class GC_SendClubGift_Msg
 		writer.writeInt(this.sendTimes);
 		// Sends the length only when it matches the array, since the reader trusts the length to
 		// frame the bytes.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -16,13 +16,13 @@ public class GC_Send_WorldOut_Msg
 		if (this.optionalSize > 0)
 		{
 			// readBytes takes exactly optionalSize bytes; a shorter stream fails here.
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
 	{
 		writer.writeInt(this.feedback);
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -15,7 +15,7 @@ public class GC_Set_Ban_On_Match_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -23,7 +23,7 @@ public class GC_Set_Ban_On_Match_Msg
 		writer.writeInt(this.feedback);
 		// A null optionalData with a nonzero optionalSize writes length 0, so no null bytes are
 		// written.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

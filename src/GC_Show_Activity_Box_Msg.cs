@@ -17,7 +17,7 @@ public class GC_Show_Activity_Box_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -25,7 +25,7 @@ public class GC_Show_Activity_Box_Msg
 		writer.writeInt(this.feedback);
 		writer.writeInt(this.box_state);
 		// Mismatched optional data is silently dropped as an empty block.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -25,7 +25,7 @@ public class GC_Show_Artifact_List_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -38,7 +38,7 @@ public class GC_Show_Artifact_List_Msg
 			this.showArtifactList[i].Write(writer);
 		}
 		// An empty block is written when optionalData does not match optionalSize.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -28,7 +28,7 @@ public class GC_Show_BlackMarketeer_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -42,7 +42,7 @@ public class GC_Show_BlackMarketeer_Msg
 		writer.writeByte(this.blackMarketeerResident);
 		writer.writeLong(this.blackMarketeercdTime);
 		// A zero or mismatched optionalSize sends an empty block.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

@@ -20,7 +20,7 @@ public class GC_Show_Browse_Artifact_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -30,7 +30,7 @@ public class GC_Show_Browse_Artifact_Msg
 		// was set to null.
 		this.formArtifact.Write(writer);
 		this.toArtifact.Write(writer);
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

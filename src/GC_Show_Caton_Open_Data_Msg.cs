@@ -20,7 +20,7 @@ public class GC_Show_Caton_Open_Data_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -29,7 +29,7 @@ public class GC_Show_Caton_Open_Data_Msg
 		writer.writeInt(this.recharge);
 		writer.writeInt(this.cost);
 		// The length goes out as 0 unless optionalData holds exactly optionalSize bytes.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}

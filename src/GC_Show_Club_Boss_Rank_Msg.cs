@@ -33,7 +33,7 @@ public class GC_Show_Club_Boss_Rank_Msg
 		this.optionalSize = reader.readShort();
 		if (this.optionalSize > 0)
 		{
-			this.optionalData = reader.readBytes((int)this.optionalSize);
+			this.optionalData = reader.readBytes(optionalSize);
 		}
 	}
 	public void Write(MsgWriter writer)
@@ -50,7 +50,7 @@ public class GC_Show_Club_Boss_Rank_Msg
 			this.clubBossRankList[i].Write(writer);
 		}
 		// The optional block is emptied when its size and data disagree.
-		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != (int)this.optionalSize)
+		if (this.optionalSize == 0 || this.optionalData == null || this.optionalData.Length != optionalSize)
 		{
 			writer.writeShort(0);
 		}
