@@ -479,7 +479,7 @@ public class FbLevelNormalItem : MonoBehaviour {
 		// The time is in milliseconds and is rounded up to whole seconds, so 1500 ms reads "2" and
 		// 0 ms reads "1". The fill is the elapsed fraction of waveCD.
 		label.text = (time / 1000 + 1).ToString();
-		scanProgress.fillAmount = 1 - (float)time / (float)vo.waveCD;
+		scanProgress.fillAmount = 1 - time / (float)vo.waveCD;
 	}
 
 	private void ScanOver()

@@ -506,7 +506,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         {
             tmpData = new RewardData();
             tmpData.rewardKind = (int)EItemType.Silver;
-            tmpData.rewardCount = (int)battleNormalSet.money;
+            tmpData.rewardCount = battleNormalSet.money;
             tmpList.Add(tmpData);
         }
         // Exp and forging stone scale with player level, e.g. lv 40 with powerCast 6 gives 240
@@ -516,14 +516,14 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         {
             tmpData = new RewardData();
             tmpData.rewardKind = (int)EItemType.HeroExp;
-            tmpData.rewardCount = (int)(RoleDataCenter.roleInfoData.roleInfoBean.lv * battleNormalSet.powerCast);
+            tmpData.rewardCount = RoleDataCenter.roleInfoData.roleInfoBean.lv * battleNormalSet.powerCast;
             tmpList.Add(tmpData);
         }
         if (battleNormalSet.material != 0)
         {
             tmpData = new RewardData();
             tmpData.rewardKind = (int)EItemType.Mineral;
-            tmpData.rewardCount = (int)(battleNormalSet.material * RoleDataCenter.roleInfoData.roleInfoBean.lv);
+            tmpData.rewardCount = battleNormalSet.material * RoleDataCenter.roleInfoData.roleInfoBean.lv;
             tmpList.Add(tmpData);
         }
         for (int i = 0; i < tmpList.Count && i < awardCtrlArray.Length; i++)
@@ -638,11 +638,11 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         if (!RoleDataCenter.IsFunctionOpened(16))
         {
             NewFunctionTemplateVO functionTips = NewFunctionTemplateVODataCenter.GetTemplateVO(16, true);
-            MUtils.ShowNotice(StormLocalization.Get(functionTips.clickTips), (System.Action)null, (System.Action)null);
+            MUtils.ShowNotice(StormLocalization.Get(functionTips.clickTips), null, null);
             return;
         }
         // The VIP row is looked up at vipLv + 1. Its vip5Sao flag of 1 unlocks the 5x sweep.
-        VipPrivilegeTemplateVO vipPrivilege = VipPrivilegeTemplateVODataCenter.GetTemplateVO((int)RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1, false);
+        VipPrivilegeTemplateVO vipPrivilege = VipPrivilegeTemplateVODataCenter.GetTemplateVO(RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1, false);
         if (vipPrivilege != null && vipPrivilege.vip5Sao == 1)
         {
             if (curWaveTmpl != null && waveStateData != null && EnumCollection.IsNormal(curWaveTmpl))

@@ -93,10 +93,10 @@ public class FunctionBtnCtrl : MonoBehaviour
                 break;
             case EmFunctionID.DiamondClone:
             case EmFunctionID.Betting:
-                ret = !BettingLogic.IsAcivityEnd(this.functionID) && RoleDataCenter.IsFunctionOpened((int)this.functionID);
+                ret = !BettingLogic.IsAcivityEnd(this.functionID) && RoleDataCenter.IsFunctionOpened(this.functionID);
                 break;
             case EmFunctionID.LimitRecuritHero:
-                ret = OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT) && RoleDataCenter.IsFunctionOpened((int)this.functionID);
+                ret = OperationActivityDataCenter.IsActivityOpen(ActivityType.LIMIT_RECRUIT) && RoleDataCenter.IsFunctionOpened(this.functionID);
                 break;
             case EmFunctionID.LvRedPacket:
                 ret = OperationActivityDataCenter.isOpenLvRedPacket &&

@@ -2511,7 +2511,7 @@ public static class HeroDataCenter
             (long)staticData.realAvoid * consantTemplate.undamcorrect +
             (long)staticData.block * consantTemplate.blockcorrect +
             (long)staticData.storm * consantTemplate.stormcorrect;
-        double d_power = (double)sum / (double)consantTemplate.fightpowercorrect;
+        double d_power = sum / (double)consantTemplate.fightpowercorrect;
         return (long)d_power;
     }
 

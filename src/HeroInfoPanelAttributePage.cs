@@ -251,7 +251,7 @@ public class HeroInfoPanelAttributePage : MonoBehaviour
             advanceTopestLevel = limitAdvanceTmpl.levelLimit;
 
             labelLevel.text = data.heroServerData.lv.ToString() + "/";
-            bool isCanAdvance = heroLimitTemplateVODataCenter.GetTemplateVO(temp.star * 1000 + (int)(herodata.heroServerData.stepLv + 1) * 100, false) != null;
+            bool isCanAdvance = heroLimitTemplateVODataCenter.GetTemplateVO(temp.star * 1000 + (herodata.heroServerData.stepLv + 1) * 100, false) != null;
             // The cap is shown in red when the hero is at the level cap and can still advance.
             if (data.heroServerData.lv == limitAdvanceTmpl.levelLimit && isCanAdvance)
                 labelLevel.text += "[ff0000]" + limitAdvanceTmpl.levelLimit.ToString();
@@ -312,7 +312,7 @@ public class HeroInfoPanelAttributePage : MonoBehaviour
     {
         // The red dot is off unless all templates exist and a next step exists. Below the cap it
         // is left in its last state.
-        if (herodata == null || limitAdvanceTmpl == null || advanceTmpl == null || heroLimitTemplateVODataCenter.GetTemplateVO(this.herodata.heroTmpl.star * 1000 + (int)((int)herodata.heroServerData.stepLv + 1) * 100, false) == null)
+        if (herodata == null || limitAdvanceTmpl == null || advanceTmpl == null || heroLimitTemplateVODataCenter.GetTemplateVO(this.herodata.heroTmpl.star * 1000 + ((int)herodata.heroServerData.stepLv + 1) * 100, false) == null)
         {
             advanceBtnRPObj.SetActive(false);
             return;

@@ -154,7 +154,7 @@ public class HeroPortraitCtrl : MonoBehaviour
         {
             return;
         }
-        SetPortrait((List<HeroSkin>)null, temp, true, 0, 0);
+        SetPortrait(null, temp, true, 0, 0);
         SetStar(temp.star, temp.maxStar);
     }
 
@@ -179,7 +179,7 @@ public class HeroPortraitCtrl : MonoBehaviour
         if (heroData != null)
         {
             SetPortrait(heroData.skinList, temp,
-                (int)temp.star, (long)heroData.fightPower, (int)heroData.stepLv, (int)heroData.lv);
+                temp.star, heroData.fightPower, (int)heroData.stepLv, (int)heroData.lv);
         }
         else
         {
