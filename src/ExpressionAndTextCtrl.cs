@@ -225,8 +225,8 @@ public class ExpressionAndTextCtrl : MonoBehaviour
 
 	private void CreateExpression(string value)
 	{
-		int num = expCharSymbolList.IndexOf(value);
-		if (num > -1)
+		int expressionIndex = expCharSymbolList.IndexOf(value);
+		if (expressionIndex > -1)
 		{
 			GameObject obj;
 			if (expressionCacheList.Count > 0)

@@ -80,15 +80,15 @@ public class FBInviteDataCenter
     {
         for (var i = 0; i < fbFriendPhysicalGetList.Count; i++)
         {
-            bool flag = false;
+            bool isComplete = false;
             for (var j = 0; j < msg.nameList.Count; j++)
             {
                 if (fbFriendPhysicalGetList[i].fbName == msg.nameList[j])
                 {
-                    flag = true;
+                    isComplete = true;
                 }
             }
-            fbFriendPhysicalGetList[i].isComplete = flag;
+            fbFriendPhysicalGetList[i].isComplete = isComplete;
         }
         physicalGet = msg.draw;
         DynamicDataCenter.ReceiveData(EmDataType.FBInvitation_CanGetPhysicFriendList);
@@ -258,22 +258,22 @@ public class FBInviteDataCenter
         fbInviteNoList.Clear();
         for (var i = 0; i < fbInviteAllList.Count; i++)
         {
-            bool flag = true;
+            bool notInvited = true;
             for (var j = 0; j < fbInviteHasList.Count; j++)
             {
                 if (fbInviteAllList[i].fbName == fbInviteHasList[j].fbName)
                 {
-                    flag = false;
+                    notInvited = false;
                 }
             }
             for (var j = 0; j < fbFriendPhysicalSendList.Count; j++)
             {
                 if (fbInviteAllList[i].fbName == fbFriendPhysicalSendList[j].fbName)
                 {
-                    flag = false;
+                    notInvited = false;
                 }
             }
-            if (flag && fbInviteNoList.Count < FBInvitationTemplateVODataCenter.GetTemplateVO(1, true).friendMaxNum)
+            if (notInvited && fbInviteNoList.Count < FBInvitationTemplateVODataCenter.GetTemplateVO(1, true).friendMaxNum)
             {
                 fbInviteNoList.Add(fbInviteAllList[i]);
             }
@@ -444,16 +444,16 @@ public class FBInviteDataCenter
             physicalSend = 0;
             for (var i = 0; i < fbFriendPhysicalSendList.Count; i++)
             {
-                bool flag = false;
+                bool isComplete = false;
                 for (var k = 0; k < sendList.Length; k++)
                 {
                     if (fbFriendPhysicalSendList[i].fbName == sendList[k])
                     {
-                        flag = true;
+                        isComplete = true;
                         physicalSend += FBInvitationTemplateVODataCenter.GetTemplateVO(1, true).oneGiveNum;
                     }
                 }
-                fbFriendPhysicalSendList[i].isComplete = flag;
+                fbFriendPhysicalSendList[i].isComplete = isComplete;
             }
         }
         fBPhysicalSendCallback(message);

@@ -44,20 +44,20 @@ public class FBInvitePhysicalGetUIPanel : MonoBehaviour
 	/// </summary>
 	public void CheckGetButtonState()
 	{
-		bool flag = false;
+		bool canGet = false;
 		for (int i = 0; i < FBInviteDataCenter.fbFriendPhysicalGetList.Count; i++)
 		{
 			if (!FBInviteDataCenter.fbFriendPhysicalGetList[i].isComplete)
 			{
-				flag = true;
+				canGet = true;
 			}
 		}
 		if (FBInviteDataCenter.physicalGet >= FBInvitationTemplateVODataCenter.GetTemplateVO(1, true).dayMaxNum)
 		{
-			flag = false;
+			canGet = false;
 		}
-		this.btnPhysicalGet.SetActive(flag);
-		this.btnPhysicalGetNo.SetActive(!flag);
+		this.btnPhysicalGet.SetActive(canGet);
+		this.btnPhysicalGetNo.SetActive(!canGet);
 	}
 
 	public void OnGetPhysicalBtnClicked()

@@ -55,22 +55,22 @@ public class FBInvitePhysicalSendUIPanel : MonoBehaviour
 
 	public void CheckSendButtonState()
 	{
-		bool flag = false;
+		bool canSend = false;
 		for (int i = 0; i < FBInviteDataCenter.fbFriendPhysicalSendList.Count; i++)
 		{
 			if (!FBInviteDataCenter.fbFriendPhysicalSendList[i].isComplete)
 			{
-				flag = true;
+				canSend = true;
 			}
 		}
 		// Sending is turned off once physicalSend reaches dayMaxNum1, even if some friends are
 		// still unsent.
 		if (FBInviteDataCenter.physicalSend >= FBInvitationTemplateVODataCenter.GetTemplateVO(1, true).dayMaxNum1)
 		{
-			flag = false;
+			canSend = false;
 		}
-		this.btnPhysicalSend.SetActive(flag);
-		this.btnPhysicalSendNo.SetActive(!flag);
+		this.btnPhysicalSend.SetActive(canSend);
+		this.btnPhysicalSendNo.SetActive(!canSend);
 	}
 
 	public void OnSendPhysicalBtnClicked()

@@ -104,16 +104,16 @@ public class FbSaoDangResultpanel : UIPanelCtrlBase
         GameObject item = NGUITools.AddChild(saodangGrid.gameObject, resultItemPrefab);
         rewardObjList.Add(item);
         saodangGrid.Reposition();
-        FbSaoDangResultUIItem item1 = item.GetComponent<FbSaoDangResultUIItem>();
+        FbSaoDangResultUIItem resultItem = item.GetComponent<FbSaoDangResultUIItem>();
         // Reuses one SpringPanel on the scroll view rather than stacking a new one for each row.
         SpringPanel sp = saodangScrollView.gameObject.GetComponent<SpringPanel>();
         if (sp == null)
         {
             sp = saodangScrollView.gameObject.AddComponent<SpringPanel>();
         }
-        item1.SetContent(tempInfo.rewardDataList, curResultIndex, false, sp, saodangScrollView.transform);
+        resultItem.SetContent(tempInfo.rewardDataList, curResultIndex, false, sp, saodangScrollView.transform);
         // Rows stay unclickable while they animate, and ShowLevelUpNotePanel re-enables them all.
-        EnableCollider(item1, false);
+        EnableCollider(resultItem, false);
     }
 
     void EnableCollider(FbSaoDangResultUIItem saodangItem, bool enableCollider)

@@ -143,7 +143,7 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
     /// opens the buy panel even when the attack would be refused.
     /// </summary>
     public void OnFightBtnClicked() {
-        bool flag = true;
+        bool canBeatBack = true;
         if (GrabMineDataCenter.CurrentMineMsg != null) {
             mineTemplateVO mineTemplate = StaticDataCenter.GetMineDataByID(mineLogDataBean.mineId);
             List<MyMineInfo> mineInfoList = GrabMineDataCenter.CurrentMineMsg.infoList;
@@ -158,13 +158,13 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
             if (myMineOneId > 0) {
                 mineTemplateVO mineOneTemplate = StaticDataCenter.GetMineDataByID(myMineOneId);
                 if (mineOneTemplate.areaid == mineTemplate.areaid) {
-                    flag = false;
+                    canBeatBack = false;
                 }
             }
-            if (myMineTwoId > 0 && flag) {
+            if (myMineTwoId > 0 && canBeatBack) {
                 mineTemplateVO mineTwoTemplate = StaticDataCenter.GetMineDataByID(myMineTwoId);
                 if (mineTwoTemplate.areaid == mineTemplate.areaid) {
-                    flag = false;
+                    canBeatBack = false;
                 }
             }
         }
@@ -190,7 +190,7 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
                 return;
             }
         }
-        if (flag) {
+        if (canBeatBack) {
             // Cleared before sending, so a stale success from an earlier fight does not play the
             // main panel's effect.
             GrabMineDataCenter.IsGrabPvpSuccess = false;

@@ -99,12 +99,12 @@ public class HeroAdvanceUI : UIPanelCtrlBase
             this.oldAtkText.text = this.heroData.heroServerData.attack.ToString();
             this.oldDefText.text = this.heroData.heroServerData.armor.ToString();
             this.oldTDAtkText.text = HeroDataCenter.GetHeroTDAttack((int)this.heroData.heroServerData.heroId, (int)this.heroData.heroServerData.stepLv, (int)this.heroData.heroServerData.lv, this.heroData.heroServerData.key).ToString();
-            int num = 0;
-            int num2 = 0;
-            // num and num2 are the newly unlocked skill id and its index; a zero in either means
+            int openSkillId = 0;
+            int openSkillIndex = 0;
+            // The newly unlocked skill id and its index; a zero in either means
             // nothing new to show.
-            HeroDataCenter.GetHeroDifOpenSkill(this.heroData.heroTmpl.heroID, (int)this.heroData.heroServerData.stepLv, out num, out num2);
-            if (num == 0 || num2 == 0)
+            HeroDataCenter.GetHeroDifOpenSkill(this.heroData.heroTmpl.heroID, (int)this.heroData.heroServerData.stepLv, out openSkillId, out openSkillIndex);
+            if (openSkillId == 0 || openSkillIndex == 0)
             {
                 this.skillShowItem.gameObject.SetActive(false);
                 // Without a skill item, the property block is moved to x = 0 to fill the space.
@@ -114,7 +114,7 @@ public class HeroAdvanceUI : UIPanelCtrlBase
             {
                 this.skillShowItem.gameObject.SetActive(true);
                 this.propertyObj.localPosition = this.propertyObjPos;
-                this.skillShowItem.SetData(this.heroData.heroServerData, num, num2);
+                this.skillShowItem.SetData(this.heroData.heroServerData, openSkillId, openSkillIndex);
             }
         }
         if (this.heroData != null && this.previewHeroData != null && this.advanceTemp != null)
@@ -133,10 +133,10 @@ public class HeroAdvanceUI : UIPanelCtrlBase
             this.newTDAtkText.text = HeroDataCenter.GetHeroTDAttack((int)this.previewHeroData.heroId, (int)this.previewHeroData.stepLv, (int)this.previewHeroData.lv, this.previewHeroData.key).ToString();
             // Item and gold costs are tinted by affordability; the same checks decide the click
             // action in OnClickSureBtn.
-            bool flag = BagDataCenter.GetItemNumByID(this.advanceTemp.materialID1) >= this.advanceTemp.material1;
-            this.needSpendItemNum.text = MUtils.ItemEnoughtLabColor(flag) + MUtils.FormatNumber(this.advanceTemp.material1);
-            flag = (RoleDataCenter.roleInfoData.roleResBean.gold >= this.advanceTemp.spendMoney);
-            this.needGoldText.text = MUtils.ItemEnoughtLabColor(flag) + MUtils.FormatNumber(this.advanceTemp.spendMoney);
+            bool isEnough = BagDataCenter.GetItemNumByID(this.advanceTemp.materialID1) >= this.advanceTemp.material1;
+            this.needSpendItemNum.text = MUtils.ItemEnoughtLabColor(isEnough) + MUtils.FormatNumber(this.advanceTemp.material1);
+            isEnough = (RoleDataCenter.roleInfoData.roleResBean.gold >= this.advanceTemp.spendMoney);
+            this.needGoldText.text = MUtils.ItemEnoughtLabColor(isEnough) + MUtils.FormatNumber(this.advanceTemp.spendMoney);
             this.haveSpendItemNumText.text = MUtils.FormatNumber(BagDataCenter.GetItemNumByID(this.advanceTemp.materialID1));
         }
         // Gold is refreshed even when the hero or template is missing.

@@ -187,7 +187,7 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 	}
 
 	/// <summary>
-	/// Null selects the first row. Otherwise the first loop counts rows before the match; num
+	/// Null selects the first row. Otherwise the first loop counts rows before the match; matchIndex
 	/// equals itemInfoCount when the key is absent, and the last row is then selected. Callers
 	/// guarantee the grid is not empty.
 	/// </summary>
@@ -198,7 +198,7 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 			this.SelectArtifactDataItemInfo(0, this.gridArtifact.itemInfoList[0].mDataBase as ArtifactDataInfo);
 			return;
 		}
-		int num = 0;
+		int matchIndex = 0;
 		for (int i = 0; i < this.gridArtifact.itemInfoCount; i++)
 		{
 			UISuperGridItemInfo uISuperGridItemInfo = this.gridArtifact.itemInfoList[i];
@@ -207,25 +207,25 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 			{
 				break;
 			}
-			num++;
+			matchIndex++;
 		}
-		if (num < this.gridArtifact.itemInfoCount)
+		if (matchIndex < this.gridArtifact.itemInfoCount)
 		{
 			for (int j = 0; j < this.gridArtifact.itemInfoCount; j++)
 			{
-				ArtifactDataInfo artifactDataInfo2 = this.gridArtifact.itemInfoList[j].mDataBase as ArtifactDataInfo;
-				if (artifactDataInfo2.artifactBagInfo.artifactKey == data.artifactBagInfo.artifactKey)
+				ArtifactDataInfo rowData = this.gridArtifact.itemInfoList[j].mDataBase as ArtifactDataInfo;
+				if (rowData.artifactBagInfo.artifactKey == data.artifactBagInfo.artifactKey)
 				{
-					this.SelectArtifactDataItemInfo(j, artifactDataInfo2);
+					this.SelectArtifactDataItemInfo(j, rowData);
 					return;
 				}
 			}
 		}
-		if (num >= this.gridArtifact.itemInfoCount)
+		if (matchIndex >= this.gridArtifact.itemInfoCount)
 		{
-			num = this.gridArtifact.itemInfoCount - 1;
+			matchIndex = this.gridArtifact.itemInfoCount - 1;
 		}
-		this.SelectArtifactDataItemInfo(num, this.gridArtifact.itemInfoList[num].mDataBase as ArtifactDataInfo);
+		this.SelectArtifactDataItemInfo(matchIndex, this.gridArtifact.itemInfoList[matchIndex].mDataBase as ArtifactDataInfo);
 	}
 
 	private void SelectArtifactDataItemInfo(int index, ArtifactDataInfo info)
@@ -312,13 +312,13 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		{
 			return 1;
 		}
-		bool flag = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.heroId, equipA.equipBagInfo.equipId);
-		bool flag2 = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.heroId, equipB.equipBagInfo.equipId);
-		if (flag && flag != flag2)
+		bool aHasFate = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.heroId, equipA.equipBagInfo.equipId);
+		bool bHasFate = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.equipDetailPage.heroData.heroServerData.heroId, equipB.equipBagInfo.equipId);
+		if (aHasFate && aHasFate != bHasFate)
 		{
 			return -1;
 		}
-		if (flag2 && flag != flag2)
+		if (bHasFate && aHasFate != bHasFate)
 		{
 			return 1;
 		}
@@ -394,13 +394,13 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		{
 			return 1;
 		}
-		bool flag = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.heroId, ornamentA.ornamentsTempVO.ornamentsID);
-		bool flag2 = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.heroId, ornamentB.ornamentsTempVO.ornamentsID);
-		if (flag && flag != flag2)
+		bool aHasFate = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.heroId, ornamentA.ornamentsTempVO.ornamentsID);
+		bool bHasFate = HeroDataCenter.IsEquimentHasFateWithHero((int)HeroChooseEquimentPanel.instance.ornamentDetailPage.heroData.heroServerData.heroId, ornamentB.ornamentsTempVO.ornamentsID);
+		if (aHasFate && aHasFate != bHasFate)
 		{
 			return -1;
 		}
-		if (flag2 && flag != flag2)
+		if (bHasFate && aHasFate != bHasFate)
 		{
 			return 1;
 		}
@@ -439,7 +439,7 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 			this.SelectEquipDataItemInfo(0, this.gridEquip.itemInfoList[0].mDataBase as EquipDataInfo);
 			return;
 		}
-		int num = 0;
+		int matchIndex = 0;
 		for (int i = 0; i < this.gridEquip.itemInfoCount; i++)
 		{
 			UISuperGridItemInfo uISuperGridItemInfo = this.gridEquip.itemInfoList[i];
@@ -448,25 +448,25 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 			{
 				break;
 			}
-			num++;
+			matchIndex++;
 		}
-		if (num < this.gridEquip.itemInfoCount)
+		if (matchIndex < this.gridEquip.itemInfoCount)
 		{
 			for (int j = 0; j < this.gridEquip.itemInfoCount; j++)
 			{
-				EquipDataInfo equipDataInfo2 = this.gridEquip.itemInfoList[j].mDataBase as EquipDataInfo;
-				if (equipDataInfo2.equipBagInfo.key == data.equipBagInfo.key)
+				EquipDataInfo rowData = this.gridEquip.itemInfoList[j].mDataBase as EquipDataInfo;
+				if (rowData.equipBagInfo.key == data.equipBagInfo.key)
 				{
-					this.SelectEquipDataItemInfo(j, equipDataInfo2);
+					this.SelectEquipDataItemInfo(j, rowData);
 					return;
 				}
 			}
 		}
-		if (num >= this.gridEquip.itemInfoCount)
+		if (matchIndex >= this.gridEquip.itemInfoCount)
 		{
-			num = this.gridEquip.itemInfoCount - 1;
+			matchIndex = this.gridEquip.itemInfoCount - 1;
 		}
-		this.SelectEquipDataItemInfo(num, this.gridEquip.itemInfoList[num].mDataBase as EquipDataInfo);
+		this.SelectEquipDataItemInfo(matchIndex, this.gridEquip.itemInfoList[matchIndex].mDataBase as EquipDataInfo);
 	}
 
 	private void SelectEquipDataItemInfo(int index, EquipDataInfo info)
@@ -488,7 +488,7 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 			this.SelectOrnamentDataItemInfo(0, this.gridOrnament.itemInfoList[0].mDataBase as OrnamentDataInfo);
 			return;
 		}
-		int num = 0;
+		int matchIndex = 0;
 		for (int i = 0; i < this.gridOrnament.itemInfoCount; i++)
 		{
 			UISuperGridItemInfo uISuperGridItemInfo = this.gridOrnament.itemInfoList[i];
@@ -497,25 +497,25 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 			{
 				break;
 			}
-			num++;
+			matchIndex++;
 		}
-		if (num < this.gridOrnament.itemInfoCount)
+		if (matchIndex < this.gridOrnament.itemInfoCount)
 		{
 			for (int j = 0; j < this.gridOrnament.itemInfoCount; j++)
 			{
-				OrnamentDataInfo ornamentDataInfo2 = this.gridOrnament.itemInfoList[j].mDataBase as OrnamentDataInfo;
-				if (ornamentDataInfo2.OrnamentBagInfo.key == data.OrnamentBagInfo.key)
+				OrnamentDataInfo rowData = this.gridOrnament.itemInfoList[j].mDataBase as OrnamentDataInfo;
+				if (rowData.OrnamentBagInfo.key == data.OrnamentBagInfo.key)
 				{
-					this.SelectOrnamentDataItemInfo(j, ornamentDataInfo2);
+					this.SelectOrnamentDataItemInfo(j, rowData);
 					return;
 				}
 			}
 		}
-		if (num >= this.gridOrnament.itemInfoCount)
+		if (matchIndex >= this.gridOrnament.itemInfoCount)
 		{
-			num = this.gridOrnament.itemInfoCount - 1;
+			matchIndex = this.gridOrnament.itemInfoCount - 1;
 		}
-		this.SelectOrnamentDataItemInfo(num, this.gridOrnament.itemInfoList[num].mDataBase as OrnamentDataInfo);
+		this.SelectOrnamentDataItemInfo(matchIndex, this.gridOrnament.itemInfoList[matchIndex].mDataBase as OrnamentDataInfo);
 	}
 
 	private void SelectOrnamentDataItemInfo(int index, OrnamentDataInfo info)

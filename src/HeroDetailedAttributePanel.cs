@@ -86,32 +86,32 @@ public class HeroDetailedAttributePanel : UIPanelCtrlBase
 		this.bigBorder.SetTexture(MUtils.GetHeroBigQualityBorderID(heroTemp.reincarnation == 1));
 		// Finished bond ids arrive comma-separated and are matched as strings, so " 12" would not
 		// match "12".
-		string[] array = heroAttBean.finishFateIds.Split(new char[]
+		string[] finishFateIds = heroAttBean.finishFateIds.Split(new char[]
 		{
 			','
 		});
-		string[] array2 = new string[0];
+		string[] storyIds = new string[0];
 		string storyID = heroTemp.storyID;
 		// Both an empty string and "0" mean the hero has no bonds. Ids are split by '|'; more ids
 		// than labels would overrun fateNameArray.
 		if (storyID != string.Empty && storyID != "0")
 		{
-			array2 = storyID.Split(new char[]
+			storyIds = storyID.Split(new char[]
 			{
 				'|'
 			});
 		}
-		for (int i = 0; i < array2.Length; i++)
+		for (int i = 0; i < storyIds.Length; i++)
 		{
 			int id = 0;
 			// A non-numeric id parses to 0, whose template lookup is expected to return null and
 			// leave that label untouched.
-			int.TryParse(array2[i], out id);
+			int.TryParse(storyIds[i], out id);
 			StoryTemplateVO templateVO = StoryTemplateVODataCenter.GetTemplateVO(id, true);
 			if (templateVO != null)
 			{
 				this.fateNameArray[i].text = StormLocalization.Get(templateVO.storyNameID);
-				if (this.IsFateActivityed(array2[i], array))
+				if (this.IsFateActivityed(storyIds[i], finishFateIds))
 				{
 					this.fateNameArray[i].color = this.fateActivatedColor;
 				}
@@ -123,7 +123,7 @@ public class HeroDetailedAttributePanel : UIPanelCtrlBase
 		}
 		// Labels past the hero's bond count are cleared so stale names from a previous hero do not
 		// remain.
-		for (int j = array2.Length; j < this.fateNameArray.Length; j++)
+		for (int j = storyIds.Length; j < this.fateNameArray.Length; j++)
 		{
 			this.fateNameArray[j].text = string.Empty;
 		}
@@ -147,34 +147,34 @@ public class HeroDetailedAttributePanel : UIPanelCtrlBase
 	/// </summary>
 	public void InitEquipmentOrnament(List<HeroEquipInfo> heroEquipInfoList)
 	{
-		bool[] array = new bool[6];
+		bool[] slotFilled = new bool[6];
 		foreach (HeroEquipInfo current in heroEquipInfoList)
 		{
-			int num;
+			int slot;
 			if (current.type == 1)
 			{
 				EquipTemplateVO templateVO = EquipTemplateVODataCenter.GetTemplateVO(current.templateId, true);
-				num = templateVO.equipType;
-				this.equipSlotArray[num - 1].SetEquipWithClubInfo(current, num);
+				slot = templateVO.equipType;
+				this.equipSlotArray[slot - 1].SetEquipWithClubInfo(current, slot);
 			}
 			else if (current.type == 2)
 			{
 				OrnamentsTemplateVO templateVO2 = OrnamentsTemplateVODataCenter.GetTemplateVO(current.templateId, true);
-				num = templateVO2.equipType;
-				this.equipSlotArray[num - 1].SetEquipWithClubInfo(current, num);
+				slot = templateVO2.equipType;
+				this.equipSlotArray[slot - 1].SetEquipWithClubInfo(current, slot);
 			}
 			else
 			{
 				Debug.LogError("InitEquipmentOrnament has wrong type=" + current.type);
 				continue;
 			}
-			array[num - 1] = true;
+			slotFilled[slot - 1] = true;
 		}
 		// Any slot nothing was placed into is reset to empty; equipSlotArray must have no more
 		// than 6 entries.
 		for (int i = 0; i < this.equipSlotArray.Length; i++)
 		{
-			if (!array[i])
+			if (!slotFilled[i])
 			{
 				this.equipSlotArray[i].SetEquipWithSvrInfo(null, i + 1);
 			}

@@ -391,10 +391,10 @@ public class HeroInfoPanelUpgradePage : MonoBehaviour
         }
 
         int id = heroUpStarSpendTemp.ID;
-        List<long> list1 = new List<long>();
-        list1.Add(heroData.heroServerData.key);
+        List<long> heroKeys = new List<long>();
+        heroKeys.Add(heroData.heroServerData.key);
         // Groups with no selection are sent as empty lists, never as null.
-        HeronewCGMessage.CG_Hero_Up_Star(id, list1, selectMaterialDic.ContainsKey(0) ? selectMaterialDic[0] : new List<long>(), selectMaterialDic.ContainsKey(1) ? selectMaterialDic[1] : new List<long>(), selectMaterialDic.ContainsKey(2) ? selectMaterialDic[2] : new List<long>(), true);
+        HeronewCGMessage.CG_Hero_Up_Star(id, heroKeys, selectMaterialDic.ContainsKey(0) ? selectMaterialDic[0] : new List<long>(), selectMaterialDic.ContainsKey(1) ? selectMaterialDic[1] : new List<long>(), selectMaterialDic.ContainsKey(2) ? selectMaterialDic[2] : new List<long>(), true);
 	}
 	
 	public void OnMaterialItemClicked(UIIconCtrl ctrl)
