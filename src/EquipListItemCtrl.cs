@@ -100,7 +100,7 @@ public class EquipListItemCtrl : UISuperGridItemCtrl
     /// </summary>
     public void OnBtnStrengthClicked()
     {
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(11, false)) {
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EquipmentStrengthen, false)) {
 			return;
 		}
         UIPanelManagerLocal.instance.OpenPanel("City/EquipEnhanceAndRefiningPanel", 1, equipData);
@@ -110,7 +110,7 @@ public class EquipListItemCtrl : UISuperGridItemCtrl
     /// </summary>
     public void OnBtnRefineClicked()
     {
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(35, false)) {
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EquipmentRefine, false)) {
 			return;
 		}
         if (equipData.equipTemplateVO.grade >= 2)

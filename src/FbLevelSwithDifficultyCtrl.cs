@@ -17,11 +17,11 @@ public class FbLevelSwithDifficultyCtrl : MonoBehaviour
 	{
 		if(null != uiBtnSpecial)
 		{
-			uiBtnSpecial.SetState( RoleDataCenter.IsFunctionOpened(42));
+			uiBtnSpecial.SetState( RoleDataCenter.IsFunctionOpened((int)EmFunctionID.EmFuncBattleSpecial));
 		}
 
 		if (uiBtnNightmare) {
-			uiBtnNightmare.SetState(RoleDataCenter.IsFunctionOpened(71));
+			uiBtnNightmare.SetState(RoleDataCenter.IsFunctionOpened((int)EmFunctionID.EmFuncBattleNightmare));
 		}
 
 		SetDifficulty( d );
@@ -54,13 +54,13 @@ public class FbLevelSwithDifficultyCtrl : MonoBehaviour
 	{
 		if( index == 1 )
 		{
-			if( !RoleDataCenter.IsFunctionOpenedAndShowTips(42, false))
+			if( !RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EmFuncBattleSpecial, false))
 			{
 				return;
 			}
 		}
 		else if (index == 2) {
-			if(!RoleDataCenter.IsFunctionOpenedAndShowTips(71, false))
+			if(!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EmFuncBattleNightmare, false))
 			{
 				return;
 			}

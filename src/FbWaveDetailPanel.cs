@@ -353,14 +353,14 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
 		ptChallengeBtn.gameObject.SetActive(remainder > 0);
 		lblCanFightTimes.text = string.Format("{0}/{1}", remainder, total);
 		// Function 16 is the sweep feature. The same ID gates both sweep handlers.
-		btnSaoDangTimes.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened(16));
+		btnSaoDangTimes.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance));
         if (FunctionOpenMgr.hideInReview)
         {
             btnSaoDang5Times.gameObject.SetActive(false);
         }
         else
         {
-            btnSaoDang5Times.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened(16));
+            btnSaoDang5Times.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance));
         }
         btnPTReset.SetActive(remainder <= 0);
         // This refreshes the sweep count label from the waveStateData just loaded.
@@ -591,7 +591,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
     /// <summary>扫荡按钮按下</summary>
     public void OnBtnSaoDangClicked()
     {
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(16))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.SweepInstance))
         {
             return;
         }
@@ -635,9 +635,9 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
     /// <summary>5连扫荡</summary>
     public void OnBtnSaoDang5TimesClicked()
     {
-        if (!RoleDataCenter.IsFunctionOpened(16))
+        if (!RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance))
         {
-            NewFunctionTemplateVO functionTips = NewFunctionTemplateVODataCenter.GetTemplateVO(16, true);
+            NewFunctionTemplateVO functionTips = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.SweepInstance, true);
             MUtils.ShowNotice(StormLocalization.Get(functionTips.clickTips), null, null);
             return;
         }

@@ -89,7 +89,7 @@ public class FormationPanelHeroAttributeCtrl : MonoBehaviour
         if (equipSlotInHero.Count > 6)
         {
             // The seventh slot is the artifact slot and only shows once function 130 is opened.
-            equipSlotInHero[6].gameObject.SetActive(RoleDataCenter.IsFunctionOpened(130));
+            equipSlotInHero[6].gameObject.SetActive(RoleDataCenter.IsFunctionOpened((int)EmFunctionID.Artifact));
         }
 
         if (herodata == null)
@@ -471,7 +471,7 @@ public class FormationPanelHeroAttributeCtrl : MonoBehaviour
         }
         else if (slot.slotPosition == 8)//神器：装备还没卸下时提示装备可替换
         {
-            if (!RoleDataCenter.IsFunctionOpenedAndShowTips(130))
+            if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.Artifact))
             {
                 return;
             }

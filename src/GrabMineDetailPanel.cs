@@ -352,7 +352,7 @@ public class GrabMineDetailPanel : UIPanelCtrlBase
             if (RoleDataCenter.roleInfoData.roleResBean.diamond < Currentmt.costnum)
             {
                 // When function 7 is not open, the recharge panel is not opened.
-                if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7, false))
+                if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.Recharge, false))
                 {
                     return false;
                 }

@@ -183,7 +183,7 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
             if (RoleDataCenter.roleInfoData.roleResBean.diamond < mineData.costnum) {
                 // The recharge panel opens only when function 7 is open; otherwise the call shows
                 // its own tip and the click ends here.
-                if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7)) {
+                if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.Recharge)) {
                     return;
                 }
                 UIPanelManagerLocal.instance.OpenPanel("City/RechargePanel");

@@ -9,7 +9,7 @@ public class HeadIconFrameCtrl : MonoBehaviour
     public void SetHeadIconFrame(long roleKey)
     {      
         //判断是否竞技 
-        if (RoleDataCenter.IsFunctionOpened(131))
+        if (RoleDataCenter.IsFunctionOpened((int)EmFunctionID.LadderMatch))
         {
             gameObject.SetActive(true);
         }

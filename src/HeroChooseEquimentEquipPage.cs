@@ -272,7 +272,7 @@ public class HeroChooseEquimentEquipPage : MonoBehaviour
 
     public void onEquipEnhanceClick()
     {
-        if(!RoleDataCenter.IsFunctionOpenedAndShowTips(11))
+        if(!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EquipmentStrengthen))
             return;
         if (curSlectedEquipData != null)
         {
@@ -282,7 +282,7 @@ public class HeroChooseEquimentEquipPage : MonoBehaviour
     //装备精炼
     public void onEquipRefineClick()
     { 
-       if(!RoleDataCenter.IsFunctionOpenedAndShowTips(35))
+       if(!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EquipmentRefine))
             return;
         // Refining is offered only from grade 3 up, matching the grade > 2 checks that show the
         // refine panels. Lower grades get a notice instead.
@@ -313,7 +313,7 @@ public class HeroChooseEquimentEquipPage : MonoBehaviour
     }
     public void OnBtnQiangHuaClicked()
     {
-        if(!RoleDataCenter.IsFunctionOpenedAndShowTips(11))
+        if(!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.EquipmentStrengthen))
             return;
         if (MUtils.IsEquip(equipPosition) && curSlectedEquipData != null)
         {

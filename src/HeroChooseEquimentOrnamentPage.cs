@@ -295,7 +295,7 @@ public class HeroChooseEquimentOrnamentPage : MonoBehaviour
         if (curSlectedOrnamentData != null)
         {
             // Refine is gated by its function-open check, while strengthen has no such gate here.
-            if(!RoleDataCenter.IsFunctionOpenedAndShowTips(103))
+            if(!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.OrnamentRefine))
                 return;
             UIPanelManagerLocal.instance.OpenPanel("City/OrnamentStrengthAndRefiningPanel", curSlectedOrnamentData, 1, "City/HeroChooseEquimentPanel", equipPosition, curSlectedOrnamentData, heroData);
         }

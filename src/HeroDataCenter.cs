@@ -506,7 +506,7 @@ public static class HeroDataCenter
         // panel closes.
         newGetHeroList.Clear();
         newGetHeroList.Add((int)bean.heroId);
-        if (HaremTemplateVODataCenter.GetTemplateVO((int)bean.heroId, false) != null && RoleDataCenter.IsFunctionOpened(95))
+        if (HaremTemplateVODataCenter.GetTemplateVO((int)bean.heroId, false) != null && RoleDataCenter.IsFunctionOpened((int)EmFunctionID.Harem))
         {
             LevelManagerCity.newHaremHeroId = (int)bean.heroId;
         }
