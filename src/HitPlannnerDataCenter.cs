@@ -76,8 +76,7 @@ public class HitPlannnerDataCenter
 
     public static anniversaryBossTemplateVO GetPlannnerVOById(int id)
     {
-        anniversaryBossTemplateVO tempVO = anniversaryBossTemplateVODataCenter.GetTemplateVO(id);
-        return tempVO;
+        return anniversaryBossTemplateVODataCenter.GetTemplateVO(id);
     }
     public static anniversaryBossTemplateVO GetCurPlannnerVO()
     {
