@@ -41,12 +41,12 @@ public class EquipFragmentListItemCtrl : UISuperGridItemCtrl
         }
         objComposeBtn.SetActive(equipFragmentData.fragmentBagInfo.count >= equipFragmentData.fragmentTemplateVO.stack);
         objCanNotComposeBtn.SetActive(equipFragmentData.fragmentBagInfo.count < equipFragmentData.fragmentTemplateVO.stack);
-        RewardData data2 = new RewardData();
+        RewardData equipRewardData = new RewardData();
         // Kind 9 shows the equipment this fragment makes. Count 0 is passed for the icon.
-        data2.rewardKind = 9;
-        data2.rewardId = equipFragmentData.fragmentTemplateVO.equipID;
-        data2.rewardCount = 0;
-        awardCtrl.SetRewardData(data2);
+        equipRewardData.rewardKind = 9;
+        equipRewardData.rewardId = equipFragmentData.fragmentTemplateVO.equipID;
+        equipRewardData.rewardCount = 0;
+        awardCtrl.SetRewardData(equipRewardData);
         #endregion
     }
 

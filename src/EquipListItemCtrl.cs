@@ -37,11 +37,11 @@ public class EquipListItemCtrl : UISuperGridItemCtrl
         lblName.text = string.Format("{0}{1}[-]", MUtils.GetHeroQualityColor(equipData.equipTemplateVO.grade), StormLocalization.Get(equipData.equipTemplateVO.nameID));
         lblLevel.text = "Lv." + equipData.equipBagInfo.lv;
 
-        RewardData data1 = new RewardData();
-        data1.rewardKind = 9;
-        data1.rewardId = equipData.equipTemplateVO.equipID;
-        data1.rewardCount = 0;
-        awardctrl.SetRewardData(data1);
+        RewardData equipRewardData = new RewardData();
+        equipRewardData.rewardKind = 9;
+        equipRewardData.rewardId = equipData.equipTemplateVO.equipID;
+        equipRewardData.rewardCount = 0;
+        awardctrl.SetRewardData(equipRewardData);
         awardctrl.SetOnClickFunc(delegate()
         {
             UIPanelManagerGlobal.instance.OpenPanel("Global/EquipDetailPanel", equipData.equipBagInfo.equipId, equipData.equipBagInfo.key);

@@ -180,27 +180,27 @@ public class FbAllStarAwardCtrl : UISuperGridItemCtrl
         // The first two rows hold the guide points for the get button, using ids 10014 and 10099.
         if(awardInfo.index ==0 )
         {
-            GuideMountPointCtrl f10 = getBtn.gameObject.GetComponent<GuideMountPointCtrl>();
-            if (f10 == null)
+            GuideMountPointCtrl guidePoint = getBtn.gameObject.GetComponent<GuideMountPointCtrl>();
+            if (guidePoint == null)
             {
-                f10 = getBtn.gameObject.AddComponent<GuideMountPointCtrl>();
+                guidePoint = getBtn.gameObject.AddComponent<GuideMountPointCtrl>();
             }
-            f10.bindOjbect = getBtn.gameObject;
-            f10.updatePointerPos = true;              // 更新指针位置
-            f10.transform.position = f10.bindOjbect.transform.position;
-            f10.id = 10014;
+            guidePoint.bindOjbect = getBtn.gameObject;
+            guidePoint.updatePointerPos = true;              // 更新指针位置
+            guidePoint.transform.position = guidePoint.bindOjbect.transform.position;
+            guidePoint.id = 10014;
         }
         if (awardInfo.index == 1)
         {
-            GuideMountPointCtrl f11 = getBtn.gameObject.GetComponent<GuideMountPointCtrl>();
-            if (f11 == null)
+            GuideMountPointCtrl guidePoint = getBtn.gameObject.GetComponent<GuideMountPointCtrl>();
+            if (guidePoint == null)
             {
-                f11 = getBtn.gameObject.AddComponent<GuideMountPointCtrl>();
+                guidePoint = getBtn.gameObject.AddComponent<GuideMountPointCtrl>();
             }
-            f11.bindOjbect = getBtn.gameObject;
-            f11.updatePointerPos = true;              // 更新指针位置
-            f11.transform.position = f11.bindOjbect.transform.position;
-            f11.id = 10099;
+            guidePoint.bindOjbect = getBtn.gameObject;
+            guidePoint.updatePointerPos = true;              // 更新指针位置
+            guidePoint.transform.position = guidePoint.bindOjbect.transform.position;
+            guidePoint.id = 10099;
         }
     }
 

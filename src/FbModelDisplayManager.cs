@@ -366,12 +366,12 @@ public class FbModelDisplayManager : MonoBehaviour {
     #region temp
 
     private void SetIdleBgSize() {
-        float len1 = Screen.width;
-        float len2 = Screen.height;
+        float screenWidth = Screen.width;
+        float screenHeight = Screen.height;
         // Keeps a 1920x1080 reference frame. On a 4:3 screen, 1440 is less than 1920, so
         // orthographicSize is set to 1920*3/4 = 1440.
-        if (len1 * 1080 / len2 < 1920) {
-            idleCamera.orthographicSize = 1920 * len2 / len1;
+        if (screenWidth * 1080 / screenHeight < 1920) {
+            idleCamera.orthographicSize = 1920 * screenHeight / screenWidth;
         }
 
     }

@@ -333,11 +333,11 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		}
 		// Refine level comes from the data center by item key rather than from the bag entry,
 		// unlike trinkets which use their own refinelv.
-		int equipRefineLev = BagDataCenter.GetEquipRefineLev(equipA.equipBagInfo.key);
-		int equipRefineLev2 = BagDataCenter.GetEquipRefineLev(equipB.equipBagInfo.key);
-		if (equipRefineLev != equipRefineLev2)
+		int aRefineLev = BagDataCenter.GetEquipRefineLev(equipA.equipBagInfo.key);
+		int bRefineLev = BagDataCenter.GetEquipRefineLev(equipB.equipBagInfo.key);
+		if (aRefineLev != bRefineLev)
 		{
-			return -1 * equipRefineLev.CompareTo(equipRefineLev2);
+			return -1 * aRefineLev.CompareTo(bRefineLev);
 		}
 		if (equipA.equipBagInfo.lv != equipB.equipBagInfo.lv)
 		{

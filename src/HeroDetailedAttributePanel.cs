@@ -153,14 +153,14 @@ public class HeroDetailedAttributePanel : UIPanelCtrlBase
 			int slot;
 			if (current.type == 1)
 			{
-				EquipTemplateVO templateVO = EquipTemplateVODataCenter.GetTemplateVO(current.templateId, true);
-				slot = templateVO.equipType;
+				EquipTemplateVO equipTemplate = EquipTemplateVODataCenter.GetTemplateVO(current.templateId, true);
+				slot = equipTemplate.equipType;
 				this.equipSlotArray[slot - 1].SetEquipWithClubInfo(current, slot);
 			}
 			else if (current.type == 2)
 			{
-				OrnamentsTemplateVO templateVO2 = OrnamentsTemplateVODataCenter.GetTemplateVO(current.templateId, true);
-				slot = templateVO2.equipType;
+				OrnamentsTemplateVO ornamentTemplate = OrnamentsTemplateVODataCenter.GetTemplateVO(current.templateId, true);
+				slot = ornamentTemplate.equipType;
 				this.equipSlotArray[slot - 1].SetEquipWithClubInfo(current, slot);
 			}
 			else

@@ -36,12 +36,12 @@ public class HpSlider : HpSliderBase
 		if (obj != null)
 		{
 			Vector3 position = new Vector3(obj.transform.position.x, obj.transform.position.y + this.yOffset, obj.transform.position.z);
-			Vector3 position2 = Camera.main.WorldToScreenPoint(position);
+			Vector3 screenPos = Camera.main.WorldToScreenPoint(position);
 			// World to screen through the main camera, then screen to world through the UI camera;
 			// z is zeroed to keep it on the UI plane.
-			Vector3 position3 = HpSliderBase.uiCamera.ScreenToWorldPoint(position2);
-			position3.z = 0f;
-			base.transform.position = position3;
+			Vector3 uiPos = HpSliderBase.uiCamera.ScreenToWorldPoint(screenPos);
+			uiPos.z = 0f;
+			base.transform.position = uiPos;
 			base.transform.localScale = Vector3.one * UIScreenBackgroundDrag.curZoom;
 		}
 	}
