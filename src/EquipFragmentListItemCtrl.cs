@@ -43,7 +43,7 @@ public class EquipFragmentListItemCtrl : UISuperGridItemCtrl
         objCanNotComposeBtn.SetActive(equipFragmentData.fragmentBagInfo.count < equipFragmentData.fragmentTemplateVO.stack);
         RewardData equipRewardData = new RewardData();
         // Kind 9 shows the equipment this fragment makes. Count 0 is passed for the icon.
-        equipRewardData.rewardKind = 9;
+        equipRewardData.rewardKind = (int)EItemType.EquipmentAndDebris;
         equipRewardData.rewardId = equipFragmentData.fragmentTemplateVO.equipID;
         equipRewardData.rewardCount = 0;
         awardCtrl.SetRewardData(equipRewardData);

@@ -38,7 +38,7 @@ public class EquipListItemCtrl : UISuperGridItemCtrl
         lblLevel.text = "Lv." + equipData.equipBagInfo.lv;
 
         RewardData equipRewardData = new RewardData();
-        equipRewardData.rewardKind = 9;
+        equipRewardData.rewardKind = (int)EItemType.EquipmentAndDebris;
         equipRewardData.rewardId = equipData.equipTemplateVO.equipID;
         equipRewardData.rewardCount = 0;
         awardctrl.SetRewardData(equipRewardData);

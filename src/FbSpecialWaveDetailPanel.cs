@@ -302,7 +302,7 @@ public class FbSpecialWaveDetailPanel : UIPanelCtrlBase
         if (battleNormalSet.money != 0)
         {
             rewardData = new RewardData();
-            rewardData.rewardKind = 1;//铜币
+            rewardData.rewardKind = (int)EItemType.Silver;//铜币
             rewardData.rewardCount = battleNormalSet.money;
             rewardList.Add(rewardData);
         }

@@ -48,7 +48,7 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
                 int needCount = 1;
                 // Kinds 10 and 40 are fragments, so the count shown is the synthesis amount. If
                 // the fragment template is missing the count is -1.
-                if (choosedItem.rewardKind == 10 || choosedItem.rewardKind == 40){
+                if (choosedItem.rewardKind == (int)EItemType.HeroDebris || choosedItem.rewardKind == (int)EItemType.HeroDebrisNotSingle){
                     HeroFragmentTemplateVO tmpl = HeroFragmentTemplateVODataCenter.GetTemplateVO(choosedItem.rewardId,true);
                     needCount = (tmpl != null ? tmpl.synthesis : -1);
                 }
