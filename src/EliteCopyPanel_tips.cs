@@ -22,14 +22,14 @@ public class EliteCopyPanel_tips : UIPanelCtrlBase
 		{
 			return;
 		}
-		GameObject gameObject = obj[0] as GameObject;
+		GameObject cardObj = obj[0] as GameObject;
 		// The card is reparented here, so closing the popup destroys it along with the other
 		// children of cardParent.
-		gameObject.transform.parent = this.cardParent;
-		gameObject.transform.localPosition = Vector3.zero;
-		gameObject.transform.localScale = Vector3.one;
-		EliteCopyCardsCtrl component = gameObject.GetComponent<EliteCopyCardsCtrl>();
-		component.ResetObj(true);
+		cardObj.transform.parent = this.cardParent;
+		cardObj.transform.localPosition = Vector3.zero;
+		cardObj.transform.localScale = Vector3.one;
+		EliteCopyCardsCtrl cardsCtrl = cardObj.GetComponent<EliteCopyCardsCtrl>();
+		cardsCtrl.ResetObj(true);
 		this.bean = (obj[1] as CheckpointBoxBean);
 		if (this.bean == null)
 		{

@@ -201,8 +201,8 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		int matchIndex = 0;
 		for (int i = 0; i < this.gridArtifact.itemInfoCount; i++)
 		{
-			UISuperGridItemInfo uISuperGridItemInfo = this.gridArtifact.itemInfoList[i];
-			ArtifactDataInfo artifactDataInfo = (ArtifactDataInfo)uISuperGridItemInfo.mDataBase;
+			UISuperGridItemInfo itemInfo = this.gridArtifact.itemInfoList[i];
+			ArtifactDataInfo artifactDataInfo = (ArtifactDataInfo)itemInfo.mDataBase;
 			if (artifactDataInfo.artifactBagInfo.artifactKey == data.artifactBagInfo.artifactKey)
 			{
 				break;
@@ -442,8 +442,8 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		int matchIndex = 0;
 		for (int i = 0; i < this.gridEquip.itemInfoCount; i++)
 		{
-			UISuperGridItemInfo uISuperGridItemInfo = this.gridEquip.itemInfoList[i];
-			EquipDataInfo equipDataInfo = (EquipDataInfo)uISuperGridItemInfo.mDataBase;
+			UISuperGridItemInfo itemInfo = this.gridEquip.itemInfoList[i];
+			EquipDataInfo equipDataInfo = (EquipDataInfo)itemInfo.mDataBase;
 			if (equipDataInfo.equipBagInfo.key == data.equipBagInfo.key)
 			{
 				break;
@@ -491,8 +491,8 @@ public class HeroChooseEquimentPanel : UIPanelCtrlBase
 		int matchIndex = 0;
 		for (int i = 0; i < this.gridOrnament.itemInfoCount; i++)
 		{
-			UISuperGridItemInfo uISuperGridItemInfo = this.gridOrnament.itemInfoList[i];
-			OrnamentDataInfo ornamentDataInfo = (OrnamentDataInfo)uISuperGridItemInfo.mDataBase;
+			UISuperGridItemInfo itemInfo = this.gridOrnament.itemInfoList[i];
+			OrnamentDataInfo ornamentDataInfo = (OrnamentDataInfo)itemInfo.mDataBase;
 			if (ornamentDataInfo.OrnamentBagInfo.key == data.OrnamentBagInfo.key)
 			{
 				break;
