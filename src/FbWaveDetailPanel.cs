@@ -353,14 +353,14 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
 		ptChallengeBtn.gameObject.SetActive(remainder > 0);
 		lblCanFightTimes.text = string.Format("{0}/{1}", remainder, total);
 		// Function 16 is the sweep feature. The same ID gates both sweep handlers.
-		btnSaoDangTimes.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened(16));
+		btnSaoDangTimes.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance));
         if (FunctionOpenMgr.hideInReview)
         {
             btnSaoDang5Times.gameObject.SetActive(false);
         }
         else
         {
-            btnSaoDang5Times.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened(16));
+            btnSaoDang5Times.gameObject.SetActive(remainder > 0 && RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance));
         }
         btnPTReset.SetActive(remainder <= 0);
         // This refreshes the sweep count label from the waveStateData just loaded.
@@ -506,7 +506,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         {
             tmpData = new RewardData();
             tmpData.rewardKind = (int)EItemType.Silver;
-            tmpData.rewardCount = (int)battleNormalSet.money;
+            tmpData.rewardCount = battleNormalSet.money;
             tmpList.Add(tmpData);
         }
         // Exp and forging stone scale with player level, e.g. lv 40 with powerCast 6 gives 240
@@ -516,14 +516,14 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         {
             tmpData = new RewardData();
             tmpData.rewardKind = (int)EItemType.HeroExp;
-            tmpData.rewardCount = (int)(RoleDataCenter.roleInfoData.roleInfoBean.lv * battleNormalSet.powerCast);
+            tmpData.rewardCount = RoleDataCenter.roleInfoData.roleInfoBean.lv * battleNormalSet.powerCast;
             tmpList.Add(tmpData);
         }
         if (battleNormalSet.material != 0)
         {
             tmpData = new RewardData();
             tmpData.rewardKind = (int)EItemType.Mineral;
-            tmpData.rewardCount = (int)(battleNormalSet.material * RoleDataCenter.roleInfoData.roleInfoBean.lv);
+            tmpData.rewardCount = battleNormalSet.material * RoleDataCenter.roleInfoData.roleInfoBean.lv;
             tmpList.Add(tmpData);
         }
         for (int i = 0; i < tmpList.Count && i < awardCtrlArray.Length; i++)
@@ -591,7 +591,7 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
     /// <summary>扫荡按钮按下</summary>
     public void OnBtnSaoDangClicked()
     {
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(16))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.SweepInstance))
         {
             return;
         }
@@ -635,14 +635,14 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
     /// <summary>5连扫荡</summary>
     public void OnBtnSaoDang5TimesClicked()
     {
-        if (!RoleDataCenter.IsFunctionOpened(16))
+        if (!RoleDataCenter.IsFunctionOpened((int)EmFunctionID.SweepInstance))
         {
-            NewFunctionTemplateVO functionTips = NewFunctionTemplateVODataCenter.GetTemplateVO(16, true);
-            MUtils.ShowNotice(StormLocalization.Get(functionTips.clickTips), (System.Action)null, (System.Action)null);
+            NewFunctionTemplateVO functionTips = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.SweepInstance, true);
+            MUtils.ShowNotice(StormLocalization.Get(functionTips.clickTips), null, null);
             return;
         }
         // The VIP row is looked up at vipLv + 1. Its vip5Sao flag of 1 unlocks the 5x sweep.
-        VipPrivilegeTemplateVO vipPrivilege = VipPrivilegeTemplateVODataCenter.GetTemplateVO((int)RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1, false);
+        VipPrivilegeTemplateVO vipPrivilege = VipPrivilegeTemplateVODataCenter.GetTemplateVO(RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1, false);
         if (vipPrivilege != null && vipPrivilege.vip5Sao == 1)
         {
             if (curWaveTmpl != null && waveStateData != null && EnumCollection.IsNormal(curWaveTmpl))

@@ -143,7 +143,7 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
     /// opens the buy panel even when the attack would be refused.
     /// </summary>
     public void OnFightBtnClicked() {
-        bool flag = true;
+        bool canBeatBack = true;
         if (GrabMineDataCenter.CurrentMineMsg != null) {
             mineTemplateVO mineTemplate = StaticDataCenter.GetMineDataByID(mineLogDataBean.mineId);
             List<MyMineInfo> mineInfoList = GrabMineDataCenter.CurrentMineMsg.infoList;
@@ -158,13 +158,13 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
             if (myMineOneId > 0) {
                 mineTemplateVO mineOneTemplate = StaticDataCenter.GetMineDataByID(myMineOneId);
                 if (mineOneTemplate.areaid == mineTemplate.areaid) {
-                    flag = false;
+                    canBeatBack = false;
                 }
             }
-            if (myMineTwoId > 0 && flag) {
+            if (myMineTwoId > 0 && canBeatBack) {
                 mineTemplateVO mineTwoTemplate = StaticDataCenter.GetMineDataByID(myMineTwoId);
                 if (mineTwoTemplate.areaid == mineTemplate.areaid) {
-                    flag = false;
+                    canBeatBack = false;
                 }
             }
         }
@@ -183,14 +183,14 @@ public class GrabMineMessageMyItem : UISuperGridItemCtrl {
             if (RoleDataCenter.roleInfoData.roleResBean.diamond < mineData.costnum) {
                 // The recharge panel opens only when function 7 is open; otherwise the call shows
                 // its own tip and the click ends here.
-                if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7)) {
+                if (!RoleDataCenter.IsFunctionOpenedAndShowTips((int)EmFunctionID.Recharge)) {
                     return;
                 }
                 UIPanelManagerLocal.instance.OpenPanel("City/RechargePanel");
                 return;
             }
         }
-        if (flag) {
+        if (canBeatBack) {
             // Cleared before sending, so a stale success from an earlier fight does not play the
             // main panel's effect.
             GrabMineDataCenter.IsGrabPvpSuccess = false;

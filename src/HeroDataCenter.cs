@@ -506,7 +506,7 @@ public static class HeroDataCenter
         // panel closes.
         newGetHeroList.Clear();
         newGetHeroList.Add((int)bean.heroId);
-        if (HaremTemplateVODataCenter.GetTemplateVO((int)bean.heroId, false) != null && RoleDataCenter.IsFunctionOpened(95))
+        if (HaremTemplateVODataCenter.GetTemplateVO((int)bean.heroId, false) != null && RoleDataCenter.IsFunctionOpened((int)EmFunctionID.Harem))
         {
             LevelManagerCity.newHaremHeroId = (int)bean.heroId;
         }
@@ -2511,7 +2511,7 @@ public static class HeroDataCenter
             (long)staticData.realAvoid * consantTemplate.undamcorrect +
             (long)staticData.block * consantTemplate.blockcorrect +
             (long)staticData.storm * consantTemplate.stormcorrect;
-        double d_power = (double)sum / (double)consantTemplate.fightpowercorrect;
+        double d_power = sum / (double)consantTemplate.fightpowercorrect;
         return (long)d_power;
     }
 
