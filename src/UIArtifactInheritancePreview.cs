@@ -69,7 +69,7 @@ public class UIArtifactInheritancePreview : UIPanelCtrlBase
     /// </summary>
     public void OnInheritSucced()
     {
-        GameObject wordObj = Instantiate(inheritEffectWord) as GameObject;
+        GameObject wordObj = Instantiate(inheritEffectWord);
         wordObj.transform.parent = gameObject.transform;
         wordObj.transform.localScale = new Vector3(1, 1, 1);
         UIEquipEnhanceSuccessTips successTips = wordObj.GetComponent<UIEquipEnhanceSuccessTips>();

@@ -61,7 +61,7 @@ public class UIArtifactSplitResultPanel : UIPanelCtrlBase
     /// </summary>
     private void OnRefineSucced()
     {
-        GameObject splitWord = Instantiate(splitEffectWord) as GameObject;
+        GameObject splitWord = Instantiate(splitEffectWord);
         splitWord.transform.parent = transform;
         splitWord.transform.localScale = new Vector3(1, 1, 1);
         UIEquipEnhanceSuccessTips successTip = splitWord.GetComponent<UIEquipEnhanceSuccessTips>();

@@ -126,7 +126,7 @@ public class UIArtifactStrengthenAttCtrl : MonoBehaviour
             strTmp = StormLocalization.Get("Artifact_StrengthenCritAddExp");
         }
         string tempStr = string.Format(strTmp, GetAddValue());
-        GameObject tempObj = Instantiate(prefabSuccessTips) as GameObject;
+        GameObject tempObj = Instantiate(prefabSuccessTips);
         tempObj.transform.parent = transform;
         tempObj.transform.localScale = Vector3.one;
         UIEquipEnhanceSuccessTips successTip = tempObj.GetComponent<UIEquipEnhanceSuccessTips>();

@@ -36,7 +36,7 @@ public class UICirculationRollingList : MonoBehaviour
         {
             if (i >= rows.Count)
             {
-                GameObject obj = (GameObject)GameObject.Instantiate(itemTemplate);
+                GameObject obj = GameObject.Instantiate(itemTemplate);
                 obj.transform.parent = transform;
                 obj.transform.localScale = Vector3.one;
                 rows.Add(obj.GetComponent<UICirculationRollingListItemBase>());

@@ -33,7 +33,7 @@ public class UICollapsibleListCtrl : MonoBehaviour
         {
             if (i >= itemList.Count)
             {
-                GameObject obj = (GameObject)GameObject.Instantiate(itemTemplate);
+                GameObject obj = GameObject.Instantiate(itemTemplate);
                 obj.transform.parent = transform;
                 obj.transform.localScale = Vector3.one;
                 itemList.Add(obj.GetComponent<UICollapsibleListItemCtrlBase>());

@@ -24,7 +24,7 @@ public class UIDynamicListCtrl : MonoBehaviour
         {
             if (i >= itemList.Count)
             {
-                GameObject obj = (GameObject)GameObject.Instantiate(itemTemplate);
+                GameObject obj = GameObject.Instantiate(itemTemplate);
                 obj.transform.parent = transform;
                 obj.transform.localScale = Vector3.one;
                 itemList.Add(obj.GetComponent<UIDynamicListItemCtrlBase>());

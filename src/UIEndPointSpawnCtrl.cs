@@ -33,7 +33,7 @@ public class UIEndPointSpawnCtrl : MonoBehaviour
 
 	public UIEndPointSpawnCtrl Clone()
 	{
-		GameObject clone = GameObject.Instantiate(gameObject) as GameObject;
+		GameObject clone = GameObject.Instantiate(gameObject);
 		clone.transform.parent = transform.parent;
 		clone.transform.localScale = Vector3.one;
 		clone.SetActive(true);

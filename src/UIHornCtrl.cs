@@ -192,7 +192,7 @@ public class TopHornNoticeBase : MonoBehaviour
             else
             {
                 // Badges after the first are copies of the template placed beside it.
-                GameObject tempvipCtrl = Instantiate(vipCtrl.gameObject) as GameObject;
+                GameObject tempvipCtrl = Instantiate(vipCtrl.gameObject);
                 tempvipCtrl.GetComponent<UIVIPCtrl>().SetVIP(listVip[i].viplv);
                 tempvipCtrl.transform.parent = vipCtrl.transform.parent;
                 tempvipCtrl.transform.localScale = Vector3.one;
@@ -233,7 +233,7 @@ public class TopHornNoticeBase : MonoBehaviour
             }
             else
             {
-                GameObject tempvipCtrl = Instantiate(bluevipCtrl.gameObject) as GameObject;
+                GameObject tempvipCtrl = Instantiate(bluevipCtrl.gameObject);
                 tempvipCtrl.transform.parent = bluevipCtrl.transform.parent;
                 tempvipCtrl.transform.localScale = Vector3.one;
                 tempvipCtrl.transform.localPosition = new Vector3(generateSize1.x + wid, 3, 0);

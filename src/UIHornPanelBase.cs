@@ -33,7 +33,7 @@ public class UIHornPanelBase : UIPanelCtrlBase
             ShowBgPanel(true, info.type);
             // Type 3 uses the red packet prefab. Both prefabs need a TopHornNoticeBase component,
             // or the object stays on screen and playingNotice is never set.
-            GameObject go = GameObject.Instantiate(info.type==3 ? redpacketItemPrefab : labelprefab) as GameObject;
+            GameObject go = GameObject.Instantiate(info.type==3 ? redpacketItemPrefab : labelprefab);
             if (go != null)
             {
                 go.layer = containerPanel.layer;

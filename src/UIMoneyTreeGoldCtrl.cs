@@ -153,7 +153,7 @@ public class UIMoneyTreeGoldCtrl : MonoBehaviour
 	
 	private UIMoneyTreeGoldItemCtrl CloneToList()
 	{
-		UIMoneyTreeGoldItemCtrl temp = Instantiate(goldItemPrefab) as UIMoneyTreeGoldItemCtrl;
+		UIMoneyTreeGoldItemCtrl temp = Instantiate(goldItemPrefab);
         temp.transform.parent = prefabParent;
         temp.transform.localScale = Vector3.one;
         goldItemList.Add(temp);

@@ -29,7 +29,7 @@ public class UIMonsterSpawnCtrl : MonoBehaviour
 
 	public UIMonsterSpawnCtrl Clone()
 	{
-		GameObject clone = GameObject.Instantiate(gameObject) as GameObject;
+		GameObject clone = GameObject.Instantiate(gameObject);
 		clone.transform.parent = transform.parent;
 		clone.transform.localScale = Vector3.one;
 		return clone.GetComponentInChildren<UIMonsterSpawnCtrl>(true);					

@@ -321,7 +321,7 @@ public class UIPanelManagerBase : MonoBehaviour
             Debug.LogError("UIPanelManager: no panel prefab " + UIPanelDefine.PathPanelPrefab + panelID);
             return null;
         }
-        GameObject go = (GameObject)Instantiate(prefab, transform);
+        GameObject go = Instantiate(prefab, transform);
         go.name = prefab.name;
         UIPanelCtrlBase panel = go.GetComponent<UIPanelCtrlBase>();
         if (panel == null)

@@ -101,7 +101,7 @@ public class UIParticleEffect : MonoBehaviour
 
 		if(uiEffect != null)
 		{
-			particleGO = GameObject.Instantiate(uiEffect) as GameObject;
+			particleGO = GameObject.Instantiate(uiEffect);
 		}
 		else if (string.IsNullOrEmpty(uiEffectName))
 		{
@@ -116,7 +116,7 @@ public class UIParticleEffect : MonoBehaviour
 				Debug.LogError("UIParticleEffect Load Error: Prefab <Effect//" + uiEffectName + "> is missing in " + MUtils.GetTransformPath(transform));
 				return;
 			}
-			particleGO = GameObject.Instantiate(loadObject) as GameObject;
+			particleGO = GameObject.Instantiate(loadObject);
 		}
 
 		if(particleGO != null)

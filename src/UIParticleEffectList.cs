@@ -75,7 +75,7 @@ public class UIParticleEffectList : MonoBehaviour
     {
         if (prefab != null)
         {
-            particleGo = GameObject.Instantiate(prefab) as GameObject;
+            particleGo = GameObject.Instantiate(prefab);
             if (particleGo != null)
             {
                 particleGo.transform.parent = gameObject.transform;

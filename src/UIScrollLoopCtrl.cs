@@ -30,7 +30,7 @@ public class UIScrollLoopCtrl : MonoBehaviour
         {
             if (i >= itemList.Count)
             {
-                GameObject obj = (GameObject)GameObject.Instantiate(itemPrefab);
+                GameObject obj = GameObject.Instantiate(itemPrefab);
                 obj.transform.parent = transform;
                 obj.transform.localScale = Vector3.one;
                 itemList.Add(obj.GetComponent<UIScrollLoopItemCtrlBase>());

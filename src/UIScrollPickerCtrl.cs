@@ -32,7 +32,7 @@ public class UIScrollPickerCtrl : MonoBehaviour
         {
             if (i >= itemList.Count)
             {
-                GameObject obj = (GameObject)GameObject.Instantiate(itemPrefab);
+                GameObject obj = GameObject.Instantiate(itemPrefab);
                 obj.transform.parent = transform;
                 obj.transform.localScale = Vector3.one;
                 itemList.Add(obj.GetComponent<UIScrollPickerItemCtrlBase>());

@@ -165,7 +165,7 @@ public class UISuperGrid : MonoBehaviour
             for (int i = itemObjList.Count; i < objectCount; ++i)
             {
                 GameObject obj;
-                obj = (GameObject)GameObject.Instantiate(prefab);
+                obj = GameObject.Instantiate(prefab);
                 CreateItems(obj, i);
             }
         }

@@ -114,7 +114,7 @@ public class UITeamPanel : UIPanelCtrlBase
             }
             else
             {
-                tempGo = (GameObject)GameObject.Instantiate(teamGo);
+                tempGo = GameObject.Instantiate(teamGo);
                 tempGo.transform.parent = teamLabelRoot;
                 tempGo.transform.localScale = Vector3.one;
                 nextPos.y -= LINE_HEIGHT;
