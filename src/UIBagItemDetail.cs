@@ -83,7 +83,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 			if (equipDataInfo.equipTemplateVO != null)
 			{
 				// Equipment ids above 99999 turn on the icon flag that is also set for shards.
-				this.iconCtrl.SetInfoWithJudge(null, (long)equipDataInfo.equipBagInfo.count, equipDataInfo.equipTemplateVO.piture, equipDataInfo.equipTemplateVO.grade, 0, null, equipDataInfo.equipTemplateVO.isGold == 1, equipDataInfo.equipTemplateVO.equipID > 99999, -1, true);
+				this.iconCtrl.SetInfoWithJudge(null, equipDataInfo.equipBagInfo.count, equipDataInfo.equipTemplateVO.piture, equipDataInfo.equipTemplateVO.grade, 0, null, equipDataInfo.equipTemplateVO.isGold == 1, equipDataInfo.equipTemplateVO.equipID > 99999, -1, true);
 				this.iconCtrl.itemId = equipDataInfo.equipTemplateVO.equipID;
 				this.iconCtrl.itemType = 9;
 				this.isCansell = (equipDataInfo.equipTemplateVO.sell > 0);
@@ -170,7 +170,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 			}
 			if (heroDebrisData.heroDebrisTmpl != null)
 			{
-				this.iconCtrl.SetInfoWithJudge(null, (long)heroDebrisData.heroDebrisServerData.count, heroDebrisData.heroDebrisTmpl.piture, 8, 0, null, false, true, -1, true);
+				this.iconCtrl.SetInfoWithJudge(null, heroDebrisData.heroDebrisServerData.count, heroDebrisData.heroDebrisTmpl.piture, 8, 0, null, false, true, -1, true);
 				this.iconCtrl.itemId = heroDebrisData.heroDebrisTmpl.heroID;
 				this.iconCtrl.itemType = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? 40 : 10);
 				if (this.star != null)
@@ -252,7 +252,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 		{
 			// This is the fraction of shards owned against the amount needed. Example: 15 of 20
 			// gives 0.75. Values over 1 are possible when the stock exceeds the amount needed.
-			this.heroFragProgress.value = (float)min * 1f / (float)max;
+			this.heroFragProgress.value = min * 1f / max;
 		}
 		if (this.heroFragProgressLbl != null)
 		{

@@ -278,7 +278,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 	public void SetBoxScore(int value)
 	{
 		this.daily_labelScore.text = string.Format("{0} / {1}", this.totalScore - value, this.totalScore);
-		this.daily_sliderScore.SetPercent((float)(this.totalScore - value) / (float)this.totalScore);
+		this.daily_sliderScore.SetPercent((float)(this.totalScore - value) / this.totalScore);
 	}
 
 	/// <summary>
@@ -290,7 +290,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 		int num = this.CalculateScore(value);
 		this.daily_labelScore_left.text = num.ToString();
 		this.daily_labelScore.text = string.Format("{0} / {1}", this.totalMonster - value, this.totalMonster);
-		this.daily_sliderScore.SetPercent((float)(this.totalMonster - value) / (float)this.totalMonster);
+		this.daily_sliderScore.SetPercent((float)(this.totalMonster - value) / this.totalMonster);
 	}
 
 	/// <summary>
@@ -300,7 +300,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 	public int CalculateScore(int value)
 	{
 		int num = value / this.rewardTemp.rewardValues;
-		return num * (int)this.rewardTemp.itemNum;
+		return num * this.rewardTemp.itemNum;
 	}
 
 	public void SetEnemykilled(Vector3 enemyPos, int enemyKilled)
@@ -309,7 +309,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 		{
 			if (BattleTipsMgr.instance != null)
 			{
-				BattleTipsMgr.instance.ShowScore(enemyPos, (int)this.rewardTemp.itemNum);
+				BattleTipsMgr.instance.ShowScore(enemyPos, this.rewardTemp.itemNum);
 			}
 			this.ShowScoreBall(enemyPos, enemyKilled);
 		}
@@ -328,7 +328,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 		{
 			// The float division rounds up instead of down. For example, hpPer1 = 0.5 with
 			// rewardValues = 3000 gives 5000 / 3000, which shows as 2.
-			float num = hpPer1 * 10000f / (float)this.rewardTemp.rewardValues;
+			float num = hpPer1 * 10000f / this.rewardTemp.rewardValues;
 			this.daily_labelScore_left.text = Mathf.Ceil(num).ToString();
 		}
 	}

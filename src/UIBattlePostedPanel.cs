@@ -123,7 +123,7 @@ public class UIBattlePostedPanel : UIPanelCtrlBase
         
         // The drag tip only shows on the first play of wave 201, and only when the screen is wider
         // than about 4:3 (1.34 to 1).
-        if(Main.waveID == 201 && LevelManagerBattle.isFirstPlay && (float)Screen.width/(float)Screen.height > 1.34)
+        if(Main.waveID == 201 && LevelManagerBattle.isFirstPlay && (float)Screen.width/Screen.height > 1.34)
         {
 			bgDragTipAnimation.gameObject.SetActive(true);
             bgDragTipAnimation.StartBgDragTip();
@@ -311,7 +311,7 @@ public class UIBattlePostedPanel : UIPanelCtrlBase
 		// No free tag is left, so the pool grows by one; tags are cleared, never destroyed.
 		if (heroTitleUse == null)
 		{
-			GameObject heroTitle = GameObject.Instantiate(heroTitlePrefab) as GameObject;
+			GameObject heroTitle = GameObject.Instantiate(heroTitlePrefab);
 			heroTitleUse = heroTitle.GetComponent<UIHeroTitle>();
 			heroTitle.transform.parent = heroTitleParent;
 			heroTitle.transform.localScale = Vector3.one;

@@ -95,7 +95,7 @@ public class UIDailyTaskPanel : UIPanelCtrlBase
         // points with code 120 gives 0.5.
         int maxIntegral = dailychestTemplateVODataCenter.GetTemplateVO(4, true).code;
 
-        progressSlider.value = (float)DailyTaskDatacenter.integral / (float)maxIntegral;
+        progressSlider.value = (float)DailyTaskDatacenter.integral / maxIntegral;
         integralLabel.text = DailyTaskDatacenter.integral + "/" + maxIntegral;
 
         RefreshTaskBoxs();

@@ -166,7 +166,7 @@ public class UIGoldenEggPanel : UIPanelCtrlBase
         this.curScoreLabel.text = string.Format("{0}/{1}", GoldenDataCenter.curScore, GoldenDataCenter.maxScore);
         // This ratio is the slider fill. For example, 30/120 gives 0.25. If maxScore is 0, float
         // division gives infinity or NaN instead of throwing.
-        this.scoreSlider.value = (float)GoldenDataCenter.curScore / (float)GoldenDataCenter.maxScore;
+        this.scoreSlider.value = (float)GoldenDataCenter.curScore / GoldenDataCenter.maxScore;
     }
     #endregion
 

@@ -44,7 +44,7 @@ public class UIOperationHappyGoFavorAward : MonoBehaviour
         }
 
         expSprit.gameObject.SetActive(currryScore>0);
-        int expWidth = (int)(((float)currryScore / HappyGoDataCenter.GetMaxFavorValue()) * spriteForWidth.width);
+        int expWidth = (int)((currryScore / HappyGoDataCenter.GetMaxFavorValue()) * spriteForWidth.width);
         // The fill is capped at the bar's width once favor exceeds the max.
         expSprit.width = expWidth >= spriteForWidth.width ? spriteForWidth.width : expWidth;
     }

@@ -64,7 +64,7 @@ public class UIRoleAttInfoCtrl : MonoBehaviour
         //经验值
         labelExp.text = string.Format("{0}/{1}", player.curExp, templateVO.exp);
         // Fill is current over cap, e.g. 250/1000 gives 0.25.
-        sliderExp.value = (float)player.curExp / (float)templateVO.exp;
+        sliderExp.value = (float)player.curExp / templateVO.exp;
 
         //战力值
         labelPower.text = RoleDataCenter.roleInfoData.roleInfoBean.fightpower.ToString();
@@ -86,7 +86,7 @@ public class UIRoleAttInfoCtrl : MonoBehaviour
 
         // 力量
         int value = RoleDataCenter.strengthEnergyInfo.physical;
-        sliderStrenght.value = (float)value / (float)templateVO.physical;
+        sliderStrenght.value = (float)value / templateVO.physical;
 
         // A value above the cap, such as stamina 130 of 120, is shown in red; the bar value then
         // passes 1.
@@ -101,7 +101,7 @@ public class UIRoleAttInfoCtrl : MonoBehaviour
 
         // 精力
         value = RoleDataCenter.strengthEnergyInfo.energy;
-        sliderEnergy.value = (float)value / (float)templateVO.energy;
+        sliderEnergy.value = (float)value / templateVO.energy;
 
         if (value > templateVO.energy)
         {

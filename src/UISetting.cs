@@ -140,7 +140,7 @@ public class UISetting : UIPanelCtrlBase
 		{
 			this.labelExp.text = string.Format("{0}/{1}", RoleDataCenter.roleInfoData.roleInfoBean.curExp, playerExpTemplateVO.exp);
 			// A template exp of 0 would give an infinite or NaN slider value.
-			this.sliderExp.value = (float)RoleDataCenter.roleInfoData.roleInfoBean.curExp / (float)playerExpTemplateVO.exp;
+			this.sliderExp.value = (float)RoleDataCenter.roleInfoData.roleInfoBean.curExp / playerExpTemplateVO.exp;
 		}
 		else
 		{

@@ -419,7 +419,7 @@ public class WorldBossUIPanel : UIPanelCtrlBase
                             lblRemainBlood.text = string.Format("{0}%", fper.ToString());
                             // The slider uses float division so it keeps the fraction the label
                             // drops.
-                            varSlider.value = (float)curBossData.hp / (float)bossTempVO.hp;
+                            varSlider.value = (float)curBossData.hp / bossTempVO.hp;
 
                             // surplustimes is the free attempts left today; at 0 the panel moves
                             // to the purchase flow if the VIP level allows buying.
