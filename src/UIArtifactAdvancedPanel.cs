@@ -57,11 +57,11 @@ public class UIArtifactAdvancedPanel : UIPanelCtrlBase
     {
         if (active)
         {
-            DynamicDataCenter.RequestData(EmDataType.ITEM_IN_SLOT, (DynamicDataCenter.DataReceiveDelegate)SetUpGradeConsumeInfo);
+            DynamicDataCenter.RequestData(EmDataType.ITEM_IN_SLOT, SetUpGradeConsumeInfo);
         }
         else
         {
-            DynamicDataCenter.RemoveCallBack(EmDataType.ITEM_IN_SLOT, (DynamicDataCenter.DataReceiveDelegate)SetUpGradeConsumeInfo);
+            DynamicDataCenter.RemoveCallBack(EmDataType.ITEM_IN_SLOT, SetUpGradeConsumeInfo);
         }
     }
 

@@ -30,11 +30,11 @@ public class UIArtifactBagPanel : UIPanelCtrlBase
         {
             // UpdateGridUI is registered for artifact data updates and removed with the same
             // delegate on close, so the list redraws while the bag is open.
-            DynamicDataCenter.RequestData(EmDataType.ArtifactData, (DynamicDataCenter.DataReceiveDelegate)UpdateGridUI);
+            DynamicDataCenter.RequestData(EmDataType.ArtifactData, UpdateGridUI);
         }
         else
         {
-            DynamicDataCenter.RemoveCallBack(EmDataType.ArtifactData, (DynamicDataCenter.DataReceiveDelegate)UpdateGridUI);
+            DynamicDataCenter.RemoveCallBack(EmDataType.ArtifactData, UpdateGridUI);
         }
     }
 
@@ -44,7 +44,7 @@ public class UIArtifactBagPanel : UIPanelCtrlBase
         emptyObj.SetActive(true);
         List<ArtifactDataInfo> artifactList = ArtifactDataCenter.GetServerArtifactList();
         // Sorts the list returned by the data centre in place, not a copy.
-        artifactList.Sort((Comparison<ArtifactDataInfo>)ArtifactDataInfo.BagListSortFunc);
+        artifactList.Sort(ArtifactDataInfo.BagListSortFunc);
         grid.SetInfoList<ArtifactDataInfo>(artifactList, artifactBagItem);
         // The grid calls back by method name, so OnClickItemCtrl must keep that name.
         grid.SetCallBackFunction(this.gameObject, "OnClickItemCtrl");

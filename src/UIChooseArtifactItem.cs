@@ -24,7 +24,7 @@ public class UIChooseArtifactItem : UISuperGridItemCtrl
         if (itemInfo != null)
         {
             ArtifactDataInfo artifactDataInfo = ArtifactDataCenter.GetArtifactByKey(itemInfo.key);
-            iconCtrl.SetInfo(MUtils.GetItemQualityColor((int)itemInfo.grade) + StormLocalization.Get(artifactDataInfo.artifactTempVO.artifactName) + "[-]",
+            iconCtrl.SetInfo(MUtils.GetItemQualityColor(itemInfo.grade) + StormLocalization.Get(artifactDataInfo.artifactTempVO.artifactName) + "[-]",
                 0, artifactDataInfo.artifactTempVO.Icon, artifactDataInfo.artifactBagInfo.artifactGrade, 0);
             HeroData tempHeroData = HeroDataCenter.GetHeroDataByHeroKey(itemInfo.heroKey);
             heroName.text = (tempHeroData == null ? string.Empty : StormLocalization.Get(tempHeroData.heroTmpl.nameType));

@@ -224,6 +224,6 @@ public class UIChooseEquipItem : UISuperGridItemCtrl {
         // The toggle drives the data, and the handler object is then told through
         // OnItemCheckClick; it may reverse the check.
         itemInfo.isCheck = toggle.value;
-        handleObject.SendMessage("OnItemCheckClick", (object)this, SendMessageOptions.DontRequireReceiver);
+        handleObject.SendMessage("OnItemCheckClick", this, SendMessageOptions.DontRequireReceiver);
     }
 }

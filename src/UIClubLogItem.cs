@@ -29,7 +29,7 @@ public class UIClubLogItem : UISuperGridItemCtrl
             StormLocalization.Get("Id_General_Month"), localTime.Day, StormLocalization.Get("Id_General_Day"));
         downTimeLabel.text = string.Format("{0:00}:{1:00}", localTime.Hour, localTime.Minute);
 
-        ClubLogTemplateVO tmpl = ClubLogTemplateVODataCenter.GetTemplateVO((int)logInfo.modelId);
+        ClubLogTemplateVO tmpl = ClubLogTemplateVODataCenter.GetTemplateVO(logInfo.modelId);
         // Each marker matches one parameter; "1" means the parameter is a localization key, not
         // literal text.
         string[] markers = tmpl.marker.Split('#');

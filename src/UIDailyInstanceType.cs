@@ -90,7 +90,7 @@ public class UIDailyInstanceType : UISuperGridItemCtrl {
 		{
 			redpointServ.UnRegister();
 			redpointServ.eventkey = EmRedPointType.DailyInstance.ToString();
-			redpointServ.SetParams((int)instanceType.type);
+			redpointServ.SetParams(instanceType.type);
 			redpointServ.Register();
 		}
 	}

@@ -30,7 +30,7 @@ public class UIEliteCopyRankItemDetail : UISuperGridItemCtrl
 
         int iconDefineId = 0;
         // Ranks 1 to 3 show a medal; every other rank shows the number in rankLbl.
-        switch ((int)info.rank)
+        switch (info.rank)
         {
             case 1:
                 iconDefineId = 9003009;

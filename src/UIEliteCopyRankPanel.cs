@@ -79,7 +79,7 @@ public class UIEliteCopyRankPanel : UIPanelCtrlBase
         int iconDefineId = 0;
         // Only ranks 1 to 3 get a medal icon; any other rank, including 0, leaves iconDefineId at
         // 0 and shows the label instead.
-        switch ((int)rank.rank)
+        switch (rank.rank)
         {
             case 1:
                 iconDefineId = 9003009;

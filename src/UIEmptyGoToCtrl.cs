@@ -102,7 +102,7 @@ public class UIEmptyGoToCtrl : MonoBehaviour
                 // Only a positive index is passed on; 0 and -1 open the panel's default page.
                 if (gotoIndex > 0)
                 {
-                    UIPanelManagerLocal.instance.OpenPanel(panelname, (int)gotoIndex);
+                    UIPanelManagerLocal.instance.OpenPanel(panelname, gotoIndex);
                 }
                 else
                 {

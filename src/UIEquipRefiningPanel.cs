@@ -305,24 +305,24 @@ public class UIEquipRefiningPanel : MonoBehaviour {
         // Templates loaded in InitUI may be null, so each cost row is only refreshed when its
         // template exists.
         if (null != this.consumeTempVO1) {
-            this.lblConsumeRefineStoneNum1.text = ((int)(this.consumeTempVO1.itemNum1 * this.refineTimes)).ToString();
+            this.lblConsumeRefineStoneNum1.text = (this.consumeTempVO1.itemNum1 * this.refineTimes).ToString();
             this.lblConsumeRefineStoneNum1.color = this.ownRefineStoneNum < (this.consumeTempVO1.itemNum1 * this.refineTimes) ? Color.red : Color.green;
         }
 
         if (null != this.consumeTempVO2) {
-            this.lblConsumeRefineStoneNum2.text = ((int)(this.consumeTempVO2.itemNum1 * this.refineTimes)).ToString();
+            this.lblConsumeRefineStoneNum2.text = (this.consumeTempVO2.itemNum1 * this.refineTimes).ToString();
             this.lblConsumeRefineStoneNum2.color = this.ownRefineStoneNum < (this.consumeTempVO2.itemNum1 * this.refineTimes) ? Color.red : Color.green;
 
-            this.lblConsumeTongQian2.text = ((int)(this.consumeTempVO2.itemNum2 * this.refineTimes)).ToString();
+            this.lblConsumeTongQian2.text = (this.consumeTempVO2.itemNum2 * this.refineTimes).ToString();
             this.lblConsumeTongQian2.color = RoleDataCenter.roleInfoData.roleResBean.gold < (this.consumeTempVO2.itemNum2 * this.refineTimes) ? Color.red : Color.green;
         }
 
         if (null != this.consumeTempVO3) {
-            this.lblConsumeRefineStoneNum3.text = ((int)(this.consumeTempVO3.itemNum1 * this.refineTimes)).ToString();
+            this.lblConsumeRefineStoneNum3.text = (this.consumeTempVO3.itemNum1 * this.refineTimes).ToString();
             this.lblConsumeRefineStoneNum3.color = this.ownRefineStoneNum < (this.consumeTempVO3.itemNum1 * this.refineTimes) ? Color.red : Color.green;
 
            
-            this.lblConsumeYuanBao3.text = ((int)(this.consumeTempVO3.itemNum2 * this.refineTimes)).ToString();
+            this.lblConsumeYuanBao3.text = (this.consumeTempVO3.itemNum2 * this.refineTimes).ToString();
             this.lblConsumeYuanBao3.color = RoleDataCenter.roleInfoData.roleResBean.diamond < (this.consumeTempVO3.itemNum2 * this.refineTimes) ? Color.red : Color.green;
         }
     }
@@ -536,12 +536,12 @@ public class UIEquipRefiningPanel : MonoBehaviour {
                         // The bonus type comes from the current stage row, falling back to the
                         // next; the gain is next minus current value divided by 100, e.g. 1500 -
                         // 1000 shows 5.
-                        int attType = (null != this.advanceTempDataCur) ? (int)(this.advanceTempDataCur.succinct)
-                            : ((null != this.advanceTempDataNext) ? (int)(this.advanceTempDataNext.succinct) : 0);
+                        int attType = (null != this.advanceTempDataCur) ? this.advanceTempDataCur.succinct
+                            : ((null != this.advanceTempDataNext) ? this.advanceTempDataNext.succinct : 0);
                         int value = ((null != this.advanceTempDataNext) ? this.advanceTempDataNext.value : 0)
                             - ((null != this.advanceTempDataCur) ? this.advanceTempDataCur.value : 0);
                         desc += string.Format(StormLocalization.Get("EquipRefine_RefineFourAtt_CanUpLevel_AddAtt"),
-                            StormLocalization.Get("EquipRefineType" + attType.ToString()), (float)(value / 100.0f));
+                            StormLocalization.Get("EquipRefineType" + attType.ToString()), value / 100.0f);
                         this.objRefineCanUpNotice.text = desc;
                     }
                     this.objRefineCanUpNotice.gameObject.SetActive(this.refineAttIsUpHalf);
@@ -565,8 +565,8 @@ public class UIEquipRefiningPanel : MonoBehaviour {
                         string desc = StormLocalization.Get("EquipRefine_RefineFourAtt_CanUpLevel");
                         this.advanceTempDataCur = StaticDataCenter.GetAdvanceTemplateVO(this.equipDataInfo.equipBagInfo.equipId, this.attData.equipFinishSuccinct.grade);
                         this.advanceTempDataNext = StaticDataCenter.GetAdvanceTemplateVO(this.equipDataInfo.equipBagInfo.equipId, this.attData.equipFinishSuccinct.grade + 1);
-                        int attType = (null != this.advanceTempDataCur) ? (int)(this.advanceTempDataCur.succinct)
-                            : ((null != this.advanceTempDataNext) ? (int)(this.advanceTempDataNext.succinct) : 0);
+                        int attType = (null != this.advanceTempDataCur) ? this.advanceTempDataCur.succinct
+                            : ((null != this.advanceTempDataNext) ? this.advanceTempDataNext.succinct : 0);
                         int value = ((null != this.advanceTempDataNext) ? this.advanceTempDataNext.value : 0)
                             - ((null != this.advanceTempDataCur) ? this.advanceTempDataCur.value : 0);
                         desc += string.Format(StormLocalization.Get("EquipRefine_RefineFourAtt_CanUpLevel_AddAtt"),
@@ -1068,7 +1068,7 @@ public class UIEquipRefiningPanel : MonoBehaviour {
     public GameObject prefabSuccessTips;
     public Transform tipsEndPoint;
     public void OnRefineSucced() {
-        GameObject obj = (GameObject)Instantiate(prefabSuccessTips);
+        GameObject obj = Instantiate(prefabSuccessTips);
         obj.transform.parent = transform;
         obj.transform.localScale = new Vector3(1, 1, 1);
         UIEquipEnhanceSuccessTips SuccessTips = obj.GetComponent<UIEquipEnhanceSuccessTips>();

@@ -28,7 +28,7 @@ public class UIFbRankItemDetail : UISuperGridItemCtrl
 
         int iconDefineId = 0;
         // Ranks 1 to 3 show a medal icon; other ranks show the numeric label.
-        switch ((int)info.rank)
+        switch (info.rank)
         {
             case 1:
                 iconDefineId = 9003009;

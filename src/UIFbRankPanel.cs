@@ -75,7 +75,7 @@ public class UIFbRankPanel : UIPanelCtrlBase
 
         int iconDefineId = 0;
         // Ranks 1 to 3 get a medal; any other value, including 0, keeps iconDefineId at 0.
-        switch ((int)rank.rank)
+        switch (rank.rank)
         {
             case 1:
                 iconDefineId = 9003009;
@@ -102,7 +102,7 @@ public class UIFbRankPanel : UIPanelCtrlBase
         {
             // Own progress uses the local role's highest wave as the template id, not a value from
             // the rank reply.
-            BattleNormalSetVO temp = BattleNormalSetVODataCenter.GetTemplateVO((int)RoleDataCenter.roleInfoData.roleWarBean.maxWave);
+            BattleNormalSetVO temp = BattleNormalSetVODataCenter.GetTemplateVO(RoleDataCenter.roleInfoData.roleWarBean.maxWave);
             if (null != temp)
             {
                 myProgress.text = StormLocalization.Get(temp.levelInfoName);

@@ -302,7 +302,7 @@ public class UIHaremSinglePanel : UIPanelCtrlBase
         setLeftRewardTimes();
         GC_Harem_Award_Msg playMsg = (GC_Harem_Award_Msg)paras[0];
         // Stored before the coroutine starts, which later reads it to work out the increase.
-        curFavor = (int)playMsg.harems.favor;
+        curFavor = playMsg.harems.favor;
         StartCoroutine("AnimationToShowReward");
     }
 

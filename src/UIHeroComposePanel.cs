@@ -73,7 +73,7 @@ public class UIHeroComposePanel : UIPanelCtrlBase
         TweenAlpha.Begin(this.heroGo, 0.2f, 1f, 0f);
         UIRecruitShowHero component = this.heroGo.GetComponent<UIRecruitShowHero>();
         component.SetData(this.curShowHero, false);
-        DisplayModelManager.ShowModel(this.curShowHero.heroTmpl.model, true, EmModelDisplayType.RecruitModelDisplayInfo, null, false, (int)this.curShowHero.heroTmpl.star, true);
+        DisplayModelManager.ShowModel(this.curShowHero.heroTmpl.model, true, EmModelDisplayType.RecruitModelDisplayInfo, null, false, this.curShowHero.heroTmpl.star, true);
     }
 
     private void MoveHeroLeft()

@@ -198,7 +198,7 @@ public class UIHeroPanel : UIPanelCtrlBase
                     result = ((int)A.heroServerData.lv).CompareTo((int)B.heroServerData.lv);
                     break;
                 case HeroListSortType.SortByStar:
-                    result = ((int)A.heroTmpl.star).CompareTo(B.heroTmpl.star);
+                    result = A.heroTmpl.star.CompareTo(B.heroTmpl.star);
                     break;
                 case HeroListSortType.SortById:
                     result = A.heroTmpl.heroID.CompareTo(B.heroTmpl.heroID);

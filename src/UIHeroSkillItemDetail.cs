@@ -82,7 +82,7 @@ public class UIHeroSkillItemDetail : UICollapsibleListItemCtrlBase
         // num is now negative, so the background height is its magnitude, e.g. a final y of -180
         // gives a height of 180.
         num -= this.contentGap + this.descLabel.localSize.y;
-        this.contenBg.height = (int)(-(int)num);
+        this.contenBg.height = -(int)num;
         this.contentHeight = this.contenBg.height;
     }
 }

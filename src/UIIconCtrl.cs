@@ -339,20 +339,20 @@ public class UIIconCtrl : MonoBehaviour {
     public void SetItemWithOutName(ItemDataInfo itemData) {
         // The item's trait value is passed as the grade, which drives the name colour, the quality
         // background and the level-image tint.
-        SetInfoWithJudge(null, (long)itemData.itemBagInfo.count, itemData.itemTemplateVO.piture, itemData.itemTemplateVO.trait,
+        SetInfoWithJudge(null, itemData.itemBagInfo.count, itemData.itemTemplateVO.piture, itemData.itemTemplateVO.trait,
             itemData.itemTemplateVO.uppicture, null, itemData.itemTemplateVO.isGold == 1);
         SetCampSpriteWithJudge((int)EItemType.NormalItem, 0);
         SetStarSpriteWithJudge((int)EItemType.NormalItem, 0);
     }
     public void SetFragmentWithOutName(FragmentDataInfo fragmentData) {
-        SetInfoWithJudge(null, (long)fragmentData.fragmentBagInfo.count, fragmentData.fragmentTemplateVO.piture, fragmentData.fragmentTemplateVO.grade,
+        SetInfoWithJudge(null, fragmentData.fragmentBagInfo.count, fragmentData.fragmentTemplateVO.piture, fragmentData.fragmentTemplateVO.grade,
                0, null, false, true);
         SetCampSpriteWithJudge((int)EItemType.EquipmentAndDebris, 0);
         SetStarSpriteWithJudge((int)EItemType.EquipmentAndDebris, fragmentData.fragmentTemplateVO.star);
     }
     public void SetHeroFragmentWithOutName(HeroDebrisData heroDebrisData) {
         // Grade is always 8 here, whatever the template says.
-        SetInfoWithJudge(null, (long)heroDebrisData.heroDebrisServerData.count, heroDebrisData.heroDebrisTmpl.piture, 8,
+        SetInfoWithJudge(null, heroDebrisData.heroDebrisServerData.count, heroDebrisData.heroDebrisTmpl.piture, 8,
             0, null, false, true);
         SetCampSpriteWithJudge((int)EItemType.HeroDebris, heroDebrisData.heroDebrisTmpl.campType);
         SetStarSpriteWithJudge((int)EItemType.HeroDebris, heroDebrisData.heroDebrisTmpl.star);

@@ -84,7 +84,7 @@ public class UILadderMatchPage : MonoBehaviour
     /// <returns></returns>
     int GetCurRefreshCount(int count)
     {
-        VipPrivilegeTemplateVO vipData = VipPrivilegeTemplateVODataCenter.GetTemplateVO((int)RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1);
+        VipPrivilegeTemplateVO vipData = VipPrivilegeTemplateVODataCenter.GetTemplateVO(RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1);
         int ret = vipData.ladderResetNub - count;
         return ret;
     }

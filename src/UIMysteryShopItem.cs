@@ -93,12 +93,12 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 	private void RefreshShopItem(int isBuy, int coinType, int itemId, int itemType, int itemNum, int isRecommend, int price)
 	{
 		CommonItemInfoBundle commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(itemType, itemId, false);
-		commonItemInfo.ownCount = (long)itemNum;
+		commonItemInfo.ownCount = itemNum;
 		this.iconCtrl.SetInfoWithJudge(commonItemInfo, true);
 		this.iconCtrl.showTipsOnClick = true;
 		commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(coinType, 0, false);
 		this.costImage.SetImage(commonItemInfo.iconID);
-		this.costNum.text = MUtils.FormatNumber((long)price);
+		this.costNum.text = MUtils.FormatNumber(price);
 		// Each refresh resets the flags first so a reused cell keeps no state from a previous
 		// item.
 		this.boughtObj.SetActive(isBuy > 0);
@@ -149,7 +149,7 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 		long itemNum = ShopUtil.GetItemNum((EItemType)coinType, 0);
 		// If the player lacks the coin, the panel for getting that material opens instead of a
 		// purchase.
-		if ((long)price > itemNum)
+		if (price > itemNum)
 		{
 			UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", new object[]
 			{

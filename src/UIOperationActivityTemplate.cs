@@ -17,9 +17,9 @@ public class UIOperationActivityTemplate : UISubView
     public void ShowTimeLabel(long time, UILabel timeLabel)
     {
         // time is in milliseconds, e.g. 3,725,000 gives 01:02:05; hours are not wrapped at 24.
-        long hour = time / (long)3600000;
-        long minute = (time % (long)3600000) / 60000;
-        long second = (time % (long)60000) / 1000;
+        long hour = time / 3600000;
+        long minute = (time % 3600000) / 60000;
+        long second = (time % 60000) / 1000;
 
         timeLabel.text = string.Format("{0:00}:{1:00}:{2:00}", hour, minute, second);
     }

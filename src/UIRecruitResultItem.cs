@@ -40,6 +40,6 @@ public class UIRecruitResultItem : UISuperGridItemCtrl {
 
         // The portrait is drawn with no skins and zero level values, so it shows the template's
         // default look.
-        heroPortrait.SetPortrait((List<HeroSkin>)null, heroTmpl, stratum, 0L, 0, 0);
+        heroPortrait.SetPortrait(null, heroTmpl, stratum, 0L, 0, 0);
     }
 }

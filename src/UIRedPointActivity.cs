@@ -54,7 +54,7 @@ public class UIRedPointActivity : MonoBehaviour {
         }
         // Unlike the other handlers, an Int32 argument sets the marker directly. The flag is also
         // recorded in eventDic, so a later recompute keeps it.
-        if (paras[0].GetType().ToString() == ((Int32)1).GetType().ToString())
+        if (paras[0].GetType().ToString() == 1.GetType().ToString())
         {
             Int32 result = (Int32)paras[0];
             eventDic[eventKey] = result > 0;

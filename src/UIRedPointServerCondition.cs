@@ -75,7 +75,7 @@ public class UIRedPointServerCondition : MonoBehaviour {
             return;
         }
 
-        if (paras[0].GetType().ToString() == ((Int32)1).GetType().ToString())
+        if (paras[0].GetType().ToString() == 1.GetType().ToString())
         {
             Int32 result = (Int32)paras[0];
             if (result > 0)

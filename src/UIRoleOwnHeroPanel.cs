@@ -35,7 +35,7 @@ public class UIRoleOwnHeroPanel : UIPanelCtrlBase
         // right away.
         if(obj.Length > 0){
             beastLockMark.SetActive(true);
-            ((UnityEngine.Component)heroListGrid).gameObject.SetActive(false);
+            heroListGrid.gameObject.SetActive(false);
             if(obj[0].GetType() == typeof(long))
             {
                 long  roleKey = (long)obj[0];
@@ -73,7 +73,7 @@ public class UIRoleOwnHeroPanel : UIPanelCtrlBase
         if(playerInfo == null){
             return;
         }  
-        ((UnityEngine.Component)heroListGrid).gameObject.SetActive(true);
+        heroListGrid.gameObject.SetActive(true);
         heroListGrid.SetInfoList<ArenaHeroInfo>(playerInfo.arenaHeroList, heroItemPerfab);
         // The grid calls onItemClick by its name, so the method name must stay as it is.
         heroListGrid.SetCallBackFunction(gameObject, "onItemClick");
@@ -122,7 +122,7 @@ public class UIRoleOwnHeroPanel : UIPanelCtrlBase
             clubLabel.text = StormLocalization.Get("role_no_club");
         else
             clubLabel.text = clubName;
-        ((UnityEngine.Component)heroListGrid).gameObject.SetActive(true);
+        heroListGrid.gameObject.SetActive(true);
         heroListGrid.SetInfoList<ArenaHeroInfo>(herolist, heroItemPerfab);
         heroListGrid.SetCallBackFunction(gameObject, "onItemClick");
         this.headImage.SetImage(headIconID);

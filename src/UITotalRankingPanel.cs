@@ -528,7 +528,7 @@ public class UITotalRankingPanel : UIPanelCtrlBase
 		
 		
 		// Type 0 is the value given by header rows, which carry no list of their own.
-		if ((int)newRankType == 0)
+		if (newRankType == 0)
 			return;
 		
 		// emptyObj is hidden here and only the club and boss refreshes turn it back on;
