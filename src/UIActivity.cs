@@ -44,11 +44,11 @@ public class UIActivity : UIPanelCtrlBase
         {
             if (vo.IsFunctionOpen())
             {
-                // Functions 146 and 147 are also listed only while their ranking activity (level
+                // The level and power rank functions are also listed only while their ranking activity (level
                 // or power) is running.
-                if (vo.functionId == 146 && !OperationActivityDataCenter.IsActivityOpen(ActivityType.RANK_LEVEL))
+                if (vo.functionId == (int)EmFunctionID.LevelRank && !OperationActivityDataCenter.IsActivityOpen(ActivityType.RANK_LEVEL))
                     continue;
-                if (vo.functionId == 147 && !OperationActivityDataCenter.IsActivityOpen(ActivityType.RANK_POWER))
+                if (vo.functionId == (int)EmFunctionID.PowerRank && !OperationActivityDataCenter.IsActivityOpen(ActivityType.RANK_POWER))
                     continue;
                 activityInfoList.Add(vo);
             }

@@ -263,9 +263,9 @@ public class UIArtifactRefinePanel : UIPanelCtrlBase
     public void onRefineClick()
     {
         // The refine function must be unlocked before any cost check is made.
-        if (!RoleDataCenter.IsFunctionOpened(35))
+        if (!RoleDataCenter.IsFunctionOpened(EmFunctionID.EquipmentRefine))
         {
-            NewFunctionTemplateVO vo = NewFunctionTemplateVODataCenter.GetTemplateVO(35);
+            NewFunctionTemplateVO vo = NewFunctionTemplateVODataCenter.GetTemplateVO((int)EmFunctionID.EquipmentRefine);
             MUtils.ShowNotice(StormLocalization.Get(vo.clickTips), null, null);
             return;
         }

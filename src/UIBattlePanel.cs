@@ -119,8 +119,8 @@ public class UIBattlePanel : UIPanelCtrlBase
 		}
 		else
 		{
-			this.gameSpeedGo.SetActive(RoleDataCenter.IsFunctionShowed(33));
-			this.pauseGameGo.SetActive(RoleDataCenter.IsFunctionShowed(32));
+			this.gameSpeedGo.SetActive(RoleDataCenter.IsFunctionShowed((int)EmFunctionID.SpeedDouble));
+			this.pauseGameGo.SetActive(RoleDataCenter.IsFunctionShowed((int)EmFunctionID.BattlingPause));
 			this.curBociGo.SetActive(true);
 		}
 		this.skillBarGo.SetActive(false);
@@ -227,7 +227,7 @@ public class UIBattlePanel : UIPanelCtrlBase
 	{
 		if (this.labelGameSpeed.text == "x1")
 		{
-			if (RoleDataCenter.IsFunctionOpenedAndShowTips(33, false))
+			if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.SpeedDouble, false))
 			{
 				this.labelGameSpeed.text = "x2";
 				Main.SetGameSpeed(2f);
@@ -235,7 +235,7 @@ public class UIBattlePanel : UIPanelCtrlBase
 		}
 		else if (this.labelGameSpeed.text == "x2")
 		{
-			if (RoleDataCenter.IsFunctionOpened(34))
+			if (RoleDataCenter.IsFunctionOpened(EmFunctionID.SpeedThree))
 			{
 				this.labelGameSpeed.text = "x3";
 				Main.SetGameSpeed(3f);
@@ -255,7 +255,7 @@ public class UIBattlePanel : UIPanelCtrlBase
 
 	public void OnPauseGame()
 	{
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(32, false))
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.BattlingPause, false))
 		{
 			return;
 		}

@@ -93,7 +93,7 @@ public class UIEmptyGoToCtrl : MonoBehaviour
             {
                 if (UIPanelManagerBase.IsClubPanel(panelname)) //俱乐部的跳转
                 {
-                    if (RoleDataCenter.IsFunctionOpenedAndShowTips(47, false))//检查角色俱乐部是否开启
+                    if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Club, false))//检查角色俱乐部是否开启
                     {
                         ClubCGMessage.CG_Get_Club_Id();
                     }

@@ -925,7 +925,7 @@ public class UIFbLevelPanel : UIPanelCtrlBase
 
 	public void OnOpenRank()
 	{
-		if (RoleDataCenter.IsFunctionOpenedAndShowTips(177, false))
+		if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.FbRank, false))
 		{
 			UIPanelManagerLocal.instance.OpenPanel("City/FbRankPanel");
 		}

@@ -85,7 +85,7 @@ public class UIFirstRechargePanel : UIPanelCtrlBase
     {
         // The panel closes even when the recharge function is locked and only its tip is shown.
         CloseClick();
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7, false))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Recharge, false))
         {
             return;
         }

@@ -168,7 +168,7 @@ public class UIOperationLevelRecommendedPanel : UIPanelCtrlBase
     public void OnRechargeBtn()
     {
         // The function-open check runs first so its tip shows even when showLvRecommend is 3.
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7)) return;
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Recharge)) return;
 
         //进入充值
         if (OperationActivityDataCenter.showLvRecommend == 3)

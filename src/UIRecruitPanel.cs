@@ -164,7 +164,7 @@ public class UIRecruitPanel : UIPanelCtrlBase
 
     public void OnRechargeClick()
     {
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7, false))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Recharge, false))
         {
             return;
         }

@@ -51,7 +51,7 @@ public class UIRecruitResultPanel : UIPanelCtrlBase
             int heroId = recruitHeroInfo.heroId;
             if (RecruitDataCenter.IsHero(recruitHeroInfo.isFragment))
             {
-                if (HaremTemplateVODataCenter.GetTemplateVO(heroId, false) != null && RoleDataCenter.IsFunctionOpened(95))
+                if (HaremTemplateVODataCenter.GetTemplateVO(heroId, false) != null && RoleDataCenter.IsFunctionOpened(EmFunctionID.Harem))
                 {
                     LevelManagerCity.newHaremHeroId = heroId;
                 }
@@ -177,7 +177,7 @@ public class UIRecruitResultPanel : UIPanelCtrlBase
         }
 
         if (OperationActivityDataCenter.IsActivityOpen(ActivityType.NEWLIMIT_RECRUIT) &&
-            RoleDataCenter.IsFunctionOpened(114) &&
+            RoleDataCenter.IsFunctionOpened(EmFunctionID.NewLimitRecurit) &&
                 recruitMsg.luckGiftCount > 0)
         {
             CommonRewardPanel.Clear();

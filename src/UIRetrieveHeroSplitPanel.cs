@@ -279,8 +279,7 @@ public class UIRetrieveHeroSplitPanel : UIRetrieveTab
 
     public void OnJumpClick()
     {
-        // 174 is the function-open id checked before the altar shop opens.
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(174))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.AltarShop))
             return;
 
         UIPanelManagerLocal.instance.OpenPanel("City/CombineShopPanel", CombineShopType.ALTARSHOP);

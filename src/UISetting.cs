@@ -219,7 +219,7 @@ public class UISetting : UIPanelCtrlBase
 			{
 				this.SwitchUserButton.SetActive(false);
 			}
-			if (PlatformManager.IsSupportUserCenter() && !FunctionOpenMgr.CheckFunctionOffByGM(109))
+			if (PlatformManager.IsSupportUserCenter() && !FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.BBSBtn))
 			{
 				MonoBehaviour.print("MinoLorGameSdk.isOpenUserCenterSupport()||QuickSDKGameSdk.isOpenUserCenterSupport()");
 				component = this.BbsButton.transform.GetChild(0).GetComponent<UILabel>();
@@ -253,8 +253,8 @@ public class UISetting : UIPanelCtrlBase
 			component2.text = StormLocalization.Get("GAME_FEEDBACK");
 			component2 = this.LogoutButton.transform.GetChild(0).GetComponent<UILabel>();
 			component2.text = StormLocalization.Get("OUT_ACCOUNT");
-			// Function 109 switched off by GM hides the BBS button in both layouts.
-			this.BbsButton.SetActive(!FunctionOpenMgr.CheckFunctionOffByGM(109));
+			// The BBS function switched off by GM hides the BBS button in both layouts.
+			this.BbsButton.SetActive(!FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.BBSBtn));
 		}
 	}
 

@@ -154,11 +154,11 @@ public class UIVipGifTab : MonoBehaviour
 
     public void OnBuyBtnClicked()
     {
-        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(28, false))
+        if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Store, false))
         {
             return;
         }
-        // Opens the shop on tab argument 2, only if function 28 is open.
+        // Opens the shop on tab argument 2, only if the store function is open.
         UIPanelManagerLocal.instance.OpenPanel("City/TotalShop", 2) ;
     }
 

@@ -231,9 +231,9 @@ public class VipPrivilegeTipCtrl : MonoBehaviour
 
 	public void OnClick()
 	{
-		// Function 7 gates the top-up screen; when it is closed the call shows its own tip and
+		// The recharge function gates the top-up screen; when it is closed the call shows its own tip and
 		// nothing opens.
-		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7, false))
+		if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Recharge, false))
 		{
 			return;
 		}
