@@ -27,159 +27,157 @@ public class VipPrivilegeTipCtrl : MonoBehaviour
 		{
 			return;
 		}
-		// num is the current allowance, num2 the first higher allowance found, num3 the VIP level
-		// that grants it.
-		int num = 0;
-		int num2 = 0;
+		int curAllowance = 0;
+		int nextAllowance = 0;
 		int vipLv = RoleDataCenter.roleInfoData.roleInfoBean.vipLv;
-		int num3 = 0;
-		VipPrivilegeTemplateVO[] array = VipPrivilegeTemplateVODataCenter.instance.array;
+		int nextVipLv = 0;
+		VipPrivilegeTemplateVO[] privileges = VipPrivilegeTemplateVODataCenter.instance.array;
 		switch (this.vipPrivilege)
 		{
 		case EmVipPriVilege.StrengthEnergyBuyTimes:
-			num = vipPrivilegeTemplateVo.buyPhysical;
+			curAllowance = vipPrivilegeTemplateVo.buyPhysical;
 			// The scan starts at array index vipLv + 1, so it treats the array index as the VIP
 			// level; the reported level still comes from the row's own vipLv field.
-			for (int i = vipLv + 1; i < array.Length; i++)
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
+				vipPrivilegeTemplateVo = privileges[i];
 				// Strictly greater, so levels that repeat the current value are skipped and the
-				// first real increase wins. Example: current 5, rows 5, 5, 8 gives num2 8 and a
+				// first real increase wins. Example: current 5, rows 5, 5, 8 gives nextAllowance 8 and a
 				// difference of 3.
-				if (vipPrivilegeTemplateVo.buyPhysical > num)
+				if (vipPrivilegeTemplateVo.buyPhysical > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.buyPhysical;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.buyPhysical;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.DailyInstanceChallengeTimes:
-			num = vipPrivilegeTemplateVo.dailyInstance;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.dailyInstance;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.dailyInstance > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.dailyInstance > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.dailyInstance;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.dailyInstance;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.DailyInstanceChallengeBuyTimes:
-			num = vipPrivilegeTemplateVo.buyDailyInstance;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.buyDailyInstance;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.buyDailyInstance > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.buyDailyInstance > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.buyDailyInstance;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.buyDailyInstance;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.MesteryShopRefreshTimes:
-			num = vipPrivilegeTemplateVo.mysticalShop;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.mysticalShop;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.mysticalShop > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.mysticalShop > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.mysticalShop;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.mysticalShop;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.BLackMarketRefreshTimes:
-			num = vipPrivilegeTemplateVo.blackMarket;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.blackMarket;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.blackMarket > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.blackMarket > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.blackMarket;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.blackMarket;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.NormalInsanceResetTimes:
-			num = vipPrivilegeTemplateVo.replicaReset;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.replicaReset;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.replicaReset > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.replicaReset > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.replicaReset;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.replicaReset;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.EliteInstanceResetTimes:
-			num = vipPrivilegeTemplateVo.replicaReset3;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.replicaReset3;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.replicaReset3 > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.replicaReset3 > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.replicaReset3;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.replicaReset3;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.EliteInstanceBuyTimes:
-			num = vipPrivilegeTemplateVo.replicaReset2;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.replicaReset2;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.replicaReset2 > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.replicaReset2 > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.replicaReset2;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.replicaReset2;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.NightmareInstanceBuyTimes:
-			num = vipPrivilegeTemplateVo.hardReset1;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.hardReset1;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.hardReset1 > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.hardReset1 > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.hardReset1;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.hardReset1;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.NightmareInstanceResetTimes:
-			num = vipPrivilegeTemplateVo.hardReset2;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.hardReset2;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.hardReset2 > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.hardReset2 > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.hardReset2;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.hardReset2;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.ImpressPlayTimes:
-			num = vipPrivilegeTemplateVo.impress;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.impress;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.impress > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.impress > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.impress;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.impress;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
@@ -187,44 +185,44 @@ public class VipPrivilegeTipCtrl : MonoBehaviour
 		case EmVipPriVilege.ArmyBossRestTimes:
 			// This allowance comes from ClubBossDataCenter rather than the template row, and the
 			// loop index itself is taken as the VIP level.
-			num = ClubBossDataCenter.instance.CanBuyCountByVipLv(vipLv);
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = ClubBossDataCenter.instance.CanBuyCountByVipLv(vipLv);
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				int num4 = ClubBossDataCenter.instance.CanBuyCountByVipLv(i);
-				if (num4 > num)
+				int allowance = ClubBossDataCenter.instance.CanBuyCountByVipLv(i);
+				if (allowance > curAllowance)
 				{
-					num2 = num4;
-					num3 = i;
+					nextAllowance = allowance;
+					nextVipLv = i;
 					break;
 				}
 			}
 			break;
 		case EmVipPriVilege.HornBuyTimes:
-			num = vipPrivilegeTemplateVo.talkBuyNum;
-			for (int i = vipLv + 1; i < array.Length; i++)
+			curAllowance = vipPrivilegeTemplateVo.talkBuyNum;
+			for (int i = vipLv + 1; i < privileges.Length; i++)
 			{
-				vipPrivilegeTemplateVo = array[i];
-				if (vipPrivilegeTemplateVo.talkBuyNum > num)
+				vipPrivilegeTemplateVo = privileges[i];
+				if (vipPrivilegeTemplateVo.talkBuyNum > curAllowance)
 				{
-					num2 = vipPrivilegeTemplateVo.talkBuyNum;
-					num3 = vipPrivilegeTemplateVo.vipLv;
+					nextAllowance = vipPrivilegeTemplateVo.talkBuyNum;
+					nextVipLv = vipPrivilegeTemplateVo.vipLv;
 					break;
 				}
 			}
 			break;
 		}
 		// Zero means no higher level raises the allowance, as at max VIP, so the tip hides itself.
-		if (num3 == 0)
+		if (nextVipLv == 0)
 		{
 			base.gameObject.SetActive(false);
 			return;
 		}
-		// The localized template receives the target level as {0} and the increase num2 - num as
+		// The localized template receives the target level as {0} and the increase nextAllowance - curAllowance as
 		// {1}.
 		this.tipTextLabel.text = string.Format(StormLocalization.Get(this.tipTextTemplateID), new object[]
 		{
-			num3,
-			num2 - num
+			nextVipLv,
+			nextAllowance - curAllowance
 		});
 		base.gameObject.SetActive(true);
 	}
