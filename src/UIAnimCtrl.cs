@@ -89,85 +89,85 @@ public class UIAnimCtrl : MonoBehaviour
 
 	public static float UpdateFloat(float fromValue, float toValue, float factor, CurveMethod method)
 	{
-		float num = Mathf.Clamp01(factor);
+		float val = Mathf.Clamp01(factor);
 		if (method == CurveMethod.Alpha_EaseIn)
 		{
 			// Cubic ease-in: at factor 0.5 the result is 0.125.
-			num *= num * num;
+			val *= val * val;
 		}
 		else if (method == CurveMethod.Alpha_EaseOut)
 		{
-			num = 1f - num;
-			num = 1f - num * num * num;
+			val = 1f - val;
+			val = 1f - val * val * val;
 		}
 		else if (method == CurveMethod.Alpha_Breath)
 		{
-			if (num < 0.5f)
+			if (val < 0.5f)
 			{
-				num *= 2;
+				val *= 2;
 			}
 			else
 			{
 				// Rises linearly to 1 at the midpoint, then 1 - n² falls to 0 at the end; the
 				// result scales toValue only.
-				num = 1 - num * num;
+				val = 1 - val * val;
 			}
-			return toValue * num;
+			return toValue * val;
 		}
-		return fromValue * (1f - num) + toValue * num;
+		return fromValue * (1f - val) + toValue * val;
 	}
 
 	public static Vector3 UpdateVector3(Vector3 posFrom, Vector3 posTo, float factor, CurveMethod method)
 	{
-		float num = Mathf.Clamp01(factor);
+		float val = Mathf.Clamp01(factor);
 		if (method == CurveMethod.Pos_EaseIn)
 		{
-			num *= num;
+			val *= val;
 		}
 		else if (method == CurveMethod.Pos_EaseOut)
 		{
-			num = 1f - num;
-			num = 1f - num * num * num;
+			val = 1f - val;
+			val = 1f - val * val * val;
 		}
 		else if (method == CurveMethod.Pos_EaseInOut)
 		{
 			// Subtracting sin(2πn)/2π keeps both ends fixed with zero slope there; at 0.25 this
 			// gives about 0.09.
-			num -= Mathf.Sin(num * 6.2831855f) / 6.28318548f;
+			val -= Mathf.Sin(val * 6.2831855f) / 6.28318548f;
 		}
 		else if (method == CurveMethod.Pos_EaseOutElastic)
 		{
-			float num2 = 1f - Mathf.Pow(1f - num, 8f);
-			num = num2 + (1f - Mathf.Cos(num * 6.2831855f * 3f)) * (1f - num2) * 0.7f;
+			float easeOut = 1f - Mathf.Pow(1f - val, 8f);
+			val = easeOut + (1f - Mathf.Cos(val * 6.2831855f * 3f)) * (1f - easeOut) * 0.7f;
 		}
-		return posFrom * (1f - num) + posTo * num;
+		return posFrom * (1f - val) + posTo * val;
 	}
 
 	public static Vector3 UpdateScale(Vector3 scaleFrom, Vector3 scaleTo, float factor, CurveMethod method)
 	{
-		float num = Mathf.Clamp01(factor);
+		float val = Mathf.Clamp01(factor);
 		if (method == CurveMethod.Scale_EastIn)
 		{
-			num *= num;
+			val *= val;
 		}
 		else if (method == CurveMethod.Scale_EastOut)
 		{
-			num = 1f - (1f - num) * (1f - num);
+			val = 1f - (1f - val) * (1f - val);
 		}
 		else if (method == CurveMethod.Scale_Appear)
 		{
 			// Overshoots: sin peaks near 1.236 before settling at sin(0.7π)*1.236, about 1.0 at
 			// the end.
-			num = Mathf.Sin(num * 6.2831855f * 0.35f) * 1.236f;
+			val = Mathf.Sin(val * 6.2831855f * 0.35f) * 1.236f;
 		}
 		else if (method == CurveMethod.Scale_ElasticAppear)
 		{
-			float num2 = 1f - Mathf.Pow(1f - num, 8f);
-			num = num2 + (1f - Mathf.Cos(num * 6.2831855f * 3f)) * (1f - num2) * 0.7f;
+			float easeOut = 1f - Mathf.Pow(1f - val, 8f);
+			val = easeOut + (1f - Mathf.Cos(val * 6.2831855f * 3f)) * (1f - easeOut) * 0.7f;
 		}
 		else if (method == CurveMethod.Scale_ElasticDisappear)
 		{
-			num = Mathf.Pow(num, 4f) * (1f + Mathf.Sin(num * 6.2831855f * 6f) * 0.5f);
+			val = Mathf.Pow(val, 4f) * (1f + Mathf.Sin(val * 6.2831855f * 6f) * 0.5f);
 		}
 		else
 		{
@@ -175,36 +175,36 @@ public class UIAnimCtrl : MonoBehaviour
 			{
 				// Grows to about 1.44 times around a third of the way, then returns to 1 at the
 				// end.
-				num = num < 0.333f ? num * 2 : 1 - num;
-				num = 1f + num * num;
-				return scaleTo * num;
+				val = val < 0.333f ? val * 2 : 1 - val;
+				val = 1f + val * val;
+				return scaleTo * val;
 			}
 			else if (method == CurveMethod.Scale_Bounce)
 			{
-				if (num < 0.3f)
+				if (val < 0.3f)
 				{
-					num = 1 + num * 2.5f;
+					val = 1 + val * 2.5f;
 				}
-				else if (num < 0.4f)
+				else if (val < 0.4f)
 				{
-					num = 1.75f - num * 2.5f;
+					val = 1.75f - val * 2.5f;
 				}
-				else if (num < 0.7f)
+				else if (val < 0.7f)
 				{
-					num = 0.75f + num * 0.5f;
+					val = 0.75f + val * 0.5f;
 				}
 				else
 				{
-					num = 1.35f - num * 0.35f;
+					val = 1.35f - val * 0.35f;
 				}
-				return scaleTo * num;
+				return scaleTo * val;
 			}
 			else if (method == CurveMethod.Scale_Breath)
 			{
-				num = 0.5f - Mathf.Cos(num * 6.2831855f) * 0.5f;
-				return scaleTo * (1f + 0.1f * num);
+				val = 0.5f - Mathf.Cos(val * 6.2831855f) * 0.5f;
+				return scaleTo * (1f + 0.1f * val);
 			}
 		}
-		return scaleFrom * (1f - num) + scaleTo * num;
+		return scaleFrom * (1f - val) + scaleTo * val;
 	}
 }

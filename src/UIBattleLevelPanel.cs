@@ -101,16 +101,16 @@ public class UIBattleLevelPanel : MonoBehaviour
 			// curInstance is dereferenced here before the null check further down, so a daily
 			// battle needs it set before this call.
 			this.rewardTemp = RewardTemplateVODataCenter.GetTemplateVO(DailyInstanceDataCenter.curInstance.rewardType, true);
-			string[] array = DailyInstanceDataCenter.curInstance.bonusType.Split(new char[]
+			string[] bonusIds = DailyInstanceDataCenter.curInstance.bonusType.Split(new char[]
 			{
 				','
 			});
 			this.bonusTempList.Clear();
 			// Each comma-separated entry must parse as an int; an empty or non-numeric entry makes
 			// Convert.ToInt32 throw.
-			for (int num = 0; num < array.Length; num++)
+			for (int i = 0; i < bonusIds.Length; i++)
 			{
-				this.bonusTempList.Add(BonusTemplateVODataCenter.GetTemplateVO(Convert.ToInt32(array[num]), true));
+				this.bonusTempList.Add(BonusTemplateVODataCenter.GetTemplateVO(Convert.ToInt32(bonusIds[i]), true));
 			}
 			this.totalMonster = LevelManagerBattle.instance.waveSpawn.GetTotalScoreMonster();
 			// totalScore is worked out from the total monster count before any mode branch, and
@@ -191,10 +191,10 @@ public class UIBattleLevelPanel : MonoBehaviour
 		this.goLimitTime.SetActive(false);
 	}
 
-	public void InitBossInfo(int maxHp, int num, string name, int iconId, bool showParticle)
+	public void InitBossInfo(int maxHp, int blood, string name, int iconId, bool showParticle)
 	{
 		this.bossInfo.gameObject.SetActive(true);
-		this.bossInfo.InitBossHp(maxHp, num, name, iconId);
+		this.bossInfo.InitBossHp(maxHp, blood, name, iconId);
 		if (showParticle)
 		{
 			this.effectBoss.Play(2f, null);
@@ -287,8 +287,8 @@ public class UIBattleLevelPanel : MonoBehaviour
 	/// </summary>
 	public void SetScore(int value)
 	{
-		int num = this.CalculateScore(value);
-		this.daily_labelScore_left.text = num.ToString();
+		int score = this.CalculateScore(value);
+		this.daily_labelScore_left.text = score.ToString();
 		this.daily_labelScore.text = string.Format("{0} / {1}", this.totalMonster - value, this.totalMonster);
 		this.daily_sliderScore.SetPercent((float)(this.totalMonster - value) / this.totalMonster);
 	}
@@ -299,8 +299,8 @@ public class UIBattleLevelPanel : MonoBehaviour
 	/// </summary>
 	public int CalculateScore(int value)
 	{
-		int num = value / this.rewardTemp.rewardValues;
-		return num * this.rewardTemp.itemNum;
+		int steps = value / this.rewardTemp.rewardValues;
+		return steps * this.rewardTemp.itemNum;
 	}
 
 	public void SetEnemykilled(Vector3 enemyPos, int enemyKilled)
@@ -328,8 +328,8 @@ public class UIBattleLevelPanel : MonoBehaviour
 		{
 			// The float division rounds up instead of down. For example, hpPer1 = 0.5 with
 			// rewardValues = 3000 gives 5000 / 3000, which shows as 2.
-			float num = hpPer1 * 10000f / this.rewardTemp.rewardValues;
-			this.daily_labelScore_left.text = Mathf.Ceil(num).ToString();
+			float score = hpPer1 * 10000f / this.rewardTemp.rewardValues;
+			this.daily_labelScore_left.text = Mathf.Ceil(score).ToString();
 		}
 	}
 
@@ -337,19 +337,19 @@ public class UIBattleLevelPanel : MonoBehaviour
 	{
 		// Remaining time is clamped at 0 so the label never shows a negative time. The elite star
 		// progress uses the unclamped value.
-		int num = (int)(timeLimit - time);
-		if (num < 0)
+		int remainSeconds = (int)(timeLimit - time);
+		if (remainSeconds < 0)
 		{
-			num = 0;
+			remainSeconds = 0;
 		}
 		this.goLimitTime.SetActive(true);
 		if (Main.isXtreme == BattleXtreme.ELITE)
 		{
 			this.starProgress.SetProgress((timeLimit - time) / timeLimit);
 		}
-		int num2 = num / 60;
-		int num3 = num % 60;
+		int minutes = remainSeconds / 60;
+		int seconds = remainSeconds % 60;
 		// Shown as minutes and zero-padded seconds. For example, 125 s shows as "2:05".
-		this.labelTime.text = string.Format("{0}:{1:00}", num2, num3);
+		this.labelTime.text = string.Format("{0}:{1:00}", minutes, seconds);
 	}
 }

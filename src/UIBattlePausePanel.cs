@@ -22,35 +22,35 @@ public class UIBattlePausePanel : UIPanelCtrlBase
 
 	private void SetMusicBtn(bool on)
 	{
-		TweenScale component = this.musicOnMark.GetComponent<TweenScale>();
-		TweenAlpha component2 = this.musicOnMark.GetComponent<TweenAlpha>();
+		TweenScale tweenScale = this.musicOnMark.GetComponent<TweenScale>();
+		TweenAlpha tweenAlpha = this.musicOnMark.GetComponent<TweenAlpha>();
 		if (on)
 		{
 			// The marks animate between states instead of snapping; a reverse play shows the off
 			// state.
-			component.PlayForward();
-			component2.PlayForward();
+			tweenScale.PlayForward();
+			tweenAlpha.PlayForward();
 		}
 		else
 		{
-			component.PlayReverse();
-			component2.PlayReverse();
+			tweenScale.PlayReverse();
+			tweenAlpha.PlayReverse();
 		}
 	}
 
 	private void SetSoundBtn(bool on)
 	{
-		TweenScale component = this.soundOnMark.GetComponent<TweenScale>();
-		TweenAlpha component2 = this.soundOnMark.GetComponent<TweenAlpha>();
+		TweenScale tweenScale = this.soundOnMark.GetComponent<TweenScale>();
+		TweenAlpha tweenAlpha = this.soundOnMark.GetComponent<TweenAlpha>();
 		if (on)
 		{
-			component.PlayForward();
-			component2.PlayForward();
+			tweenScale.PlayForward();
+			tweenAlpha.PlayForward();
 		}
 		else
 		{
-			component.PlayReverse();
-			component2.PlayReverse();
+			tweenScale.PlayReverse();
+			tweenAlpha.PlayReverse();
 		}
 	}
 

@@ -45,20 +45,20 @@ public class UIHeroSkillItemDetail : UICollapsibleListItemCtrlBase
         this.pvppve.text = skillInfo.skillTypeDesc;
         this.openCondition.text = skillInfo.openCondition;
         // Set when cooldown or consume is shown, so the description block starts one row lower.
-        bool flag = false;
+        bool hasExtraRow = false;
         string cooldown = skillInfo.cooldown;
         this.cooldownTime.gameObject.SetActive(cooldown != null);
         if (cooldown != null)
         {
             this.cooldownTime.text = cooldown;
-            flag = true;
+            hasExtraRow = true;
         }
         cooldown = skillInfo.consume;
         this.consumelabel.gameObject.SetActive(cooldown != null);
         if (cooldown != null)
         {
             this.consumelabel.text = cooldown;
-            flag = true;
+            hasExtraRow = true;
         }
         this.skillTriggerLabel.gameObject.SetActive(false);
         this.skillTriggerTitle.gameObject.SetActive(false);
@@ -66,23 +66,23 @@ public class UIHeroSkillItemDetail : UICollapsibleListItemCtrlBase
         Vector3 localPosition = Vector3.zero;
         // Layout runs downward from the cooldown row's y; each step subtracts a height plus
         // contentGap.
-        float num = this.cooldownTime.transform.localPosition.y;
-        if (flag)
+        float posY = this.cooldownTime.transform.localPosition.y;
+        if (hasExtraRow)
         {
             // Only one row's height is reserved even when both cooldown and consume are shown.
-            num -= this.cooldownTime.height + this.contentGap;
+            posY -= this.cooldownTime.height + this.contentGap;
         }
         localPosition = this.descTitle.transform.localPosition;
-        localPosition.y = num;
+        localPosition.y = posY;
         this.descTitle.transform.localPosition = localPosition;
-        num -= this.descTitle.height + this.contentGap;
+        posY -= this.descTitle.height + this.contentGap;
         localPosition = this.descLabel.transform.localPosition;
-        localPosition.y = num;
+        localPosition.y = posY;
         this.descLabel.transform.localPosition = localPosition;
-        // num is now negative, so the background height is its magnitude, e.g. a final y of -180
+        // posY is now negative, so the background height is its magnitude, e.g. a final y of -180
         // gives a height of 180.
-        num -= this.contentGap + this.descLabel.localSize.y;
-        this.contenBg.height = -(int)num;
+        posY -= this.contentGap + this.descLabel.localSize.y;
+        this.contenBg.height = -(int)posY;
         this.contentHeight = this.contenBg.height;
     }
 }

@@ -129,14 +129,14 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 		case 1:
 		{
 			int discount = this.commonShopItem.blackMarketVO.discount;
-			int num = this.commonShopItem.blackMarketVO.price;
+			int price = this.commonShopItem.blackMarketVO.price;
 			if (discount > 0)
 			{
 				// Discount is a fraction of ConstVO.chance. Example: price 200, discount 80,
 				// chance 100 gives 160. Integer division rounds down.
-				num = num * discount / StaticDataCenter.GetConstVO().chance;
+				price = price * discount / StaticDataCenter.GetConstVO().chance;
 			}
-			this.ButtonClickInfo(this.commonShopItem.blackMarketVO.coinType, num);
+			this.ButtonClickInfo(this.commonShopItem.blackMarketVO.coinType, price);
 			return;
 		}
 		default:
@@ -190,26 +190,26 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 		int discount = this.commonShopItem.blackMarketVO.discount;
 		int ranking = this.commonShopItem.blackMarketVO.ranking;
 		int itemType = this.commonShopItem.blackMarketVO.itemType;
-		int num = this.commonShopItem.blackMarketVO.price;
+		int price = this.commonShopItem.blackMarketVO.price;
 		// Item types 11, 10 and 40 need ranking to name an owned hero; with ranking 0 they can be
 		// bought freely.
-		bool flag = itemType == 11 || itemType == 10 || itemType == 40;
-		bool flag2 = flag && ranking == 0;
-		bool flag3 = false;
-		if (flag && ranking > 0)
+		bool isHeroItem = itemType == 11 || itemType == 10 || itemType == 40;
+		bool noHeroNeeded = isHeroItem && ranking == 0;
+		bool heroOwned = false;
+		if (isHeroItem && ranking > 0)
 		{
-			flag3 = HeroDataCenter.IsHeroOwned_Reincarnation(ranking);
+			heroOwned = HeroDataCenter.IsHeroOwned_Reincarnation(ranking);
 		}
-		this.buyBtn.isEnabled = (flag3 || !flag || flag2);
+		this.buyBtn.isEnabled = (heroOwned || !isHeroItem || noHeroNeeded);
 		this.promptLabel.text = StormLocalization.Get("SHOP_ITEM_OWNHERO_CAN_EXCHANGE");
 		this.promptLabel.color = Color.red;
-		if (flag2)
+		if (noHeroNeeded)
 		{
 			this.promptLabel.gameObject.SetActive(false);
 		}
 		else
 		{
-			this.promptLabel.gameObject.SetActive(flag && !flag3);
+			this.promptLabel.gameObject.SetActive(isHeroItem && !heroOwned);
 		}
 		if (discount > 0)
 		{
@@ -217,8 +217,8 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 			// Shows the percentage off. Example: discount 80 of chance 100 shows 20%.
 			string arg = string.Format("{0}%", (StaticDataCenter.GetConstVO().chance - discount) * 100 / StaticDataCenter.GetConstVO().chance);
 			this.lblDiscount.text = string.Format(StormLocalization.Get("Id_General_Discount"), arg);
-			num = num * discount / StaticDataCenter.GetConstVO().chance;
-			this.costNum.text = num.ToString();
+			price = price * discount / StaticDataCenter.GetConstVO().chance;
+			this.costNum.text = price.ToString();
 		}
 	}
 }

@@ -199,21 +199,21 @@ public class UISetting : UIPanelCtrlBase
 		{
 			this.qqAdress.gameObject.SetActive(false);
 			// At most six buttons can be placed; each optional button takes the next free slot.
-			Vector3[] array = new Vector3[6];
-			array[0] = new Vector3(-180f, 121f, 0f);
-			array[1] = new Vector3(0f, 121f, 0f);
-			array[2] = new Vector3(180f, 121f, 0f);
-			array[3] = new Vector3(-180f, 55f, 0f);
-			array[4] = new Vector3(0f, 55f, 0f);
-			array[5] = new Vector3(180f, 55f, 0f);
-			UILabel component = null;
+			Vector3[] slots = new Vector3[6];
+			slots[0] = new Vector3(-180f, 121f, 0f);
+			slots[1] = new Vector3(0f, 121f, 0f);
+			slots[2] = new Vector3(180f, 121f, 0f);
+			slots[3] = new Vector3(-180f, 55f, 0f);
+			slots[4] = new Vector3(0f, 55f, 0f);
+			slots[5] = new Vector3(180f, 55f, 0f);
+			UILabel label = null;
 			MonoBehaviour.print("refreshButtonPosition");
-			int num = 0;
-			this.AnnoumentButton.transform.localPosition = array[num++];
-			this.TeamButton.transform.localPosition = array[num++];
+			int slotIndex = 0;
+			this.AnnoumentButton.transform.localPosition = slots[slotIndex++];
+			this.TeamButton.transform.localPosition = slots[slotIndex++];
 			if (PlatformManager.IsSupportSwitchAccount())
 			{
-				this.SwitchUserButton.transform.localPosition = array[num++];
+				this.SwitchUserButton.transform.localPosition = slots[slotIndex++];
 			}
 			else
 			{
@@ -222,22 +222,22 @@ public class UISetting : UIPanelCtrlBase
 			if (PlatformManager.IsSupportUserCenter() && !FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.BBSBtn))
 			{
 				MonoBehaviour.print("MinoLorGameSdk.isOpenUserCenterSupport()||QuickSDKGameSdk.isOpenUserCenterSupport()");
-				component = this.BbsButton.transform.GetChild(0).GetComponent<UILabel>();
-				component.text = StormLocalization.Get("GAME_usercenter");
-				this.BbsButton.transform.localPosition = array[num++];
+				label = this.BbsButton.transform.GetChild(0).GetComponent<UILabel>();
+				label.text = StormLocalization.Get("GAME_usercenter");
+				this.BbsButton.transform.localPosition = slots[slotIndex++];
 			}
 			else
 			{
 				this.BbsButton.SetActive(false);
 			}
-			this.BugButton.transform.localPosition = array[num++];
-			component = this.BugButton.transform.GetChild(0).GetComponent<UILabel>();
-			component.text = StormLocalization.Get("GAME_service");
+			this.BugButton.transform.localPosition = slots[slotIndex++];
+			label = this.BugButton.transform.GetChild(0).GetComponent<UILabel>();
+			label.text = StormLocalization.Get("GAME_service");
 			if (PlatformManager.IsSupportLogout())
 			{
-				component = this.LogoutButton.transform.GetChild(0).GetComponent<UILabel>();
-				component.text = StormLocalization.Get("GAME_cancellation");
-				this.LogoutButton.transform.localPosition = array[num++];
+				label = this.LogoutButton.transform.GetChild(0).GetComponent<UILabel>();
+				label.text = StormLocalization.Get("GAME_cancellation");
+				this.LogoutButton.transform.localPosition = slots[slotIndex++];
 			}
 			else
 			{
@@ -246,13 +246,13 @@ public class UISetting : UIPanelCtrlBase
 		}
 		else
 		{
-			UILabel component2 = null;
-			component2 = this.BbsButton.transform.GetChild(0).GetComponent<UILabel>();
-			component2.text = StormLocalization.Get("OPEN_BBS");
-			component2 = this.BugButton.transform.GetChild(0).GetComponent<UILabel>();
-			component2.text = StormLocalization.Get("GAME_FEEDBACK");
-			component2 = this.LogoutButton.transform.GetChild(0).GetComponent<UILabel>();
-			component2.text = StormLocalization.Get("OUT_ACCOUNT");
+			UILabel label = null;
+			label = this.BbsButton.transform.GetChild(0).GetComponent<UILabel>();
+			label.text = StormLocalization.Get("OPEN_BBS");
+			label = this.BugButton.transform.GetChild(0).GetComponent<UILabel>();
+			label.text = StormLocalization.Get("GAME_FEEDBACK");
+			label = this.LogoutButton.transform.GetChild(0).GetComponent<UILabel>();
+			label.text = StormLocalization.Get("OUT_ACCOUNT");
 			// The BBS function switched off by GM hides the BBS button in both layouts.
 			this.BbsButton.SetActive(!FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.BBSBtn));
 		}
@@ -488,28 +488,28 @@ public class UISetting : UIPanelCtrlBase
 		{
 			return;
 		}
-		UISetting_FAQCtrl component = item.GetComponent<UISetting_FAQCtrl>();
-		if (component == null)
+		UISetting_FAQCtrl faqCtrl = item.GetComponent<UISetting_FAQCtrl>();
+		if (faqCtrl == null)
 		{
 			return;
 		}
-		component.Select(true);
-		HelpTemplateVO templateVO = HelpTemplateVODataCenter.GetTemplateVO(component.helpID, true);
+		faqCtrl.Select(true);
+		HelpTemplateVO templateVO = HelpTemplateVODataCenter.GetTemplateVO(faqCtrl.helpID, true);
 		// AnnouncementSave must not be null here, or Split throws before the template fallback is
 		// checked.
-		string[] array = GameSettingData.AnnouncementSave.Split(new char[]
+		string[] entries = GameSettingData.AnnouncementSave.Split(new char[]
 		{
 			'|'
 		});
 		if (templateVO != null)
 		{
-			array = templateVO.HelpTitle.Split(new char[]
+			entries = templateVO.HelpTitle.Split(new char[]
 			{
 				'|'
 			});
 		}
-		List<NoticeInfo> list = ParseNotices(array);
-		this.contentList.Set(list.Count, list, 0, true, true);
+		List<NoticeInfo> notices = ParseNotices(entries);
+		this.contentList.Set(notices.Count, notices, 0, true, true);
 		this.contentList.SetCallBackFunction(base.gameObject, "OnItemClicked");
 	}
 
@@ -517,40 +517,40 @@ public class UISetting : UIPanelCtrlBase
 	/// The notices of the entries (each its title, text, then optionally index, type and picture id),
 	/// highest index first.
 	/// </summary>
-	public static List<NoticeInfo> ParseNotices(string[] array)
+	public static List<NoticeInfo> ParseNotices(string[] entries)
 	{
-		List<NoticeInfo> list = new List<NoticeInfo>();
-		for (int j = 0; j < array.Length; j++)
+		List<NoticeInfo> notices = new List<NoticeInfo>();
+		for (int j = 0; j < entries.Length; j++)
 		{
-			string[] array2 = array[j].Split(new char[]
+			string[] parts = entries[j].Split(new char[]
 			{
 				'&'
 			});
 			// Entries without both a title and an info part are skipped. A non-numeric index, type
 			// or texture throws FormatException.
-			if (array2.Length > 1)
+			if (parts.Length > 1)
 			{
 				NoticeInfo noticeInfo = new NoticeInfo();
-				noticeInfo.title = StormLocalization.Get(array2[0]);
-				noticeInfo.info = StormLocalization.Get(array2[1]);
-				if (array2.Length > 2)
+				noticeInfo.title = StormLocalization.Get(parts[0]);
+				noticeInfo.info = StormLocalization.Get(parts[1]);
+				if (parts.Length > 2)
 				{
-					noticeInfo.index = int.Parse(array2[2]);
+					noticeInfo.index = int.Parse(parts[2]);
 				}
-				if (array2.Length > 3)
+				if (parts.Length > 3)
 				{
-					noticeInfo.type = (NoticeType)int.Parse(array2[3]);
+					noticeInfo.type = (NoticeType)int.Parse(parts[3]);
 				}
-				if (array2.Length > 4)
+				if (parts.Length > 4)
 				{
-					noticeInfo.textureID = int.Parse(array2[4]);
+					noticeInfo.textureID = int.Parse(parts[4]);
 				}
-				list.Add(noticeInfo);
+				notices.Add(noticeInfo);
 			}
 		}
 		// Shows the highest index first.
-		list = list.OrderBy((NoticeInfo x) => x.index).Reverse<NoticeInfo>().ToList<NoticeInfo>();
-		return list;
+		notices = notices.OrderBy((NoticeInfo x) => x.index).Reverse<NoticeInfo>().ToList<NoticeInfo>();
+		return notices;
 	}
 
 	/// <summary>
