@@ -286,10 +286,10 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
         }
         // A second click on a chosen entry deselects it. This runs before the count limit so
         // removal always works when the selection is full.
-        int num = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
-        if (num != -1)
+        int index = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
+        if (index != -1)
         {
-            this.needItemDataList.RemoveAt(num);
+            this.needItemDataList.RemoveAt(index);
             return;
         }
         if (this.needItemDataList.Count < this.chooseNeedCount)
@@ -329,10 +329,10 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
             this.ClickItemShowPopTips(item, "hero_Awakening_HeroCannotResolve");
             return;
         }
-        int num = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
-        if (num != -1)
+        int index = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
+        if (index != -1)
         {
-            this.needItemDataList.RemoveAt(num);
+            this.needItemDataList.RemoveAt(index);
             return;
         }
         if (this.needItemDataList.Count < this.chooseNeedCount)

@@ -80,17 +80,17 @@ public class UIBagBatchUse : UIPanelCtrlBase
 	/// </summary>
 	private void addSellNum(int add)
 	{
-		int num = 0;
+		int ownedNum = 0;
 		if (this.itemData != null)
 		{
-			num = this.itemData.itemBagInfo.count;
+			ownedNum = this.itemData.itemBagInfo.count;
 		}
 		else if (this.heroDebris != null)
 		{
 			// For shards this equals MaxUseNum, so the clamp is effectively the shard limit.
-			num = this.heroDebris.heroDebrisServerData.count / this.heroDebris.heroDebrisTmpl.synthesis;
+			ownedNum = this.heroDebris.heroDebrisServerData.count / this.heroDebris.heroDebrisTmpl.synthesis;
 		}
-		if (num > this.MaxUseNum)
+		if (ownedNum > this.MaxUseNum)
 		{
 			if (this.sellNum + add > this.MaxUseNum)
 			{
@@ -101,9 +101,9 @@ public class UIBagBatchUse : UIPanelCtrlBase
 				this.sellNum += add;
 			}
 		}
-		else if (this.sellNum + add > num)
+		else if (this.sellNum + add > ownedNum)
 		{
-			this.sellNum = num;
+			this.sellNum = ownedNum;
 		}
 		else
 		{

@@ -483,14 +483,14 @@ public class UIBattlePanel : UIPanelCtrlBase
 	public void ChallengeSuccees(params object[] obj)
 	{
 		// A missing argument counts as type 1, and any other type only logs an error.
-		int num = 1;
+		int type = 1;
 		if (obj.Length > 0)
 		{
-			num = (int)obj[0];
+			type = (int)obj[0];
 		}
-		if (num != 1)
+		if (type != 1)
 		{
-			Debug.LogError("ChallengeSuccees Wrong Type=" + num);
+			Debug.LogError("ChallengeSuccees Wrong Type=" + type);
 			return;
 		}
 		this.StartFight();

@@ -71,8 +71,8 @@ public class UIHeroComposePanel : UIPanelCtrlBase
         // Alpha starts at zero so the 0.2 s fade-in begins from invisible.
         this.heroGo.GetComponent<UIPanel>().alpha = 0f;
         TweenAlpha.Begin(this.heroGo, 0.2f, 1f, 0f);
-        UIRecruitShowHero component = this.heroGo.GetComponent<UIRecruitShowHero>();
-        component.SetData(this.curShowHero, false);
+        UIRecruitShowHero showHero = this.heroGo.GetComponent<UIRecruitShowHero>();
+        showHero.SetData(this.curShowHero, false);
         DisplayModelManager.ShowModel(this.curShowHero.heroTmpl.model, true, EmModelDisplayType.RecruitModelDisplayInfo, null, false, this.curShowHero.heroTmpl.star, true);
     }
 

@@ -28,10 +28,10 @@ public class UIOperationConditionItem : UISuperGridItemCtrl
         {
             // The limit number is both the title and the button gate: at zero the recharge button
             // is shown but disabled.
-            int num = OperationActivityDataCenter.GetLimitNum(operationCondition.activityItemBean);
-            title.text = num.ToString();
-            rechargeBtn.SetState(num > 0);
-            rechargeBtn.isEnabled = (num > 0);
+            int limitNum = OperationActivityDataCenter.GetLimitNum(operationCondition.activityItemBean);
+            title.text = limitNum.ToString();
+            rechargeBtn.SetState(limitNum > 0);
+            rechargeBtn.isEnabled = (limitNum > 0);
 
             rewardBtn.gameObject.SetActive(false);
             jumpBtn.gameObject.SetActive(false);

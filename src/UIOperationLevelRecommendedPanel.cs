@@ -116,9 +116,9 @@ public class UIOperationLevelRecommendedPanel : UIPanelCtrlBase
             listRcmd.Add(new LvRecomData(levelRecTemp.itemID4, levelRecTemp.itemType4, levelRecTemp.itemNum4));
         }
 
-        int num = listRcmd.Count;
+        int rcmdCount = listRcmd.Count;
         //调整坐标使item居中  
-        switch (num)
+        switch (rcmdCount)
         {
             case 1:
                 // Assumes iconCtrls has at least as many entries as rewards; the null check in the
@@ -148,8 +148,8 @@ public class UIOperationLevelRecommendedPanel : UIPanelCtrlBase
         {
             if (iconCtrls[i] != null)
             {
-                iconCtrls[i].gameObject.SetActive(i < num);
-                if (i < num)
+                iconCtrls[i].gameObject.SetActive(i < rcmdCount);
+                if (i < rcmdCount)
                 {
                     iconCtrls[i].SetInfo(listRcmd[i].itemId, listRcmd[i].itemType, listRcmd[i].itemCount);
                 }

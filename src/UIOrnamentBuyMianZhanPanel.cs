@@ -55,12 +55,12 @@ public class UIOrnamentBuyMianZhanPanel : MonoBehaviour
 		{
 			return;
 		}
-		int num = -1;
+		int price = -1;
 		if (this.shopData != null)
 		{
-			num = this.shopData.GetPrice(1);
+			price = this.shopData.GetPrice(1);
 		}
-		this.lblPrice.text = num.ToString();
+		this.lblPrice.text = price.ToString();
 	}
 	
 	public void ShowItemInfo(params object[] obj)

@@ -132,14 +132,14 @@ public class UIRetrieveEquipChoose : MonoBehaviour {
         // Unchecking needs no limit check.
         if (!chooseItem.itemInfo.isCheck) return;
 
-        int num = 0;
+        int checkedCount = 0;
         foreach (ItemInfo item in equipList) {
             if (item.isCheck)
-                num++;
+                checkedCount++;
         }
         // The count includes the new check, so with the default maxNum 6 a seventh check is
         // undone.
-        if (num > maxNum) {
+        if (checkedCount > maxNum) {
             UIPopTipsManager.PopText(StormLocalization.Get("Retrieve_max_num"), true);
             chooseItem.itemInfo.isCheck = false;
             chooseItem.toggle.value = false;

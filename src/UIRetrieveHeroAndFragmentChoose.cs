@@ -181,14 +181,14 @@ public class UIRetrieveHeroAndFragmentChoose : MonoBehaviour
         }
         else
         {
-            int num = 0;
-            // The count includes the item just checked, so num > maxNum rejects the pick that is
+            int checkedCount = 0;
+            // The count includes the item just checked, so checkedCount > maxNum rejects the pick that is
             // one past the limit.
             foreach (ItemInfo item in heroList)
             {
-                if (item.isCheck) num++;
+                if (item.isCheck) checkedCount++;
             }
-            if (num > maxNum)
+            if (checkedCount > maxNum)
             {
                 UIPopTipsManager.PopText(StormLocalization.Get("Retrieve_max_num"));
                 chooseItem.SetSelectedState(false);
@@ -197,7 +197,7 @@ public class UIRetrieveHeroAndFragmentChoose : MonoBehaviour
 
             // Checking every hero in the list is refused, so at least one hero is always left
             // unsplit.
-            if (num >= this.heroList.Count)
+            if (checkedCount >= this.heroList.Count)
             {
                 UIPopTipsManager.PopText(StormLocalization.Get("hero_cannot_all_smelter"));
                 chooseItem.SetSelectedState(false);

@@ -36,9 +36,9 @@ public class YellowDiamondLvUpGiftItemCtrl : UISuperGridItemCtrl
 		}
 		this.rightBtnSprite.MakePixelPerfect();
 		// rewardState 2 hides the claim button and shows the already-claimed mark instead.
-		bool flag = this.operationCondition.activityItemBean.rewardState == 2;
-		this.leftBtnSprite.gameObject.SetActive(!flag);
-		this.alreadyGet.SetActive(flag);
+		bool claimed = this.operationCondition.activityItemBean.rewardState == 2;
+		this.leftBtnSprite.gameObject.SetActive(!claimed);
+		this.alreadyGet.SetActive(claimed);
 	}
 
 	public void OnLeftBtnClicked()

@@ -46,10 +46,10 @@ public class YellowDiamondNewPlayerGiftPanel : UIPanelCtrlBase
 		this.activiyBean = this.activityData.activityItemDetail.activityItemBeanList[0];
 		this.awardGrid.ShowAwards(this.activiyBean.itemRewardList, false, false, 0f);
 		// Lock marks are shown once the reward is gained (rewardState 2).
-		bool flag = this.activiyBean.rewardState == 2;
+		bool claimed = this.activiyBean.rewardState == 2;
 		for (int i = 0; i < this.lockMarkArray.Length; i++)
 		{
-			this.lockMarkArray[i].SetActive(flag);
+			this.lockMarkArray[i].SetActive(claimed);
 		}
 		RoleInfoBean roleInfoBean = RoleDataCenter.roleInfoData.roleInfoBean;
 		// Members with a level above 0 and a state above 2 get claim and renew buttons; others get
