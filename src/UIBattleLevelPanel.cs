@@ -299,8 +299,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 	/// </summary>
 	public int CalculateScore(int value)
 	{
-		int steps = value / this.rewardTemp.rewardValues;
-		return steps * this.rewardTemp.itemNum;
+		return value / this.rewardTemp.rewardValues * this.rewardTemp.itemNum;
 	}
 
 	public void SetEnemykilled(Vector3 enemyPos, int enemyKilled)
@@ -328,8 +327,7 @@ public class UIBattleLevelPanel : MonoBehaviour
 		{
 			// The float division rounds up instead of down. For example, hpPer1 = 0.5 with
 			// rewardValues = 3000 gives 5000 / 3000, which shows as 2.
-			float score = hpPer1 * 10000f / this.rewardTemp.rewardValues;
-			this.daily_labelScore_left.text = Mathf.Ceil(score).ToString();
+			this.daily_labelScore_left.text = Mathf.Ceil(hpPer1 * 10000f / this.rewardTemp.rewardValues).ToString();
 		}
 	}
 

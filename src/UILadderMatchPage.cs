@@ -85,8 +85,7 @@ public class UILadderMatchPage : MonoBehaviour
     int GetCurRefreshCount(int count)
     {
         VipPrivilegeTemplateVO vipData = VipPrivilegeTemplateVODataCenter.GetTemplateVO(RoleDataCenter.roleInfoData.roleInfoBean.vipLv + 1);
-        int ret = vipData.ladderResetNub - count;
-        return ret;
+        return vipData.ladderResetNub - count;
     }
 
     /// <summary>

@@ -62,8 +62,7 @@ public class UIPointToMainCam : MonoBehaviour
         // Depends on BattleTip.uiCamera, which this component assumes has been set.
         Vector3 pos = BattleTip.uiCamera.WorldToScreenPoint(this.transform.position);
 
-        Vector3 pointWorldPoint = Camera.main.ScreenToWorldPoint(pos);
-        return pointWorldPoint;
+        return Camera.main.ScreenToWorldPoint(pos);
     }
 
     public void PointToMainCam()

@@ -71,9 +71,7 @@ public class UIRetrieveEquipSplitPanel : UIRetrieveTab
         // shows how many the player holds.
         ResolveTemplateVO templateVO = ResolveTemplateVODataCenter.GetTemplateVO(1);
 
-        long num = ShopUtil.GetItemNum((EItemType)templateVO.equipResolveItemType,templateVO.equipResolveItemID);
-
-        itemLabel.text = num.ToString();
+        itemLabel.text = ShopUtil.GetItemNum((EItemType)templateVO.equipResolveItemType,templateVO.equipResolveItemID).ToString();
     }
 
     public override void OnAddBtnClick()

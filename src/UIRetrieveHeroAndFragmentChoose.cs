@@ -255,8 +255,7 @@ public class UIRetrieveHeroAndFragmentChoose : MonoBehaviour
         {
             curCheckItem.itemInfo.isCheck = true;
             curCheckItem.toggle.value = true;
-            int num = RetrieveDataCenter.GetCountFromSplitListById(curCheckItem.itemInfo.itemId);
-            curCheckItem.SetChooseNum(num);
+            curCheckItem.SetChooseNum(RetrieveDataCenter.GetCountFromSplitListById(curCheckItem.itemInfo.itemId));
         }            
     }
 

@@ -224,8 +224,7 @@ public class UIRetrieveResultPanel : UIPanelCtrlBase
 	private bool IsItemGradeFit(int grade)
 	{
 		// Grade 5 and above counts as high grade.
-		bool tempResult = grade >= 5;
-		return tempResult;
+		return grade >= 5;
 	}
 	
 	#region 回调
