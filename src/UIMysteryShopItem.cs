@@ -191,9 +191,9 @@ public class UIMysteryShopItem : UISuperGridItemCtrl
 		int ranking = this.commonShopItem.blackMarketVO.ranking;
 		int itemType = this.commonShopItem.blackMarketVO.itemType;
 		int price = this.commonShopItem.blackMarketVO.price;
-		// Item types 11, 10 and 40 need ranking to name an owned hero; with ranking 0 they can be
+		// Hero and hero debris items need ranking to name an owned hero; with ranking 0 they can be
 		// bought freely.
-		bool isHeroItem = itemType == 11 || itemType == 10 || itemType == 40;
+		bool isHeroItem = itemType == (int)EItemType.Hero || itemType == (int)EItemType.HeroDebris || itemType == (int)EItemType.HeroDebrisNotSingle;
 		bool noHeroNeeded = isHeroItem && ranking == 0;
 		bool heroOwned = false;
 		if (isHeroItem && ranking > 0)
