@@ -34,7 +34,7 @@ public class UIAwakeChooseDebrisItemCtrl : UISuperGridItemCtrl
 
 	public override void SetInfo(UISuperGridItemInfo _data) {
 		rewardItemData = (RewardItemDataCheck)_data.mDataBase;
-		if (rewardItemData.rewardKind == 10 || rewardItemData.rewardKind == 40) {
+		if (rewardItemData.rewardKind == (int)EItemType.HeroDebris || rewardItemData.rewardKind == (int)EItemType.HeroDebrisNotSingle) {
 			itemGroup.SetActive(false);
 			debrisGroup.SetActive(true);
 			data = HeroDataCenter.GetHeroDebrisDataByID(rewardItemData.rewardId);
@@ -90,7 +90,7 @@ public class UIAwakeChooseDebrisItemCtrl : UISuperGridItemCtrl
 	public void OnCheckBtnClick () {
 		// A fragment can be checked only with enough for synthesis; otherwise the toggle is reset
 		// and a tip shown, and the handler is not notified.
-		if ((rewardItemData.rewardKind != 10 && rewardItemData.rewardKind != 40) || data.heroDebrisServerData.count >= fragmentTempVO.synthesis) {
+		if ((rewardItemData.rewardKind != (int)EItemType.HeroDebris && rewardItemData.rewardKind != (int)EItemType.HeroDebrisNotSingle) || data.heroDebrisServerData.count >= fragmentTempVO.synthesis) {
 			rewardItemData.isCheck = checkToggle.value;
 		} else {
 			checkToggle.value = false;

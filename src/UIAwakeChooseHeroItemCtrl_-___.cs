@@ -29,7 +29,7 @@ public class UIAwakeChooseHeroItemCtrl : UISuperGridItemCtrl
 
 	public override void SetInfo(UISuperGridItemInfo _data) {
 		rewardItemData = (RewardItemDataCheck)_data.mDataBase;
-		if (rewardItemData.rewardKind == 11) {
+		if (rewardItemData.rewardKind == (int)EItemType.Hero) {
 			itemGroup.SetActive(false);
 			heroGroup.SetActive(true);
 			data = HeroDataCenter.GetHeroDataByHeroId(rewardItemData.rewardId);

@@ -273,8 +273,8 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
             this.ClickItemShowPopTips(item, "hero_Awakening_ConfigHeroHave");
             return;
         }
-        // The can't-resolve check applies to heroes only. Cards (kind 8) have no hero template.
-        if (item.rewardItemData.rewardKind != 8)
+        // The can't-resolve check applies to heroes only. Cards (normal items) have no hero template.
+        if (item.rewardItemData.rewardKind != (int)EItemType.NormalItem)
         {
             HeroTemplateVO heroTemplate = StaticDataCenter.GetHeroTemplate(item.rewardItemData.rewardId);
             // canresolve equal to 1 refuses the pick.

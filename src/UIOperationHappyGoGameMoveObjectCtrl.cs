@@ -120,7 +120,7 @@ public class UIOperationHappyGoGameMoveObjectCtrl : MonoBehaviour {
 				}
 				CommonRewardPanel.AddItem(t.itemType, t.itemId, tmpCount);
 				CommonRewardPanel.ShowList(null);
-				if (t.itemType == 2) {
+				if (t.itemType == (int)EItemType.Diamond) {
 					UIMoneyPanel.PlayYuanBaoEffect();
 				}
 				break;

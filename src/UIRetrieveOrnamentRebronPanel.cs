@@ -64,9 +64,9 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
 			UIPopTipsManager.PopText(StormLocalization.Get("RetrieveEquipUseEmpty"), true);
 			return;	
 		}
-		// Type 14 is the item type GetAutoOrnamentList stamps on every ornament entry, so other
+		// The ornaments type is the item type GetAutoOrnamentList stamps on every ornament entry, so other
 		// item types never reach the rebirth request.
-		if(infoList[0].itemType == 14)
+		if(infoList[0].itemType == (int)EItemType.ornaments)
 		{
 			DoSplitOrRebron(StormLocalization.Get("RetrieveOrnamentRebornShow"), ERetrieveType.Rebron, ERetrieveItemType.Ornament, 
 				GetUseItemInfoList(), rebronCostNum);	
@@ -125,7 +125,7 @@ public class UIRetrieveOrnamentRebronPanel : UIRetrieveTab
 			}
 			ItemInfo tempInfo = new ItemInfo();
 			tempInfo.key = ornInfo.OrnamentBagInfo.key;
-			tempInfo.itemType = 14;
+			tempInfo.itemType = (int)EItemType.ornaments;
 			tempInfo.itemId = ornInfo.ornamentsTempVO.ornamentsID;
 			tempInfo.count = 1;
 			tempInfo.grade = ornInfo.ornamentsTempVO.grade;			
