@@ -84,7 +84,7 @@ public class UIAwakeChooseDebrisItemCtrl : UISuperGridItemCtrl
 	public void OnAcquireBtnClicked () {
 		// Jump Hero channel
 		UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", new object[] {
-			fragmentID, fragmentTempVO.herocampType==0?10:40});
+			fragmentID, fragmentTempVO.herocampType==0?(int)EItemType.HeroDebris:(int)EItemType.HeroDebrisNotSingle});
 	}
 
 	public void OnCheckBtnClick () {

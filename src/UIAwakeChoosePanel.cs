@@ -160,8 +160,8 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
                 list.Add(new RewardItemDataCheck
                 {
                     rewardId = heroDebrisData.heroDebrisTmpl.heroID,
-                    rewardKind = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? 40 : 10),
-                    isCheck = (this.CheckHaveIndex(heroDebrisData.heroDebrisTmpl.heroID, (heroDebrisData.heroDebrisTmpl.herocampType != 0) ? 40 : 10) != -1)
+                    rewardKind = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris),
+                    isCheck = (this.CheckHaveIndex(heroDebrisData.heroDebrisTmpl.heroID, (heroDebrisData.heroDebrisTmpl.herocampType != 0) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris) != -1)
                 });
             }
         }

@@ -172,7 +172,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 			{
 				this.iconCtrl.SetInfoWithJudge(null, heroDebrisData.heroDebrisServerData.count, heroDebrisData.heroDebrisTmpl.piture, 8, 0, null, false, true, -1, true);
 				this.iconCtrl.itemId = heroDebrisData.heroDebrisTmpl.heroID;
-				this.iconCtrl.itemType = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? 40 : 10);
+				this.iconCtrl.itemType = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris);
 				if (this.star != null)
 				{
 					this.star.gameObject.SetActive(false);
