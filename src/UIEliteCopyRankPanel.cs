@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Elite-copy ranking panel: fills the shared grid with kill-boss rankings and the header with the
-/// player's own rank, both for rank type 33.
+/// player's own rank, both for rank type EliteCopyRanking.
 /// </summary>
 public class UIEliteCopyRankPanel : UIPanelCtrlBase 
 {
@@ -25,10 +25,10 @@ public class UIEliteCopyRankPanel : UIPanelCtrlBase
         DynamicDataCenter.RequestData(EmDataType.RANKING_ELITECOPY, SetData);
         DynamicDataCenter.RequestData(EmDataType.RANKING_SELF, SetMyData);
 
-        // The same type 33 is checked again in SetData and SetMyData, so changing it here alone
+        // The same type is checked again in SetData and SetMyData, so changing it here alone
         // would make every reply be dropped.
-        RankCGMessage.CG_Show_Rank(33, true);
-        RankCGMessage.CG_Self_Rank(33, true);
+        RankCGMessage.CG_Show_Rank((int)ERankingType.EliteCopyRanking, true);
+        RankCGMessage.CG_Self_Rank((int)ERankingType.EliteCopyRanking, true);
     }
 
     void SetData(params object[] paras)
@@ -44,9 +44,9 @@ public class UIEliteCopyRankPanel : UIPanelCtrlBase
             return;
         }
         rankInfo = paras[0] as GC_ElisitcopyKillBossShow_Rank_Msg;
-        // RANKING_ELITECOPY can carry other rank types; only 33 is drawn, anything else is logged
+        // RANKING_ELITECOPY can carry other rank types; only EliteCopyRanking is drawn, anything else is logged
         // and ignored.
-        if (rankInfo.rankType != 33)
+        if (rankInfo.rankType != (int)ERankingType.EliteCopyRanking)
         {
             TDDebug.LogUI("UIFbRankPanel.SetData got different TYPE response." + (ERankingType)rankInfo.rankType);
             return;
@@ -70,7 +70,7 @@ public class UIEliteCopyRankPanel : UIPanelCtrlBase
         GC_Self_Rank_Msg rank = paras[0] as GC_Self_Rank_Msg;
         // RANKING_SELF is shared by several panels, so a reply for another rank type must be
         // ignored here.
-        if (rank.rankType != 33)
+        if (rank.rankType != (int)ERankingType.EliteCopyRanking)
         {
             TDDebug.LogUI("UIFbRankPanel.SetMyData got different TYPE response." + (ERankingType)rank.rankType);
             return; 

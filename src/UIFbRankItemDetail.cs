@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Grid row for the dungeon ranking with rank type 102.
+/// Grid row for the dungeon ranking with rank type FbRanking.
 /// </summary>
 public class UIFbRankItemDetail : UISuperGridItemCtrl
 {

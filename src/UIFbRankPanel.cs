@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Dungeon ranking panel: shows the top list and the player's own rank for rank type 102.
+/// Dungeon ranking panel: shows the top list and the player's own rank for rank type FbRanking.
 /// </summary>
 public class UIFbRankPanel : UIPanelCtrlBase 
 {
@@ -23,10 +23,10 @@ public class UIFbRankPanel : UIPanelCtrlBase
         DynamicDataCenter.RequestData(EmDataType.RANKING_SHOW, SetData);
         DynamicDataCenter.RequestData(EmDataType.RANKING_SELF, SetMyData);
 
-        // Replies are filtered on 102 in both handlers, so this value has to stay in step with
+        // Replies are filtered on FbRanking in both handlers, so this value has to stay in step with
         // those checks.
-        RankCGMessage.CG_Show_Rank(102, true);
-        RankCGMessage.CG_Self_Rank(102, true);
+        RankCGMessage.CG_Show_Rank((int)ERankingType.FbRanking, true);
+        RankCGMessage.CG_Self_Rank((int)ERankingType.FbRanking, true);
     }
 
     void SetData(params object[] paras)
@@ -44,7 +44,7 @@ public class UIFbRankPanel : UIPanelCtrlBase
         rankInfo = paras[0] as GC_Show_Rank_Msg;
         // RANKING_SHOW is shared with other ranking panels; replies for other rank types are
         // ignored.
-        if (rankInfo.rankType != 102)
+        if (rankInfo.rankType != (int)ERankingType.FbRanking)
         {
             TDDebug.LogUI("UIFbRankPanel.SetData got different TYPE response." + (ERankingType)rankInfo.rankType);
             return;
@@ -66,8 +66,8 @@ public class UIFbRankPanel : UIPanelCtrlBase
             return;
         }
         GC_Self_Rank_Msg rank = paras[0] as GC_Self_Rank_Msg;
-        // RANKING_SELF is shared too, so only the type 102 reply updates this header.
-        if (rank.rankType != 102)
+        // RANKING_SELF is shared too, so only the FbRanking reply updates this header.
+        if (rank.rankType != (int)ERankingType.FbRanking)
         {
             TDDebug.LogUI("UIFbRankPanel.SetMyData got different TYPE response." + (ERankingType)rank.rankType);
             return;
