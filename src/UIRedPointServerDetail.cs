@@ -139,13 +139,13 @@ public class UIRedPointServerDetail : MonoBehaviour {
 
     }
 
-    public void SetDetail(long obj1 = 0, long obj2 = 0, long obj3 = 0, long obj4 = 0, long obj5 = 0) {
+    public void SetDetail(long param1 = 0, long param2 = 0, long param3 = 0, long param4 = 0, long param5 = 0) {
 
-        this.param1 = obj1;
-        this.param2 = obj2;
-        this.param3 = obj3;
-        this.param4 = obj4;
-        this.param5 = obj5;
+        this.param1 = param1;
+        this.param2 = param2;
+        this.param3 = param3;
+        this.param4 = param4;
+        this.param5 = param5;
     }
 
     /// <summary>
