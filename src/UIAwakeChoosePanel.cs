@@ -160,8 +160,8 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
                 list.Add(new RewardItemDataCheck
                 {
                     rewardId = heroDebrisData.heroDebrisTmpl.heroID,
-                    rewardKind = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? 40 : 10),
-                    isCheck = (this.CheckHaveIndex(heroDebrisData.heroDebrisTmpl.heroID, (heroDebrisData.heroDebrisTmpl.herocampType != 0) ? 40 : 10) != -1)
+                    rewardKind = ((heroDebrisData.heroDebrisTmpl.herocampType != 0) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris),
+                    isCheck = (this.CheckHaveIndex(heroDebrisData.heroDebrisTmpl.heroID, (heroDebrisData.heroDebrisTmpl.herocampType != 0) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris) != -1)
                 });
             }
         }
@@ -273,8 +273,8 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
             this.ClickItemShowPopTips(item, "hero_Awakening_ConfigHeroHave");
             return;
         }
-        // The can't-resolve check applies to heroes only. Cards (kind 8) have no hero template.
-        if (item.rewardItemData.rewardKind != 8)
+        // The can't-resolve check applies to heroes only. Cards (normal items) have no hero template.
+        if (item.rewardItemData.rewardKind != (int)EItemType.NormalItem)
         {
             HeroTemplateVO heroTemplate = StaticDataCenter.GetHeroTemplate(item.rewardItemData.rewardId);
             // canresolve equal to 1 refuses the pick.
@@ -286,10 +286,10 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
         }
         // A second click on a chosen entry deselects it. This runs before the count limit so
         // removal always works when the selection is full.
-        int num = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
-        if (num != -1)
+        int index = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
+        if (index != -1)
         {
-            this.needItemDataList.RemoveAt(num);
+            this.needItemDataList.RemoveAt(index);
             return;
         }
         if (this.needItemDataList.Count < this.chooseNeedCount)
@@ -329,10 +329,10 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
             this.ClickItemShowPopTips(item, "hero_Awakening_HeroCannotResolve");
             return;
         }
-        int num = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
-        if (num != -1)
+        int index = this.CheckHaveIndex(item.rewardItemData.rewardId, item.rewardItemData.rewardKind);
+        if (index != -1)
         {
-            this.needItemDataList.RemoveAt(num);
+            this.needItemDataList.RemoveAt(index);
             return;
         }
         if (this.needItemDataList.Count < this.chooseNeedCount)

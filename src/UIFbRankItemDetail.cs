@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Grid row for the dungeon ranking with rank type 102.
+/// Grid row for the dungeon ranking with rank type FbRanking.
 /// </summary>
 public class UIFbRankItemDetail : UISuperGridItemCtrl
 {
@@ -28,7 +28,7 @@ public class UIFbRankItemDetail : UISuperGridItemCtrl
 
         int iconDefineId = 0;
         // Ranks 1 to 3 show a medal icon; other ranks show the numeric label.
-        switch ((int)info.rank)
+        switch (info.rank)
         {
             case 1:
                 iconDefineId = 9003009;
