@@ -25,7 +25,7 @@ public class AddAtt
 
 		if (this.optionalSize == 0 || this.optionalData == null ||
 					 this.optionalData.Length != this.optionalSize) {
-			writer.writeShort((short)0);
+			writer.writeShort(0);
 		} else {
 			writer.writeShort(optionalSize);
 			writer.writeBytes(optionalData);

@@ -33,7 +33,7 @@ public class CG_Boss_battle_Msg
         // written, so the reader never expects bytes that were not sent.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

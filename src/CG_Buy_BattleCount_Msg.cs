@@ -29,7 +29,7 @@ public class CG_Buy_BattleCount_Msg
         // A stale optionalSize with a null or wrong-length array falls back to a zero length.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

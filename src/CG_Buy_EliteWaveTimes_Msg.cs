@@ -28,7 +28,7 @@ public class CG_Buy_EliteWaveTimes_Msg
         // A negative optionalSize never matches an array length, so it is sent as zero.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -32,7 +32,7 @@ public class CG_Buy_Favorable_Item_Msg
         // length and no bytes.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

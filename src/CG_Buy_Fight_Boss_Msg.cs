@@ -29,7 +29,7 @@ public class CG_Buy_Fight_Boss_Msg
         // the far side.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -28,7 +28,7 @@ public class CG_Buy_HardWaveTimes_Msg
         // Falls back to a zero length whenever optionalData cannot back optionalSize.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -38,7 +38,7 @@ public class CG_Buy_Mall_Msg
         // Guard keeps the length prefix consistent with the bytes that follow.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

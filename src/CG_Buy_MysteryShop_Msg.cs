@@ -31,7 +31,7 @@ public class CG_Buy_MysteryShop_Msg
         // With a null or mismatched block, only a zero length is written.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

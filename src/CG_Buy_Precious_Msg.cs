@@ -28,7 +28,7 @@ public class CG_Buy_Precious_Msg
         // Zero is written unless the array length equals optionalSize exactly.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -35,7 +35,7 @@ public class CG_Buy_SpecialPriceShop_Msg
         // Sends a zero length when the block is absent or its size disagrees.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_Buy_Treasure_Msg
         // Length and bytes are written only when they agree; otherwise a zero length is sent.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

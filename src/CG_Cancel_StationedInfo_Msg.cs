@@ -31,7 +31,7 @@ public class CG_Cancel_StationedInfo_Msg
         // A mismatched or missing block degrades to a zero length instead of a corrupt frame.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -35,7 +35,7 @@ public class CG_Cancle_ViceLead_Msg
         // The guard keeps the declared length equal to the bytes actually written.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_Challenge_Arena_Msg
         // Writes zero unless optionalData exists and is exactly optionalSize bytes long.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_Challenge_Arena_Sweep_Msg
         // A zero length is sent when the block cannot match the size it declares.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

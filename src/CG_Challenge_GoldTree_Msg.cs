@@ -35,7 +35,7 @@ public class CG_Challenge_GoldTree_Msg
         // The trailing block is sent only when its array length matches optionalSize.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_Change_HeadIcon_Msg
         // A null or wrong-length block goes out as a zero length.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -34,7 +34,7 @@ public class CG_Change_Hero_Msg
         // Guard keeps the length prefix truthful for the reader.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

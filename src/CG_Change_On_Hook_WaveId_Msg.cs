@@ -52,7 +52,7 @@ public class CG_Change_On_Hook_WaveId_Msg
         // Falls back to a zero length whenever the block and its size disagree.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_Charge_Direct_Msg
         // Zero is written unless optionalData holds exactly optionalSize bytes.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -28,7 +28,7 @@ public class CG_Charge_First_Draw_Msg
         // A stale size with no matching array is sent as zero.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

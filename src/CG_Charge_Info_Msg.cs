@@ -28,7 +28,7 @@ public class CG_Charge_Info_Msg
         // The length prefix is written as zero unless the bytes back it up.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

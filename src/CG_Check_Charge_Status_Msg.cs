@@ -51,7 +51,7 @@ public class CG_Check_Charge_Status_Msg
         // The block guard runs after the list, matching the order Read uses.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -34,7 +34,7 @@ public class CG_Check_Fight_Msg
         // A mismatched or null block is sent as a zero length.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

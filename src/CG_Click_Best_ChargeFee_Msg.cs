@@ -35,7 +35,7 @@ public class CG_Click_Best_ChargeFee_Msg
         // Writes a zero length unless the array size matches optionalSize.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

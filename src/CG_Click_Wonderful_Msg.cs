@@ -31,7 +31,7 @@ public class CG_Click_Wonderful_Msg
         // Length and bytes go out together only when they agree.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

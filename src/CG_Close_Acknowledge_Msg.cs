@@ -47,7 +47,7 @@ public class CG_Close_Acknowledge_Msg
         // The block guard comes after the list, as in Read.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

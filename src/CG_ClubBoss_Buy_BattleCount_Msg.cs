@@ -28,7 +28,7 @@ public class CG_ClubBoss_Buy_BattleCount_Msg
         // A zero length is written whenever optionalData cannot supply optionalSize bytes.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

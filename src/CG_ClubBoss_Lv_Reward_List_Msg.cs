@@ -28,7 +28,7 @@ public class CG_ClubBoss_Lv_Reward_List_Msg
         // Guard keeps the length prefix equal to the bytes sent.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -66,7 +66,7 @@ public class CG_ClubBoss_Lv_Reward_Msg
         // The block comes after both lists.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -37,7 +37,7 @@ public class CG_ClubBoss_Send_Item_Msg
         // Zero is sent unless the block matches its declared size.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

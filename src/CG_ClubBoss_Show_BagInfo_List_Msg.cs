@@ -28,7 +28,7 @@ public class CG_ClubBoss_Show_BagInfo_List_Msg
         // The length prefix falls back to zero if the array is missing or mismatched.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_ClubBoss_battle_Msg
         // Writes zero unless optionalData.Length equals optionalSize.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

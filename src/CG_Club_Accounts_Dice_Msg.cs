@@ -34,7 +34,7 @@ public class CG_Club_Accounts_Dice_Msg
         // A mismatched block is replaced by a zero length.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -38,7 +38,7 @@ public class CG_Club_Battle_Challenge_Msg
         // The trailing block is sent only if its length matches optionalSize.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

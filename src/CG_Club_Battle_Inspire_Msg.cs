@@ -31,7 +31,7 @@ public class CG_Club_Battle_Inspire_Msg
         // Falls back to a zero length when the block is unusable.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -54,7 +54,7 @@ public class CG_Club_Battle_Pve_HeroIn_Msg
         // The block is written last, matching Read.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -54,7 +54,7 @@ public class CG_Club_Battle_Pvp_HeroIn_Msg
         // The block guard follows the list, as in Read.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

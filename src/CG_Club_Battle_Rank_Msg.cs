@@ -31,7 +31,7 @@ public class CG_Club_Battle_Rank_Msg
         // Writes a zero length unless the block matches its size.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {

@@ -31,7 +31,7 @@ public class CG_Club_Battle_Show_Help_Hero_Msg
         // A missing or mismatched block goes out as a zero length.
         if (optionalSize == 0 || optionalData == null || optionalData.Length != optionalSize)
         {
-            writer.writeShort((short)0); 
+            writer.writeShort(0); 
         }
         else
         {
