@@ -13,7 +13,7 @@ public class ClubInspirePVPTemplateVODataCenter : StaticDataCenterBase
 	public override object[] CreateArray(int arrayNum)
 	{
 		array = new ClubInspirePVPTemplateVO[arrayNum];
-		return (object[])array;
+		return array;
 	}
 	public override void Clear()
 	{

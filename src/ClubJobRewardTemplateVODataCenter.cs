@@ -13,7 +13,7 @@ public class ClubJobRewardTemplateVODataCenter : StaticDataCenterBase
 	public override object[] CreateArray(int arrayNum)
 	{
 		array = new ClubJobRewardTemplateVO[arrayNum];
-		return (object[])array;
+		return array;
 	}
 	public override void Clear()
 	{

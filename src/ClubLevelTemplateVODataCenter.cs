@@ -13,7 +13,7 @@ public class ClubLevelTemplateVODataCenter : StaticDataCenterBase
 	public override object[] CreateArray(int arrayNum)
 	{
 		array = new ClubLevelTemplateVO[arrayNum];
-		return (object[])array;
+		return array;
 	}
 	public override void Clear()
 	{

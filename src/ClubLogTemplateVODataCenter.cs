@@ -13,7 +13,7 @@ public class ClubLogTemplateVODataCenter : StaticDataCenterBase
 	public override object[] CreateArray(int arrayNum)
 	{
 		array = new ClubLogTemplateVO[arrayNum];
-		return (object[])array;
+		return array;
 	}
 	public override void Clear()
 	{

@@ -13,7 +13,7 @@ public class ClubRobotNameTemplateVODataCenter : StaticDataCenterBase
 	public override object[] CreateArray(int arrayNum)
 	{
 		array = new ClubRobotNameTemplateVO[arrayNum];
-		return (object[])array;
+		return array;
 	}
 	public override void Clear()
 	{
