@@ -441,7 +441,7 @@ public class ActorAIBase : MonoBehaviour
 
 	bool InstanceObject(string assetName) {
 		if(AssetBundleLoader.assets.ContainsKey(assetName)) {
-			UnityEngine.Object asset = AssetBundleLoader.assets[assetName] as UnityEngine.Object;
+			UnityEngine.Object asset = AssetBundleLoader.assets[assetName];
 			resObject = Instantiate(asset, myTransform.position, myTransform.rotation) as GameObject;
 			resObject.transform.parent = myTransform;
 			resObject.transform.localScale = new Vector3(modelScale, modelScale, modelScale);
@@ -580,7 +580,7 @@ public class ActorAIBase : MonoBehaviour
 		if(AssetBundleLoader.assets.ContainsKey(artifactName) && artifactModelPair.Key == resName && artifactModelPair.Value == artifactName)
 		{
 			artifactResName = artifactName;
-			Object asset = AssetBundleLoader.assets[artifactName] as Object;
+			Object asset = AssetBundleLoader.assets[artifactName];
 			CreateWeaponObj(asset);
 		}
 	}

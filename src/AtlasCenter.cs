@@ -86,7 +86,7 @@ public class AtlasCenter : MonoBehaviour
 
             waitCallBackImageSet[atlasName].Add(new ImageCallBackdata(imageName, go, callBack));
             // Each miss starts another load, even if one for the same atlas is pending.
-            AssetBundleLoader.GetInstance().LoadAsset(atlasName, (AssetBundleLoader.LoadFileFinish)LoadAtlasFileOver, TemporaryAssetType.Null);
+            AssetBundleLoader.GetInstance().LoadAsset(atlasName, LoadAtlasFileOver, TemporaryAssetType.Null);
         }
         else
         {
