@@ -497,7 +497,7 @@ public class BattleUISkillCtrl : MonoBehaviour
 			}
 			if (LevelInfo.GetInstance() != null)
 			{
-				DrawCircle.DrawSkillCircle(LevelInfo.GetInstance().dynamicRoot, (float)this.castRadius, InputManager.clickedGroundPos, type);
+				DrawCircle.DrawSkillCircle(LevelInfo.GetInstance().dynamicRoot, this.castRadius, InputManager.clickedGroundPos, type);
 			}
 		}
 	}

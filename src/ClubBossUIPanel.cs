@@ -376,7 +376,7 @@ public class ClubBossUIPanel : UIPanelCtrlBase
                 hpPer = 1;
             }
             lblRemainBlood.text = string.Format("{0}%", hpPer.ToString());
-            varSlider.value = (float)ClubBossDataCenter.clubBossInfo.hp / (float)template.hp;
+            varSlider.value = (float)ClubBossDataCenter.clubBossInfo.hp / template.hp;
 
             //BOSS变成彩色
             StartCoroutine(SetCurModelGray(false));

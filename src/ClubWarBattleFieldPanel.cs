@@ -88,7 +88,7 @@ public class ClubWarBattleFieldPanel : UIPanelCtrlBase
             info = clubWarData.groupClubInfo[0];
             myClubName.text = info.clubName;
             myClubStar.text = string.Format("{0}/{1}", info.star, fullStar);
-            myClubSlider.value = (float)info.star / (float)fullStar;
+            myClubSlider.value = (float)info.star / fullStar;
 
             myClubAttackNum.text = info.fightNum.ToString();
 
@@ -96,7 +96,7 @@ public class ClubWarBattleFieldPanel : UIPanelCtrlBase
         info = clubWarData.groupClubInfo[1];
             enemyClubName.text = info.clubName;
             enemyClubStar.text = string.Format("{0}/{1}", info.star, fullStar);
-            enemyClubSlide.value = (float)info.star / (float)fullStar;
+            enemyClubSlide.value = (float)info.star / fullStar;
             enemyClubAttackNum.text = info.fightNum.ToString();
 
         countdownCtrl.Refresh();

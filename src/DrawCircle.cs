@@ -214,7 +214,7 @@ public class DrawCircle
 		}
 		DrawCircle.skillDirectionLineObj.transform.parent = parent;
 		// The x scale is the length and the y scale is the width; z is flattened to 0.
-		DrawCircle.skillDirectionLineObj.transform.localScale = new Vector3((float)_long, (float)wide, 0f);
+		DrawCircle.skillDirectionLineObj.transform.localScale = new Vector3(_long, wide, 0f);
 		DrawCircle.skillDirectionLineObj.transform.position = center;
 		DrawCircle.skillDirectionLineObj.SetActive(true);
 		return DrawCircle.skillDirectionLineObj;
