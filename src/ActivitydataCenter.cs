@@ -29,7 +29,7 @@ public class ActivitydataCenter
         {
             foreach (AdvFigureBean bean in CurremtAdvFigureList)
             {
-                TextureData vo = TextureDataDataCenter.GetTemplateVO((int)bean.picId, true);
+                TextureData vo = TextureDataDataCenter.GetTemplateVO(bean.picId, true);
                 // Entries with no texture are dropped, so no banner is shown without a picture.
                 if (vo != null)
                 {

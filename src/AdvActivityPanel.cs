@@ -18,7 +18,7 @@ public class AdvActivityPanel : UIPanelCtrlBase
         // Expects at least one picture, because page 0 is shown at once.
         currentTextureList = ActivitydataCenter.GetTextIdByOrder();
         currentPage = 0;
-        textureCtr.SetTexture((int)currentTextureList[currentPage].picId);
+        textureCtr.SetTexture(currentTextureList[currentPage].picId);
         btnShow.onClick = GetNextTexture;
     }
 
@@ -31,7 +31,7 @@ public class AdvActivityPanel : UIPanelCtrlBase
         currentPage++;
         if (currentTextureList.Count > currentPage)
         {
-            textureCtr.SetTexture((int)currentTextureList[currentPage].picId);
+            textureCtr.SetTexture(currentTextureList[currentPage].picId);
         }
         else
         {

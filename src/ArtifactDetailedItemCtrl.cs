@@ -27,7 +27,7 @@ public class ArtifactDetailedItemCtrl : UISuperGridItemCtrl
         if (artifactTmpl != null && artifactData != null)
         {
             string artiName = MUtils.GetHeroQualityColor(artifactData.artifactGrade) + StormLocalization.Get(artifactTmpl.artifactName) + "[-]";
-			artifactIconCtrl.SetInfo(artiName, 0, artifactDataInfo.artifactTempVO.Icon, (int)artifactData.artifactGrade, 0, null,false,false);
+			artifactIconCtrl.SetInfo(artiName, 0, artifactDataInfo.artifactTempVO.Icon, artifactData.artifactGrade, 0, null,false,false);
             // A heroKey of 0 means unequipped, so the hero name root is hidden.
             objAlreadyEquip.SetActive(artifactData.heroKey != 0);
             if (artifactData.heroKey != 0)

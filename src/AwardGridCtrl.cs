@@ -276,16 +276,16 @@ public class AwardGridCtrl : MonoBehaviour
         List<RewardData> rewardList = new List<RewardData>();
         if (giftBag != null)
         {
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID1, (int)giftBag.itmeType1, (int)giftBag.number1);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID2, (int)giftBag.itmeType2, (int)giftBag.number2);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID3, (int)giftBag.itmeType3, (int)giftBag.number3);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID4, (int)giftBag.itmeType4, (int)giftBag.number4);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID5, (int)giftBag.itmeType5, (int)giftBag.number5);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID6, (int)giftBag.itmeType6, (int)giftBag.number6);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID7, (int)giftBag.itmeType7, (int)giftBag.number7);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID8, (int)giftBag.itmeType8, (int)giftBag.number8);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID9, (int)giftBag.itmeType9, (int)giftBag.number9);
-            BuildRewardDataList(rewardList, (int)giftBag.itmeID10, (int)giftBag.itmeType10, (int)giftBag.number10);
+            BuildRewardDataList(rewardList, giftBag.itmeID1, giftBag.itmeType1, giftBag.number1);
+            BuildRewardDataList(rewardList, giftBag.itmeID2, giftBag.itmeType2, giftBag.number2);
+            BuildRewardDataList(rewardList, giftBag.itmeID3, giftBag.itmeType3, giftBag.number3);
+            BuildRewardDataList(rewardList, giftBag.itmeID4, giftBag.itmeType4, giftBag.number4);
+            BuildRewardDataList(rewardList, giftBag.itmeID5, giftBag.itmeType5, giftBag.number5);
+            BuildRewardDataList(rewardList, giftBag.itmeID6, giftBag.itmeType6, giftBag.number6);
+            BuildRewardDataList(rewardList, giftBag.itmeID7, giftBag.itmeType7, giftBag.number7);
+            BuildRewardDataList(rewardList, giftBag.itmeID8, giftBag.itmeType8, giftBag.number8);
+            BuildRewardDataList(rewardList, giftBag.itmeID9, giftBag.itmeType9, giftBag.number9);
+            BuildRewardDataList(rewardList, giftBag.itmeID10, giftBag.itmeType10, giftBag.number10);
         }
         ShowAwards(rewardList);
     }

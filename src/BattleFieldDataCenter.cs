@@ -126,7 +126,7 @@ public class BattleFieldDataCenter
     /// </summary>
     static public void UpdateNormalFirstKillInfo(WarFirstKillInfo msg)
     {
-        int levelId = (int)(msg.waveId / 100);
+        int levelId = msg.waveId / 100;
         if (battleFieldLevelInfoList.ContainsKey(levelId))
         {
             GC_War_Info_Msg info = battleFieldLevelInfoList[levelId];
@@ -520,7 +520,7 @@ public class BattleFieldDataCenter
         int totalStar = 0;
         for (int i = 1; i <= NORMAL_WAVE_MAX; ++i)
         {
-            BattleNormalSetVO waveTmpl = BattleNormalSetVODataCenter.GetTemplateVO((int)(leveID * 100 + i), false);
+            BattleNormalSetVO waveTmpl = BattleNormalSetVODataCenter.GetTemplateVO(leveID * 100 + i, false);
             if (waveTmpl != null)
             {
                 totalStar += 3;

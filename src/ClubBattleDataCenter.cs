@@ -370,7 +370,7 @@ public class ClubBattleDataCenter : MonoBehaviour
         }
         foreach (var info in msg.clubCastleInfoList)
         {
-            int pos = (int)info.castleId % 10;
+            int pos = info.castleId % 10;
             pos --;
             if(pos < 0 || pos >= 4)
             {

@@ -191,7 +191,7 @@ public class ClubJoinSettingPanel : UIPanelCtrlBase {
         inputDeclaration.defaultText = inputDeclaration.value;
         inputDeclaration.GetComponent<BoxCollider>().enabled = ClubDataCenter.myJobTempData.declaration == 1;
         inputTip.SetActive(ClubDataCenter.myJobTempData.declaration == 1);
-        settingCtrl.SetData( (int)ClubDataCenter.clubInfo.clubLimitJoinBean.limitCond, (int)ClubDataCenter.clubInfo.clubLimitJoinBean.limitLv, (int)ClubDataCenter.clubInfo.clubLimitJoinBean.limitVip );
+        settingCtrl.SetData( ClubDataCenter.clubInfo.clubLimitJoinBean.limitCond, ClubDataCenter.clubInfo.clubLimitJoinBean.limitLv, ClubDataCenter.clubInfo.clubLimitJoinBean.limitVip );
 	}
 
 	protected override void _OnClose()

@@ -17,7 +17,7 @@ public class ClubWarBattleFieldMemberCtrl : MonoBehaviour
 
     public void SetData(ClubFightMemberInfo info, int index)
     {
-        SetData(info.Name, (int)info.star, index);
+        SetData(info.Name, info.star, index);
     }
 
     /// <summary>

@@ -53,7 +53,7 @@ public class ClubWarSituationItemCtrl : UISuperGridItemCtrl
 		}
 		// Stars use the raw result, so the last star is highlighted only when result is 1,
 		// whichever side is shown.
-		starCtrl.SetStar((int)fightInfo.star, fightInfo.result == 1);
+		starCtrl.SetStar(fightInfo.star, fightInfo.result == 1);
 		timeLabel.text = MUtils.GetTimeFormat(fightInfo.time, false, false, false, true, true, true);
 	}
 

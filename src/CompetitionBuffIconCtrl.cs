@@ -33,7 +33,7 @@ public class CompetitionBuffIconCtrl : MonoBehaviour {
 
     void OnClick()
     {
-        string tips = CompetitionDataCenter.GetBuffTips((int)buffID);
+        string tips = CompetitionDataCenter.GetBuffTips(buffID);
         UIItemDetailTipsPanel panel = UIPanelManagerGlobal.instance.OpenPanel("Global/ItemDetailTipsPanel") as UIItemDetailTipsPanel;
         panel.SetContent(string.Empty, tips, transform,false);
     }

@@ -62,7 +62,7 @@ public class CompetitionFightCouple : MonoBehaviour
                 {
                     // The result is -1 while winuid is 0, 1 when this side's roleKey equals
                     // winuid, else 0. contestRoleList must hold at least two roles.
-                    result = (contestBattleInfo1.winuid == 0) ? -1 : (contestBattleInfo1.contestRoleList[i].roleKey == (long)contestBattleInfo1.winuid ? 1 : 0);
+                    result = (contestBattleInfo1.winuid == 0) ? -1 : (contestBattleInfo1.contestRoleList[i].roleKey == contestBattleInfo1.winuid ? 1 : 0);
                 }
                 roleCtrls[i].SetData(contestBattleInfo1 == null ? null : contestBattleInfo1.contestRoleList[i], result, 0);
                 if (result == 1)

@@ -630,7 +630,7 @@ public class DisplayModelManager : MonoBehaviour
             if (_hero != null)
             {
                 instance.competitionHeroModelArray[0].transform.localPosition = _displayInfo0.modelPosition;
-                instance.competitionHeroModelArray[0].LoadModel((int)_hero.model, _displayInfo0, true);
+                instance.competitionHeroModelArray[0].LoadModel(_hero.model, _displayInfo0, true);
             }
         }
         else
@@ -646,7 +646,7 @@ public class DisplayModelManager : MonoBehaviour
             if (_hero != null)
             {
                 instance.competitionHeroModelArray[1].transform.localPosition = _displayInfo1.modelPosition;
-                instance.competitionHeroModelArray[1].LoadModel((int)_hero.model, _displayInfo1, true);
+                instance.competitionHeroModelArray[1].LoadModel(_hero.model, _displayInfo1, true);
             }
         }
         else
@@ -662,7 +662,7 @@ public class DisplayModelManager : MonoBehaviour
             if (_hero != null)
             {
                 instance.competitionHeroModelArray[2].transform.localPosition = _displayInfo2.modelPosition;
-                instance.competitionHeroModelArray[2].LoadModel((int)_hero.model, _displayInfo2, true);
+                instance.competitionHeroModelArray[2].LoadModel(_hero.model, _displayInfo2, true);
             }
         }
         else
@@ -959,7 +959,7 @@ public class DisplayModelManager : MonoBehaviour
         // Blend is 0 at a 4:3 screen and 1 at about 1.78 (16:9), since (1.7778 - 1.3333) * 2.25 is
         // close to 1. Vector3.Lerp clamps, so narrower screens use the 4:3 values and wider ones
         // use the base values.
-        float _blend = (((float)Screen.width / (float)Screen.height) - 1.33333f) * 2.25f;
+        float _blend = (((float)Screen.width / Screen.height) - 1.33333f) * 2.25f;
 
         if (_displayInfo.interCameraPos) {
             renderCamera.transform.localPosition = Vector3.Lerp(_displayInfo.cameraPos4_3, _displayInfo.cameraPos, _blend);
@@ -1030,7 +1030,7 @@ public class DisplayModelManager : MonoBehaviour
         // 20 on a 2:1 screen, the size is 20 * 0.5 * 0.5 = 5.
         if (renderCamera.orthographic)
         {
-            if ((float)Screen.width / (float)Screen.height < bgSize.x / bgSize.y)
+            if ((float)Screen.width / Screen.height < bgSize.x / bgSize.y)
             {
                 renderCameraJustBg.orthographicSize = bgSize.y * 0.5f;
             }
@@ -1054,7 +1054,7 @@ public class DisplayModelManager : MonoBehaviour
         }
         else
         {
-            if ((float)Screen.width / (float)Screen.height < bgSize.x / bgSize.y)
+            if ((float)Screen.width / Screen.height < bgSize.x / bgSize.y)
             {
                 renderCameraJustBg.orthographicSize = bgSize.y * 0.5f;
             }
