@@ -335,10 +335,10 @@ public class BattleUISkillCtrl : MonoBehaviour
 		if (UICamera.mainCamera)
 		{
 			Ray ray = UICamera.mainCamera.ScreenPointToRay(Input.mousePosition);
-			RaycastHit[] array = Physics.RaycastAll(ray);
-			for (int i = 0; i < array.Length; i++)
+			RaycastHit[] hits = Physics.RaycastAll(ray);
+			for (int i = 0; i < hits.Length; i++)
 			{
-				if (array[i].collider.gameObject.GetComponent<BattleUISkillCtrl>() != null)
+				if (hits[i].collider.gameObject.GetComponent<BattleUISkillCtrl>() != null)
 				{
 					result = true;
 					break;
@@ -349,8 +349,7 @@ public class BattleUISkillCtrl : MonoBehaviour
 	}
 	private Vector3 GetCurrySkillDirection()
 	{
-		Vector3 vector = Input.mousePosition;
-		return vector - this.rotateCenter;
+		return Input.mousePosition - this.rotateCenter;
 	}
 	public void RoatSkill(Vector2 MouseCurryPos)
 	{
@@ -372,13 +371,13 @@ public class BattleUISkillCtrl : MonoBehaviour
 			{
 				Vector3 from = new Vector3(0f, 1f, 0f);
 				Vector3 to = this.GetCurrySkillDirection();
-				float num = Vector3.Angle(from, to);
-				Vector3 vector = Vector3.Cross(from, to);
+				float angle = Vector3.Angle(from, to);
+				Vector3 cross = Vector3.Cross(from, to);
 				// The cross product's z gives the turn side, so the angle becomes signed; the
 				// negation that follows sets which way it rotates about z.
-				num *= ((vector.z <= 0f) ? 1 : -1);
-				num *= -1f;
-				this.heroSkillDirObj.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, num));
+				angle *= ((cross.z <= 0f) ? 1 : -1);
+				angle *= -1f;
+				this.heroSkillDirObj.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, angle));
 			}
 		}
 		else
@@ -480,14 +479,14 @@ public class BattleUISkillCtrl : MonoBehaviour
 	{
 		if (this.SkillCastRange != SkillRangeType.Line && InputManager.RaycastGround(BattleUISkillCtrl.touchPosition))
 		{
-			bool flag = PathfindingCenter.IsPointInRoadArea(InputManager.clickedGroundPos);
+			bool isOnRoad = PathfindingCenter.IsPointInRoadArea(InputManager.clickedGroundPos);
 			// Damage skills show a forbid circle off the road area, and the point circle on it.
 			ECircleType type = ECircleType.HealRange;
 			if (this.isHealSkill)
 			{
 				type = ECircleType.HealRange;
 			}
-			else if (flag)
+			else if (isOnRoad)
 			{
 				type = ECircleType.SkillPointCircle;
 			}

@@ -85,7 +85,7 @@ public class DrawCircle
 
 	public static GameObject DrawSkillCircle(Transform parent, float radius, Vector3 center, ECircleType type)
 	{
-		GameObject gameObject = null;
+		GameObject circle = null;
 		Material material = null;
 		if (type == ECircleType.HealRange)
 		{
@@ -96,7 +96,7 @@ public class DrawCircle
 				MUtils.SetAllChildLayer(DrawCircle.skillCircleHeal.transform, LayerMask.NameToLayer("Effect"));
 				DrawCircle.skillCircleHealMat = DrawCircle.skillCircleHeal.GetComponent<Renderer>().sharedMaterial;
 			}
-			gameObject = DrawCircle.skillCircleHeal;
+			circle = DrawCircle.skillCircleHeal;
 			material = DrawCircle.skillCircleHealMat;
 		}
 		else
@@ -106,25 +106,25 @@ public class DrawCircle
 				DrawCircle.skillCircle = DrawCircle.CreateCircle(parent, type);
 				DrawCircle.skillCircle.transform.parent = parent;
 				MUtils.SetAllChildLayer(DrawCircle.skillCircle.transform, LayerMask.NameToLayer("Effect"));
-				Renderer component = DrawCircle.skillCircle.GetComponent<Renderer>();
-				if (component != null)
+				Renderer circleRenderer = DrawCircle.skillCircle.GetComponent<Renderer>();
+				if (circleRenderer != null)
 				{
-					DrawCircle.skillCircleMat = component.sharedMaterial;
+					DrawCircle.skillCircleMat = circleRenderer.sharedMaterial;
 				}
 			}
-			gameObject = DrawCircle.skillCircle;
+			circle = DrawCircle.skillCircle;
 			material = DrawCircle.skillCircleMat;
 		}
-		if (gameObject != null)
+		if (circle != null)
 		{
-			gameObject.transform.position = center;
+			circle.transform.position = center;
 			// Lifted 20 units above the ground so it draws over it.
-			gameObject.transform.localPosition += new Vector3(0f, 20f, 0f);
-			gameObject.transform.localScale = new Vector3(2f * radius, 2f * radius, 2f * radius);
+			circle.transform.localPosition += new Vector3(0f, 20f, 0f);
+			circle.transform.localScale = new Vector3(2f * radius, 2f * radius, 2f * radius);
 			// The id counts only activations, not the moves made while the circle is shown.
-			if (!gameObject.activeSelf)
+			if (!circle.activeSelf)
 			{
-				gameObject.SetActive(true);
+				circle.SetActive(true);
 				DrawCircle.skillCircleId++;
 			}
 			if (material != null)
@@ -141,7 +141,7 @@ public class DrawCircle
 				}
 			}
 		}
-		return gameObject;
+		return circle;
 	}
 
 	public static void HideSkillCircle()
@@ -166,42 +166,41 @@ public class DrawCircle
 	/// </summary>
 	private static GameObject CreateCircle(Transform parent, ECircleType type)
 	{
-		GameObject gameObject = null;
+		GameObject prefab = null;
 		switch (type)
 		{
 		case ECircleType.HeroMoveRange:
-			gameObject = (Resources.Load("TowerCircleMelee") as GameObject);
+			prefab = (Resources.Load("TowerCircleMelee") as GameObject);
 			break;
 		case ECircleType.HeroAttackRange:
-			gameObject = (Resources.Load("TowerCircle") as GameObject);
+			prefab = (Resources.Load("TowerCircle") as GameObject);
 			break;
 		case ECircleType.HealRange:
-			gameObject = (Resources.Load("SkillCircleHeal") as GameObject);
+			prefab = (Resources.Load("SkillCircleHeal") as GameObject);
 			break;
 		case ECircleType.SkillRangeLine:
-			gameObject = (Resources.Load("SkillRangeLineObj") as GameObject);
+			prefab = (Resources.Load("SkillRangeLineObj") as GameObject);
 			break;
 		case ECircleType.HeroSkillRange:
-			gameObject = (Resources.Load("HeroSkillRange") as GameObject);
+			prefab = (Resources.Load("HeroSkillRange") as GameObject);
 			break;
 		case ECircleType.SkillRangeSector:
-			gameObject = (Resources.Load("HeroSkillSector") as GameObject);
+			prefab = (Resources.Load("HeroSkillSector") as GameObject);
 			break;
 		default:
-			gameObject = (Resources.Load("SkillCircle") as GameObject);
+			prefab = (Resources.Load("SkillCircle") as GameObject);
 			break;
 		}
-		if (null != gameObject)
+		if (null != prefab)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(gameObject);
-			Transform[] componentsInChildren = gameObject2.GetComponentsInChildren<Transform>();
-			Transform[] array = componentsInChildren;
-			for (int i = 0; i < array.Length; i++)
+			GameObject circle = UnityEngine.Object.Instantiate<GameObject>(prefab);
+			Transform[] children = circle.GetComponentsInChildren<Transform>();
+			for (int i = 0; i < children.Length; i++)
 			{
-				Transform transform = array[i];
-				transform.gameObject.layer = parent.gameObject.layer;
+				Transform child = children[i];
+				child.gameObject.layer = parent.gameObject.layer;
 			}
-			return gameObject2;
+			return circle;
 		}
 		return null;
 	}
@@ -247,24 +246,24 @@ public class DrawCircle
 		{
 			DrawCircle.skillSector = DrawCircle.CreateCircle(parent, ECircleType.SkillRangeSector);
 		}
-		MeshFilter component = DrawCircle.skillSector.GetComponent<MeshFilter>();
+		MeshFilter meshFilter = DrawCircle.skillSector.GetComponent<MeshFilter>();
 		// A new mesh is built on every call.
 		Mesh mesh = Singleton<SectorMeshCreator>.Instance.CreateMesh(maxRadius, minRadius, maxAngleDegree, minAngleDegree, 10, 1000, 1000);
-		if (component != null && mesh != null)
+		if (meshFilter != null && mesh != null)
 		{
 			if (DrawCircle.skillSectorMesh != null && DrawCircle.skillSectorMesh != mesh)
 			{
 				UnityEngine.Object.Destroy(DrawCircle.skillSectorMesh);
 			}
 			DrawCircle.skillSectorMesh = mesh;
-			component.mesh = mesh;
+			meshFilter.mesh = mesh;
 			Material material = Resources.Load<Material>("Effect/Materials/Scene/TowerCircle");
 			if (material != null)
 			{
-				Renderer component2 = DrawCircle.skillSector.GetComponent<Renderer>();
-				if (component2 != null)
+				Renderer sectorRenderer = DrawCircle.skillSector.GetComponent<Renderer>();
+				if (sectorRenderer != null)
 				{
-					component2.materials = new Material[]
+					sectorRenderer.materials = new Material[]
 					{
 						material
 					};
