@@ -2149,11 +2149,11 @@ public class ActorAIBase : MonoBehaviour
 
 	//计算当前技能目标buff影响的伤害值
 	public float CheckBuffModifiedDamage(float damage, string buffIds, SkillEffectAI skillEffAI) {
-		int num = HasBuffByID(buffIds);
+		int buffCount = HasBuffByID(buffIds);
 		// Example: extraEffect 5000 (read as 50%) with 2 matching buffs adds 100% of the damage.
-		if(num > 0 && skillEffAI.skillEffectTemp.extraEffect != 0) {
+		if(buffCount > 0 && skillEffAI.skillEffectTemp.extraEffect != 0) {
 			//附加伤害值为10000，表示成倍的效果，而伤害值是一个小数，表示在原有伤害万分之几倍的值
-			float damageAdd = damage * StaticDataCenter.GetPercent(skillEffAI.skillEffectTemp.extraEffect) * num;
+			float damageAdd = damage * StaticDataCenter.GetPercent(skillEffAI.skillEffectTemp.extraEffect) * buffCount;
 			damage += damageAdd;
 		}
 		return damage;

@@ -54,7 +54,7 @@ public class AwardGridCtrl : MonoBehaviour
         //计算起始X坐标
         if (alignCenter)
         {
-            int num = maxRowItemCount;
+            int firstRowCount = maxRowItemCount;
             // When there are fewer items than one row holds, there is nothing to drag, so the
             // scroll view is switched off. A full or overflowing row switches it back on.
             if (rewardList.Count < maxRowItemCount)
@@ -63,7 +63,7 @@ public class AwardGridCtrl : MonoBehaviour
                 {
                     scrollView.enabled = false;
                 }
-                num = rewardList.Count;
+                firstRowCount = rewardList.Count;
             }
             else if (scrollView != null)
             {
@@ -73,7 +73,7 @@ public class AwardGridCtrl : MonoBehaviour
             // Centres the first row around this object's parent origin. With 3 items, width 100
             // and gap 20: -(2)*120*0.5 = -120, so x = -120, 0, 120, each shifted by minus this
             // transform's local x.
-            originX = (-(num - 1) * (itemWidth + itemGap) * 0.5f) - this.transform.localPosition.x;
+            originX = (-(firstRowCount - 1) * (itemWidth + itemGap) * 0.5f) - this.transform.localPosition.x;
         }
         else
         {
@@ -190,21 +190,21 @@ public class AwardGridCtrl : MonoBehaviour
         //计算起始X坐标
         if (alignCenter)
         {
-            int num = maxRowItemCount;
+            int firstRowCount = maxRowItemCount;
             if (rewardList.Count < maxRowItemCount)
             {
                 if (scrollView != null)
                 {
                     scrollView.enabled = false;
                 }
-                num = rewardList.Count;
+                firstRowCount = rewardList.Count;
             }
             else if (scrollView != null)
             {
                 scrollView.enabled = true;
             }
 
-            originX = (-(num - 1) * (itemWidth + itemGap) * 0.5f);
+            originX = (-(firstRowCount - 1) * (itemWidth + itemGap) * 0.5f);
         }
         else
         {

@@ -463,19 +463,19 @@ public static class BagDataCenter
     /// </summary>
     public static int GetItemNumByID(int id)
     {
-        int num = 0;
+        int total = 0;
         if (itemSlotInBag != null)
         {
             foreach (ItemDataInfo itemData in itemSlotInBag)
             {
                 if (itemData.itemBagInfo.itemId == id)
                 {
-                    num += itemData.itemBagInfo.count;
+                    total += itemData.itemBagInfo.count;
 
                 }
             }
         }
-        return num;
+        return total;
     }
 
     public static FragmentDataInfo GetFragmentDataByID(int id)

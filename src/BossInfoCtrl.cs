@@ -187,18 +187,18 @@ public class BossInfoCtrl : MonoBehaviour
     {
         // Same bar split as in ShowBossHp, but it never hides the sprite.
         float curValue = bossHpNum * bossHpPercentShallow;
-        int num = (int)curValue;
-        curValue -= num;
+        int barIndex = (int)curValue;
+        curValue -= barIndex;
         if(curValue == 0)
         {
             curValue = 1;
-            --num;
+            --barIndex;
         }
-        if (num < 0)
+        if (barIndex < 0)
         {
-            num = 0;
+            barIndex = 0;
         }
-        foregroundShallow.color = spriteColor[num % spriteColor.Length];
+        foregroundShallow.color = spriteColor[barIndex % spriteColor.Length];
         foregroundShallow.alpha = 0.5f;
         UpdateSliderWidth(foregroundShallow, curValue);
     }
@@ -228,20 +228,20 @@ public class BossInfoCtrl : MonoBehaviour
     private void ShowBossHp()
     {
         // With 3 bars at 0.5: 1.5 gives bar index 1, filled half. At exactly 2/3, 2.0 gives
-        // fraction 0, which is treated as bar 1 full, not bar 2 empty. At 0%, num is -1 and the
+        // fraction 0, which is treated as bar 1 full, not bar 2 empty. At 0%, barIndex is -1 and the
         // foreground is hidden.
         float curValue = bossHpNum * bossHpPercent;
-        int num = (int)curValue;
-        curValue -= num;
+        int barIndex = (int)curValue;
+        curValue -= barIndex;
         if (curValue == 0)
         {
             curValue = 1;
-            --num;
+            --barIndex;
         }
-        if (num < 0)
+        if (barIndex < 0)
         {
             foreground.gameObject.SetActive(false);
-            num = 0;
+            barIndex = 0;
         }
         else
         {
@@ -250,18 +250,18 @@ public class BossInfoCtrl : MonoBehaviour
 
         if(lastNumLabel!=null)
         {
-            lastNumLabel.gameObject.SetActive(num!=0);
-            // Shows the number of bars left, for example num 1 gives "x2". It is hidden on the
+            lastNumLabel.gameObject.SetActive(barIndex!=0);
+            // Shows the number of bars left, for example barIndex 1 gives "x2". It is hidden on the
             // last bar.
-            lastNumLabel.text = "x" + (num + 1);
+            lastNumLabel.text = "x" + (barIndex + 1);
         }
-        foreground.color = spriteColor[num % spriteColor.Length];
+        foreground.color = spriteColor[barIndex % spriteColor.Length];
         UpdateSliderWidth(foreground, curValue);
-        if (num > 0)
+        if (barIndex > 0)
         {
             foregroundBack.gameObject.SetActive(true);
             // The bar underneath uses the previous colour, so draining one bar reveals the next.
-            foregroundBack.color = spriteColor[(num - 1) % spriteColor.Length];
+            foregroundBack.color = spriteColor[(barIndex - 1) % spriteColor.Length];
         }
         else
         {
@@ -287,12 +287,12 @@ public class BossInfoCtrl : MonoBehaviour
         }
     }
 
-    public void InitBossHp(int maxHp, int num, string name, int iconId)
+    public void InitBossHp(int maxHp, int barCount, string name, int iconId)
     {
         Init();
         toHide = false;
         bossCurHp = bossMaxHp = maxHp;
-        bossHpNum = num;
+        bossHpNum = barCount;
         bossHpPercentShallow = 0f;
         EnableBossHpShallow(false);
         if (lastNumLabel != null)

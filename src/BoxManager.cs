@@ -120,14 +120,14 @@ public class BoxManager
     {
         // Weights are out of 10000: weight1 3000 and weight2 5000 give tiers 1, 2, 3 at 30%, 50%
         // and 20%.
-        int num = UnityEngine.Random.Range(0, 10000);
+        int roll = UnityEngine.Random.Range(0, 10000);
         int result = 0;
-        if (num < battleBoxTemp.weight1)
+        if (roll < battleBoxTemp.weight1)
         {
             result = 1;
             box1Counter++;
         }
-        else if (num < battleBoxTemp.weight1 + battleBoxTemp.weight2)
+        else if (roll < battleBoxTemp.weight1 + battleBoxTemp.weight2)
         {
             result = 2;
             box2Counter++;
