@@ -101,15 +101,15 @@ public class ChooseHeroNeedMaterialItem : MonoBehaviour
 	private void SetNum()
 	{
 		// A null list counts as zero selected.
-		int num = (this.m_selectedList != null) ? this.m_selectedList.Count : 0;
+		int selectedCount = (this.m_selectedList != null) ? this.m_selectedList.Count : 0;
 		// Colored only at an exact match, for example "[4dff30]3 / 3"; "2 / 3" stays plain.
-		this.numText.text = string.Format("{0}{1} / {2}", (num == this.m_needNum) ? this.m_itemFullNumColor : string.Empty, num, this.m_needNum);
+		this.numText.text = string.Format("{0}{1} / {2}", (selectedCount == this.m_needNum) ? this.m_itemFullNumColor : string.Empty, selectedCount, this.m_needNum);
 		// Anything other than an exact match, including more than needed, keeps the slot grey and
 		// addable.
-		this.canAddObj.gameObject.SetActive(num != this.m_needNum);
-		this.iconSprite.gray = (num != this.m_needNum);
-		this.materialType.gray = (num != this.m_needNum);
-		this.materialStar.SetStarGrey(num != this.m_needNum);
+		this.canAddObj.gameObject.SetActive(selectedCount != this.m_needNum);
+		this.iconSprite.gray = (selectedCount != this.m_needNum);
+		this.materialType.gray = (selectedCount != this.m_needNum);
+		this.materialStar.SetStarGrey(selectedCount != this.m_needNum);
 	}
 
 	public void RefreshRedPoint(List<long> ignoreList = null)

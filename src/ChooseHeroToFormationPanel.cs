@@ -64,9 +64,9 @@ public class ChooseHeroToFormationPanel : UIPanelCtrlBase
 		{
 			// The guide pointer is attached to the first row's choose button, the strongest
 			// available hero.
-			HeroListItemCtrl component = this.heroListGrid.itemObjList[0].GetComponent<HeroListItemCtrl>();
-			this.mountPoint.bindOjbect = component.chooseBtn;
-			this.mountPoint.transform.position = component.chooseBtn.transform.position;
+			HeroListItemCtrl firstItem = this.heroListGrid.itemObjList[0].GetComponent<HeroListItemCtrl>();
+			this.mountPoint.bindOjbect = firstItem.chooseBtn;
+			this.mountPoint.transform.position = firstItem.chooseBtn.transform.position;
 			this.mountPoint.gameObject.SetActive(true);
 		}
 	}

@@ -95,10 +95,10 @@ public class ClubRedPacketDataCenter : MonoBehaviour
 
         ClubFeeTemplateVO vo2 = ClubFeeTemplateVODataCenter.GetTemplateVO(beanB.giftId);
 
-        int num1 = (vo1.feeNum - beanA.useNum);
-        int num2 = (vo2.feeNum - beanB.useNum);
+        int leftA = (vo1.feeNum - beanA.useNum);
+        int leftB = (vo2.feeNum - beanB.useNum);
 
-        return num2.CompareTo(num1);
+        return leftB.CompareTo(leftA);
     }
 
     /// <summary>

@@ -202,7 +202,7 @@ public class ClubWarQueryTheMatchPanel : UIPanelCtrlBase
 		//4,判断一轮的成员是否还存活，成员出现的最后一轮，就是其最终位置
 		for (int i = 0; i < round1DataArray.Length; ++i)
 		{
-			ClubWarQueryTheMatchNodeData[] array = null;
+			ClubWarQueryTheMatchNodeData[] lastRoundArray = null;
 			ClubWarQueryTheMatchNodeData one = round1DataArray[i];
 			if (one.isEmpty)
 			{
@@ -218,23 +218,23 @@ public class ClubWarQueryTheMatchPanel : UIPanelCtrlBase
 			{
 				if (maxRound == 3)
 				{
-					array = round3DataArray;
+					lastRoundArray = round3DataArray;
 				}
 				else if (maxRound == 2)
 				{
-					array = round2DataArray;
+					lastRoundArray = round2DataArray;
 				}
 				else if (maxRound == 1)
 				{
-					array = round1DataArray;
+					lastRoundArray = round1DataArray;
 				}
 				else
 				{
 					continue;
 				}
-				for (int j = 0; j < array.Length; ++j)
+				for (int j = 0; j < lastRoundArray.Length; ++j)
 				{
-					if (one.clubId == array[j].clubId)
+					if (one.clubId == lastRoundArray[j].clubId)
 					{
 						one.isAlive = true;
 						break;

@@ -244,17 +244,17 @@ public class CommonFormationPanel : UIPanelCtrlBase
     private int GetNextIdleSlotOpenLv()
     {
         // 获取待机位个数(玩家升级上线)
-        int num = 0;
+        int openLv = 0;
         for (int i = 0; i < PlayerExpTemplateVODataCenter.instance.array.Length; i++)
         {
             if (limitNum < PlayerExpTemplateVODataCenter.instance.array[i].Idleteam)
             {
-                num = PlayerExpTemplateVODataCenter.instance.array[i].lv;
+                openLv = PlayerExpTemplateVODataCenter.instance.array[i].lv;
                 break;
             }
    
         }
-        return num;
+        return openLv;
     }
 
     /// <summary>
@@ -264,16 +264,16 @@ public class CommonFormationPanel : UIPanelCtrlBase
     private int GetNextPvpSlotOpenLv()
     {
         // 获取待机位个数(玩家升级上线)
-        int num = 0;
+        int openLv = 0;
         for (int i = 0; i < PlayerExpTemplateVODataCenter.instance.array.Length; i++)
         {
             if (limitNum < PlayerExpTemplateVODataCenter.instance.array[i].pvpPlayer)
             {
-                num = PlayerExpTemplateVODataCenter.instance.array[i].lv;
+                openLv = PlayerExpTemplateVODataCenter.instance.array[i].lv;
                 break;
             }
         }
-        return num;
+        return openLv;
     }
 
     /// <summary>

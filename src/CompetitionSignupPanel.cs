@@ -33,28 +33,28 @@ public class CompetitionSignupPanel : UIPanelCtrlBase
     /// </summary>
     public void SetInfo(List<ContestTeamGroup> teamDataList)
     {
-        long num = 0;
-        int moret = 0;
+        long lowestCount = 0;
+        int recommendIndex = 0;
         for (int i = 0; i < teamDataList.Count; i++)
         {
             // teamItemlist must have at least as many entries as teamDataList.
             teamItemlist[i].SetInfo(teamDataList[i]);
             if (i == 0)
             {
-                num =  teamDataList[i].teamGroupCount;
-                moret = i;
+                lowestCount =  teamDataList[i].teamGroupCount;
+                recommendIndex = i;
             }
             else
             {
-                if (teamDataList[i].teamGroupCount < num)
+                if (teamDataList[i].teamGroupCount < lowestCount)
                 {
-                    num = teamDataList[i].teamGroupCount;
-                    moret = i;
+                    lowestCount = teamDataList[i].teamGroupCount;
+                    recommendIndex = i;
                 }
             }
         }
-        // With an empty list moret stays 0, so the first item is still marked as recommended.
-        teamItemlist[moret].ShowRecommend(true);
+        // With an empty list recommendIndex stays 0, so the first item is still marked as recommended.
+        teamItemlist[recommendIndex].ShowRecommend(true);
     }
     public void OnSignUpClick()
     {

@@ -340,15 +340,15 @@ public class MaterialOriginPanel : UIPanelCtrlBase
 
                     // Equipment count falls back to the fragment count when no whole pieces are
                     // owned, so the shown number may be pieces or fragments.
-                    int num = BagDataCenter.GetEquipNumById(itemId);
-                    if (num == 0)
+                    int ownedCount = BagDataCenter.GetEquipNumById(itemId);
+                    if (ownedCount == 0)
                     {
-                        num = BagDataCenter.GetFragmentDataCountByID(itemId); //这里是客户端没有整理(这样服务端要个魂魄的总数太麻烦.- -)
+                        ownedCount = BagDataCenter.GetFragmentDataCountByID(itemId); //这里是客户端没有整理(这样服务端要个魂魄的总数太麻烦.- -)
                     }
 
                     if (getOwnCount)
                     {
-                        workBundle.ownCount = num;
+                        workBundle.ownCount = ownedCount;
                     }
                     workBundle.nameID = templateVo.nameID;
                     workBundle.isGoldEdge = templateVo.isGold == 1 ? true : false;
@@ -445,15 +445,15 @@ public class MaterialOriginPanel : UIPanelCtrlBase
 
                     // Works the same way as the equipment branch: the chip count is used when no
                     // whole ornaments are owned.
-                    int num = OrnamentDataCenter.GetOrnamentCount(itemId);
-                    if (num == 0)
+                    int ownedCount = OrnamentDataCenter.GetOrnamentCount(itemId);
+                    if (ownedCount == 0)
                     {
-                        num = OrnamentDataCenter.GetOrnamentChipCount(itemId);//这里是客户端没有整理(这样服务端要个饰品魂魄的总数太麻烦.- -)
+                        ownedCount = OrnamentDataCenter.GetOrnamentChipCount(itemId);//这里是客户端没有整理(这样服务端要个饰品魂魄的总数太麻烦.- -)
                     }
 
                     if (getOwnCount)
                     {
-                        workBundle.ownCount = num;
+                        workBundle.ownCount = ownedCount;
                     }
                     workBundle.nameID = templateVo.nameID;
                     workBundle.isGoldEdge = templateVo.isGold == 1 ? true : false;
@@ -527,10 +527,10 @@ public class MaterialOriginPanel : UIPanelCtrlBase
                     workBundle.myName = StormLocalization.Get(templateVo.artifactName);
                     workBundle.grade = templateVo.basicgrade;
                     workBundle.desc = StormLocalization.Get(templateVo.artifactDes);
-                    int num = ArtifactDataCenter.GetArtifactCountByID(itemId);
+                    int ownedCount = ArtifactDataCenter.GetArtifactCountByID(itemId);
                     if (getOwnCount)
                     {
-                        workBundle.ownCount = num;
+                        workBundle.ownCount = ownedCount;
                     }
                     workBundle.nameID = templateVo.artifactName;
                     #endregion
