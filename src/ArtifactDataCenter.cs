@@ -339,8 +339,7 @@ public class ArtifactDataCenter
             return artifactLst;
         }
         else {
-            List<ArtifactDataInfo> vo = new List<ArtifactDataInfo>();
-            return vo;
+            return new List<ArtifactDataInfo>();
         }
     }            
     

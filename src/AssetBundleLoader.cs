@@ -578,8 +578,7 @@ public class AssetBundleLoader : AssetBundlePath
         {
             Debug.Log("Download file<" + fileName + ">");
             //resouceServer+/Res/文件路径
-            string Url = DownloadManager.resouceServer + "/Res/" + mt.GetDownLoadMd5Path();
-            return Url;
+            return DownloadManager.resouceServer + "/Res/" + mt.GetDownLoadMd5Path();
         }
         else
         {

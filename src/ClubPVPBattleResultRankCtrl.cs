@@ -11,9 +11,9 @@ public class ClubPVPBattleResultRankCtrl : MonoBehaviour
     /// <summary>
     /// The remaining-HP label uses a localized format with one placeholder for remainHp.
     /// </summary>
-    public void SetInfo(int num, String playername, int remainHp)
+    public void SetInfo(int rank, String playername, int remainHp)
     {
-        rankNumLabel.text = num.ToString();
+        rankNumLabel.text = rank.ToString();
         playerNameLabel.text = playername.ToString();
         remainHpLabel.text = string.Format(StormLocalization.Get(CLUB_PVPRESULT_REMAINHP), remainHp);
     }
