@@ -46,7 +46,7 @@ public class CharacterDetailsInfoPanel : UIPanelCtrlBase
         DynamicDataCenter.RequestData(EmDataType.PLAYER_STRENGTH_ENERY, SetStrengthEnergy, true);
 
         //暂时不让操作兑换CDK
-        if (FunctionOpenMgr.CheckFunctionOffByGM(36))
+        if (FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.CDK))
         {
             cdkBtn.SetActive(false);
         }

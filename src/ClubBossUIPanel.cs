@@ -669,7 +669,7 @@ public class ClubBossUIPanel : UIPanelCtrlBase
 
     public void ClickRank_Army()
     {
-        if (RoleDataCenter.IsFunctionOpenedAndShowTips(18))
+        if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Ranking))
         {
             UIPanelManagerLocal.instance.OpenPanel("City/TotalRankingPanel", ERankingType.ArmyBossRanking);
         }

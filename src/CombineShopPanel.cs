@@ -82,7 +82,7 @@ public class CombineShopPanel : UIPanelCtrlBase {
             rightTabCtrl.cellList[4].gameObject.SetActive(ClubDataCenter.IsClubFunctionOpened(ClubFunType.CLUB_SHAKE_DICE));
             rightTabCtrl.cellList[5].gameObject.SetActive(RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TPYE_ROULETTE) && OperationActivityDataCenter.IsActivityOpen(ActivityType.ROULETTE_ACTIVITY));
             rightTabCtrl.cellList[6].gameObject.SetActive(RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_MINE));
-            rightTabCtrl.cellList[7].gameObject.SetActive(ClubDataCenter.IsClubFunctionOpened(ClubFunType.CLUB_CAMPFIRE) && RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_WU) && !FunctionOpenMgr.CheckFunctionOffByGM(115));
+            rightTabCtrl.cellList[7].gameObject.SetActive(ClubDataCenter.IsClubFunctionOpened(ClubFunType.CLUB_CAMPFIRE) && RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_WU) && !FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.ClubWar));
             rightTabCtrl.cellList[8].gameObject.SetActive(RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_TIANTI));
             rightTabCtrl.cellList[9].gameObject.SetActive(RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_ALTAR));
         }
@@ -104,7 +104,7 @@ public class CombineShopPanel : UIPanelCtrlBase {
         case 6://矿商店
             return RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_MINE); 
         case 7://无量武勋商店
-            return ClubDataCenter.IsClubFunctionOpened(ClubFunType.CLUB_CAMPFIRE) && RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_WU) && !FunctionOpenMgr.CheckFunctionOffByGM(115);
+            return ClubDataCenter.IsClubFunctionOpened(ClubFunType.CLUB_CAMPFIRE) && RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_WU) && !FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.ClubWar);
         case 8://天梯勋章商店
             return RoleDataCenter.IsFunctionOpened(FUN_TYPE.FUN_TYPE_TIANTI);
         case 9:

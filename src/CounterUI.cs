@@ -822,7 +822,7 @@ public class UIUseHornListItem : MonoBehaviour
         // A clubId of 0 or less means the role has no club, and the click does nothing.
         if (RoleDataCenter.roleInfoData.roleInfoBean.clubId > 0)
         {
-            if (ClubDataCenter.IsClubFunctionOpened(11))
+            if (ClubDataCenter.IsClubFunctionOpened((int)EmClubFunctionID.Donation))
             {
                 if (Main.IsInClub())
                 {
