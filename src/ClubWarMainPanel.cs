@@ -82,7 +82,7 @@ public class ClubWarMainPanel : UIPanelCtrlBase
         ClubFightGroupClubInfo myClubInfo = null;
 
         // Status 1 means no matchup yet, so both club names show the empty mark.
-        if (msg.clubFightStatus == 1)
+        if (msg.clubFightStatus == (int)EmClubWarStatus.Unopen)
         {
             myClubNameCtrl.gameObject.SetActive(false);
             myClubEmptyMark.SetActive(true);
@@ -112,11 +112,11 @@ public class ClubWarMainPanel : UIPanelCtrlBase
         }
         
         // 公会战状态
-        bool isPreparing = msg.roundStatus == 1 && msg.clubFightStatus == 2;
-        bool isFighting = msg.roundStatus == 2 && msg.clubFightStatus == 2;
+        bool isPreparing = msg.roundStatus == (int)EmClubWarRoundStatus.Preparing && msg.clubFightStatus == (int)EmClubWarStatus.Opened;
+        bool isFighting = msg.roundStatus == (int)EmClubWarRoundStatus.Fighting && msg.clubFightStatus == (int)EmClubWarStatus.Opened;
         // Accounting holds when either the round or the whole event has ended, so it can overlap
         // the other states.
-        bool isAccounting = msg.roundStatus == 3 || msg.clubFightStatus == 3;
+        bool isAccounting = msg.roundStatus == (int)EmClubWarRoundStatus.Accounting || msg.clubFightStatus == (int)EmClubWarStatus.Finished;
 
         // 公会战状态信息
         bool isClubInMatch = ClubWarDataCenter.IsMyClubInMatch();
@@ -124,7 +124,7 @@ public class ClubWarMainPanel : UIPanelCtrlBase
         string stageText = string.Empty;
 
         // Status 3 swaps the round text for the key of the finished season.
-        if (msg.clubFightStatus == 3)
+        if (msg.clubFightStatus == (int)EmClubWarStatus.Finished)
         {
             // 本届已经结束
             stageText = StormLocalization.Get("ClubWar_Stage4");
@@ -189,7 +189,7 @@ public class ClubWarMainPanel : UIPanelCtrlBase
             }
             // The champion mark appears only when the whole event is over, not after a single
             // round.
-            championMark.SetActive(msg.clubFightStatus == 3);
+            championMark.SetActive(msg.clubFightStatus == (int)EmClubWarStatus.Finished);
         }
     }
 
@@ -266,7 +266,7 @@ public class ClubWarMainPanel : UIPanelCtrlBase
     /// </summary>
     public void OnMyClubFormationBtnClicked()
     {
-        if (ClubWarDataCenter.clubWarData.roundStatus == 1)
+        if (ClubWarDataCenter.clubWarData.roundStatus == (int)EmClubWarRoundStatus.Preparing)
         {
             ClubfightCGMessage.CG_Club_Fight_Member_Detail_Info(0, ClubWarDataCenter.clubWarData.groupClubInfo[0].clubId);
         }
@@ -277,7 +277,7 @@ public class ClubWarMainPanel : UIPanelCtrlBase
     /// </summary>
     public void OnEnemyClubFormationBtnClicked()
     {
-        if (ClubWarDataCenter.clubWarData.roundStatus == 1 && ClubWarDataCenter.clubWarData.groupClubInfo.Count > 1)
+        if (ClubWarDataCenter.clubWarData.roundStatus == (int)EmClubWarRoundStatus.Preparing && ClubWarDataCenter.clubWarData.groupClubInfo.Count > 1)
         {
             ClubfightCGMessage.CG_Club_Fight_Member_Detail_Info(0, ClubWarDataCenter.clubWarData.groupClubInfo[1].clubId);
         }

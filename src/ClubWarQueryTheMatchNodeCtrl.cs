@@ -98,7 +98,7 @@ public class ClubWarQueryTheMatchNodeCtrl : MonoBehaviour
 			{
 				// emptyText1 shows when clubFightStatus is 1, or during round 1 with roundStatus
 				// 1; emptyText2 shows in every other case.
-				emptyText1.SetActive(mMsgInfo.clubFightStatus == 1 || (mMsgInfo.round == 1 && mMsgInfo.roundStatus == 1));
+				emptyText1.SetActive(mMsgInfo.clubFightStatus == (int)EmClubWarStatus.Unopen || (mMsgInfo.round == 1 && mMsgInfo.roundStatus == (int)EmClubWarRoundStatus.Preparing));
 			}
 			if (emptyText1 != null && emptyText2 != null)
 			{

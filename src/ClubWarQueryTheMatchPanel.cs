@@ -170,7 +170,7 @@ public class ClubWarQueryTheMatchPanel : UIPanelCtrlBase
 		}
 
 		//2,判断冠军场是否要修正
-		if (ClubWarDataCenter.clubWarData.clubFightStatus == 3 && msg.matchInfos.Count == 3)
+		if (ClubWarDataCenter.clubWarData.clubFightStatus == (int)EmClubWarStatus.Finished && msg.matchInfos.Count == 3)
 		{
 			// When clubFightStatus is 3 and only three matches came in, the round-2 winner is
 			// placed in the final's right slot as the winner, and the final counts as reached.

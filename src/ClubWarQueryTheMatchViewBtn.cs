@@ -36,7 +36,7 @@ public class ClubWarQueryTheMatchViewBtn : MonoBehaviour
 
 		// Only the current round's match can be viewed, and not once clubFightStatus is 3; other
 		// shown rounds are grayed.
-		if (round != ClubWarDataCenter.clubWarData.round || ClubWarDataCenter.clubWarData.clubFightStatus == 3)
+		if (round != ClubWarDataCenter.clubWarData.round || ClubWarDataCenter.clubWarData.clubFightStatus == (int)EmClubWarStatus.Finished)
 		{
 			sprite.color = Color.gray;
 			canSeeReport = false;
