@@ -28,7 +28,7 @@ public class BagInfoGCHandler
 		BagDataCenter.UpdateItemOrFragmentInBag(msg);
 		// Item type 39 shows the skin-used tip, with the name looked up by the localization key
 		// "item" plus the id.
-		if (msg.itemType == 39)
+		if (msg.itemType == (int)EItemType.Skin)
 		{
 			UIPopTipsManager.PopText(string.Format(StormLocalization.Get("Skin_Use_Success"), StormLocalization.Get("item" + msg.itemId)), true, "ffffff");
 		}

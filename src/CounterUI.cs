@@ -86,7 +86,7 @@ public class MaterialOriginPanel : UIPanelCtrlBase
 
         // 获取的数据的类型为itemtype*100+itemid
         int typeIdR = itemId;
-        if (itemType != 10 && itemType != 40)
+        if (itemType != (int)EItemType.HeroDebris && itemType != (int)EItemType.HeroDebrisNotSingle)
         {
             // Most item types key the obtain table as itemId * 100 + itemType; for example item
             // 2503 of type 8 looks up 250308. Types 10 and 40 use the bare itemId.
@@ -958,7 +958,7 @@ public class UseHornPanel : UIPanelCtrlBase
             {
                 lblFreeTimes.gameObject.SetActive(false);
                 itemIcon.gameObject.SetActive(true);
-                int itemType = 8;
+                int itemType = (int)EItemType.NormalItem;
                 CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo(itemType, itemID, true);
                 itemCount = (int)bundle.ownCount;
                 itemIcon.SetImage(bundle.iconID);
