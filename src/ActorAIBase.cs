@@ -1488,7 +1488,7 @@ public class ActorAIBase : MonoBehaviour
 		AudioMgr.PlaySound(soundAttack);
 		if (attackEffects > 0) {
 			EffectTemplateVO temp = EffectTemplateVODataCenter.GetTemplateVO(attackEffects, true);
-			if(temp != null && temp.flyType == 5) {
+			if(temp != null && temp.flyType == (int)EffectFlyType.Laser) {
 				// With flyType 5 the effect fires once per distinct target instance; attacking the
 				// same target again returns without damage.
 				if(atkTarget != null && targetID != atkTarget.myTransform.GetInstanceID()) {

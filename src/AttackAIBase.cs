@@ -65,7 +65,7 @@ public class AttackAIBase : MonoBehaviour {
             specialEffect = (SkillSpecialEffect)skillEffectAI.skillTargetTemp.specialEffect;
             // Fly types 1 and 4 use the bullet radius for hit checks, every other type uses the
             // cast radius.
-            if (effectData.effectTemp.flyType == 1 || effectData.effectTemp.flyType == 4)
+            if (effectData.effectTemp.flyType == (int)EffectFlyType.Line || effectData.effectTemp.flyType == (int)EffectFlyType.Penetrate)
             {
                 castRadius = skillEffectAI.skillTargetTemp.bulletRadius;
             }

@@ -100,7 +100,7 @@ public class BattleUISkillCtrl : MonoBehaviour
 			BattleUISkillCtrl.selectedSkillCtrl = null;
 			this.roleId = 0;
 			this.myHero = null;
-			this.castState = 0;
+			this.castState = BattleUISkillCtrl.CAST_STATE_NOSKILL;
 		}
 		else
 		{
@@ -136,7 +136,7 @@ public class BattleUISkillCtrl : MonoBehaviour
 				this.labelConstMP.text = (this.skillAIHero.skill1.skillEffectAI1.skillTemp.consume / 10000f).ToString();
 				this.labelConstMP2.text = (this.skillAIHero.skill1.skillEffectAI1.skillTemp.consume / 10000f).ToString();
 			}
-			this.castState = 1;
+			this.castState = BattleUISkillCtrl.CAST_STATE_OK;
 		}
 		this.spriteCooldown.gameObject.SetActive(false);
 		this.objNotFullConstMp.SetActive(false);
@@ -194,20 +194,20 @@ public class BattleUISkillCtrl : MonoBehaviour
 			}
 			if (BattleUISkillCtrl.isFullMana)
 			{
-				this.castState = 1;
+				this.castState = BattleUISkillCtrl.CAST_STATE_OK;
 			}
 			else
 			{
-				this.castState = 6;
+				this.castState = BattleUISkillCtrl.CAST_STATE_NO_MANA;
 			}
 		}
 		else
 		{
 			this.labelCoolddown.text = Mathf.Ceil(this.skillAIHero.skill1.CDTime).ToString();
 			// Only OK turns into CD, so die, stun or silence are not hidden by the cooldown state.
-			if (this.castState == 1)
+			if (this.castState == BattleUISkillCtrl.CAST_STATE_OK)
 			{
-				this.castState = 2;
+				this.castState = BattleUISkillCtrl.CAST_STATE_CD;
 			}
 			if (!this.spriteCooldown.gameObject.activeInHierarchy)
 			{
@@ -428,7 +428,7 @@ public class BattleUISkillCtrl : MonoBehaviour
 	}
 	private void OnDragStart()
 	{
-		if (this.castState != 1)
+		if (this.castState != BattleUISkillCtrl.CAST_STATE_OK)
 		{
 			return;
 		}
