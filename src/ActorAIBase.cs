@@ -441,7 +441,7 @@ public class ActorAIBase : MonoBehaviour
 
 	bool InstanceObject(string assetName) {
 		if(AssetBundleLoader.assets.ContainsKey(assetName)) {
-			UnityEngine.Object asset = AssetBundleLoader.assets[assetName] as UnityEngine.Object;
+			UnityEngine.Object asset = AssetBundleLoader.assets[assetName];
 			resObject = Instantiate(asset, myTransform.position, myTransform.rotation) as GameObject;
 			resObject.transform.parent = myTransform;
 			resObject.transform.localScale = new Vector3(modelScale, modelScale, modelScale);
@@ -580,7 +580,7 @@ public class ActorAIBase : MonoBehaviour
 		if(AssetBundleLoader.assets.ContainsKey(artifactName) && artifactModelPair.Key == resName && artifactModelPair.Value == artifactName)
 		{
 			artifactResName = artifactName;
-			Object asset = AssetBundleLoader.assets[artifactName] as Object;
+			Object asset = AssetBundleLoader.assets[artifactName];
 			CreateWeaponObj(asset);
 		}
 	}
@@ -1488,7 +1488,7 @@ public class ActorAIBase : MonoBehaviour
 		AudioMgr.PlaySound(soundAttack);
 		if (attackEffects > 0) {
 			EffectTemplateVO temp = EffectTemplateVODataCenter.GetTemplateVO(attackEffects, true);
-			if(temp != null && temp.flyType == 5) {
+			if(temp != null && temp.flyType == (int)EffectFlyType.Laser) {
 				// With flyType 5 the effect fires once per distinct target instance; attacking the
 				// same target again returns without damage.
 				if(atkTarget != null && targetID != atkTarget.myTransform.GetInstanceID()) {
@@ -2149,11 +2149,11 @@ public class ActorAIBase : MonoBehaviour
 
 	//计算当前技能目标buff影响的伤害值
 	public float CheckBuffModifiedDamage(float damage, string buffIds, SkillEffectAI skillEffAI) {
-		int num = HasBuffByID(buffIds);
+		int buffCount = HasBuffByID(buffIds);
 		// Example: extraEffect 5000 (read as 50%) with 2 matching buffs adds 100% of the damage.
-		if(num > 0 && skillEffAI.skillEffectTemp.extraEffect != 0) {
+		if(buffCount > 0 && skillEffAI.skillEffectTemp.extraEffect != 0) {
 			//附加伤害值为10000，表示成倍的效果，而伤害值是一个小数，表示在原有伤害万分之几倍的值
-			float damageAdd = damage * StaticDataCenter.GetPercent(skillEffAI.skillEffectTemp.extraEffect) * num;
+			float damageAdd = damage * StaticDataCenter.GetPercent(skillEffAI.skillEffectTemp.extraEffect) * buffCount;
 			damage += damageAdd;
 		}
 		return damage;

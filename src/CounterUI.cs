@@ -86,7 +86,7 @@ public class MaterialOriginPanel : UIPanelCtrlBase
 
         // 获取的数据的类型为itemtype*100+itemid
         int typeIdR = itemId;
-        if (itemType != 10 && itemType != 40)
+        if (itemType != (int)EItemType.HeroDebris && itemType != (int)EItemType.HeroDebrisNotSingle)
         {
             // Most item types key the obtain table as itemId * 100 + itemType; for example item
             // 2503 of type 8 looks up 250308. Types 10 and 40 use the bare itemId.
@@ -340,15 +340,15 @@ public class MaterialOriginPanel : UIPanelCtrlBase
 
                     // Equipment count falls back to the fragment count when no whole pieces are
                     // owned, so the shown number may be pieces or fragments.
-                    int num = BagDataCenter.GetEquipNumById(itemId);
-                    if (num == 0)
+                    int ownedCount = BagDataCenter.GetEquipNumById(itemId);
+                    if (ownedCount == 0)
                     {
-                        num = BagDataCenter.GetFragmentDataCountByID(itemId); //这里是客户端没有整理(这样服务端要个魂魄的总数太麻烦.- -)
+                        ownedCount = BagDataCenter.GetFragmentDataCountByID(itemId); //这里是客户端没有整理(这样服务端要个魂魄的总数太麻烦.- -)
                     }
 
                     if (getOwnCount)
                     {
-                        workBundle.ownCount = num;
+                        workBundle.ownCount = ownedCount;
                     }
                     workBundle.nameID = templateVo.nameID;
                     workBundle.isGoldEdge = templateVo.isGold == 1 ? true : false;
@@ -445,15 +445,15 @@ public class MaterialOriginPanel : UIPanelCtrlBase
 
                     // Works the same way as the equipment branch: the chip count is used when no
                     // whole ornaments are owned.
-                    int num = OrnamentDataCenter.GetOrnamentCount(itemId);
-                    if (num == 0)
+                    int ownedCount = OrnamentDataCenter.GetOrnamentCount(itemId);
+                    if (ownedCount == 0)
                     {
-                        num = OrnamentDataCenter.GetOrnamentChipCount(itemId);//这里是客户端没有整理(这样服务端要个饰品魂魄的总数太麻烦.- -)
+                        ownedCount = OrnamentDataCenter.GetOrnamentChipCount(itemId);//这里是客户端没有整理(这样服务端要个饰品魂魄的总数太麻烦.- -)
                     }
 
                     if (getOwnCount)
                     {
-                        workBundle.ownCount = num;
+                        workBundle.ownCount = ownedCount;
                     }
                     workBundle.nameID = templateVo.nameID;
                     workBundle.isGoldEdge = templateVo.isGold == 1 ? true : false;
@@ -527,10 +527,10 @@ public class MaterialOriginPanel : UIPanelCtrlBase
                     workBundle.myName = StormLocalization.Get(templateVo.artifactName);
                     workBundle.grade = templateVo.basicgrade;
                     workBundle.desc = StormLocalization.Get(templateVo.artifactDes);
-                    int num = ArtifactDataCenter.GetArtifactCountByID(itemId);
+                    int ownedCount = ArtifactDataCenter.GetArtifactCountByID(itemId);
                     if (getOwnCount)
                     {
-                        workBundle.ownCount = num;
+                        workBundle.ownCount = ownedCount;
                     }
                     workBundle.nameID = templateVo.artifactName;
                     #endregion
@@ -822,7 +822,7 @@ public class UIUseHornListItem : MonoBehaviour
         // A clubId of 0 or less means the role has no club, and the click does nothing.
         if (RoleDataCenter.roleInfoData.roleInfoBean.clubId > 0)
         {
-            if (ClubDataCenter.IsClubFunctionOpened(11))
+            if (ClubDataCenter.IsClubFunctionOpened((int)EmClubFunctionID.Donation))
             {
                 if (Main.IsInClub())
                 {
@@ -958,7 +958,7 @@ public class UseHornPanel : UIPanelCtrlBase
             {
                 lblFreeTimes.gameObject.SetActive(false);
                 itemIcon.gameObject.SetActive(true);
-                int itemType = 8;
+                int itemType = (int)EItemType.NormalItem;
                 CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo(itemType, itemID, true);
                 itemCount = (int)bundle.ownCount;
                 itemIcon.SetImage(bundle.iconID);
