@@ -18,9 +18,9 @@ public class MineBaseInfo : MonoBehaviour
 
         BuyDiamondBtn.onClick = (GameObject go) =>
         {
-            // The recharge panel opens only when function 7 is open; otherwise the call shows its
+            // The recharge panel opens only when the recharge function is open; otherwise the call shows its
             // own tip.
-            if (!RoleDataCenter.IsFunctionOpenedAndShowTips(7))
+            if (!RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Recharge))
             {
                 return;
             }

@@ -372,7 +372,7 @@ public class SignInPanel : UIPanelCtrlBase
 
     public void OnRechargeBtnClicked()
     {
-        if (RoleDataCenter.IsFunctionOpenedAndShowTips(7))
+        if (RoleDataCenter.IsFunctionOpenedAndShowTips(EmFunctionID.Recharge))
         {
             UIPanelManagerLocal.instance.OpenPanel("City/RechargePanel");
         }

@@ -97,9 +97,9 @@ public class UITalkPanel : UIPanelCtrlBase
             if (PlatformManager.IsSupportUserCenter())
             {
                 // 是否开启
-                if (FunctionOpenMgr.CheckFunctionOffByGM(109))
+                if (FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.BBSBtn))
                 {
-                    // The forum button shows only when GM function 109 is not switched off, and
+                    // The forum button shows only when the BBS function is not switched off by GM, and
                     // under the all-in-one SDK it also needs user-center support. The feedback
                     // button always shows.
                     bbsObj.SetActive(false);
@@ -117,7 +117,7 @@ public class UITalkPanel : UIPanelCtrlBase
         else
         {
             // 是否开启
-            if (FunctionOpenMgr.CheckFunctionOffByGM(109))
+            if (FunctionOpenMgr.CheckFunctionOffByGM((int)EmFunctionID.BBSBtn))
             {
                 bbsObj.SetActive(false);
             }
