@@ -149,24 +149,23 @@ public class DailyTaskDatacenter : MonoBehaviour
     }
 
     /// <summary>
-    /// In spite of the names, the second argument is copied into the first, and only when the task
-    /// ids match.
+    /// Copies the source's state into des, and only when the task ids match.
     /// </summary>
-    private static void CopyTaskData(TaskDailyData source, TaskDailyData des)
+    private static void CopyTaskData(TaskDailyData des, TaskDailyData source)
     {
-        if (source.taskId == des.taskId)
+        if (des.taskId == source.taskId)
         {
-            source.isgain = des.isgain;
-            source.count = des.count;
+            des.isgain = source.isgain;
+            des.count = source.count;
         }
     }
 
-    private static void CopyTaskData(TaskDailyData source, GC_DailyTask_Info_Msg des)
+    private static void CopyTaskData(TaskDailyData des, GC_DailyTask_Info_Msg source)
     {
-        if (source.taskId == des.taskId)
+        if (des.taskId == source.taskId)
         {
-            source.isgain = des.isgain;
-            source.count = des.count;
+            des.isgain = source.isgain;
+            des.count = source.count;
         }
     }
 
