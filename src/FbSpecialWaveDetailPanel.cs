@@ -117,24 +117,23 @@ public class FbSpecialWaveDetailPanel : UIPanelCtrlBase
         if (isElite)
         {
             waveStateData = BattleFieldDataCenter.GetSpecialBattleWaveInfoByID(battleNormalSetVO.waveID);
-            int alreadyFightNum = 0;
+            int attemptsLeft = 0;
             int freeCount = 0;
             if (waveStateData != null)
             {
-                // Despite its name, alreadyFightNum holds the attempts left (rePlayTimes minus
-                // num), using the same formula as ShowJingLi. It stays 0 when there is no wave
-                // info.
-                alreadyFightNum = battleNormalSetVO.rePlayTimes - waveStateData.num;
+                // The attempts left (rePlayTimes minus num), using the same formula as ShowJingLi.
+                // It stays 0 when there is no wave info.
+                attemptsLeft = battleNormalSetVO.rePlayTimes - waveStateData.num;
                 freeCount = battleNormalSetVO.rePlayTimes;
             }
             lblJYAlreadyFightTimes.gameObject.SetActive(true);
-            lblJYAlreadyFightTimes.text = string.Format("{0}/{1}", alreadyFightNum, freeCount);
+            lblJYAlreadyFightTimes.text = string.Format("{0}/{1}", attemptsLeft, freeCount);
             // The reset button and the fight and sweep buttons are mutually exclusive. Reset shows
             // only when no attempts are left.
-            resetBtn.gameObject.SetActive(alreadyFightNum <= 0);
-            jyChallengeBtn.gameObject.SetActive(alreadyFightNum > 0);
-            btnSaoDangTimes.gameObject.SetActive(alreadyFightNum > 0);
-            btnSaoDangManyTimes.gameObject.SetActive(alreadyFightNum > 0);
+            resetBtn.gameObject.SetActive(attemptsLeft <= 0);
+            jyChallengeBtn.gameObject.SetActive(attemptsLeft > 0);
+            btnSaoDangTimes.gameObject.SetActive(attemptsLeft > 0);
+            btnSaoDangManyTimes.gameObject.SetActive(attemptsLeft > 0);
             // The sweep count is refreshed here because it depends on the wave info just fetched.
             ShowJingLi();
         }

@@ -732,27 +732,27 @@ public class FbWaveDetailPanel : UIPanelCtrlBase
         string waveNeedStr = StormLocalization.Get("FB_PreWaveNotPass");
         string powerLimitStr = string.Format(StormLocalization.Get("FB_WaveActivePower"), CommonFormation.GetFormationPower("HangUpDataCenter"), waveListItem.waveTmpl.powerLimit);
 
-        bool isBtnEnabled = false;
-		// Despite its name, isBtnEnabled set to true means some requirement is unmet. A tips panel
-		// then lists them with the failing lines in red instead of selecting the wave.
+        bool hasUnmetRequirement = false;
+		// When some requirement is unmet, a tips panel lists them with the failing lines in red
+		// instead of selecting the wave.
 		if(waveListItem.waveTmpl.activeLevel > RoleDataCenter.roleInfoData.roleInfoBean.lv)
 		{
 			levelNeedStr = "[ff0000]" + levelNeedStr + "[-]";
-            isBtnEnabled = true;
+            hasUnmetRequirement = true;
 		}
 		if(waveListItem.waveTmpl.waveID > RoleDataCenter.roleInfoData.roleWarBean.maxWave)
 		{
 			waveNeedStr = "[ff0000]" + waveNeedStr + "[-]";
-            isBtnEnabled = true;
+            hasUnmetRequirement = true;
 		}
         // The power requirement only applies to waves past the highest one already idled.
         if (waveListItem.waveTmpl.waveID > RoleDataCenter.roleInfoData.roleWarBean.maxOnHookWaveId &&
             waveListItem.waveTmpl.powerLimit > CommonFormation.GetFormationPower("HangUpDataCenter"))
         {
             powerLimitStr = "[ff0000]" + powerLimitStr + "[-]";
-            isBtnEnabled = true;
+            hasUnmetRequirement = true;
         }
-        if (isBtnEnabled)
+        if (hasUnmetRequirement)
         {
            UIFBTipsPanel tipsPanel = UIPanelManagerGlobal.instance.OpenPanel("City/ItemDetailTipsPanel_FB") as UIFBTipsPanel;
 		   tipsPanel.SetContent(StormLocalization.Get("FBLimitTitle"),levelNeedStr,waveNeedStr,powerLimitStr, ctrl.transform);
