@@ -18,7 +18,7 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
     [HideInInspector]
     public int index;
     [HideInInspector]
-    public bool isInsufficentAdvanceLv;
+    public bool isAdvanceLvEnough;
 
     private int itemId;
     private bool isAwakenHero;
@@ -106,9 +106,9 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
             deleteBtn.SetActive(false);
             addBtn.SetActive(false);
         }
-        // Despite its name, a false isInsufficentAdvanceLv greys every slot, and the add and
+        // A false isAdvanceLvEnough greys every slot, and the add and
         // remove buttons refuse with a tip.
-        if (!isInsufficentAdvanceLv) {
+        if (!isAdvanceLvEnough) {
             grayMask.SetActive(true);
         }
     }
@@ -125,7 +125,7 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
     }
 
     public void OnAddBtnClicked() {
-        if (!isInsufficentAdvanceLv)
+        if (!isAdvanceLvEnough)
         {
             UIPopTipsManager.PopText(StormLocalization.Get("HeroAwaken_Order_number"), true);
             return;
@@ -134,7 +134,7 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
     }
 
     public void OnRemoveBtnClicked() {
-        if (!isInsufficentAdvanceLv)
+        if (!isAdvanceLvEnough)
         {
             UIPopTipsManager.PopText(StormLocalization.Get("HeroAwaken_Order_number"), true);
             return;

@@ -62,10 +62,10 @@ public class HeroInfoPanelAwakenPage : MonoBehaviour
 			return;
 		}
 		
-		bool isInsufficentAdvane = heroData.heroServerData.stepLv >= awakenTemplateInfo.stage;
+		bool isAdvanceLvEnough = heroData.heroServerData.stepLv >= awakenTemplateInfo.stage;
 		for (int i = 0; i < materialArray.Length; i++)
 		{
-			materialArray[i].isInsufficentAdvanceLv = isInsufficentAdvane;
+			materialArray[i].isAdvanceLvEnough = isAdvanceLvEnough;
 		}
 		
 		// Cursor into choosedItemList. Only slots that take an unspecified hero advance it, so the
