@@ -35,7 +35,7 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
         this.isAwakenHero = isAwakenHero;
 
         choosedItemId = 0;
-        choosedItemType = 0;
+        choosedItemType = (int)EItemType.None;
 
         bool isHide = false;
         if (itemId == 0) {
@@ -83,20 +83,20 @@ public class HeroAwakenMaterialCtrl : MonoBehaviour {
             {
                 //碎片优先
                 choosedItemId = debrisID;
-                choosedItemType = (temp.herocampType == 0 ? 10 : 40);
+                choosedItemType = (temp.herocampType == 0 ? (int)EItemType.HeroDebris : (int)EItemType.HeroDebrisNotSingle);
                 iconCtrl.SetInfo(debrisID,
-                    (temp.herocampType == 0 ? 10 : 40),
+                    (temp.herocampType == 0 ? (int)EItemType.HeroDebris : (int)EItemType.HeroDebrisNotSingle),
                     needCount);
 
             } else {
                 isHide = HeroDataCenter.GetHeroDataByHeroId(itemId) != null;
                 if (isHide) {
                     choosedItemId = itemId;
-                    choosedItemType = 11;
-                    iconCtrl.SetInfo(itemId, 11, 1);
+                    choosedItemType = (int)EItemType.Hero;
+                    iconCtrl.SetInfo(itemId, (int)EItemType.Hero, 1);
                 } else {
                     iconCtrl.SetInfo(debrisID,
-                        (temp.herocampType == 0 ? 10 : 40),
+                        (temp.herocampType == 0 ? (int)EItemType.HeroDebris : (int)EItemType.HeroDebrisNotSingle),
                         needCount);
                 }
             }

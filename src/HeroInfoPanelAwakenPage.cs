@@ -242,11 +242,11 @@ public class HeroInfoPanelAwakenPage : MonoBehaviour
 			AwakenConsumeBase data = new AwakenConsumeBase();
 			// Item type 11 maps to consume type 1, types 10 and 40 to type 2, and every other type
 			// to type 3.
-			if(itemCtrl.choosedItemType == 11)
+			if(itemCtrl.choosedItemType == (int)EItemType.Hero)
 			{
 				data.ConsumptionType = 1;				
 			}
-			else if(itemCtrl.choosedItemType == 10 || itemCtrl.choosedItemType == 40)
+			else if(itemCtrl.choosedItemType == (int)EItemType.HeroDebris || itemCtrl.choosedItemType == (int)EItemType.HeroDebrisNotSingle)
 			{
 				data.ConsumptionType = 2;								
 			}
