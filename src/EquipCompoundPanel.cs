@@ -243,7 +243,7 @@ public class EquipCompoundPanel : UIPanelCtrlBase
         }
         this.evolveIcon.SetInfoWithJudge(null, 0, currentEquip.equipTemplateVO.piture, currentEquip.equipTemplateVO.grade, 0, null, false, false, currentEquip.equipTemplateVO.grade);
         this.evolveIcon.itemId = currentEquip.equipTemplateVO.equipID;
-        this.evolveIcon.SetStarSpriteWithJudge(9, currentEquip.equipTemplateVO.star);
+        this.evolveIcon.SetStarSpriteWithJudge((int)EItemType.EquipmentAndDebris, currentEquip.equipTemplateVO.star);
 
 
         // The left side shows the lower-tier piece that is consumed; its owned count limits how
@@ -262,9 +262,9 @@ public class EquipCompoundPanel : UIPanelCtrlBase
         }
 
         originalIcon.SetInfoWithJudge(null, 0, originalEquip.equipTemplateVO.piture, originalEquip.equipTemplateVO.grade, 0, null, false, false, originalEquip.equipTemplateVO.grade);
-        originalIcon.itemType = evolveIcon.itemType = 9;
+        originalIcon.itemType = evolveIcon.itemType = (int)EItemType.EquipmentAndDebris;
         originalIcon.itemId = currentEquip.equipTemplateVO.originalID;
-        originalIcon.SetStarSpriteWithJudge(9, originalEquip.equipTemplateVO.star);
+        originalIcon.SetStarSpriteWithJudge((int)EItemType.EquipmentAndDebris, originalEquip.equipTemplateVO.star);
 
         lblOwnedCount.text = originalEquip.equipCount.ToString() + " / 3";
         if (originalEquip.equipCount == 0)

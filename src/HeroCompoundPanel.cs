@@ -158,7 +158,7 @@ public class HeroCompoundPanel : UIPanelCtrlBase
             count = count++,
             // 此属性在此传递和物品详细无关
             // 表示第几个,用作排序id
-            itemType = 11,
+            itemType = (int)EItemType.Hero,
             // 英雄类型
             itemId = itemId,
             // 物品id
@@ -805,7 +805,7 @@ public class HeroCompoundPanel : UIPanelCtrlBase
             count = count++,
             // 此属性在此传递和物品详细无关
             // 表示第几个,用作排序id
-            itemType = 11,
+            itemType = (int)EItemType.Hero,
             // 英雄类型
             itemId = itemId,
             // 物品id

@@ -199,7 +199,7 @@ public class SelectHeroMaterialUI : UIPanelCtrlBase
 		return new ItemInfo
 		{
 			heroKey = key,
-			itemType = 11,
+			itemType = (int)EItemType.Hero,
 			itemId = itemId,
 			count = count,
 			itemLv = itemLv,
