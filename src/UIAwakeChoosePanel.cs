@@ -115,8 +115,8 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
                 list.Add(new RewardItemDataCheck
                 {
                     rewardId = heroData.heroTmpl.heroID,
-                    rewardKind = 11,
-                    isCheck = (this.CheckHaveIndex(heroData.heroTmpl.heroID, 11) != -1)
+                    rewardKind = (int)EItemType.Hero,
+                    isCheck = (this.CheckHaveIndex(heroData.heroTmpl.heroID, (int)EItemType.Hero) != -1)
                 });
             }
         }
@@ -180,7 +180,7 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
             return null;
         }
         rewardItemDataCheck.rewardId = itemByID.itemTemplateVO.itmeID;
-        rewardItemDataCheck.rewardKind = 8;
+        rewardItemDataCheck.rewardKind = (int)EItemType.NormalItem;
         rewardItemDataCheck.isCheck = (this.CheckHaveIndex(rewardItemDataCheck.rewardId, rewardItemDataCheck.rewardKind) != -1);
         return rewardItemDataCheck;
     }
@@ -296,7 +296,7 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
         {
             // Refuses a hero when a fragment of it, whose ID is the hero ID times 100, is already
             // chosen. Hero 12 matches fragment 1200. Both fragment kinds, 10 and 40, are checked.
-            if (this.CheckHaveIndex(item.rewardItemData.rewardId * 100, 10) != -1 || this.CheckHaveIndex(item.rewardItemData.rewardId * 100, 40) != -1)
+            if (this.CheckHaveIndex(item.rewardItemData.rewardId * 100, (int)EItemType.HeroDebris) != -1 || this.CheckHaveIndex(item.rewardItemData.rewardId * 100, (int)EItemType.HeroDebrisNotSingle) != -1)
             {
                 this.ClickItemShowPopTips(item, "hero_Awakening_ConfigHeroHave");
                 return;
@@ -338,7 +338,7 @@ public class UIAwakeChoosePanel : UIPanelCtrlBase
         if (this.needItemDataList.Count < this.chooseNeedCount)
         {
             // Refuses the fragment when its hero (kind 11) is already in the selection.
-            if (this.CheckHaveIndex(item.rewardItemData.rewardId / 100, 11) != -1)
+            if (this.CheckHaveIndex(item.rewardItemData.rewardId / 100, (int)EItemType.Hero) != -1)
             {
                 this.ClickItemShowPopTips(item, "hero_Awakening_ConfigHeroHave");
                 return;

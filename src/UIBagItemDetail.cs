@@ -42,7 +42,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 				this.iconCtrl.itemId = itemDataInfo.itemTemplateVO.itmeID;
 				// itemType 8 marks items and 9 marks equipment and fragments. Shards use 10, or 40
 				// when herocampType is non-zero.
-				this.iconCtrl.itemType = 8;
+				this.iconCtrl.itemType = (int)EItemType.NormalItem;
 				if (itemDataInfo.itemTemplateVO.isSale > 0)
 				{
 					this.isCansell = true;
@@ -85,7 +85,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 				// Equipment ids above 99999 turn on the icon flag that is also set for shards.
 				this.iconCtrl.SetInfoWithJudge(null, equipDataInfo.equipBagInfo.count, equipDataInfo.equipTemplateVO.piture, equipDataInfo.equipTemplateVO.grade, 0, null, equipDataInfo.equipTemplateVO.isGold == 1, equipDataInfo.equipTemplateVO.equipID > 99999, -1, true);
 				this.iconCtrl.itemId = equipDataInfo.equipTemplateVO.equipID;
-				this.iconCtrl.itemType = 9;
+				this.iconCtrl.itemType = (int)EItemType.EquipmentAndDebris;
 				this.isCansell = (equipDataInfo.equipTemplateVO.sell > 0);
 				if (this.star != null)
 				{
@@ -125,7 +125,7 @@ public class UIBagItemDetail : UISuperGridItemCtrl
 			{
 				this.iconCtrl.SetFragmentWithOutName(fragmentDataInfo);
 				this.iconCtrl.itemId = fragmentDataInfo.fragmentTemplateVO.equipID;
-				this.iconCtrl.itemType = 9;
+				this.iconCtrl.itemType = (int)EItemType.EquipmentAndDebris;
 				if (this.star != null)
 				{
 					this.star.gameObject.SetActive(fragmentDataInfo.fragmentTemplateVO.star > 0);
