@@ -12,7 +12,7 @@ public class RetrieveDataCenter
     {
         // Only item types 10 and 40 are removed; other types stay in the list even when their ID
         // matches.
-        if (itemInfo.itemType != 10 && itemInfo.itemType != 40)
+        if (itemInfo.itemType != (int)EItemType.HeroDebris && itemInfo.itemType != (int)EItemType.HeroDebrisNotSingle)
         {
             return;
         }

@@ -196,15 +196,15 @@ public class UIRetrieveResultPanel : UIPanelCtrlBase
 				ItemInfo itemInfo = itemList[i];
 				switch(itemInfo.itemType)
 				{	
-					case 11:
+					case (int)EItemType.Hero:
 						nbItemType = EItemType.Hero;
 						break;
-					case 10:
-					case 40:
+					case (int)EItemType.HeroDebris:
+					case (int)EItemType.HeroDebrisNotSingle:
 						HeroFragmentTemplateVO tempVo = HeroFragmentTemplateVODataCenter.GetTemplateVO(itemInfo.itemId);
 						nbItemType = (EItemType)itemInfo.itemType;
 						break;
-					case 9:
+					case (int)EItemType.EquipmentAndDebris:
 						EquipTemplateVO etVO = EquipTemplateVODataCenter.GetTemplateVO(itemInfo.itemId);
 						itemGrade = etVO.grade;					
 						nbItemType = EItemType.EquipmentAndDebris;
