@@ -222,7 +222,7 @@ public class OrnamentQiangDuoResultpanel : UIPanelCtrlBase
         {
             // Kind 14 rewards match by ornament ID against the current target; with no target set
             // this always returns false.
-            if (reward.rewardKind == 14 && OrnamentDataCenter.curQiangDuoSPItemVO != null && OrnamentDataCenter.curQiangDuoSPItemVO.ornamentsID == reward.rewardId)
+            if (reward.rewardKind == (int)EItemType.ornaments && OrnamentDataCenter.curQiangDuoSPItemVO != null && OrnamentDataCenter.curQiangDuoSPItemVO.ornamentsID == reward.rewardId)
             {
                 return true;
             }

@@ -33,7 +33,7 @@ public class RouletteLogic
         {
             bool isMatch = false;
             //允许误差2
-            if (v.rewardKind == 2 && item.rewardKind == 2)
+            if (v.rewardKind == (int)EItemType.Diamond && item.rewardKind == (int)EItemType.Diamond)
             {
                 // Kind 2 wheel entries hold a share of the pool in ten-thousandths. For example,
                 // total 50000 and rewardCount 500 gives 2500, and wins from 2498 to 2502 match
@@ -66,7 +66,7 @@ public class RouletteLogic
         if (playRewardDatas == null) return false;
         foreach (var item in playRewardDatas)
         {
-            if (item.rewardKind == 2)
+            if (item.rewardKind == (int)EItemType.Diamond)
             {
                 return true;
             }
@@ -397,7 +397,7 @@ public class RoulettePanel : UIPanelCtrlBase
         {
             RewardItemData item = RouletteLogic.roulettleDatas[i];
             rewardIcons[i].SetInfo(item.rewardId, item.rewardKind, item.rewardCount);
-            if (item.rewardKind == 2)
+            if (item.rewardKind == (int)EItemType.Diamond)
             {
                 if (item.rewardCount > maxDiamond)
                 {
@@ -502,7 +502,7 @@ public class RoulettePanel : UIPanelCtrlBase
         for (int i = 0; i < RouletteLogic.roulettleDatas.Count; i++)
         {
             RewardItemData v = RouletteLogic.roulettleDatas[i];
-            if (v.rewardKind != 2 || item.rewardKind != 2)
+            if (v.rewardKind != (int)EItemType.Diamond || item.rewardKind != (int)EItemType.Diamond)
             {
                 continue;
             }
