@@ -27,7 +27,7 @@ public class OperationActivityEquipExchangeItem : UISuperGridItemCtrl
         int ownCount = 0;
         // Item type 9 is counted from equipment not worn by a hero and without stars; other types
         // use the plain item count in the bag.
-        if (exchangeVO.itemType1 == 9)
+        if (exchangeVO.itemType1 == (int)EItemType.EquipmentAndDebris)
         {
             ownCount = BagDataCenter.GetEquipNumByIdNotInHeroAndNoStar(exchangeVO.itemId1);
         }

@@ -91,7 +91,7 @@ public class OperationActivityInstanceMaterialExchangeItem : UISuperGridItemCtrl
                 // For kinds 9 and 14, the owned count from GetCommonItemInfo is overwritten by a
                 // count read from the bag or ornament store, split by the template's fragment
                 // field.
-                if (rewardList[i].rewardKind==9)
+                if (rewardList[i].rewardKind==(int)EItemType.EquipmentAndDebris)
                 {
                     EquipTemplateVO em = EquipTemplateVODataCenter.GetTemplateVO(rewardList[i].rewardId, true);
                     if (em.fragment > 0)
@@ -114,7 +114,7 @@ public class OperationActivityInstanceMaterialExchangeItem : UISuperGridItemCtrl
                         MaterialBundle.ownCount = fragmentCount;
                     }
                 }
-                else  if (rewardList[i].rewardKind == 14)
+                else  if (rewardList[i].rewardKind == (int)EItemType.ornaments)
                 {
                     OrnamentsTemplateVO em = OrnamentsTemplateVODataCenter.GetTemplateVO(rewardList[i].rewardId, true);
                     if (em.fragment > 0)
