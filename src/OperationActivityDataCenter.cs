@@ -188,7 +188,7 @@ public static class OperationActivityDataCenter
                 {
                     RewardData rd = new RewardData();
                     adi.itemRewardList.Add(rd);
-                    rd.rewardKind = 8;
+                    rd.rewardKind = (int)EItemType.NormalItem;
                     rd.rewardId = k;
                     rd.rewardCount = k;
                 }
@@ -222,14 +222,14 @@ public static class OperationActivityDataCenter
             for (j = 0; j < 1; j++)
             {
                 RewardData rd = new RewardData();
-                rd.rewardKind = 8;
+                rd.rewardKind = (int)EItemType.NormalItem;
                 rd.rewardId = j;
                 rd.rewardCount = j;
                 eaib.afterConsumeList.Add(rd);
 
 
                 RewardData rd2 = new RewardData();
-                rd2.rewardKind = 1;
+                rd2.rewardKind = (int)EItemType.Silver;
                 rd2.rewardId = j;
                 rd2.rewardCount = j;
                 eaib.itemRewardList.Add(rd2);

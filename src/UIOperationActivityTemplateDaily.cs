@@ -119,7 +119,7 @@ public class UIOperationActivityTemplateDaily : UIOperationActivityTemplate
             ActivityItemBean bean = activityData.activityItemDetail.activityItemBeanList[i];
 
             RewardData rewardData = new RewardData();
-            rewardData.rewardKind = 18;
+            rewardData.rewardKind = (int)EItemType.ActivityCondition;
             rewardData.rewardCount = 1;
             if (bean.rewardState==2)
             {

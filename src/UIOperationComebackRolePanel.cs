@@ -39,7 +39,7 @@ public class UIOperationComebackRolePanel : UIPanelCtrlBase
         {
             RewardData rData = new RewardData();
             rData.rewardId = 5;
-            rData.rewardKind = 12;
+            rData.rewardKind = (int)EItemType.GoodieBag;
             rData.rewardCount = 3;
             
             list.Add(rData);
