@@ -1272,7 +1272,7 @@ public static class BeginnersGuideLogic
         RewardsInfo rewards = new RewardsInfo();
         RewardData reward = null;
         reward = new RewardData();
-        reward.rewardKind = 2;
+        reward.rewardKind = (int)EItemType.Diamond;
         reward.rewardId = 0;
         reward.rewardCount = 100;
         rewards.rewardDataList.Add(reward);

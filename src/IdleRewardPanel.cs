@@ -227,7 +227,7 @@ public class IdleRewardPanel : UIPanelCtrlBase
         for (int i = 0; i < allRewardList.Count; i ++ )
         {
             // Kinds 1 and 4, and id 1001, count as currency; everything else is an item.
-            if (allRewardList[i].rewardKind == 1 || allRewardList[i].rewardKind == 4 || allRewardList[i].rewardId == 1001)
+            if (allRewardList[i].rewardKind == (int)EItemType.Silver || allRewardList[i].rewardKind == (int)EItemType.PlayerExp || allRewardList[i].rewardId == 1001)
             {
                 AddCurrencyReward(allRewardList[i]);
             }
@@ -257,7 +257,7 @@ public class IdleRewardPanel : UIPanelCtrlBase
         {
             // Kind 1 or 4 merges with an entry of the same kind; id 1001 merges by id. If a reward
             // matches more than one entry, it is added more than once.
-            if (rData.rewardKind == 1 || rData.rewardKind == 4)
+            if (rData.rewardKind == (int)EItemType.Silver || rData.rewardKind == (int)EItemType.PlayerExp)
             {
                 if (currencyRewardList[i].rewardKind == rData.rewardKind)
                 {
@@ -265,7 +265,7 @@ public class IdleRewardPanel : UIPanelCtrlBase
                     add = true;
                 }
             }
-            if(rData.rewardId == 1001 && !((rData.rewardKind == 1 || rData.rewardKind == 4) && currencyRewardList[i].rewardKind == rData.rewardKind))
+            if(rData.rewardId == 1001 && !((rData.rewardKind == (int)EItemType.Silver || rData.rewardKind == (int)EItemType.PlayerExp) && currencyRewardList[i].rewardKind == rData.rewardKind))
             {
                 if (currencyRewardList[i].rewardId == rData.rewardId)
                 {

@@ -41,7 +41,7 @@ public class UITeamFightingDrawItemCtrl : MonoBehaviour
             {
                 // The reward is shown as kind 12 with count 1, using the boxId from the gift
                 // template.
-                RewardData rd = new RewardData() { rewardId = drawInfo.boxId, rewardKind = 12, rewardCount = 1 };
+                RewardData rd = new RewardData() { rewardId = drawInfo.boxId, rewardKind = (int)EItemType.GoodieBag, rewardCount = 1 };
                 awardCtrl.SetRewardData(rd, false, false);
             }
             else

@@ -67,7 +67,7 @@ public class WorldBossAwardPanel : MonoBehaviour
 
 			RewardData data = new RewardData();
 
-			data.rewardKind = 8;
+			data.rewardKind = (int)EItemType.NormalItem;
 
 			data.rewardId = StaticDataCenter.GetConstVO().worldBossKillgift;
 
