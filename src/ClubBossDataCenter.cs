@@ -73,7 +73,7 @@ public class ClubBossDataCenter
             newData.lv = item.bossLv;
             newData.rwType = ERewardType.EReward_NotCanGet;
             newData.isNew = true;
-            CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo(12, newData.giftID, false);
+            CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.GoodieBag, newData.giftID, false);
             newData.iconID = bundle.iconID;
             newData.itemType = bundle.itemType;
             this.firstKillRewards.Add(newData);
@@ -83,7 +83,7 @@ public class ClubBossDataCenter
             reData.lv = item.bossLv;
             reData.isNew = false;
             reData.rwType = ERewardType.EReward_NotCanGet;
-            bundle = MaterialOriginPanel.GetCommonItemInfo(12, reData.giftID, false);
+            bundle = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.GoodieBag, reData.giftID, false);
             reData.iconID = bundle.iconID;
             reData.itemType = bundle.itemType;
             this.reKillRewards.Add(reData);

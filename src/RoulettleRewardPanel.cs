@@ -83,7 +83,7 @@ public class RoulettleRewardPanel : UIPanelCtrlBase
     public void SetGetMoneyNumInfo()
     {
         lblMoneyGetNum.gameObject.SetActive(true);
-        CommonItemInfoBundle info = MaterialOriginPanel.GetCommonItemInfo(29, 0);
+        CommonItemInfoBundle info = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.RouletteScore, 0);
         if (info != null)
         {
             itemIcon.SetImage(info.iconID);

@@ -25,7 +25,7 @@ public class UIHeroChooseArtifactItemCtrl : UISuperGridItemCtrl
 
 		// The first call sets up the icon from the artifact id; the second overwrites its name,
 		// sprite and grade colour, so their order matters.
-		artifactIconCtrl.SetInfo(artiTempVO.artifactID, 35, -1, null, true);
+		artifactIconCtrl.SetInfo(artiTempVO.artifactID, (int)EItemType.Artifact, -1, null, true);
 		string artifactName = string.Format("{0}{1}[-]", MUtils.GetHeroQualityColor(artiBagInfo.artifactGrade), StormLocalization.Get(artiTempVO.artifactName));
 		artifactIconCtrl.SetInfo(artifactName, 0, artifactDataInfo.artifactTempVO.Icon, artiBagInfo.artifactGrade, 0, null, false, false, -1);
 		// A heroKey of 0 means no hero is wearing the artifact.
