@@ -54,7 +54,7 @@ public class FbNightmareAddTimePanel : UIPanelCtrlBase {
 			BattleHardAddTemplateVO vo = BattleHardAddTemplateVODataCenter.instance.array[i];
 			showTextList[i].text = StormLocalization.Get(vo.addDesplayID) +  nameList[i] + "x" + countList[i];
 			addTimeTextList[i].text = vo.addHour + StormLocalization.Get("CommonLabel_hoursnum");
-			addCostList[i].SetInfo(0,2,vo.addCost);
+			addCostList[i].SetInfo(0,(int)EItemType.Diamond,vo.addCost);
 		}
 	}
 

@@ -209,7 +209,7 @@ public class UIArtifactRefinePanel : UIPanelCtrlBase
         {
             islockUseDiamond = true;
             lockDiamond.gameObject.SetActive(true);
-            lockDiamond.SetInfo(0, 2, refineCostVO.costDiamond);
+            lockDiamond.SetInfo(0, (int)EItemType.Diamond, refineCostVO.costDiamond);
         }
         else
         {

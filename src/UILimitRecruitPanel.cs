@@ -33,7 +33,7 @@ public class UILimitRecruitItemCtrl : UIRecruitItemCtrl
             {
                 return;
             }
-            CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo(2, 0);
+            CommonItemInfoBundle bundle = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.Diamond, 0);
             onceConsumeItem.SetInfo(null, pubFreeOnceVo.useDiamond, bundle.iconID);
             tenTimesConsumeItem.SetInfo(null, pubFreeTenTimesVO.useDiamond, bundle.iconID);
             int vip = RecruitDataCenter.GetTopRecruitEnableVIP(true);

@@ -101,7 +101,7 @@ public class UIRecruitItemCtrl : MonoBehaviour
             return;
 
         //物品or钻石消耗的单次免费
-        CommonItemInfoBundle crystalInfo = MaterialOriginPanel.GetCommonItemInfo(2, 0, false);
+        CommonItemInfoBundle crystalInfo = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.Diamond, 0, false);
 
         //显示抽奖消耗和符合消耗的一个设置
         if (onceRecruitTemplate.itmeNum > itemOwnCount && onceRecruitTemplate.useDiamond > 0)

@@ -150,7 +150,7 @@ public class UIRecruitResultPanel : UIPanelCtrlBase
 
                 // Item type 2 with id 0 is used as the premium currency icon, and the cost shown
                 // is the template's useDiamond.
-                commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(2, 0, false);
+                commonItemInfo = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.Diamond, 0, false);
                 againDiamondIcon.SetImage(commonItemInfo.iconID);
                 againDiamondConst.text = templateVo.useDiamond.ToString();
                 againDiamondLabel.text = StormLocalization.Get("Recruit_button_ContinueOne");
@@ -162,7 +162,7 @@ public class UIRecruitResultPanel : UIPanelCtrlBase
                 againConst.text = 10.ToString();
                 againLabel.text = StormLocalization.Get("Recruit_button_ContinueTen");
 
-                commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(2, 0, false);
+                commonItemInfo = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.Diamond, 0, false);
                 againDiamondIcon.SetImage(commonItemInfo.iconID);
                 againDiamondConst.text = templateVo.useDiamond.ToString();
                 againDiamondLabel.text = StormLocalization.Get("Recruit_button_ContinueTen");
