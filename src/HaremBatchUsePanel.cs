@@ -43,7 +43,7 @@ public class HaremBatchUsePanel : UIPanelCtrlBase
         useNumbLabel.text = string.Format(StormLocalization.Get("BagBatchUseNum"), itemData.itemBagInfo.count);
         maxLabel.text = string.Format(StormLocalization.Get("BagBatchMaxUse"), MaxSellNum);
 
-        CommonItemInfoBundle itemInfoBundle = MaterialOriginPanel.GetCommonItemInfo(8, itemData.itemTemplateVO.itmeID, true);
+        CommonItemInfoBundle itemInfoBundle = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.NormalItem, itemData.itemTemplateVO.itmeID, true);
         iconCtrl.SetInfoWithJudge(itemInfoBundle, true);
         nameLabel.text = MUtils.GetItemQualityColor(itemInfoBundle.grade) + itemInfoBundle.myName + "[-]";
         ownNum.text = itemInfoBundle.ownCount.ToString();

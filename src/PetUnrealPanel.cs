@@ -122,7 +122,7 @@ public class PetUnrealPanel : UIPanelCtrlBase
         SetUnrealCondition(curUnrealBeastID);
         petVO = tempVO;
         unrealBeastName.text = StormLocalization.Get(tempVO.sacredNameID);
-        unrealBeastIcon.SetInfo(tempVO.parameter1, 8, tempVO.parameter2);
+        unrealBeastIcon.SetInfo(tempVO.parameter1, (int)EItemType.NormalItem, tempVO.parameter2);
         DisplayModelManager.ShowModel(tempVO.model, false, EmModelDisplayType.PetModelDisplayInfo);
         // Shown as required count over owned count; a missing bag entry reads as zero owned.
         if (BagDataCenter.GetItemByID(tempVO.parameter1) != null)

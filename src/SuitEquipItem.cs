@@ -19,7 +19,7 @@ public class SuitEquipItem : MonoBehaviour
         heroKey = _herokey;
         isFragment = _isFragment;
         equipmentID = equipTempVO.equipID;
-		iconctrl.SetInfo(equipTempVO.equipID,9,0,null,true);
+		iconctrl.SetInfo(equipTempVO.equipID,(int)EItemType.EquipmentAndDebris,0,null,true);
 
         // Fragments always count as owned. While the other-player formation panel is active, that
         // player's equipment list is checked instead of the local bag.

@@ -51,7 +51,7 @@ public class UIBagBatchUse : UIPanelCtrlBase
 			this.chooseLabel.text = string.Format(StormLocalization.Get("BagBatchChooseItem"), MUtils.GetItemQualityColor(this.itemData.itemTemplateVO.trait) + StormLocalization.Get(this.itemData.itemTemplateVO.nameID) + "[-]");
 			this.useNumbLabel.text = string.Format(StormLocalization.Get("BagBatchUseNum"), this.itemData.itemBagInfo.count);
 			this.maxLabel.text = string.Format(StormLocalization.Get("BagBatchMaxUse"), this.MaxUseNum);
-			CommonItemInfoBundle commonItemInfo = MaterialOriginPanel.GetCommonItemInfo(8, this.itemData.itemTemplateVO.itmeID, true);
+			CommonItemInfoBundle commonItemInfo = MaterialOriginPanel.GetCommonItemInfo((int)EItemType.NormalItem, this.itemData.itemTemplateVO.itmeID, true);
 			this.iconCtrl.SetInfoWithJudge(commonItemInfo, true);
 			this.nameLabel.text = StormLocalization.Get(commonItemInfo.nameID);
 			this.ownNum.text = commonItemInfo.ownCount.ToString();

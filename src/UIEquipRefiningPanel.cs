@@ -626,12 +626,12 @@ public class UIEquipRefiningPanel : MonoBehaviour {
                 // The replacement item is shown only when own copies are short and enough
                 // replacements are owned; otherwise the equip itself is shown with its count.
                 if ((this.promotionConsumeSelfNum < promotionTempVO.equipNum) && (selfReplaceConsumeNum >= promotionTempVO.replaceItemNum)) {
-                    this.needItemCtrl2.SetInfo(promotionTempVO.replaceItemID, 8);
+                    this.needItemCtrl2.SetInfo(promotionTempVO.replaceItemID, (int)EItemType.NormalItem);
                     string ownCountStr = selfReplaceConsumeNum < this.promotionTempVO.replaceItemNum ? "[ff0000]" + selfReplaceConsumeNum + "[-]" : "[00ff00]" + selfReplaceConsumeNum + "[-]";
                     this.lblNeedItemCount2.text = string.Format("{0}/{1}", ownCountStr, this.promotionTempVO.replaceItemNum);
                 }
                 else {
-                    this.needItemCtrl2.SetInfo(equipDataInfo.equipTemplateVO.equipID, 9);
+                    this.needItemCtrl2.SetInfo(equipDataInfo.equipTemplateVO.equipID, (int)EItemType.EquipmentAndDebris);
                     string ownCountStr = this.promotionConsumeSelfNum < this.promotionTempVO.equipNum ? "[ff0000]" + promotionConsumeSelfNum + "[-]" : "[00ff00]" + promotionConsumeSelfNum + "[-]";
                     this.lblNeedItemCount2.text = string.Format("{0}/{1}", ownCountStr, this.promotionTempVO.equipNum);
                 }
