@@ -31,7 +31,7 @@ public class EquipmentFatedHeroCtrl : UISuperGridItemCtrl
 		}
 		else
 		{
-			UIPanelManagerLocal.instance.OpenPanel( "City/MaterialOriginPanel", myData.heroID, 11 );
+			UIPanelManagerLocal.instance.OpenPanel( "City/MaterialOriginPanel", myData.heroID, (int)EItemType.Hero );
 		}
 		UIPanelManagerGlobal.instance.ClosePanel("Global/EquipDetailPanel");
 		UIPanelManagerGlobal.instance.ClosePanel("Global/OrnamentDetailPanel");

@@ -76,6 +76,6 @@ public class HeroDebrisListItemCtrl : UISuperGridItemCtrl
     public void OnAcquireBtnClicked()
     {
         // herocampType 0 passes 10 to the material origin panel; any other camp passes 40.
-        UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", new object[]{ fragmentID, herocampType == 0 ? 10 : 40 });
+        UIPanelManagerLocal.instance.OpenPanel("City/MaterialOriginPanel", new object[]{ fragmentID, herocampType == 0 ? (int)EItemType.HeroDebris : (int)EItemType.HeroDebrisNotSingle });
     }
 }
