@@ -27,8 +27,8 @@ public class GC_Club_Fight_City_Info_Msg
 		petId = reader.readInt();
 		// Count prefix is an int; a zero or negative count reads no entries and leaves the list as
 		// it was.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubFightCityHeroInfo clubFightCityHeroInfo = new ClubFightCityHeroInfo();
 			clubFightCityHeroInfo.Read(reader);
@@ -36,8 +36,8 @@ public class GC_Club_Fight_City_Info_Msg
 		}
 		// The same local is reused for the second list's count, which follows the last hero entry
 		// directly.
-		num = reader.readInt();
-		for (int j = 0; j < num; j++)
+		listCount = reader.readInt();
+		for (int j = 0; j < listCount; j++)
 		{
 			FightInfo fightInfo = new FightInfo();
 			fightInfo.Read(reader);

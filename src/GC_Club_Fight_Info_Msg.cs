@@ -21,8 +21,8 @@ public class GC_Club_Fight_Info_Msg
 		feedback = reader.readInt();
 		// matchInfos is created with the object, so Read fills it in place and never meets null.
 		matchInfos.Read(reader);
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			FightInfo fightInfo = new FightInfo();
 			fightInfo.Read(reader);

@@ -20,8 +20,8 @@ public class GC_Club_Fight_Match_Info_Msg
 		feedback = reader.readInt();
 		// The string is read before the list count, so both sides must keep this order.
 		clubName = reader.readUTF();
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			MatchInfo matchInfo = new MatchInfo();
 			matchInfo.Read(reader);

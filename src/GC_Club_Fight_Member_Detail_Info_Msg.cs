@@ -16,10 +16,10 @@ public class GC_Club_Fight_Member_Detail_Info_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Read appends to ClubMemberInfo, so reusing an instance for a second Read keeps the
 		// earlier entries.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubFightMemberDetailInfo clubFightMemberDetailInfo = new ClubFightMemberDetailInfo();
 			clubFightMemberDetailInfo.Read(reader);

@@ -16,9 +16,9 @@ public class GC_Club_Fight_Member_Info_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended, so a reused instance keeps earlier entries across Read calls.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubFightMemberInfo clubFightMemberInfo = new ClubFightMemberInfo();
 			clubFightMemberInfo.Read(reader);

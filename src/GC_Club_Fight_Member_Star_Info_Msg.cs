@@ -16,9 +16,9 @@ public class GC_Club_Fight_Member_Star_Info_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended; a count of zero or below leaves the list unchanged.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubMemberInfoBean clubMemberInfoBean = new ClubMemberInfoBean();
 			clubMemberInfoBean.Read(reader);

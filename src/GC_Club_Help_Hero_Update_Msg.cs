@@ -16,9 +16,9 @@ public class GC_Club_Help_Hero_Update_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended to the existing list; a count of zero or less adds nothing.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubHeroHelpChangeInfo clubHeroHelpChangeInfo = new ClubHeroHelpChangeInfo();
 			clubHeroHelpChangeInfo.Read(reader);

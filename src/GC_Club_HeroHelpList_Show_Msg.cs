@@ -16,9 +16,9 @@ public class GC_Club_HeroHelpList_Show_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended, so a reused instance keeps entries from an earlier Read.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubHeroHelpInfo clubHeroHelpInfo = new ClubHeroHelpInfo();
 			clubHeroHelpInfo.Read(reader);

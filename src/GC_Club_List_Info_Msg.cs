@@ -20,9 +20,9 @@ public class GC_Club_List_Info_Msg
 		feedback = reader.readInt();
 		// page is a two-byte short, unlike the four-byte list count that follows it.
 		page = reader.readShort();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended; a count of zero or less adds none.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubInfoBean clubInfoBean = new ClubInfoBean();
 			clubInfoBean.Read(reader);

@@ -23,9 +23,9 @@ public class GC_Club_Pvp_Rank_Msg
 		// clubId and castleId come before the list count, and Write keeps that order.
 		clubId = reader.readInt();
 		castleId = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended to the existing list; a count of zero or below adds nothing.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubBattlePvpRankInfo clubBattlePvpRankInfo = new ClubBattlePvpRankInfo();
 			clubBattlePvpRankInfo.Read(reader);

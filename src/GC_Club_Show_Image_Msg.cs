@@ -16,9 +16,9 @@ public class GC_Club_Show_Image_Msg
 	public void Read(MsgReader reader)
 	{
 		feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// Entries are appended, so a reused instance keeps earlier entries.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubDiceRoleBean clubDiceRoleBean = new ClubDiceRoleBean();
 			clubDiceRoleBean.Read(reader);

@@ -25,8 +25,8 @@ public class GC_DailyTask_List_Msg
 		boxids = reader.readUTF();
 		// The list count follows the string; entries are appended, and a count of zero or less
 		// adds nothing.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			TaskDailyData taskDailyData = new TaskDailyData();
 			taskDailyData.Read(reader);

@@ -16,8 +16,8 @@ public class GC_Search_Club_Msg
 		this.feedback = reader.readInt();
 		// The count prefixes the entries; each bean reads itself in turn, so a bean that misreads
 		// shifts everything after it.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubInfoBean clubInfoBean = new ClubInfoBean();
 			clubInfoBean.Read(reader);

@@ -27,17 +27,17 @@ public class GC_Show_ActivityDetail_Msg
 		// globalRewardState is read before the item list even though it is declared after it, and
 		// Write keeps the same order, so the declaration order cannot be used as the wire order.
 		this.globalRewardState = reader.readInt();
-		// Item count then items; the same num variable is reused for the reward count below.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		// Item count then items; the same listCount variable is reused for the reward count below.
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			ActivityItemBean activityItemBean = new ActivityItemBean();
 			activityItemBean.Read(reader);
 			this.activityItemBeanList.Add(activityItemBean);
 		}
 		// The reward list comes only after every item has been read.
-		num = reader.readInt();
-		for (int j = 0; j < num; j++)
+		listCount = reader.readInt();
+		for (int j = 0; j < listCount; j++)
 		{
 			RewardData rewardData = new RewardData();
 			rewardData.Read(reader);

@@ -14,8 +14,8 @@ public class GC_Show_Activity_Msg
 	public void Read(MsgReader reader)
 	{
 		this.feedback = reader.readInt();
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			// The local shares the field's name, so this.activityList is the field and the bare
 			// name is the new entry.

@@ -34,15 +34,15 @@ public class GC_Show_Arena_Msg
 		this.loseCdTime = reader.readLong();
 		this.myWorshipNum = reader.readInt();
 		// Each isWorship entry is a bare int with no per-entry framing.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			this.isWorship.Add(reader.readInt());
 		}
 		// applyStatus sits between the two lists, so it cannot be moved next to the other ints.
 		this.applyStatus = reader.readInt();
-		num = reader.readInt();
-		for (int j = 0; j < num; j++)
+		listCount = reader.readInt();
+		for (int j = 0; j < listCount; j++)
 		{
 			ArenaInfo arenaInfo = new ArenaInfo();
 			arenaInfo.Read(reader);

@@ -14,9 +14,9 @@ public class GC_Show_Artifact_List_Msg
 	public void Read(MsgReader reader)
 	{
 		this.feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// A zero count reads no entries and goes straight to the optional length.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ArtifactData artifactData = new ArtifactData();
 			artifactData.Read(reader);

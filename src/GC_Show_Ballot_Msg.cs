@@ -19,8 +19,8 @@ public class GC_Show_Ballot_Msg
 		this.canBallot = reader.readInt();
 		this.isBest = reader.readInt();
 		// The count comes only after both flag ints; reordering them would misread the list.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			BallotBean ballotBean = new BallotBean();
 			ballotBean.Read(reader);

@@ -14,9 +14,9 @@ public class GC_Show_ChipData_Msg
 	public void Read(MsgReader reader)
 	{
 		this.feedback = reader.readInt();
-		int num = reader.readInt();
+		int listCount = reader.readInt();
 		// A negative count skips the loop, leaving the list as it was.
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < listCount; i++)
 		{
 			ChipInfo chipInfo = new ChipInfo();
 			chipInfo.Read(reader);

@@ -23,8 +23,8 @@ public class GC_Show_Club_Boss_Rank_Msg
 		this.clubFlag = reader.readUTF();
 		this.myClubRank = reader.readInt();
 		// The list follows myClubRank; each bean reads its own fields.
-		int num = reader.readInt();
-		for (int i = 0; i < num; i++)
+		int listCount = reader.readInt();
+		for (int i = 0; i < listCount; i++)
 		{
 			ClubBossRankInfoBean clubBossRankInfoBean = new ClubBossRankInfoBean();
 			clubBossRankInfoBean.Read(reader);
