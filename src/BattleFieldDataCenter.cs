@@ -451,7 +451,7 @@ public class BattleFieldDataCenter
 			{
 				if (item.giftId == msg.rewardId)
 				{
-					item.state = 2;
+					item.state = (int)EmAwardState.ALREADY_GET;
 					isExsit = true;
 				}
 			}
@@ -459,7 +459,7 @@ public class BattleFieldDataCenter
 			{
 				GiftInfo gift = new GiftInfo();
 				gift.giftId = msg.rewardId;
-				gift.state = 2;
+				gift.state = (int)EmAwardState.ALREADY_GET;
 				info.GiftInfoList.Add(gift);
 			}
 
@@ -773,21 +773,21 @@ public class BattleFieldDataCenter
 			switch ((StarAwardLevel)info.GiftInfoList[i].giftId)
 			{
 				case StarAwardLevel.Level1:
-					if (star >= levelMsg.levelGiftSet1 && info.GiftInfoList[i].state == 0)
+					if (star >= levelMsg.levelGiftSet1 && info.GiftInfoList[i].state == (int)EmAwardState.CAN_NOT_GET)
 					{
-						info.GiftInfoList[i].state = 1;
+						info.GiftInfoList[i].state = (int)EmAwardState.CAN_GET;
 					}
 					break;
 				case StarAwardLevel.Level2:
-					if (star >= levelMsg.levelGiftSet2 && info.GiftInfoList[i].state == 0)
+					if (star >= levelMsg.levelGiftSet2 && info.GiftInfoList[i].state == (int)EmAwardState.CAN_NOT_GET)
 					{
-						info.GiftInfoList[i].state = 1;
+						info.GiftInfoList[i].state = (int)EmAwardState.CAN_GET;
 					}
 					break;
 				case StarAwardLevel.Level3:
-					if (star >= levelMsg.levelGiftSet3 && info.GiftInfoList[i].state == 0)
+					if (star >= levelMsg.levelGiftSet3 && info.GiftInfoList[i].state == (int)EmAwardState.CAN_NOT_GET)
 					{
-						info.GiftInfoList[i].state = 1;
+						info.GiftInfoList[i].state = (int)EmAwardState.CAN_GET;
 					}
 					break;
 			}
@@ -837,7 +837,7 @@ public class BattleFieldDataCenter
             {
                 GiftInfo gift = new GiftInfo();
                 gift.giftId = i;
-                gift.state = 0;
+                gift.state = (int)EmAwardState.CAN_NOT_GET;
                 info.GiftInfoList.Add(gift);
             }
             battleFieldLevelInfoList.Add(levelid, info);
