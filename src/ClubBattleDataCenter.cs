@@ -35,7 +35,7 @@ public class ClubBattleDataCenter : MonoBehaviour
     /// Starts at INIT; ReceiveBattleStatus does not notify listeners on the first change away from
     /// INIT.
     /// </summary>
-    public static int clubBattleStatus = 0; 
+    public static int clubBattleStatus = ClubBattleDataCenter.CLUB_BATTLE_STATUS_INIT; 
     public static int openLevel = 0;
     public static int fightLevel = 0;
     public static int selectLevel = 0;
@@ -56,7 +56,7 @@ public class ClubBattleDataCenter : MonoBehaviour
         }
         clubBattleRankInfoList.Clear();
         selectedLvPanel = null;
-        clubBattleStatus = 0;
+        clubBattleStatus = ClubBattleDataCenter.CLUB_BATTLE_STATUS_INIT;
         ClearHelpHero();
     }
 

@@ -223,12 +223,12 @@ public class UIClubFbPvpLineUpPanel : UIPanelCtrlBase
     public void OnHeroInSucess(params object[] param)
     {
         // With no parameter, the type is treated as 2, so the save is accepted.
-        int type = 2;
+        int type = ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVP;
         if(param.Length > 0)
         {
             type = (int)param[0];
         }
-        if (type != 2)
+        if (type != ClubBattleDataCenter.CLUB_BATTLE_TYPE_PVP)
         {
             Debug.LogError("OnHeroInSucess Error: type("+type+") != 2");
             return;
