@@ -103,7 +103,7 @@ public class CommonFormation
         // Modules other than the two tags map to 0 and are saved locally without a battle-array
         // message.
         int formationType = ConvertTag(customModule);
-        if (formationType == 0)
+        if (formationType == (int)FormationType.None)
         {
             return;
         }
@@ -208,22 +208,22 @@ public class CommonFormation
     {
         if (tag == HangUpFormationTag)
         {
-            return 1;
+            return (int)FormationType.Idle;
         }
         if (!(tag == BattleFormationTag))
         {
-            return 0;
+            return (int)FormationType.None;
         }
-        return 2;
+        return (int)FormationType.NormalBattle;
     }
 
     private static string ConvertType(int type)
     {
-        if (type == 1)
+        if (type == (int)FormationType.Idle)
         {
             return HangUpFormationTag;
         }
-        if (type != 2)
+        if (type != (int)FormationType.NormalBattle)
         {
             return string.Empty;
         }
