@@ -165,9 +165,9 @@ public class CompetitionDataCenter
 				continue;
 			foreach (ContestBetting bet in role.betting)
 			{
-				if (bet.bettype == 2)
+				if (bet.bettype == (int)CompetitionBetItemCtrl.BetType.ADVANCE_BET)
 					diamond += bet.bettingCount;
-				else if (bet.bettype == 1)
+				else if (bet.bettype == (int)CompetitionBetItemCtrl.BetType.COMMON_BET)
 					coin += bet.bettingCount;
 			}
 		}
