@@ -733,10 +733,10 @@ public class UIUseHornListItem : MonoBehaviour
         }
 
         // 社团消息  
-        clubFalgLabel.gameObject.SetActive(worldOut.msgtype == 1);
+        clubFalgLabel.gameObject.SetActive(worldOut.msgtype == (byte)EmTalkMsgType.Club);
         clubFalgLabel.text = "【" + StormLocalization.Get("Id_Title_Community") + "】";
         // 显示红色转跳  有分享标识 并且不是 聊天  
-        clubDonationGoto.gameObject.SetActive(worldOut.msgtype == 1 && worldOut.giftKey != 0 && string.IsNullOrEmpty(worldOut.content));
+        clubDonationGoto.gameObject.SetActive(worldOut.msgtype == (byte)EmTalkMsgType.Club && worldOut.giftKey != 0 && string.IsNullOrEmpty(worldOut.content));
         // 设置转跳文本  
         clubDonationGoto.text = string.Format("[u]{0}[/u]", StormLocalization.Get("Id_General_Goto"));
 
@@ -766,7 +766,7 @@ public class UIUseHornListItem : MonoBehaviour
             objRedPacket.gameObject.SetActive(false);
             contentLabel.text = worldOut.content;
         }
-        else if (worldOut.msgtype == 1 && string.IsNullOrEmpty(worldOut.content))
+        else if (worldOut.msgtype == (byte)EmTalkMsgType.Club && string.IsNullOrEmpty(worldOut.content))
         {
             // 社团神兽捐赠分享点面板  
             contentLabel.gameObject.SetActive(true);
@@ -781,7 +781,7 @@ public class UIUseHornListItem : MonoBehaviour
             contentLabel.text = string.Format(StormLocalization.Get("Club_MessageOut_Donation"), StormLocalization.Get(heroTemplate.nameType));
         }
         //我要组队跳转
-        else if (worldOut.msgtype == 3 || (worldOut.msgtype == 1 && !string.IsNullOrEmpty(worldOut.content)))
+        else if (worldOut.msgtype == (byte)EmTalkMsgType.Team || (worldOut.msgtype == (byte)EmTalkMsgType.Club && !string.IsNullOrEmpty(worldOut.content)))
         {
             //组队轻聊信息
             int.TryParse(worldOut.content, out transcriptId);
@@ -928,7 +928,7 @@ public class UseHornPanel : UIPanelCtrlBase
         itemID = StaticDataCenter.GetConstVO().worldoutid;
         // A talkType of 0 is treated as world chat elsewhere in this panel. For types other than
         // world and club, maxWordNum keeps its previous value.
-        if (talkType == 0)
+        if (talkType == EmTalkMsgType.World)
         {
             maxWordNum = StaticDataCenter.GetConstVO().worldoutmax;
             //标题
@@ -942,7 +942,7 @@ public class UseHornPanel : UIPanelCtrlBase
         }
 
 
-        if (talkType == 0)
+        if (talkType == EmTalkMsgType.World)
         {
             //免费小号没有用完，并且大于0 则显示免费小号数量
             if (SystemDataCenter.freeChatTimes > 0 && StaticDataCenter.GetConstVO().freetalknum>0)

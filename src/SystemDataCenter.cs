@@ -119,7 +119,7 @@ public class SystemDataCenter
 			return;
 		switch (worldOut.msgtype)
 		{
-			case 0:
+			case (byte)EmTalkMsgType.World:
 				worldChatList.Add(worldOut);
 				if (worldOut.giftKey != 0)
 					redPacketList.Add(worldOut);
@@ -128,7 +128,7 @@ public class SystemDataCenter
 				clubChatList.Add(worldOut);
 				hasNewClubMsg = true;
 				break;
-			case 3:
+			case (byte)EmTalkMsgType.Team:
 				teamChatList.Add(worldOut);
 				break;
 		}

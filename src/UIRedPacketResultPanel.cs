@@ -54,7 +54,7 @@ public class UIRedPacketResultPanel : UIPanelCtrlBase
 		for (int i = 0; i < SystemDataCenter.worldChatList.Count; i++)
 		{
 			WorldOut worldInfo = SystemDataCenter.worldChatList[i];
-			if (worldInfo.giftKey == SystemDataCenter.curPickingRedInfo.giftKey && worldInfo.msgtype == 0)
+			if (worldInfo.giftKey == SystemDataCenter.curPickingRedInfo.giftKey && worldInfo.msgtype == (byte)EmTalkMsgType.World)
 			{
 				name = worldInfo.name;
 				break;
