@@ -124,6 +124,6 @@ public class EffectPoolManager
     public static bool IsUniqueEffectData(int effectID)
     {
         var effectData = EffectTemplateVODataCenter.GetTemplateVO(effectID, true);
-        return effectData.flyType == 5;
+        return effectData.flyType == (int)EffectFlyType.Laser;
     }
 }
