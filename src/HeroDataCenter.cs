@@ -1195,16 +1195,16 @@ public static class HeroDataCenter
                         tmpInfo.text = string.Format("{0}{1}", StormLocalization.Get(tmpGrowupStar.prompt), StormLocalization.Get(tmpGrowupStar.risingStar));
                         if (i == stratum + 1)
                         {
-                            tmpInfo.status = 1; //即将升到的一阶
+                            tmpInfo.status = (int)HERO_UPGRADE_INSTRUCTION_STATUS.UNLOCKING; //即将升到的一阶
                         }
                         else
                         {
-                            tmpInfo.status = 0; //还未达到的阶
+                            tmpInfo.status = (int)HERO_UPGRADE_INSTRUCTION_STATUS.LOCKED; //还未达到的阶
                         }
                     }
                     else
                     {
-                        tmpInfo.status = 2; //已达到的阶
+                        tmpInfo.status = (int)HERO_UPGRADE_INSTRUCTION_STATUS.UNLOCKED; //已达到的阶
                     }
                     instructionsList.Add(tmpInfo);
                 }    
