@@ -217,12 +217,12 @@ public class HeroAttributePanel : UIPanelCtrlBase {
             // Whether the skill is open is worked out from the hero's step, because this path has
             // no server skill state.
             config = MUtils.makeHeroSkillInfo(heroId, skillIndex, skillVO.iconId, skillVO.skillLv, HeroDataCenter.GetHeroSkillIsOpen(heroId, heroStep, skillIndex), skillVO.nameId, skillVO.descId);            
-            if (skillType == 1)
+            if (skillType == (int)ItemInfo.HeroSkillType.NonPVPSkill)
             {
                 heroPVESkillList[objIndex].gameObject.SetActive(true);
                 heroPVESkillList[objIndex].SetData(config);
             }
-            else if (skillType == 2)
+            else if (skillType == (int)ItemInfo.HeroSkillType.PVPSkill)
             {
                 heroPVPSkillList[objIndex].gameObject.SetActive(true);
                 heroPVPSkillList[objIndex].SetData(config);
@@ -230,11 +230,11 @@ public class HeroAttributePanel : UIPanelCtrlBase {
         }
         else
         {
-            if (skillType == 1)
+            if (skillType == (int)ItemInfo.HeroSkillType.NonPVPSkill)
             {
                 heroPVESkillList[objIndex].gameObject.SetActive(false);
             }
-            else if (skillType == 2)
+            else if (skillType == (int)ItemInfo.HeroSkillType.PVPSkill)
             {
                 heroPVPSkillList[objIndex].gameObject.SetActive(false);
             }

@@ -1313,7 +1313,7 @@ public static class HeroDataCenter
             //185表 int类型
             if (growSkillTemp.skillOpen != growSkillTempNext.skillOpen)
             {
-                type = 1;
+                type = (int)ItemInfo.HeroSkillType.NonPVPSkill;
                 // Commas are stripped and characters are compared by position. difNumber is the
                 // 1-based slot of the first difference, which assumes single-digit entries.
                 // Example: "1,0,0" against "1,1,0" gives "100" against "110", so difNumber is 2.
@@ -1330,7 +1330,7 @@ public static class HeroDataCenter
             }
             else if (growSkillTemp.skillPVP != growSkillTempNext.skillPVP)
             {
-                type = 2;
+                type = (int)ItemInfo.HeroSkillType.PVPSkill;
                 string curName = growSkillTemp.skillPVP.Trim().Replace(",", string.Empty);
                 string nextName = growSkillTempNext.skillPVP.Trim().Replace(",", string.Empty);
                 for (int i = 0; i < curName.Length; i++)

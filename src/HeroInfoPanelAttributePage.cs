@@ -437,12 +437,12 @@ public class HeroInfoPanelAttributePage : MonoBehaviour
         {
             HeroSkillInfo info = null;
             info = MUtils.makeHeroSkillInfo(heroId, skillIndex, stv.iconId, stv.skillLv, HeroDataCenter.GetHeroSkillIsOpen(heroId, heroStep, skillIndex), stv.nameId, stv.descId);
-            if (skillType == 1 && heroPVESkillList != null)
+            if (skillType == (int)ItemInfo.HeroSkillType.NonPVPSkill && heroPVESkillList != null)
             {
                 heroPVESkillList[objIndex].gameObject.SetActive(true);
                 heroPVESkillList[objIndex].SetData(info);
             }
-            else if (skillType == 2 && heroPVPSkillList != null)
+            else if (skillType == (int)ItemInfo.HeroSkillType.PVPSkill && heroPVPSkillList != null)
             {
                 heroPVPSkillList[objIndex].gameObject.SetActive(true);
                 heroPVPSkillList[objIndex].SetData(info);
@@ -450,11 +450,11 @@ public class HeroInfoPanelAttributePage : MonoBehaviour
         }
         else
         {
-            if (skillType == 1 && heroPVESkillList != null)
+            if (skillType == (int)ItemInfo.HeroSkillType.NonPVPSkill && heroPVESkillList != null)
             {
                 heroPVESkillList[objIndex].gameObject.SetActive(false);
             }
-            else if (skillType == 2 && heroPVPSkillList != null)
+            else if (skillType == (int)ItemInfo.HeroSkillType.PVPSkill && heroPVPSkillList != null)
                 heroPVPSkillList[objIndex].gameObject.SetActive(false);
         }
     }
