@@ -571,19 +571,19 @@ public class HeroPortraitCtrl : MonoBehaviour
 		// non-empty.
 		if(LockType <= 0 )return;
 
-		if(LockType == 1)
+		if(LockType == (int)ItemInfo.HeroType.Formation)
 		{
 			UIPopTipsManager.PopText(StormLocalization.Get("Retreve_pvphero_prompt") , true , "ffffff");
 		}
-		else if(LockType == 3)
+		else if(LockType == (int)ItemInfo.HeroType.Stationed)
 		{
             UIPopTipsManager.PopText(StormLocalization.Get("HeroSystem_LockedAtPve"), true, "ffffff");
 		}
-		else if(LockType == 4)
+		else if(LockType == (int)ItemInfo.HeroType.Locked)
 		{
             UIPopTipsManager.PopText(StormLocalization.Get("HeroSystem_HeroLocked"), true, "ffffff");
 		}
-        else if (LockType == 5 && !string.IsNullOrEmpty(customTips))
+        else if (LockType == (int)ItemInfo.HeroType.UnOpen && !string.IsNullOrEmpty(customTips))
         {
             UIPopTipsManager.PopText(customTips, true, "ffffff");
         }
