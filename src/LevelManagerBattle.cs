@@ -1151,7 +1151,7 @@ public class LevelManagerBattle : LevelManagerBase
 			MonsterAI s = CreateMonster(attribute, closestPath, monsterSummoner.curPathDistance, posBirth);
 			s.SetName(attribute, ++createIndex);
 			s.summoner = monsterSummoner;
-			if(skillEffectTempVO.type == 15)//这是一个典型的BUG修正，诡异但是还是修正
+			if(skillEffectTempVO.type == (int)SkillEffectPoint.SummonShow)//这是一个典型的BUG修正，诡异但是还是修正
 				s.ChangeState (ActorStatus.Hang);
 		}
 		else
