@@ -203,7 +203,7 @@ public static class OperationActivityDataCenter
         aol2.activityListData.isHot = i % 2;
         aol2.activityListData.activityName = "test_name_" + i;
         aol2.activityListData.activityNotice = "test_notice_" + i;
-        aol2.activityListData.modelType = 3;
+        aol2.activityListData.modelType = (int)ActivtyTemplateType.Exchange;
         aol2.activityExchangeDetail = new GC_Show_ExchangeDetail_Msg();
         aol2.activityExchangeDetail.exchangeActivityItemList =
             new List<ExchangeActivityItemBean>();
@@ -357,7 +357,7 @@ public static class OperationActivityDataCenter
                 // sent, before the add, change or delete below is applied.
                 case 367:
                     {
-                        aol.modelType = 4;
+                        aol.modelType = (int)ActivtyTemplateType.Jump;
                         break;
                     }
             }
