@@ -180,7 +180,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 		}
 		// Equip type 7 gets the short description block in place of the scrolling stat grid.
 		// Further down, the grid refresh is skipped for this type.
-		if (this.ornamentData.equipType == 7)
+		if (this.ornamentData.equipType == (int)EmEquipPosition.JINGYANSHIPING)
 		{
 			this.objJYDescription.SetActive(true);
 			this.scrollView.gameObject.SetActive(false);
@@ -212,7 +212,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 			{
 				return;
 			}
-			if (this.ornamentType == 3)
+			if (this.ornamentType == (int)EmOrnamentDetailType.TO_UP)
 			{
 				this.ObjGetAward.SetActive(true);
 			}
@@ -223,7 +223,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 			this.SetHeroFateValue(this.ornamentData);
 			this.SetDescriptionValue(this.ornamentData);
 		}
-		if (this.ornamentData.equipType != 7)
+		if (this.ornamentData.equipType != (int)EmEquipPosition.JINGYANSHIPING)
 		{
 			// The grid is laid out again after the labels are filled so that emptied rows
 			// collapse, then the scroll view is reset to the top.
@@ -451,7 +451,7 @@ public class OrnamentDetailPanel : UIPanelCtrlBase
 		}
 		// The strengthen button is shown only for the bag modes 1 and 3, since onEnhanceClick
 		// needs ornamentDataInfo.
-		this.strengthBtn.SetActive(this.ornamentType == 3 || this.ornamentType == 1);
+		this.strengthBtn.SetActive(this.ornamentType == (int)EmOrnamentDetailType.TO_UP || this.ornamentType == 1);
 	}
 
 	/// <summary>
