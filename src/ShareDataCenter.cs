@@ -21,11 +21,11 @@ public class ShareDataCenter {
             return leftObj.shareid.CompareTo(rightObj.shareid);//shareid小的在上
         } else {
             int leftStatus = leftObj.status;
-            if (leftStatus == 3) {
+            if (leftStatus == (int)ShareStatu.GAIN) {
                 leftStatus = -1;
             }
             int rightStatus = rightObj.status;
-            if (rightStatus == 3) {
+            if (rightStatus == (int)ShareStatu.GAIN) {
                 rightStatus = -1;
             }
             // Negated so the sort is descending by status.
@@ -57,7 +57,7 @@ public class ShareDataCenter {
 
         // Status 1 updates are queued for the prompt panel in arrival order, and duplicates are
         // not filtered.
-        if (msg.share.status == 1) {
+        if (msg.share.status == (int)ShareStatu.SHARE) {
             promptShareList.Add(msg.share);
         }
         shareList.Sort(CompareShare);
