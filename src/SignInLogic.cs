@@ -42,9 +42,9 @@ public class SignInLogic
 
         foreach (SignInInfo v in msg.signInList)
         {
-            if(v.type == 2)
+            if(v.type == NORMAL_SIGN_IN_TYPE)
             {
-                if(v.status == 3)
+                if(v.status == EXPIRED_STATE)
                 {
                     v.progress = 0;
                 }
@@ -95,7 +95,7 @@ public class SignInLogic
     {
         int[] statuses = null;
         int i = 0;
-        if (info.type == 1)
+        if (info.type == SEVEN_DAY_SIGN_IN_TYPE)
         {
             statuses = new int[7];
         }
@@ -106,7 +106,7 @@ public class SignInLogic
 
         for (; i < info.progress - 1; i++)
         {
-            statuses[i] = 1;
+            statuses[i] = SIGNED_IN_STATE;
         }
 
         if (info.progress > 0)
@@ -138,7 +138,7 @@ public class SignInLogic
             return 0;
         }
 
-        if (type == 1 || type == 2)
+        if (type == SEVEN_DAY_SIGN_IN_TYPE || type == NORMAL_SIGN_IN_TYPE)
         {
             info = signInDataList[0];
         }
@@ -147,7 +147,7 @@ public class SignInLogic
             info = signInDataList[1];
         }
 
-        if(info.status == 1)
+        if(info.status == SIGNED_IN_STATE)
         {
             return info.progress;
         }
@@ -170,7 +170,7 @@ public class SignInLogic
     {
         foreach (SignInInfo info in signInDataList)
         {
-            if (info.status == 1)
+            if (info.status == SIGNED_IN_STATE)
             {
                 return true;
             }
@@ -195,7 +195,7 @@ public class SignInLogic
     {
         if(signInDataList.Count == 1)
         {
-            if(signInDataList[0].progress == 7 && signInDataList[0].status == 1)
+            if(signInDataList[0].progress == 7 && signInDataList[0].status == SIGNED_IN_STATE)
             {
                 return false;
             }
