@@ -10,13 +10,13 @@ public class SystemGCHandler
     /// </summary>
     public static void GC_Sys_Reward(GC_Sys_Reward_Msg msg)
     {
-        if (msg.type == 18 && GoldenDataCenter.isAnimaSkip)
+        if (msg.type == (int)EmSytemAwardType.EGG && GoldenDataCenter.isAnimaSkip)
             return;
-        if(msg.type == 23)
+        if(msg.type == (int)EmSytemAwardType.IDLE_AWARD)
         {
              DynamicDataCenter.ReceiveData(EmDataType.HangIdleReward, new object[] { msg });
         }
-        else if(msg.type == 26)
+        else if(msg.type == (int)EmSytemAwardType.HEROUPSTAR_REBACK)
         {
             // Type 26 is handed to the compose panel first, then to the hero info upgrade page;
             // the first one found returns, so analytics are skipped on that path.
@@ -45,7 +45,7 @@ public class SystemGCHandler
                 }
             }
         }
-        else if (msg.type != 3)
+        else if (msg.type != (int)EmSytemAwardType.LOTTERY)
         {
             // No reward panel is shown while the ornament pick panel is active, and analytics are
             // skipped too.
