@@ -457,12 +457,12 @@ public class TreasureItemCtrl : MonoBehaviour
         {
             return treasureItemCount < treasureItemData.treasureTempVO.itemTenNum;
         }
-        if (treasureItemData.treasureTempVO.freeType == 1 && treasureItemData.treasureInfo.leftTimes > 0
+        if (treasureItemData.treasureTempVO.freeType == FREE_TYPE_DAILY_FREE && treasureItemData.treasureInfo.leftTimes > 0
             && treasureItemData.treasureInfo.freeCdTime <= 0)
         {
             return false;
         }
-        if (treasureItemData.treasureTempVO.freeType == 2 && treasureItemData.treasureInfo.freeCdTime <= 0)
+        if (treasureItemData.treasureTempVO.freeType == FREE_TYPE_CD_FREE && treasureItemData.treasureInfo.freeCdTime <= 0)
         {
             return false;
         }
@@ -487,7 +487,7 @@ public class TreasureItemCtrl : MonoBehaviour
         bool isEnoughConsume = true;
         int itemTenCount = treasureItemData.treasureTempVO.itemTenNum;
         int itemCount = treasureItemData.treasureTempVO.itemNum;
-        if (count == 1 && treasureItemData.treasureTempVO.freeType == 1)
+        if (count == 1 && treasureItemData.treasureTempVO.freeType == FREE_TYPE_DAILY_FREE)
         {
             if (treasureItemData.treasureInfo.leftTimes > 0 && treasureItemData.treasureInfo.freeCdTime <= 0)
             {
@@ -499,7 +499,7 @@ public class TreasureItemCtrl : MonoBehaviour
                 return isEnoughConsume;
             }
         }
-        else if (count == 1 && treasureItemData.treasureTempVO.freeType == 2)
+        else if (count == 1 && treasureItemData.treasureTempVO.freeType == FREE_TYPE_CD_FREE)
         {
             if (treasureItemData.treasureInfo.freeCdTime <= 0)
             {
