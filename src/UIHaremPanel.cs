@@ -182,7 +182,7 @@ public class UIHaremPanel : UIPanelCtrlBase
 	{
 		foreach (Harem own in ownList)
 		{
-			if (own.haremId == heroId && own.haremStatu == 1)
+			if (own.haremId == heroId && own.haremStatu == (int)HaremStatus.HAREM_IN_BATTLE_YES)
 			{
 				return own;
 			}
