@@ -71,7 +71,7 @@ public class UIOperationChaosBelleBoxCtrl : MonoBehaviour
     {
         // The open effect plays only when the threshold is met and status is 0, meaning not yet
         // claimed.
-        if (isOpen && bellesAwardInfo.status == 0)
+        if (isOpen && bellesAwardInfo.status == (int)ChaosBelleStatusType.NotReceive)
         {
             openObj.SetActive(true);
             openParticleEffect.Play();

@@ -116,7 +116,7 @@ public class UIOperationChaosBellePanel : UIPanelCtrlBase
         // updated, so duplicate ids across rows all change.
         if (temp.id == curBoxCtrl.bellesAwardInfo.id)
         {
-            curBoxCtrl.bellesAwardInfo.status = 1;
+            curBoxCtrl.bellesAwardInfo.status = (int)ChaosBelleStatusType.Received;
             curBoxCtrl.UpdateStatus();
         }
         else
@@ -124,20 +124,20 @@ public class UIOperationChaosBellePanel : UIPanelCtrlBase
             var scource = leftBoxList.Where(t => t.bellesAwardInfo.id == temp.id);
             foreach (var item in scource)
             {
-                item.bellesAwardInfo.status = 1;
+                item.bellesAwardInfo.status = (int)ChaosBelleStatusType.Received;
                 item.UpdateStatus();
             }
 
             var scource2 = rightBoxList.Where(t => t.bellesAwardInfo.id == temp.id);
             foreach (var item in scource2)
             {
-                item.bellesAwardInfo.status = 1;
+                item.bellesAwardInfo.status = (int)ChaosBelleStatusType.Received;
                 item.UpdateStatus();
             }
 
             if (centerBox.bellesAwardInfo.id == temp.id)
             {
-                centerBox.bellesAwardInfo.status = 1;
+                centerBox.bellesAwardInfo.status = (int)ChaosBelleStatusType.Received;
                 centerBox.UpdateStatus();
             }
         }
@@ -324,8 +324,8 @@ public class UIOperationChaosBellePanel : UIPanelCtrlBase
         }
 
         // Status 1 swaps the receive button for the received marker.
-        receiveBtn.gameObject.SetActive(boxCtrl.bellesAwardInfo.status != 1);
-        receivedBtn.SetActive(boxCtrl.bellesAwardInfo.status == 1);
+        receiveBtn.gameObject.SetActive(boxCtrl.bellesAwardInfo.status != (int)ChaosBelleStatusType.Received);
+        receivedBtn.SetActive(boxCtrl.bellesAwardInfo.status == (int)ChaosBelleStatusType.Received);
 
         if (!hasCenter)
         {
