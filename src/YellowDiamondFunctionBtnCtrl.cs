@@ -42,7 +42,7 @@ public class YellowDiamondFunctionBtnCtrl : MonoBehaviour
 			return;
 		}
 		// The detail callback is shared with other activities, so only type 383 is handled here.
-		if (operationActiviyData.activityListData.type == 383)
+		if (operationActiviyData.activityListData.type == (int)ActivityType.QQZONE_NEWBIE)
 		{
 			// The first item's rewardState 2 counts as gained (an empty item list counts as not
 			// gained); this static is read by other screens.
