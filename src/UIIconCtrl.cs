@@ -343,12 +343,16 @@ public class UIIconCtrl : MonoBehaviour {
             itemData.itemTemplateVO.uppicture, null, itemData.itemTemplateVO.isGold == 1);
         SetCampSpriteWithJudge((int)EItemType.NormalItem, 0);
         SetStarSpriteWithJudge((int)EItemType.NormalItem, 0);
+        itemType = (int)EItemType.NormalItem;
+        itemId = itemData.itemTemplateVO.itmeID;
     }
     public void SetFragmentWithOutName(FragmentDataInfo fragmentData) {
         SetInfoWithJudge(null, fragmentData.fragmentBagInfo.count, fragmentData.fragmentTemplateVO.piture, fragmentData.fragmentTemplateVO.grade,
                0, null, false, true);
         SetCampSpriteWithJudge((int)EItemType.EquipmentAndDebris, 0);
         SetStarSpriteWithJudge((int)EItemType.EquipmentAndDebris, fragmentData.fragmentTemplateVO.star);
+        itemType = (int)EItemType.EquipmentAndDebris;
+        itemId = fragmentData.fragmentTemplateVO.equipID;
     }
     public void SetHeroFragmentWithOutName(HeroDebrisData heroDebrisData) {
         // Grade is always 8 here, whatever the template says.
@@ -356,6 +360,8 @@ public class UIIconCtrl : MonoBehaviour {
             0, null, false, true);
         SetCampSpriteWithJudge((int)EItemType.HeroDebris, heroDebrisData.heroDebrisTmpl.campType);
         SetStarSpriteWithJudge((int)EItemType.HeroDebris, heroDebrisData.heroDebrisTmpl.star);
+        itemType = (int)EItemType.HeroDebris;
+        itemId = heroDebrisData.heroDebrisTmpl.heroID;
     }
 
     public void SetOrnamentChips(OrnamentChipsDataInfo data) {
