@@ -118,8 +118,8 @@ public class HeroInfoPanelEquipmentPage : MonoBehaviour
         // 卸下武器装备      			
         if (herodata != null)
         {
-            // Equipment and ornaments are both removed locally, and the key and attack before the
-            // change are recorded as in quick dress.
+            // Only the unequip requests are sent here; the local lists change on the server's reply,
+            // so the key and attack recorded next are those before the change, as in quick dress.
             BagDataCenter.TakeOffEquipsInHero(herodata.heroServerData.key);
             OrnamentDataCenter.TakeOffOrnamentsInHero(herodata.heroServerData.key);
 

@@ -360,7 +360,7 @@ public class UIIconCtrl : MonoBehaviour {
             0, null, false, true);
         SetCampSpriteWithJudge((int)EItemType.HeroDebris, heroDebrisData.heroDebrisTmpl.campType);
         SetStarSpriteWithJudge((int)EItemType.HeroDebris, heroDebrisData.heroDebrisTmpl.star);
-        itemType = (int)EItemType.HeroDebris;
+        itemType = (heroDebrisData.heroDebrisTmpl.herocampType != 0) ? (int)EItemType.HeroDebrisNotSingle : (int)EItemType.HeroDebris;
         itemId = heroDebrisData.heroDebrisTmpl.heroID;
     }
 
