@@ -39,10 +39,10 @@ public class UIArtifactDetailPanel : UIPanelCtrlBase
             artifactDataInfo = ArtifactDataCenter.GetServerArtifactList()[0];
 
         curArtifactIndex = ArtifactDataCenter.GetServerArtifactIndex(artifactDataInfo);
-        SetArtifactData(artifactDataInfo);
 
         // Sets up the model display before SetArtifactData asks it to show this item's model.
         DisplayModelManager.ShowModel(-1, false, EmModelDisplayType.NormalArtifactInfo,null);
+        SetArtifactData(artifactDataInfo);
 
         // Subscribes to data updates. _OnClose removes the same four handlers, so the two must
         // stay paired.
