@@ -27,7 +27,9 @@ public class PvpPanelStart : UIPanelCtrlBase
 
         goVS.SetActive(false);
         // Each side's bool is true when that side has the higher fight power, with ties going to
-        // the left. The comparison uses fightCap values already held before Init runs.
+        // the left. This match's powers are set before the comparison.
+        leftInfo.fightCap = leftInfo.GetFightCap(PvpDataCenter.leftInfo.heroBeanList);
+        rightInfo.fightCap = rightInfo.GetFightCap(PvpDataCenter.rightInfo.heroBeanList);
         StartCoroutine(leftInfo.Init(PvpDataCenter.leftInfo, leftInfo.fightCap >= rightInfo.fightCap));
         StartCoroutine(rightInfo.Init(PvpDataCenter.rightInfo, leftInfo.fightCap < rightInfo.fightCap));
 

@@ -310,6 +310,31 @@ public class FeaturePvpTests
         }
     }
 
+    // Job (LevelManagerPVP opens the start screen): the side whose heroes have the higher summed
+    // power is marked first, here the right one.
+    [Fact]
+    public void ThePvpStartScreenMarksTheStrongerSideFirst()
+    {
+        ServerReplies.Start();
+        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 3, nameType = "hero_3" });
+        PvpDataCenter.leftInfo = new PvpPlayerInfo { name = "Al", godBeast = new RolePet() };
+        PvpDataCenter.leftInfo.heroBeanList.Add(new HeroBean { heroKey = 11, heroId = 3, fightCap = 500 });
+        PvpDataCenter.rightInfo = new PvpPlayerInfo { name = "Bo", godBeast = new RolePet() };
+        PvpDataCenter.rightInfo.heroBeanList.Add(new HeroBean { heroKey = 91, heroId = 3, fightCap = 900 });
+        PvpPanelStart start = (PvpPanelStart)UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.PvpPanelStart);
+        try
+        {
+            PlayerLoop.RunFrame(0.01f);
+
+            Assert.False(start.leftInfo.goFirst.activeSelf);
+            Assert.True(start.rightInfo.goFirst.activeSelf);
+        }
+        finally
+        {
+            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.PvpPanelStart, true);
+        }
+    }
+
     // Job (Main.StartPvpBattleScene, LevelManagerPVP, PvpActorAI, PvpPetAI): a fight the game
     // starts and the loader sets up, one hero a side and a god beast on the left: after the start
     // screen both heroes run to their places, the god beast plays its birth and, when that ends,
