@@ -805,9 +805,8 @@ public class ResourceManager : MonoBehaviour
 				fileStreamerRead.Close();
 				
 				
-				// FileMode.Open does not truncate: if the new content is shorter than the old,
-				// trailing bytes of the old file remain.
-				FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Open, FileAccess.Write);
+				// FileMode.Create truncates, so the shorter content leaves no old bytes behind.
+				FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Create, FileAccess.Write);
 				StreamWriter sw = new StreamWriter(fileStreamerWrite);
 				sw.Write(content);
 				sw.Close();

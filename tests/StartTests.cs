@@ -204,6 +204,63 @@ public class StartTests
         });
     }
 
+    /// <summary>A file downloaded again (a smaller size now) replaces its line in the resource list
+    /// kept in the persistent folder; the list holds the new line and nothing after it.</summary>
+    [Fact]
+    public void ADownloadedFileReplacesItsLineInTheKeptResourceList()
+    {
+        string kept = LoadResourceLists("<20>\n", "<20>\nRes/extra.unity3d@abcdef@12345\n", resources =>
+        {
+            resources.ReplaceLocalRes("extra.unity3d", new byte[] { 1 },
+                new AssetSheetOneLine { path = "Res/", fileName = "extra.unity3d", md5 = "ef", size = 1 }, "20");
+            PlayerLoop.RunFrame();
+        });
+        Assert.Equal("<20>\nRes/extra.unity3d@ef@1\n", kept);
+    }
+
+    /// <summary>The resource lists load as the start loads them, the bundled one from a new
+    /// streaming folder, the kept one from its "persistent" folder; then steps run on the loaded
+    /// manager, and the kept list's text is returned. The folders and the resource map are what
+    /// they were after.</summary>
+    static string LoadResourceLists(string packageList, string keptList, Action<ResourceManager> steps)
+    {
+        string oldStreaming = Application.streamingAssetsPath;
+        string oldPersistent = Application.persistentDataPath;
+        var oldMap = new System.Collections.Generic.Dictionary<string, AssetSheetOneLine>(ResourceManager.finalResMap);
+        string streaming = Path.Combine(Path.GetTempPath(), "res-test-" + Guid.NewGuid().ToString("N"));
+        string persistent = Path.Combine(streaming, "persistent");
+        Directory.CreateDirectory(persistent);
+        GameObject host = new GameObject("Main");
+        try
+        {
+            Application.streamingAssetsPath = streaming;
+            Application.persistentDataPath = persistent;
+            File.WriteAllText(Path.Combine(streaming, "IOSHDmd5.txt"), packageList);
+            File.WriteAllText(Path.Combine(persistent, "IOSHDmd5.txt"), keptList);
+            ResourceManager resources = host.AddComponent<ResourceManager>();
+            bool loaded = false;
+            resources.StartCoroutine(resources.LoadPackageVersion(() =>
+                resources.StartCoroutine(resources.LoadPersistentVersion(() => loaded = true))));
+            Host.Run(100, 10, () => loaded);
+            Assert.True(loaded);
+            steps?.Invoke(resources);
+            return File.ReadAllText(Path.Combine(persistent, "IOSHDmd5.txt"));
+        }
+        finally
+        {
+            UnityEngine.Object.Destroy(host);
+            PlayerLoop.RunFrame();
+            ResourceManager.finalResMap.Clear();
+            foreach (var kvp in oldMap)
+            {
+                ResourceManager.finalResMap.Add(kvp.Key, kvp.Value);
+            }
+            Application.streamingAssetsPath = oldStreaming;
+            Application.persistentDataPath = oldPersistent;
+            Directory.Delete(streaming, true);
+        }
+    }
+
     /// <summary>The game starts from the first scene against the server, started here on a free
     /// port, with the shipped assets, which setUp may change first; the steps run, then the game
     /// closes, the server stops and the asset folders are what they were.</summary>
