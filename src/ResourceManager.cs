@@ -882,12 +882,12 @@ public class ResourceManager : MonoBehaviour
 			
 			if (!string.IsNullOrEmpty(persistentVersionCode))
 			{
-				// Replace swaps every occurrence of the old code in the file, not only the tag, so
-				// a matching substring in a checksum or path is changed too.
+				// Only the first occurrence, the one in the version tag on the first line, is
+				// swapped, so a matching substring in a checksum or path stays as it is.
 				int fileNameIndex = oldString.IndexOf(persistentVersionCode);
 				if (fileNameIndex != -1)
 				{
-					oldString = oldString.Replace(persistentVersionCode, newVersionCode);
+					oldString = oldString.Remove(fileNameIndex, persistentVersionCode.Length).Insert(fileNameIndex, newVersionCode);
 					sr.Close();
 					fileStreamerRead.Close();
 					

@@ -218,6 +218,15 @@ public class StartTests
         Assert.Equal("<20>\nRes/extra.unity3d@ef@1\n", kept);
     }
 
+    /// <summary>The bundled resource list is newer than the kept one: the kept list's version tag
+    /// becomes the bundled version and its lines stay as they were.</summary>
+    [Theory]
+    [InlineData("<10>\nRes/extra.unity3d@ab10cd@5\n", "<20>\nRes/extra.unity3d@ab10cd@5\n")]
+    public void TheKeptResourceListTakesTheNewerBundledVersion(string keptList, string expected)
+    {
+        Assert.Equal(expected, LoadResourceLists("<20>\nRes/other.unity3d@ff@1\n", keptList, null));
+    }
+
     /// <summary>The resource lists load as the start loads them, the bundled one from a new
     /// streaming folder, the kept one from its "persistent" folder; then steps run on the loaded
     /// manager, and the kept list's text is returned. The folders and the resource map are what
