@@ -892,7 +892,8 @@ public class ResourceManager : MonoBehaviour
 					fileStreamerRead.Close();
 					
 					
-					FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Open, FileAccess.Write);
+					// FileMode.Create truncates, so a shorter new code leaves no old bytes behind.
+					FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Create, FileAccess.Write);
 					StreamWriter sw = new StreamWriter(fileStreamerWrite);
 					sw.Write(oldString);
 					sw.Close();

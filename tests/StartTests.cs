@@ -219,9 +219,10 @@ public class StartTests
     }
 
     /// <summary>The bundled resource list is newer than the kept one: the kept list's version tag
-    /// becomes the bundled version and its lines stay as they were.</summary>
+    /// becomes the bundled version, a shorter one too, and its lines stay as they were.</summary>
     [Theory]
     [InlineData("<10>\nRes/extra.unity3d@ab10cd@5\n", "<20>\nRes/extra.unity3d@ab10cd@5\n")]
+    [InlineData("<100>\nRes/extra.unity3d@abcd@5\n", "<20>\nRes/extra.unity3d@abcd@5\n")]
     public void TheKeptResourceListTakesTheNewerBundledVersion(string keptList, string expected)
     {
         Assert.Equal(expected, LoadResourceLists("<20>\nRes/other.unity3d@ff@1\n", keptList, null));
