@@ -197,7 +197,7 @@ public class BeastActiveAnimation : MonoBehaviour
                     ChangeStatus(EmMyStatus.End);
                 }
                 break;
-            // The callback runs before the component disables itself, so it may call Play again.
+            // The callback may call Play again; the component then stays enabled for the replay.
             case EmMyStatus.End:
                 if (timer >= endTime)
                 {
@@ -206,7 +206,7 @@ public class BeastActiveAnimation : MonoBehaviour
                     {
                         onAnimatinPlayFinished();
                     }
-                    this.enabled = false;
+                    this.enabled = isPlaying;
                 }
                 break;
         }

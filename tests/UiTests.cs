@@ -4,7 +4,7 @@ using Xunit;
 
 // The game's own UI controls (tests/UiTests.cs): tabs, lists and pickers, each through a
 // first-commit panel or item that uses it, run in the engine stand-in's player loop; the common
-// tip and the announcement list.
+// tip, the announcement list and the god beast's activation animation.
 [Collection("Game")]
 public class UiTests
 {
@@ -239,6 +239,38 @@ public class UiTests
         {
             UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.Announcement, true);
             ServerReplies.Table<TextureDataDataCenter>();
+        }
+    }
+
+    // Job (animation, the god beast's activation): a finished activation whose callback plays it
+    // again runs the replay through to its own end.
+    [Fact]
+    public void AnActivationReplayedFromItsFinishCallbackRunsToItsEnd()
+    {
+        GameObject go = (GameObject)Object.Instantiate(Resources.Load("BeastActiveAnimation"));
+        BeastActiveAnimation anim = go.GetComponent<BeastActiveAnimation>();
+        anim.soulArray = new GameObject[5];
+        anim.soulShowEffect = new UIParticleEffect[5];
+        for (int i = 0; i < 5; i++)
+        {
+            anim.soulArray[i] = new GameObject("soul" + i);
+            anim.soulArray[i].transform.parent = go.transform;
+            anim.soulShowEffect[i] = anim.soulArray[i].AddComponent<UIParticleEffect>();
+        }
+        int finished = 0;
+        try
+        {
+            anim.Play(() => anim.Play(() => finished++));
+            for (int i = 0; i < 60 && finished == 0; i++)
+            {
+                PlayerLoop.RunFrame(0.05f);
+            }
+            Assert.Equal(1, finished);
+            Assert.False(anim.isPlaying);
+        }
+        finally
+        {
+            Object.Destroy(go);
         }
     }
 }
