@@ -805,9 +805,8 @@ public class ResourceManager : MonoBehaviour
 				fileStreamerRead.Close();
 				
 				
-				// FileMode.Open does not truncate: if the new content is shorter than the old,
-				// trailing bytes of the old file remain.
-				FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Open, FileAccess.Write);
+				// FileMode.Create truncates, so the shorter content leaves no old bytes behind.
+				FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Create, FileAccess.Write);
 				StreamWriter sw = new StreamWriter(fileStreamerWrite);
 				sw.Write(content);
 				sw.Close();
@@ -883,17 +882,18 @@ public class ResourceManager : MonoBehaviour
 			
 			if (!string.IsNullOrEmpty(persistentVersionCode))
 			{
-				// Replace swaps every occurrence of the old code in the file, not only the tag, so
-				// a matching substring in a checksum or path is changed too.
+				// Only the first occurrence, the one in the version tag on the first line, is
+				// swapped, so a matching substring in a checksum or path stays as it is.
 				int fileNameIndex = oldString.IndexOf(persistentVersionCode);
 				if (fileNameIndex != -1)
 				{
-					oldString = oldString.Replace(persistentVersionCode, newVersionCode);
+					oldString = oldString.Remove(fileNameIndex, persistentVersionCode.Length).Insert(fileNameIndex, newVersionCode);
 					sr.Close();
 					fileStreamerRead.Close();
 					
 					
-					FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Open, FileAccess.Write);
+					// FileMode.Create truncates, so a shorter new code leaves no old bytes behind.
+					FileStream fileStreamerWrite = new FileStream(md5FilePath, FileMode.Create, FileAccess.Write);
 					StreamWriter sw = new StreamWriter(fileStreamerWrite);
 					sw.Write(oldString);
 					sw.Close();
