@@ -869,9 +869,9 @@ public class UIFbLevelPanel : UIPanelCtrlBase
 		}
 		else
 		{
-			// Outside normal mode the detail panel opens on the furthest elite wave when one
-			// exists. This also overwrites the static curWaveID.
-			curWaveID = RoleDataCenter.roleInfoData.roleWarBean.maxWaveEssence > 0 ? RoleDataCenter.roleInfoData.roleWarBean.maxWaveEssence : curWaveID;
+			// In elite mode the detail panel opens on the furthest elite wave when one exists.
+			// This also overwrites the static curWaveID.
+			curWaveID = isElite && RoleDataCenter.roleInfoData.roleWarBean.maxWaveEssence > 0 ? RoleDataCenter.roleInfoData.roleWarBean.maxWaveEssence : curWaveID;
 			UIPanelManagerLocal.instance.OpenPanel("City/FbSpecialWaveDetailUIpanel", isLastWave, curLevelID, curWaveID);
 		}
 	}

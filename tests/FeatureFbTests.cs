@@ -358,6 +358,38 @@ public class FeatureFbTests
         }
     }
 
+    // Job: the level panel opened on a nightmare wave keeps that wave for its detail panel,
+    // though the player has also reached an elite wave.
+    [Fact]
+    public void TheNightmareLevelPanelKeepsItsOwnWave()
+    {
+        StartWithRole();
+        DynamicDataCenter.RemoveAllData();
+        RoleDataCenter.roleInfoData.roleWarBean.maxWaveEssence = 10151;
+        RoleDataCenter.roleInfoData.roleWarBean.maxHardWave = 10351;
+        if (AssetBundleLoader.GetInstance() == null)
+        {
+            new GameObject("AssetBundleLoader").AddComponent<AssetBundleLoader>();
+        }
+        ServerReplies.Table<BattleNormalSetVODataCenter>(new BattleNormalSetVO { waveID = 10151, levelID = 101, isXtreme = EnumCollection.XTREME_ELITE, spoils = "" },
+            new BattleNormalSetVO { waveID = 10351, levelID = 103, isXtreme = EnumCollection.XTREME_NIGHTMARE, spoils = "" });
+        ServerReplies.Table<BattleLevelInfoVODataCenter>(new BattleLevelInfoVO { levelID = 101 }, new BattleLevelInfoVO { levelID = 103 });
+        ServerReplies.Table<BattleChapterTemplateVODataCenter>(new BattleChapterTemplateVO { ID = 1, levelType = 1, levelID = 101 });
+        ServerReplies.Table<BattleStarRewardTemplateVODataCenter>();
+        try
+        {
+            FeatureHeroTests.Open<UIFbLevelPanel>(UIPanelDefine.UIFbLevelPanel, 10351);
+
+            Assert.True(UIFbLevelPanel.isNightmare);
+            Assert.Equal(10351, UIFbLevelPanel.curWaveID);
+        }
+        finally
+        {
+            CloseLevelPanels();
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.FbSpecialWaveDetailUIpanel);
+        }
+    }
+
     // Job: a star reward row's own claim, once the server answers it, shows that row claimed.
     [Fact]
     public void AStarRewardRowsOwnClaimShowsTheRowClaimed()
