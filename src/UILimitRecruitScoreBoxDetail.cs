@@ -21,9 +21,9 @@ public class UILimitRecruitScoreBoxDetail : MonoBehaviour
 
         limitRecruitScoreBoxInfo = info;
 
-        status = info.status;
-
         BoxStaus preStatus = status;
+
+        status = info.status;
 
         // Only Opened shows the open model; every other status shows the closed one.
         if (status == BoxStaus.Opened)

@@ -244,4 +244,33 @@ public class FeatureRecruitTests
             ServerReplies.Table<HeroTemplateVODataCenter>();
         }
     }
+
+    // Job: the limited recruit's score box that the score reached is claimed from its award panel;
+    // the server's claim reply opens the box and plays its open effect.
+    [Fact]
+    public void AClaimedScoreBoxPlaysItsOpenEffect()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        WithTimers();
+        UILimitRecruitPanel panel = FeatureHeroTests.Open<UILimitRecruitPanel>(UIPanelDefine.LimitRecruitPanel);
+        try
+        {
+            GC_Show_LimitRecruitDetail_Msg detail = new GC_Show_LimitRecruitDetail_Msg { activityId = 5, endTime = SystemDataCenter.GetServerTime() + 3600000 };
+            detail.limitRecruitMyRankInfoBean.score = 20;
+            detail.limitRecruitScoreRewardList.Add(new LimitRecruitScoreRewardBean { scoreId = 1, score = 10 });
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Show_LimitRecruitDetail), NetMessageType.GC_Show_LimitRecruitDetail, detail.Write);
+            UILimitRecruitScoreBoxDetail box = panel.boxScoreList[0];
+            box.OnBoxClick();
+            ((UIDailyTaskBoxAwardPanel)UIPanelManagerLocal.instance.TryGetPanel("City/DailyTaskBoxAwardPanel")).OnBtnGetAwardClick();
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_ActivityReward), NetMessageType.GC_Update_LimitRecruitGetScore, new GC_Update_LimitRecruitGetScore_Msg { scoreId = 1 }.Write);
+
+            Assert.True(box.openBoxGo.activeSelf);
+            Assert.True(box.openEffect.isPlaying);
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.LimitRecruitPanel);
+        }
+    }
 }
