@@ -13,6 +13,7 @@ public class TreasureLogPanel : MonoBehaviour
         {
             gameObject.SetActive(false);
             treasureLogItemList.Stop();
+            return;
         }
 
         if(treasurelog == null)
