@@ -30,14 +30,14 @@ public class ClubWorldBossKillItemUI : UISuperGridItemCtrl
             rewardData = (ClubBossDataCenter.ArmyBossRewardData)data.mDataBase;
             lblName.text = string.Format(StormLocalization.Get("Club_SendItemLevel"), rewardData.lv);
             sprIcon.SetImage(rewardData.iconID);
-            // NotCanGet shows only the "not" sprite, CanGet shows both sprites, and any other type
+            // NotCanGet shows only the "not" sprite, HadGet shows both sprites, and any other type
             // hides both.
             if (rewardData.rwType == ClubBossDataCenter.ERewardType.EReward_NotCanGet)
             {
                 sprNot.gameObject.SetActive(true);
                 hadGetImg.SetActive(false);
             }
-            else if (rewardData.rwType == ClubBossDataCenter.ERewardType.EReward_CanGet)
+            else if (rewardData.rwType == ClubBossDataCenter.ERewardType.EReward_HadGet)
             {
                 sprNot.gameObject.SetActive(true);
                 hadGetImg.SetActive(true);

@@ -190,6 +190,47 @@ public class FeatureBossTests
         }
     }
 
+    // Job: the army boss panel's reward preview, once the reward list reply is in, marks the
+    // first-kill reward the club has claimed and leaves the one it can still claim unmarked.
+    [Fact]
+    public void TheArmyBossRewardPreviewMarksOnlyTheClaimedReward()
+    {
+        ServerReplies.Start();
+        DynamicDataCenter.RemoveAllData();
+        StaticDataCenter.GetConstVO().armyBOSSNum = 5;
+        ServerReplies.Table<ArmyBossTemplateVODataCenter>(new ArmyBossTemplateVO { ID = 3, bossLv = 3, hp = 1000 }, new ArmyBossTemplateVO { ID = 4, bossLv = 4, hp = 2000 });
+        ServerReplies.Table<ArmyBossRewardTemplateVODataCenter>(
+            new ArmyBossRewardTemplateVO { ID = 2, bossLv = 2, firstKill = 21, repeatKill = 22 },
+            new ArmyBossRewardTemplateVO { ID = 3, bossLv = 3, firstKill = 31, repeatKill = 32 });
+        // The reward lists are built from that table when the data center is next reached; a
+        // panel an earlier test left still holds that test's boss, so it goes too.
+        ClubBossDataCenter.instance.RemoveAllData();
+        UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArmyBossUIPanel, true);
+        MyClubInfoBean club = ClubDataCenter.clubInfo;
+        ClubDataCenter.clubInfo = new MyClubInfoBean { lv = 1 };
+        try
+        {
+            ClubBossUIPanel panel = (ClubBossUIPanel)UIPanelManagerLocal.instance.OpenPanel(UIPanelDefine.ArmyBossUIPanel);
+            GC_Get_Club_BossInfo_Msg boss = new GC_Get_Club_BossInfo_Msg { lv = 3, hp = 0, surplustimes = 2 };
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_Get_Club_BossInfo), NetMessageType.GC_Get_Club_BossInfo, boss.Write);
+            GC_ClubBoss_Lv_Reward_List_Msg rewards = new GC_ClubBoss_Lv_Reward_List_Msg();
+            rewards.fist.Add(3);
+            ServerReplies.Answer(ServerReplies.Sent(NetMessageType.CG_ClubBoss_Lv_Reward_List), NetMessageType.GC_ClubBoss_Lv_Reward_List, rewards.Write);
+            panel.ClickGetReward();
+
+            List<GameObject> rows = panel.bossRewardPanel.firstRewardGrid.itemObjList;
+            Assert.Equal(new[] { 2, 3 }, rows.ConvertAll(o => o.GetComponent<ClubWorldBossKillItemUI>().rewardData.lv));
+            Assert.Equal(new[] { false, true }, rows.ConvertAll(o => o.GetComponent<ClubWorldBossKillItemUI>().hadGetImg.activeSelf));
+        }
+        finally
+        {
+            UIPanelManagerLocal.instance.ClosePanel(UIPanelDefine.ArmyBossUIPanel, true);
+            ClubDataCenter.clubInfo = club;
+            ServerReplies.Table<ArmyBossRewardTemplateVODataCenter>();
+            ClubBossDataCenter.instance.RemoveAllData();
+        }
+    }
+
     // Job (PVPResultPanel): the result panel opened on a world boss win shows its title, then the
     // award grid, then the back buttons that leave it.
     [Fact]
