@@ -111,10 +111,10 @@ public class QuickIOSSDK
 	}
 	
 	/// <summary>
-	/// Sends the stored SDK login to the account server through QuickSDKCallbackMessage.
+	/// Sends the stored SDK login to the account server through QuickIOSCallbackMessage.
 	/// </summary>
 	public static void pxUserLoginCenterServer()
 	{
-		QuickSDKCallbackMessage.SendQuickSDKLoginResultToServer();
+		QuickIOSCallbackMessage.SendQuickSDKLoginResultToServer();
 	}
 }

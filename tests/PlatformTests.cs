@@ -53,6 +53,25 @@ public class PlatformTests
         SignsIn<MinoLorPlatform>(PlatformManager.PLATFORM_MINOLOR, () => PlatformManager.GetSDKUin());
     }
 
+    /// <summary>The iOS SDK's login callback stores its user; sending that login to the login
+    /// centre again goes out with the same user.</summary>
+    [Fact]
+    public void QuickIosLoginSentAgainCarriesTheIosSdkUser()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_QUICKSDK_IOS))
+        {
+            s.AddGameObjects();
+            PlatformManager.scriptsRootGo.SendMessage("OnQuickLoginResult", "0#ios|" + s.UserId + "|token-ios");
+            Host.Run(300, 15, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
+            LevelManagerLogin.curLoginState = LoginState.LS_NONE;
+
+            QuickIOSSDK.pxUserLoginCenterServer();
+            Host.Run(300, 15, () => LevelManagerLogin.curLoginState == LoginState.LS_LOGIN_SUCCESS);
+
+            Assert.Equal(2, s.ServerCount("loginIosQuickSdk.py?sdkUin=" + s.UserId + "&"));
+        }
+    }
+
     /// <summary>The account login through the platform's wrapper: the wrapper is the platform's
     /// and the game holds the SDK's user.</summary>
     static void SignsIn<TWrapper>(int platformType, Func<string> sdkUin)
@@ -214,6 +233,11 @@ public class PlatformTests
         public bool ServerSaw(string text)
         {
             lock (log) return log.Any(l => l.Contains(text));
+        }
+
+        public int ServerCount(string text)
+        {
+            lock (log) return log.Count(l => l.Contains(text));
         }
 
         public void Dispose()
