@@ -100,7 +100,7 @@ public class SkyLineGameSdk
 	/// </summary>
 	public static void ScreenShot()
 	{
-		string imagePath = string.Empty;
+		string imagePath = Application.persistentDataPath + "/ScreenShot.png";
 
 		try
 		{

@@ -72,6 +72,19 @@ public class PlatformTests
         }
     }
 
+    [Fact]
+    public void TheSkyLineScreenshotCallbackSavesTheScreenAsAPng()
+    {
+        using (PlatformSession s = new PlatformSession(PlatformManager.PLATFORM_SKYLINE))
+        {
+            s.AddGameObjects();
+
+            PlatformManager.scriptsRootGo.SendMessage("OnSkyLineCallback", "{\"callbackType\":\"ScreenShot\",\"code\":0,\"data\":\"\"}");
+
+            Assert.Single(Directory.GetFiles(Application.persistentDataPath, "*.png"));
+        }
+    }
+
     /// <summary>The account login through the platform's wrapper: the wrapper is the platform's
     /// and the game holds the SDK's user.</summary>
     static void SignsIn<TWrapper>(int platformType, Func<string> sdkUin)
