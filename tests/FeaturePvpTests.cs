@@ -286,16 +286,17 @@ public class FeaturePvpTests
         }
     }
 
-    // Job (LevelManagerPVP opens the start screen): each side's portraits show their heroes' stars.
+    // Job (LevelManagerPVP opens the start screen): each side's portraits show their heroes' stars,
+    // and the side whose heroes have the higher summed power, here the right one, is marked first.
     [Fact]
-    public void ThePvpStartScreenShowsEachHerosStars()
+    public void ThePvpStartScreenShowsEachHerosStarsAndMarksTheStrongerSideFirst()
     {
         ServerReplies.Start();
         ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 3, nameType = "hero_3" });
         PvpDataCenter.leftInfo = new PvpPlayerInfo { name = "Al", godBeast = new RolePet() };
-        PvpDataCenter.leftInfo.heroBeanList.Add(new HeroBean { heroKey = 11, heroId = 3, traitLv = 2 });
+        PvpDataCenter.leftInfo.heroBeanList.Add(new HeroBean { heroKey = 11, heroId = 3, traitLv = 2, fightCap = 500 });
         PvpDataCenter.rightInfo = new PvpPlayerInfo { name = "Bo", godBeast = new RolePet() };
-        PvpDataCenter.rightInfo.heroBeanList.Add(new HeroBean { heroKey = 91, heroId = 3, traitLv = 4 });
+        PvpDataCenter.rightInfo.heroBeanList.Add(new HeroBean { heroKey = 91, heroId = 3, traitLv = 4, fightCap = 900 });
         PvpPanelStart start = (PvpPanelStart)UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.PvpPanelStart);
         try
         {
@@ -303,29 +304,6 @@ public class FeaturePvpTests
 
             Assert.Equal("herostar_02", start.leftInfo.heroCtrls[0].heroStar.stars[0].GetComponent<UISprite>().spriteName);
             Assert.Equal("herostar_04", start.rightInfo.heroCtrls[0].heroStar.stars[0].GetComponent<UISprite>().spriteName);
-        }
-        finally
-        {
-            UIPanelManagerGlobal.instance.ClosePanel(UIPanelDefine.PvpPanelStart, true);
-        }
-    }
-
-    // Job (LevelManagerPVP opens the start screen): the side whose heroes have the higher summed
-    // power is marked first, here the right one.
-    [Fact]
-    public void ThePvpStartScreenMarksTheStrongerSideFirst()
-    {
-        ServerReplies.Start();
-        ServerReplies.Table<HeroTemplateVODataCenter>(new HeroTemplateVO { heroID = 3, nameType = "hero_3" });
-        PvpDataCenter.leftInfo = new PvpPlayerInfo { name = "Al", godBeast = new RolePet() };
-        PvpDataCenter.leftInfo.heroBeanList.Add(new HeroBean { heroKey = 11, heroId = 3, fightCap = 500 });
-        PvpDataCenter.rightInfo = new PvpPlayerInfo { name = "Bo", godBeast = new RolePet() };
-        PvpDataCenter.rightInfo.heroBeanList.Add(new HeroBean { heroKey = 91, heroId = 3, fightCap = 900 });
-        PvpPanelStart start = (PvpPanelStart)UIPanelManagerGlobal.instance.OpenPanelIndependent(UIPanelDefine.PvpPanelStart);
-        try
-        {
-            PlayerLoop.RunFrame(0.01f);
-
             Assert.False(start.leftInfo.goFirst.activeSelf);
             Assert.True(start.rightInfo.goFirst.activeSelf);
         }
