@@ -657,7 +657,7 @@ public class UISuperGridItemCtrl : MonoBehaviour
 
     public virtual void SetSelectedState(bool tf) { }
 }
-[SerializeField]
+[Serializable]
 public class UISuperGridItemInfo
 {
     public object mDataBase;
