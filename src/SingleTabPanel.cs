@@ -70,32 +70,36 @@ public class SingleTabPanel : MonoBehaviour
         string activeStr = "[00ff00]{0}+{1}[-]";
         string unactiveStr = "[cccccc]{0}+{1}[-]";
 
+        // Type codes above 100 mark percentage bonuses; removing 100 gives the HaremSkillType.
+        System.Func<int, string> name = t => HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)(t > 100 ? t - 100 : t));
+        System.Func<int, int, string> number = (t, v) => t > 100 ? MUtils.GetPercentString(v) : v.ToString();
+
         // Bonuses whose level is not yet reached are drawn in grey, and their current-value label
         // is hidden.
         string activecolor = haremdata.unlockLevel1 <= lv ? activeStr : unactiveStr;
-        attribute1.text = string.Format(activecolor, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType1), haremdata.skillParameter1);
+        attribute1.text = string.Format(activecolor, name(haremdata.skillType1), number(haremdata.skillType1, haremdata.skillParameter1));
         attribute11.gameObject.SetActive(haremdata.unlockLevel1 <= lv);
-        attribute11.text = string.Format(activeStr, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType1), (haremdata.skillParameter1 * realnum) / 10);
+        attribute11.text = string.Format(activeStr, name(haremdata.skillType1), number(haremdata.skillType1, (haremdata.skillParameter1 * realnum) / 10));
 
         activecolor = haremdata.unlockLevel2 <= lv ? activeStr : unactiveStr;
-        attribute2.text = string.Format(activecolor, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType2), haremdata.skillParameter2);
+        attribute2.text = string.Format(activecolor, name(haremdata.skillType2), number(haremdata.skillType2, haremdata.skillParameter2));
         attribute22.gameObject.SetActive(haremdata.unlockLevel2 <= lv);
-        attribute22.text = string.Format(activeStr, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType2), (haremdata.skillParameter2*realnum)/10);
+        attribute22.text = string.Format(activeStr, name(haremdata.skillType2), number(haremdata.skillType2, (haremdata.skillParameter2*realnum)/10));
 
         activecolor = haremdata.unlockLevel3 <= lv ? activeStr : unactiveStr;
-        attribute3.text = string.Format(activecolor, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType3), haremdata.skillParameter3);
+        attribute3.text = string.Format(activecolor, name(haremdata.skillType3), number(haremdata.skillType3, haremdata.skillParameter3));
         attribute33.gameObject.SetActive(haremdata.unlockLevel3 <= lv);
-        attribute33.text = string.Format(activeStr, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType3), (haremdata.skillParameter3*realnum)/10);
+        attribute33.text = string.Format(activeStr, name(haremdata.skillType3), number(haremdata.skillType3, (haremdata.skillParameter3*realnum)/10));
 
         activecolor = haremdata.unlockLevel4 <= lv ? activeStr : unactiveStr;
-        attribute4.text = string.Format(activecolor, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType4), haremdata.skillParameter4);
+        attribute4.text = string.Format(activecolor, name(haremdata.skillType4), number(haremdata.skillType4, haremdata.skillParameter4));
         attribute44.gameObject.SetActive(haremdata.unlockLevel4 <= lv);
-        attribute44.text = string.Format(activeStr, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType4), (haremdata.skillParameter4 * realnum) / 10);
+        attribute44.text = string.Format(activeStr, name(haremdata.skillType4), number(haremdata.skillType4, (haremdata.skillParameter4 * realnum) / 10));
 
         activecolor = haremdata.unlockLevel5 <= lv ? activeStr : unactiveStr;
-        attribute5.text = string.Format(activecolor, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType5), haremdata.skillParameter5);
+        attribute5.text = string.Format(activecolor, name(haremdata.skillType5), number(haremdata.skillType5, haremdata.skillParameter5));
         attribute55.gameObject.SetActive(haremdata.unlockLevel5 <= lv);
-        attribute55.text = string.Format(activeStr, HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)haremdata.skillType5), (haremdata.skillParameter5*realnum)/10);
+        attribute55.text = string.Format(activeStr, name(haremdata.skillType5), number(haremdata.skillType5, (haremdata.skillParameter5*realnum)/10));
     }
 
     private void OutOrInHander(GameObject go)

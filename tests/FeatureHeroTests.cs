@@ -472,4 +472,27 @@ public class FeatureHeroTests
         Assert.Equal(101, use.readInt());
         Assert.Equal(50, use.readInt());
     }
+
+    // Job: a companion's bonus tab lists each bonus at its maximum and at its current value; a
+    // type code above 100 is the same bonus as a percentage, as in the companion's skill rows.
+    [Fact]
+    public void TheHaremBonusTabShowsAPercentBonusAsAPercent()
+    {
+        RoleDataCenter.roleInfoData.roleInfoBean.lv = 10;
+        GameObject tabObj = new GameObject("SingleTabPanel");
+        tabObj.SetActive(false);
+        SingleTabPanel tab = tabObj.AddComponent<SingleTabPanel>();
+        UILabel Label() => new GameObject("Label").AddComponent<UILabel>();
+        tab.attribute1 = Label(); tab.attribute2 = Label(); tab.attribute3 = Label(); tab.attribute4 = Label(); tab.attribute5 = Label();
+        tab.attribute11 = Label(); tab.attribute22 = Label(); tab.attribute33 = Label(); tab.attribute44 = Label(); tab.attribute55 = Label();
+
+        tab.SetAttributesList(new SingleHaremData { fitNum = 60, haremdata = new HaremTemplateVO { upperLimit = 100,
+            skillType1 = 1, skillParameter1 = 50, unlockLevel1 = 1, skillType2 = 103, skillParameter2 = 500, unlockLevel2 = 1 } });
+
+        string hp = StormLocalization.Get("Id_General_Hp2");
+        Assert.Equal("[00ff00]" + StormLocalization.Get("Id_General_Attack2") + "+30[-]", tab.attribute11.text);
+        Assert.Equal("[00ff00]" + hp + "+5%[-]", tab.attribute2.text);
+        Assert.Equal("[00ff00]" + hp + "+3%[-]", tab.attribute22.text);
+        Object.Destroy(tabObj);
+    }
 }
