@@ -100,7 +100,8 @@ public class GetNewHaremHeroPanel : UIPanelCtrlBase {
         BuildSkillType(typeList, valueList, haremVO.skillType5, haremVO.skillParameter5);
         string curString = string.Empty;
         for (int i = 0; i < typeList.Count; i++) {
-            curString += "  " + HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)typeList[i]) + " +" + valueList[i];
+            // Type codes above 100 mark percentage bonuses; removing 100 gives the HaremSkillType.
+            curString += "  " + HaremDataCenter.GetAttributeName((HaremDataCenter.HaremSkillType)(typeList[i] > 100 ? typeList[i] - 100 : typeList[i])) + " +" + (typeList[i] > 100 ? MUtils.GetPercentString(valueList[i]) : valueList[i].ToString());
         }
         funcDesc.text = (curString);
     }
