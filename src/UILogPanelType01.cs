@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Yes/no dialog that calls back by SendMessage names and/or delegates, then clears them and closes
-/// the global log panel.
+/// Yes/no dialog that clears its SendMessage names and/or delegates and closes the global log panel,
+/// then calls back with them.
 /// </summary>
 public class UILogPanelType01 : MonoBehaviour
 {
@@ -38,10 +38,11 @@ public class UILogPanelType01 : MonoBehaviour
     public void Sure()
     {
         // Copies are taken first so the callbacks still run with the values they had when the
-        // click arrived.
+        // click arrived; the dialog closes before they run, so one they open stays open.
         GameObject handleObj = HandleOppObj;
         string sureFunName = this.sureFunName;
         System.Action okfunc = this.okFunc;
+        CloseUILogPanel();
 
         if (handleObj != null && !string.IsNullOrEmpty(sureFunName))
         {
@@ -58,22 +59,21 @@ public class UILogPanelType01 : MonoBehaviour
         {
             RecruitDataCenter.tenTimesTipIsClose = tipBtn.value;
         }
-
-        CloseUILogPanel();
     }
 
     public void Cancel() {
+        GameObject handleObj = HandleOppObj;
+        string cancelFunName = this.cancelFunName;
+        System.Action cancelfunc = this.cancelfunc;
+        CloseUILogPanel();
 
-        if (HandleOppObj != null && !string.IsNullOrEmpty(cancelFunName)) {
-            HandleOppObj.SendMessage(cancelFunName);
+        if (handleObj != null && !string.IsNullOrEmpty(cancelFunName)) {
+            handleObj.SendMessage(cancelFunName);
         }
 
         if (cancelfunc != null) {
             cancelfunc();
         }
-
-        
-        CloseUILogPanel();
     }
 
     public void ShowNotice(string info, GameObject HandleObj, string OkFuncName, string CancelFuncName, string oKButtonLabelText = "", string cancelButtonText = "") {

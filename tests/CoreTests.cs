@@ -161,6 +161,30 @@ public class CoreTests
         }
         Assert.False(panel.isUIActive);
         Assert.False(UIPanelManagerGlobal.instance.IsPanelOpen("Global/UILogPanel"));
+
+        // The no-network notice's OK opens it again while the network is still down (the same
+        // panel, opened from its own OK); once the network is back, OK closes it.
+        global::ServerReplies.Start();
+        int state = DownloadManager.state;
+        try
+        {
+            DownloadManager.state = DownloadManager.STATE_PREENTERGAME;
+            NetService.isNetAvaliable = false;
+            NetService.instance.ShowNetInavaliable();
+            Assert.True(panel.isUIActive);
+            UICamera.Click(panel.logPanelType01.OKBtn.gameObject);
+            Assert.True(panel.isUIActive);
+            Assert.Equal(StormLocalization.Get("NO_network"), panel.logPanelType01.logText.text);
+
+            NetService.isNetAvaliable = true;
+            UICamera.Click(panel.logPanelType01.OKBtn.gameObject);
+            Assert.False(panel.isUIActive);
+        }
+        finally
+        {
+            DownloadManager.state = state;
+            UIPanelManagerGlobal.instance.ClosePanel("Global/UILogPanel");
+        }
     }
 
     // Rule (Main.OpenChangeScenePanel): a panel set for the scene change opens once.
